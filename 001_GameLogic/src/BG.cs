@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Background states for the result screen; Default is zero.
+/// </summary>
+public enum BG
+{
+    Default,
+    Win,
+    Lose
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Values follow declaration order; add new entries at the end to keep existing ones.
+/// </summary>
+public enum BoosterpackFootballerBackground
+{
+    Common,
+    Rare,
+    Unique,
+    Legendary,
+    OBMENO,
+    Royal,
+    Superior
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Member order matches BoosterpackFootballerBackground, Common through Superior.
+/// </summary>
+public enum BoosterpackFootballerGlow
+{
+    CommonBGGlow,
+    RareYellowBGGlow,
+    UniqueVioletBGGlow,
+    LegendaryBlurBGGlow
+    ,OBMENORedBGGlow
+    ,RoyalBGGlow
+    ,SuperiorBGGlow
+}

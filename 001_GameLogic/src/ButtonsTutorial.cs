@@ -1,0 +1,8 @@
+/// <summary>
+/// Tutorial button colours: only blue and green exist.
+/// </summary>
+public enum ButtonsTutorial
+{
+    Blue,
+    Green
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Perk card colour: an available perk or a locked slot.
+/// </summary>
+public enum ChoosePerkCardColor
+{
+    Perk,
+    Locked
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Cup look: normal, disabled or preview.
+/// </summary>
+public enum CupColorStyle
+{
+    BaseStyle,
+    Disabled,
+    Preview
+}

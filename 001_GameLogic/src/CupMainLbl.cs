@@ -1,0 +1,9 @@
+/// <summary>
+/// Main cup label colours, in the same order as CupLbl.
+/// </summary>
+public enum CupMainLbl
+{
+    Bronze,
+    Silver,
+    Gold
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Set-piece roles a footballer can take.
+/// </summary>
+public enum FootballerRole
+{
+    FreeKick,
+    Corner,
+    Penalty
+}

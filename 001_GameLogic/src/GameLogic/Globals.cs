@@ -1,0 +1,9 @@
+namespace GameLogic
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public class Globals
+	{
+	}
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Shop item glow per currency type.
+/// </summary>
+public enum GlosShopItemsStyle
+{
+    XP,
+    Boosters,
+    PRO,
+    Money
+}

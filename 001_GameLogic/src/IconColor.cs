@@ -1,0 +1,8 @@
+/// <summary>
+/// Icon tint: green or yellow.
+/// </summary>
+public enum IconColor
+{
+    Green,
+    Yellow
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// League bokeh colour, one entry per league from Beginner to Legend.
+/// </summary>
+public enum LeagueBokehColorStyle
+{
+    Beginner,
+    Novice,
+    Amateur,
+    Challenger,
+    Prodigy,
+    Master,
+    Professional,
+    AllStar,
+    Legend
+}

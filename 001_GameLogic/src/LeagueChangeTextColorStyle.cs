@@ -1,0 +1,15 @@
+/// <summary>
+/// League change text colour, in the same league order.
+/// </summary>
+public enum LeagueChangeTextColorStyle
+{
+    Beginner,
+    Novice,
+    Amateur,
+    Challenger,
+    Prodigy,
+    Master,
+    Professional,
+    AllStar,
+    Legend
+}

@@ -1,0 +1,15 @@
+/// <summary>
+/// League lightning colour, same nine-league order.
+/// </summary>
+public enum LeagueLightningColorStyle
+{
+    Beginner,
+    Novice,
+    Amateur,
+    Challenger,
+    Prodigy,
+    Master,
+    Professional,
+    AllStar,
+    Legend
+}

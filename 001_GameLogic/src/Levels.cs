@@ -1,0 +1,8 @@
+/// <summary>
+/// Level colour: requirement met, or an upgrade is needed.
+/// </summary>
+public enum Levels
+{
+    AcceptLevel,
+    NeedToUpgrade
+}

@@ -1,0 +1,11 @@
+namespace ManagerInfo
+{
+    /// <summary>
+    /// Tabs of the manager info screen.
+    /// </summary>
+    public enum ManagerInfoTabType
+    {
+        Profile,
+        Lineup
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Medal glow: base, victory or defeat.
+/// </summary>
+public enum MedalGlowStyle
+{
+        BaseStyle,
+        Victory,
+        Defeat
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Mini profile look: healthy, light injury or hard injury.
+/// </summary>
+public enum MiniPlayerProfile
+{
+    Basic,
+    LightTrauma,
+    HardTrauma
+}

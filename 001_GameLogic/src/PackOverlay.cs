@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Overlay tint behind a pack: gray or black.
+/// </summary>
+public enum PackOverlay
+{
+        Gray,
+        Black
+}

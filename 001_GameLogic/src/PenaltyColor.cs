@@ -1,0 +1,9 @@
+/// <summary>
+/// Penalty marker colour: grey, red or green.
+/// </summary>
+public enum PenaltyColor
+{
+    Grey,
+    Red,
+    Green
+}

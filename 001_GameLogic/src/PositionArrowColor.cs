@@ -1,0 +1,8 @@
+/// <summary>
+/// Position change arrow: down or up.
+/// </summary>
+public enum PositionArrowColor
+{
+    Down,
+    Up
+}

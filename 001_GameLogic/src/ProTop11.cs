@@ -1,0 +1,8 @@
+/// <summary>
+/// Ranking mode: top or pro.
+/// </summary>
+public enum ProTop11
+{
+    TOP,
+    PRO
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Score label colours: win, loss or own team.
+/// </summary>
+public enum ScoreLbl
+{
+    Win,
+    Lose,
+    MyTeam
+}
