@@ -1,5 +1,5 @@
 // Unity stand-in: JsonUtility with Unity's rules (public and [SerializeField] fields of serializable
-// types; no properties, no dictionaries), handed on to Newtonsoft.Json.
+// types; no properties, no dictionaries; ISerializationCallbackReceiver called), handed on to Newtonsoft.Json.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +24,17 @@ namespace UnityEngine
                 property.Readable = true;
                 property.Writable = true;
                 return property;
+            }
+
+            protected override JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                JsonObjectContract contract = base.CreateObjectContract(objectType);
+                if (typeof(ISerializationCallbackReceiver).IsAssignableFrom(objectType))
+                {
+                    contract.OnSerializingCallbacks.Add((o, context) => ((ISerializationCallbackReceiver)o).OnBeforeSerialize());
+                    contract.OnDeserializedCallbacks.Add((o, context) => ((ISerializationCallbackReceiver)o).OnAfterDeserialize());
+                }
+                return contract;
             }
         }
 

@@ -1,5 +1,5 @@
 // Unity stand-in: the transform hierarchy (parents, children, sibling order). Every GameObject gets a
-// RectTransform, which derives from Transform.
+// RectTransform (RectTransform.cs), which derives from Transform.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -42,6 +42,8 @@ namespace UnityEngine
             if (p == _parent) return;
             GameObject go = gameObject;
             bool wasActive = go.activeInHierarchy;
+            Vector3 worldPosition = position, worldScale = lossyScale;
+            Quaternion worldRotation = rotation;
             if (_parent != null) _parent.Children.Remove(this);
             else go._sceneData?.Roots.Remove(go);
             var oldScene = root.gameObject._sceneData;
@@ -55,6 +57,13 @@ namespace UnityEngine
             {
                 go._sceneData = oldScene ?? SceneManagement.SceneManager.ActiveSceneData;
                 go._sceneData.Roots.Add(go);
+            }
+            if (worldPositionStays)
+            {
+                position = worldPosition;
+                rotation = worldRotation;
+                Vector3 parentScale = p != null ? p.lossyScale : Vector3.one;
+                localScale = new Vector3(Divide(worldScale.x, parentScale.x), Divide(worldScale.y, parentScale.y), Divide(worldScale.z, parentScale.z));
             }
             Lifecycle.ActiveChanged(go, wasActive);
         }
@@ -129,13 +138,6 @@ namespace UnityEngine
         public IEnumerator GetEnumerator()
         {
             return Children.ToArray().GetEnumerator();
-        }
-    }
-
-    public partial class RectTransform : Transform
-    {
-        internal RectTransform()
-        {
         }
     }
 }
