@@ -1,0 +1,7 @@
+// SmartFox 1.x client stand-in: the namespace that some game files still import; nothing of it is called.
+namespace SmartFoxClientAPI.Data
+{
+    public class Zone
+    {
+    }
+}
