@@ -7,6 +7,153 @@ using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 namespace selrizo {
 
+  /// <summary>Holder for reflection information generated from alliance.proto</summary>
+  public static class AllianceReflection {
+
+    #region Descriptor
+    /// <summary>File descriptor for alliance.proto</summary>
+    public static pbr::FileDescriptor Descriptor {
+      get { return descriptor; }
+    }
+    private static pbr::FileDescriptor descriptor;
+
+    static AllianceReflection() {
+      byte[] descriptorData = global::System.Convert.FromBase64String(
+          string.Concat(
+            "Cg5hbGxpYW5jZS5wcm90bxIFbGx4bGwaCmVudW0ucHJvdG8aDnJlc291cmNl",
+            "LnByb3RvInYKDkFsbGlhbmNlUmF0aW5nEigKA3RvcBgBIAMoCzIbLmxseGxs",
+            "LkFsbGlhbmNlUmF0aW5nTWVtYmVyEioKBWV4dHJhGAIgAygLMhsubGx4bGwu",
+            "QWxsaWFuY2VSYXRpbmdNZW1iZXISDgoGb2Zmc2V0GAMgASgFIjIKDEFsbGlh",
+            "bmNlTGlzdBIiCglhbGxpYW5jZXMYASADKAsyDy5sbHhsbC5BbGxpYW5jZSKV",
+            "AQoQRnVsbEFsbGlhbmNlSW5mbxIhCghhbGxpYW5jZRgBIAEoCzIPLmxseGxs",
+            "LkFsbGlhbmNlEioKB21lbWJlcnMYAiADKAsyGS5sbHhsbC5BbGxpYW5jZU1l",
+            "bWJlckluZm8SMgoLYW50aWNpcGFudHMYAyADKAsyHS5sbHhsbC5BbGxpYW5j",
+            "ZUFudGljaXBhbnRJbmZvIqECCghBbGxpYW5jZRIsCg5hbGxpYW5jZV9zaG9y",
+            "dBgBIAEoCzIULmxseGxsLkFsbGlhbmNlU2hvcnQSDQoFbGV2ZWwYAiABKAUS",
+            "DgoGcG9pbnRzGAMgASgFEhQKDHRvZGF5X3BvaW50cxgEIAEoBRIYChB5ZXN0",
+            "ZXJkYXlfcG9pbnRzGAUgASgFEhoKEnByZXZfc2Vhc29uX3BvaW50cxgGIAEo",
+            "BRIPCgdtZW1iZXJzGAcgASgFEhUKDWNyZWF0aW9uX2RhdGUYCCABKAMSEgoK",
+            "YWxpYW5jZV9pZBgJIAEoAxIfCgNhZHMYCyABKAsyEi5sbHhsbC5BbGxpYW5j",
+            "ZUFkcxINCgVwbGFjZRgMIAEoAxIQCghib29zdGVycxgNIAEoAyJICgtBbGxp",
+            "YW5jZUFkcxIPCgdhZHNfY250GAEgASgFEhAKCGFkc19kYXRlGAIgASgDEhYK",
+            "DmFkc19sZWZ0X3RvZGF5GAMgASgFIqQBCg1BbGxpYW5jZVNob3J0Eg0KBXRp",
+            "dGxlGAEgASgJEg0KBW1vdHRvGAIgASgJEhkKEW1pbl9tYW5hZ2VyX2xldmVs",
+            "GAMgASgFEhAKCGFwcHJvdmFsGAQgASgIEiUKBmVtYmxlbRgFIAEoCzIVLmxs",
+            "eGxsLkFsbGlhbmNlRW1ibGVtEiEKCGxhbmd1YWdlGAYgASgOMg8ubGx4bGwu",
+            "TGFuZ3VhZ2UiYwoOQWxsaWFuY2VFbWJsZW0SDAoEdHlwZRgBIAEoBRITCgtm",
+            "aXJzdF9jb2xvchgCIAEoBRIUCgxzZWNvbmRfY29sb3IYAyABKAUSGAoQYmFj",
+            "a2dyb3VuZF9jb2xvchgEIAEoBSKHAgoSQWxsaWFuY2VNZW1iZXJJbmZvEhEK",
+            "CXBsYXllcl9pZBgBIAEoAxIUCgxkaXNwbGF5X25hbWUYAiABKAkSEgoKY291",
+            "bnRyeV9pZBgDIAEoBRIVCg1tYW5hZ2VyX2xldmVsGAQgASgFEg8KB3ZpcF9s",
+            "dmwYBSABKAUSDQoFbGV2ZWwYBiABKAUSIQoEcm9sZRgHIAEoDjITLmxseGxs",
+            "LkFsbGlhbmNlUm9sZRIOCgZwb2ludHMYCiABKAUSFAoMdG9kYXlfcG9pbnRz",
+            "GAsgASgFEhgKEHllc3RlcmRheV9wb2ludHMYDCABKAUSGgoScHJldl9zZWFz",
+            "b25fcG9pbnRzGA0gASgFIqkBChZBbGxpYW5jZUFudGljaXBhbnRJbmZvEhEK",
+            "CXBsYXllcl9pZBgBIAEoAxIUCgxkaXNwbGF5X25hbWUYAiABKAkSEgoKY291",
+            "bnRyeV9pZBgDIAEoBRIVCg1tYW5hZ2VyX2xldmVsGAQgASgFEg0KBWxldmVs",
+            "GAUgASgFEhEKCXZpcF9sZXZlbBgGIAEoBRIZChFwdnBfbGVhZ3VlX3BvaW50",
+            "cxgHIAEoBSJjChZTZWFyY2hBbGxpYW5jZXNSZXF1ZXN0Eg0KBXRpdGxlGAEg",
+            "ASgJEgwKBHBhZ2UYAiABKAUSFgoOaXRlbXNfcGVyX3BhZ2UYAyABKAUSFAoM",
+            "dXNlX2xhbmd1YWdlGAQgASgIIlkKDEFsbGlhbmNlSW5mbxITCgthbGxpYW5j",
+            "ZV9pZBgBIAEoAxINCgV0aXRsZRgCIAEoCRIlCgZlbWJsZW0YAyABKAsyFS5s",
+            "bHhsbC5BbGxpYW5jZUVtYmxlbSJMChNQcm9maWxlQWxsaWFuY2VSb2xlEhIK",
+            "CnByb2ZpbGVfaWQYASABKAMSIQoEcm9sZRgCIAEoDjITLmxseGxsLkFsbGlh",
+            "bmNlUm9sZSJQChhBcHByb3ZlSm9pbmluZ1RvQWxsaWFuY2USEQoJcGxheWVy",
+            "X2lkGAEgASgDEiEKBXJlcGx5GAIgASgOMhIubGx4bGwuUmVwbHlUb0pvaW4i",
+            "RwofVHJhbnNmZXJBbGxpYW5jZUJvb3N0ZXJzUmVxdWVzdBIUCgx0b19tZW1i",
+            "ZXJfaWQYASABKAMSDgoGYW1vdW50GAIgASgFIlgKGEFsbGlhbmNlQm9vc3Rl",
+            "cnNUcmFuc2ZlchIUCgx0b19tZW1iZXJfaWQYASABKAMSFgoOdG9fbWVtYmVy",
+            "X25hbWUYAiABKAkSDgoGYW1vdW50GAMgASgFIkAKBENoaXASDwoHY2hpcF9p",
+            "ZBgBIAEoBRISCgpjb3VudHJ5X2lkGAIgASgFEhMKC2FsbGlhbmNlX2lkGAMg",
+            "ASgDIiMKBUNoaXBzEhoKBWNoaXBzGAEgAygLMgsubGx4bGwuQ2hpcCKNAQoP",
+            "U2Vhc29uQ2hhbXBpb25zEhoKBWNoaXBzGAEgAygLMgsubGx4bGwuQ2hpcBIr",
+            "Cg56b25lX2NoYW1waW9ucxgCIAMoCzITLmxseGxsLlpvbmVDaGFtcGlvbhIx",
+            "ChFjb3VudHJ5X2NoYW1waW9ucxgDIAMoCzIWLmxseGxsLkNvdW50cnlDaGFt",
+            "cGlvbiJDCgxab25lQ2hhbXBpb24SDAoEem9uZRgBIAEoCRIlCghjaGFtcGlv",
+            "bhgCIAEoCzITLmxseGxsLkNoYW1waW9uSW5mbyJMCg9Db3VudHJ5Q2hhbXBp",
+            "b24SEgoKY291bnRyeV9pZBgBIAEoBRIlCghjaGFtcGlvbhgCIAEoCzITLmxs",
+            "eGxsLkNoYW1waW9uSW5mbyJ8CgxDaGFtcGlvbkluZm8SEwoLYWxsaWFuY2Vf",
+            "aWQYASABKAMSDQoFdGl0bGUYAiABKAkSJQoGZW1ibGVtGAMgASgLMhUubGx4",
+            "bGwuQWxsaWFuY2VFbWJsZW0SIQoIbGFuZ3VhZ2UYBCABKA4yDy5sbHhsbC5M",
+            "YW5ndWFnZSI1Cg5TZXRDaGlwUmVxdWVzdBIPCgdjaGlwX2lkGAEgASgFEhIK",
+            "CmNvdW50cnlfaWQYAiABKAUiFAoSQWxsaWFuY2VSZXNlcnZlZDIyIhQKEkFs",
+            "bGlhbmNlUmVzZXJ2ZWQyMyIUChJBbGxpYW5jZVJlc2VydmVkMjQiFAoSQWxs",
+            "aWFuY2VSZXNlcnZlZDI1IvoCCg5HbG9iYWxNYXBBd2FyZBIdChVwbGF5ZXJf",
+            "dG90YWxfYm9vc3RlcnMYASABKAUSIgoaYWxsX21lbWJlcnNfdG90YWxfYm9v",
+            "c3RlcnMYAiABKAUSGQoRYWxsaWFuY2VfYm9vc3RlcnMYAyABKAUSFQoNcGxh",
+            "eWVyX3BvaW50cxgEIAEoBRIXCg9hbGxpYW5jZV9wb2ludHMYBSABKAUSMwoP",
+            "Y291bnRyeV9yZXN1bHRzGAYgAygLMhoubGx4bGwuQ291bnRyeVNlYXNvblJl",
+            "c3VsdBIuChFnbG9iYWxfbWFwX3N0YXR1cxgHIAEoDjITLmxseGxsLlNlYXNv",
+            "blN0YXR1cxIXCg9zZWFzb25fZW5kX2RhdGUYCCABKAMSLAokc2Vhc29uX2Zp",
+            "bmlzaF9wcmVwYXJhdG9yeV9zdGFnZV9kYXRlGAkgASgDEi4KD3Jlc291cmNl",
+            "X3VwZGF0ZRgKIAEoCzIVLmxseGxsLlJlc291cmNlVXBkYXRlIlkKE0NvdW50",
+            "cnlTZWFzb25SZXN1bHQSEgoKY291bnRyeV9pZBgBIAEoBRIPCgdjaGlwX2lk",
+            "GAIgASgFEg0KBXBsYWNlGAMgASgFEg4KBnJhdGluZxgEIAEoBSI8ChVVcGRh",
+            "dGVHbG9iYWxNYXBTdGF0dXMSIwoGc3RhdHVzGAEgASgOMhMubGx4bGwuU2Vh",
+            "c29uU3RhdHVzIrQBChRBbGxpYW5jZVJhdGluZ01lbWJlchITCgthbGxpYW5j",
+            "ZV9pZBgBIAEoAxINCgV0aXRsZRgCIAEoCRIlCgZlbWJsZW0YAyABKAsyFS5s",
+            "bHhsbC5BbGxpYW5jZUVtYmxlbRIhCghsYW5ndWFnZRgEIAEoDjIPLmxseGxs",
+            "Lkxhbmd1YWdlEg4KBnBvaW50cxgFIAEoBRINCgVsZXZlbBgGIAEoBRIPCgdt",
+            "ZW1iZXJzGAcgASgFInYKFENyZWF0ZUFsbGlhbmNlUmVzdWx0Ei4KDWFsbGlh",
+            "bmNlX2luZm8YASABKAsyFy5sbHhsbC5GdWxsQWxsaWFuY2VJbmZvEi4KD3Jl",
+            "c291cmNlX3VwZGF0ZRgCIAEoCzIVLmxseGxsLlJlc291cmNlVXBkYXRlKsgB",
+            "Cg1BbGxpYW5jZUVycm9yEhwKGFVOREVGSU5FRF9BTExJQU5DRV9FUlJPUhAA",
+            "EhsKF0FMTElBTkNFX0FMUkVBRFlfRVhJU1RTEAESHgoaUExBWUVSX0FMUkVB",
+            "RFlfSU5fQUxMSUFOQ0UQAhIbChdOT1RfRU5PVUdIVF9QRVJNSVNTSU9OUxAD",
+            "EhUKEU1BWF9NRU1CRVJTX0xJTUlUEAQSFwoTRVhDRUVEX0xJTUlUX09OX0FE",
+            "UxAFEg8KC0hBU19NRU1CRVJTEAYqzQEKEUFsbGlhbmNlRXZlbnRUeXBlEiEK",
+            "HVVOREVGSU5FRF9BTExJQU5DRV9FVkVOVF9UWVBFEAASDwoLTUVNQkVSX0pP",
+            "SU4QARIQCgxNRU1CRVJfTEVBVkUQAhIXChNNRU1CRVJfUk9MRV9DSEFOR0VE",
+            "EAMSFwoTQk9PU1RFUlNfQ09OVFJJQlVURRAEEhUKEUJPT1NURVJTX1RSQU5T",
+            "RkVSEAUSEgoOQ0hJUF9TRVRfRVZFTlQQBhIVChFDSElQX1VQREFURV9FVkVO",
+            "VBAHKvMBChNBbGxpYW5jZVBlcm1pc3Npb25zEhsKF05PX0FMTElBTkNFX1BF",
+            "Uk1JU1NJT05TEAASFAoQRElTQkFORF9BTExJQU5DRRABEgwKCFNFVF9ST0xF",
+            "EAISEwoPQ0hBTkdFX1NFVFRJTkdTEAQSFQoRUkVKRUNUX01FTUJFUlNISVAQ",
+            "CBIVChFBUFJPVkVfTUVNQkVSU0hJUBAQEgwKCEdJVkVfQURTECASEAoMUFVC",
+            "TElTSF9ORVdTEEASEQoMRVZJQ1RfTUVNQkVSEIABEhYKEVRSQU5TRkVSX0JP",
+            "T1NURVJTEIACEg0KCFNFVF9DSElQEIAEQgqqAgdzZWxyaXpvYgZwcm90bzM="));
+      descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
+          new pbr::FileDescriptor[] { global::selrizo.EnumReflection.Descriptor, global::selrizo.ResourceReflection.Descriptor, },
+          new pbr::GeneratedClrTypeInfo(new[] {typeof(global::selrizo.AllianceError), typeof(global::selrizo.AllianceEventType), typeof(global::selrizo.AlliancePermissions), }, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceRating), global::selrizo.AllianceRating.Parser, new[]{ "Top", "Extra", "Offset" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceList), global::selrizo.AllianceList.Parser, new[]{ "Alliances" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.FullAllianceInfo), global::selrizo.FullAllianceInfo.Parser, new[]{ "Alliance", "Members", "Anticipants" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.Alliance), global::selrizo.Alliance.Parser, new[]{ "AllianceShort", "Level", "Points", "TodayPoints", "YesterdayPoints", "PrevSeasonPoints", "Members", "CreationDate", "AlianceId", "Ads", "Place", "Boosters" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceAds), global::selrizo.AllianceAds.Parser, new[]{ "AdsCnt", "AdsDate", "AdsLeftToday" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceShort), global::selrizo.AllianceShort.Parser, new[]{ "Title", "Motto", "MinManagerLevel", "Approval", "Emblem", "Language" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceEmblem), global::selrizo.AllianceEmblem.Parser, new[]{ "Type", "FirstColor", "SecondColor", "BackgroundColor" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceMemberInfo), global::selrizo.AllianceMemberInfo.Parser, new[]{ "PlayerId", "DisplayName", "CountryId", "ManagerLevel", "VipLvl", "Level", "Role", "Points", "TodayPoints", "YesterdayPoints", "PrevSeasonPoints" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceAnticipantInfo), global::selrizo.AllianceAnticipantInfo.Parser, new[]{ "PlayerId", "DisplayName", "CountryId", "ManagerLevel", "Level", "VipLevel", "PvpLeaguePoints" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.SearchAlliancesRequest), global::selrizo.SearchAlliancesRequest.Parser, new[]{ "Title", "Page", "ItemsPerPage", "UseLanguage" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceInfo), global::selrizo.AllianceInfo.Parser, new[]{ "AllianceId", "Title", "Emblem" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.ProfileAllianceRole), global::selrizo.ProfileAllianceRole.Parser, new[]{ "ProfileId", "Role" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.ApproveJoiningToAlliance), global::selrizo.ApproveJoiningToAlliance.Parser, new[]{ "PlayerId", "Reply" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.TransferAllianceBoostersRequest), global::selrizo.TransferAllianceBoostersRequest.Parser, new[]{ "ToMemberId", "Amount" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceBoostersTransfer), global::selrizo.AllianceBoostersTransfer.Parser, new[]{ "ToMemberId", "ToMemberName", "Amount" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.Chip), global::selrizo.Chip.Parser, new[]{ "ChipId", "CountryId", "AllianceId" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.Chips), global::selrizo.Chips.Parser, new[]{ "Chips_" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.SeasonChampions), global::selrizo.SeasonChampions.Parser, new[]{ "Chips", "ZoneChampions", "CountryChampions" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.ZoneChampion), global::selrizo.ZoneChampion.Parser, new[]{ "Zone", "Champion" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.CountryChampion), global::selrizo.CountryChampion.Parser, new[]{ "CountryId", "Champion" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.ChampionInfo), global::selrizo.ChampionInfo.Parser, new[]{ "AllianceId", "Title", "Emblem", "Language" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.SetChipRequest), global::selrizo.SetChipRequest.Parser, new[]{ "ChipId", "CountryId" }, null, null, null),
+            // [22] to [25] are messages of alliance.proto that the code never names: their descriptors
+            // load without a C# class.
+            null,
+            null,
+            null,
+            null,
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.GlobalMapAward), global::selrizo.GlobalMapAward.Parser, new[]{ "PlayerTotalBoosters", "AllMembersTotalBoosters", "AllianceBoosters", "PlayerPoints", "AlliancePoints", "CountryResults", "GlobalMapStatus", "SeasonEndDate", "SeasonFinishPreparatoryStageDate", "ResourceUpdate" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.CountrySeasonResult), global::selrizo.CountrySeasonResult.Parser, new[]{ "CountryId", "ChipId", "Place", "Rating" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.UpdateGlobalMapStatus), global::selrizo.UpdateGlobalMapStatus.Parser, new[]{ "Status" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AllianceRatingMember), global::selrizo.AllianceRatingMember.Parser, new[]{ "AllianceId", "Title", "Emblem", "Language", "Points", "Level", "Members" }, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.CreateAllianceResult), global::selrizo.CreateAllianceResult.Parser, new[]{ "AllianceInfo", "ResourceUpdate" }, null, null, null)
+          }));
+    }
+    #endregion
+
+  }
+
   /// <summary>
   /// Recruitment ad counters for a group. All three fields are proto3 scalars where 0 means absent.
   /// </summary>
@@ -207,7 +354,7 @@ namespace selrizo {
 
 
   /// <summary>
-  /// Group summary. Strings default to empty and Language to LANG_COMMON; those defaults, like zero
+  /// Group summary. Strings default to empty and Language to LUnknown; those defaults, like zero
   /// and false, are never written.
   /// </summary>
   public sealed class AllianceShort : pb::IMessage<AllianceShort> {
@@ -229,10 +376,10 @@ namespace selrizo {
     private global::selrizo.AllianceEmblem emblem_;
     public const int LanguageFieldNumber = 6;
     /// <summary>
-    /// LANG_COMMON is the default and counts as unset, so it is not sent and merging cannot restore
+    /// LUnknown is the default and counts as unset, so it is not sent and merging cannot restore
     /// it over another language.
     /// </summary>
-    private global::selrizo.Language language_ = global::selrizo.Language.LANG_COMMON;
+    private global::selrizo.Language language_ = global::selrizo.Language.LUnknown;
     public static pb::MessageParser<AllianceShort> Parser {
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
       get {
@@ -358,7 +505,7 @@ namespace selrizo {
       if (MinManagerLevel != 0) hash ^= MinManagerLevel.GetHashCode();
       if (Approval != false) hash ^= Approval.GetHashCode();
       if (emblem_ != null) hash ^= Emblem.GetHashCode();
-      if (Language != global::selrizo.Language.LANG_COMMON) hash ^= Language.GetHashCode();
+      if (Language != global::selrizo.Language.LUnknown) hash ^= Language.GetHashCode();
       return hash;
     }
 
@@ -392,7 +539,7 @@ namespace selrizo {
         output.WriteRawTag(42);
         output.WriteMessage(Emblem);
       }
-      if (Language != global::selrizo.Language.LANG_COMMON) {
+      if (Language != global::selrizo.Language.LUnknown) {
         output.WriteRawTag(48);
         // 48 = (6 << 3) | 0; the enum goes as its int varint.
         output.WriteEnum((int) Language);
@@ -420,7 +567,7 @@ namespace selrizo {
         // body, so this adds 1 + 1 + 2 = 4.
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Emblem);
       }
-      if (Language != global::selrizo.Language.LANG_COMMON) {
+      if (Language != global::selrizo.Language.LUnknown) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Language);
       }
       return size;
@@ -451,7 +598,7 @@ namespace selrizo {
         }
         Emblem.MergeFrom(other.Emblem);
       }
-      if (other.Language != global::selrizo.Language.LANG_COMMON) {
+      if (other.Language != global::selrizo.Language.LUnknown) {
         Language = other.Language;
       }
     }

@@ -41,26 +41,6 @@ namespace selrizo {
 
   }
 
-  #region Enums
-  /// <summary>
-  /// Error codes for building requests. Zero is the default that an unset field reads as, so it
-  /// cannot name a real error. 11007 and 11008 are not defined; such a number read off the wire
-  /// still comes through as a plain cast value.
-  /// </summary>
-  public enum BuildErrorCode {
-    [pbr::OriginalName("UNDEFINED_BUILDING_ERROR")] UndefinedBuildingError = 0,
-    [pbr::OriginalName("UNKNOWN_BUILDING")] UnknownBuilding = 11001,
-    [pbr::OriginalName("NOT_ENOUGH_BUILDERS")] NotEnoughBuilders = 11002,
-    [pbr::OriginalName("BUILDING_NOT_IN_PROGRESS")] BuildingNotInProgress = 11003,
-    [pbr::OriginalName("BUILDING_ALREADY_IN_PROGRESS")] BuildingAlreadyInProgress = 11004,
-    [pbr::OriginalName("NO_BUILDERS_AT_ALL")] NoBuildersAtAll = 11005,
-    [pbr::OriginalName("UNKNOWN_REQUEST_TYPE")] UnknownRequestType = 11006,
-    [pbr::OriginalName("MORE_THAN_ONE_RESOURCE")] MoreThanOneResource = 11009,
-    [pbr::OriginalName("NO_CONFIGURED_RESOURCES")] NoConfiguredResources = 11010,
-    [pbr::OriginalName("LOW_BUILDING_LEVEL")] LowBuildingLevel = 11011,
-  }
-
-  #endregion
 }
 
 #endregion Designer generated code

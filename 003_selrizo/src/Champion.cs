@@ -673,7 +673,7 @@ public sealed class ChampionInfo : pb::IMessage<ChampionInfo> {
   /// treat it as "not set". A message holding Chinese therefore writes nothing for field 4, and
   /// merging one in never overwrites another language.
   /// </summary>
-  private global::selrizo.Language language_ = global::selrizo.Language.Chinese;
+  private global::selrizo.Language language_ = global::selrizo.Language.LUnknown;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public global::selrizo.Language Language {
     get { return language_; }
@@ -708,7 +708,7 @@ public sealed class ChampionInfo : pb::IMessage<ChampionInfo> {
     if (AllianceId != 0L) hash ^= AllianceId.GetHashCode();
     if (Title.Length != 0) hash ^= Title.GetHashCode();
     if (emblem_ != null) hash ^= Emblem.GetHashCode();
-    if (Language != global::selrizo.Language.Chinese) hash ^= Language.GetHashCode();
+    if (Language != global::selrizo.Language.LUnknown) hash ^= Language.GetHashCode();
     return hash;
   }
 
@@ -735,7 +735,7 @@ public sealed class ChampionInfo : pb::IMessage<ChampionInfo> {
       output.WriteRawTag(26);
       output.WriteMessage(Emblem);
     }
-    if (Language != global::selrizo.Language.Chinese) {
+    if (Language != global::selrizo.Language.LUnknown) {
       // Tag 32 is field 4 as a varint, which carries the enum's numeric value.
       output.WriteRawTag(32);
       output.WriteEnum((int) Language);
@@ -754,7 +754,7 @@ public sealed class ChampionInfo : pb::IMessage<ChampionInfo> {
     if (emblem_ != null) {
       size += 1 + pb::CodedOutputStream.ComputeMessageSize(Emblem);
     }
-    if (Language != global::selrizo.Language.Chinese) {
+    if (Language != global::selrizo.Language.LUnknown) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Language);
     }
     return size;
@@ -780,7 +780,7 @@ public sealed class ChampionInfo : pb::IMessage<ChampionInfo> {
     }
     // A source whose Language is Chinese is taken as unset, so MergeFrom can move Language away
     // from Chinese but never back to it.
-    if (other.Language != global::selrizo.Language.Chinese) {
+    if (other.Language != global::selrizo.Language.LUnknown) {
       Language = other.Language;
     }
   }

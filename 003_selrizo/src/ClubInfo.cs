@@ -181,7 +181,7 @@ public sealed class ClubInfo : pb::IMessage<ClubInfo> {
   /// Undefined is the default and is handled like zero everywhere: it is not written, not hashed
   /// and not merged.
   /// </summary>
-  private global::selrizo.Language language_ = global::selrizo.Language.Undefined;
+  private global::selrizo.Language language_ = global::selrizo.Language.LUnknown;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public global::selrizo.Language Language {
     get { return language_; }
@@ -406,7 +406,7 @@ public sealed class ClubInfo : pb::IMessage<ClubInfo> {
     if (SpentMoney != 0L) hash ^= SpentMoney.GetHashCode();
     if (SpentXp != 0L) hash ^= SpentXp.GetHashCode();
     if (SpentBonus != 0L) hash ^= SpentBonus.GetHashCode();
-    if (Language != global::selrizo.Language.Undefined) hash ^= Language.GetHashCode();
+    if (Language != global::selrizo.Language.LUnknown) hash ^= Language.GetHashCode();
     if (VipLevel != 0) hash ^= VipLevel.GetHashCode();
     if (VipPoints != 0L) hash ^= VipPoints.GetHashCode();
     if (arrangement_ != null) hash ^= Arrangement.GetHashCode();
@@ -473,7 +473,7 @@ public sealed class ClubInfo : pb::IMessage<ClubInfo> {
       output.WriteRawTag(72);
       output.WriteInt64(SpentBonus);
     }
-    if (Language != global::selrizo.Language.Undefined) {
+    if (Language != global::selrizo.Language.LUnknown) {
       output.WriteRawTag(80);
       output.WriteEnum((int) Language);
     }
@@ -574,7 +574,7 @@ public sealed class ClubInfo : pb::IMessage<ClubInfo> {
     if (SpentBonus != 0L) {
       size += 1 + pb::CodedOutputStream.ComputeInt64Size(SpentBonus);
     }
-    if (Language != global::selrizo.Language.Undefined) {
+    if (Language != global::selrizo.Language.LUnknown) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Language);
     }
     if (VipLevel != 0) {
@@ -660,7 +660,7 @@ public sealed class ClubInfo : pb::IMessage<ClubInfo> {
     if (other.SpentBonus != 0L) {
       SpentBonus = other.SpentBonus;
     }
-    if (other.Language != global::selrizo.Language.Undefined) {
+    if (other.Language != global::selrizo.Language.LUnknown) {
       Language = other.Language;
     }
     if (other.VipLevel != 0) {

@@ -57,10 +57,10 @@ namespace selrizo {
     /// <summary>Field number for the "combination" field.</summary>
     public const int CombinationFieldNumber = 2;
     /// <summary>
-    /// Position.Unset is the default. It is never written, and on merge it never overwrites a set
-    /// value, so a change back to Unset cannot be carried by this message.
+    /// Position.UndefinedPosition is the default. It is never written, and on merge it never
+    /// overwrites a set value, so a change back to it cannot be carried by this message.
     /// </summary>
-    private Position combination_ = Position.Unset;
+    private Position combination_ = Position.UndefinedPosition;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public Position Combination {
       get { return combination_; }
@@ -104,7 +104,7 @@ namespace selrizo {
     public override int GetHashCode() {
       int hash = 1;
       if (KickerId != 0) hash ^= KickerId.GetHashCode();
-      if (Combination != Position.Unset) hash ^= Combination.GetHashCode();
+      if (Combination != Position.UndefinedPosition) hash ^= Combination.GetHashCode();
       if (perk_ != null) hash ^= Perk.GetHashCode();
       return hash;
     }
@@ -120,7 +120,7 @@ namespace selrizo {
         output.WriteRawTag(8);
         output.WriteInt32(KickerId);
       }
-      if (Combination != Position.Unset) {
+      if (Combination != Position.UndefinedPosition) {
         // 16 is field 2 as a varint enum. 26 below is 3<<3|2, the length-prefixed perk.
         output.WriteRawTag(16);
         output.WriteEnum((int) Combination);
@@ -137,7 +137,7 @@ namespace selrizo {
       if (KickerId != 0) {
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(KickerId);
       }
-      if (Combination != Position.Unset) {
+      if (Combination != Position.UndefinedPosition) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Combination);
       }
       if (perk_ != null) {
@@ -154,7 +154,7 @@ namespace selrizo {
       if (other.KickerId != 0) {
         KickerId = other.KickerId;
       }
-      if (other.Combination != Position.Unset) {
+      if (other.Combination != Position.UndefinedPosition) {
         Combination = other.Combination;
       }
       // An incoming perk merges into the existing one field by field instead of replacing it.

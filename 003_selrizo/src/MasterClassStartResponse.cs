@@ -53,7 +53,7 @@ namespace  selrizo {
 
     /// <summary>Field number for the "type" field.</summary>
     public const int TypeFieldNumber = 1;
-    private MasterClassType type_ = MasterClassType.Default;
+    private MasterClassType type_ = MasterClassType.UndefinedMasterClassType;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public MasterClassType Type {
       get { return type_; }
@@ -134,7 +134,7 @@ namespace  selrizo {
       // The hash starts at 1 and XORs in only fields that differ from their defaults, so equal
       // messages always hash alike.
       int hash = 1;
-      if (Type != MasterClassType.Default) hash ^= Type.GetHashCode();
+      if (Type != MasterClassType.UndefinedMasterClassType) hash ^= Type.GetHashCode();
       if (KickerId != 0) hash ^= KickerId.GetHashCode();
       if (EndTime != 0L) hash ^= EndTime.GetHashCode();
       if (resourceUpdate_ != null) hash ^= ResourceUpdate.GetHashCode();
@@ -149,7 +149,7 @@ namespace  selrizo {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (Type != MasterClassType.Default) {
+      if (Type != MasterClassType.UndefinedMasterClassType) {
         // A tag is the field number shifted left three bits plus the wire type. Here 1<<3|0 = 8,
         // the varint fields 2, 3 and 5 give 16, 24 and 40, and the length-prefixed message field 4
         // gives 4<<3|2 = 34.
@@ -181,7 +181,7 @@ namespace  selrizo {
       // This sum must match what WriteTo emits, field for field, or the enclosing length prefix
       // will be wrong.
       int size = 0;
-      if (Type != MasterClassType.Default) {
+      if (Type != MasterClassType.UndefinedMasterClassType) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Type);
       }
       if (KickerId != 0) {
@@ -204,7 +204,7 @@ namespace  selrizo {
       if (other == null) {
         return;
       }
-      if (other.Type != MasterClassType.Default) {
+      if (other.Type != MasterClassType.UndefinedMasterClassType) {
         Type = other.Type;
       }
       if (other.KickerId != 0) {

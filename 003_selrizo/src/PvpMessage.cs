@@ -695,7 +695,7 @@ namespace selrizo {
     /// DivisionSilver is the default. It is never written, and a message with no tag 8 reads back
     /// as DivisionSilver.
     /// </summary>
-    private global::selrizo.MatchType matchType_ = global::selrizo.MatchType.DivisionSilver;
+    private global::selrizo.MatchType matchType_ = global::selrizo.MatchType.UndefinedMatchType;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::selrizo.MatchType MatchType {
       get { return matchType_; }
@@ -743,7 +743,7 @@ namespace selrizo {
       int hash = 1;
       // Only a non-default match type and a present opponent id change the hash, matching what
       // WriteTo sends.
-      if (MatchType != global::selrizo.MatchType.DivisionSilver) hash ^= MatchType.GetHashCode();
+      if (MatchType != global::selrizo.MatchType.UndefinedMatchType) hash ^= MatchType.GetHashCode();
       if (opponentId_ != null) hash ^= OpponentId.GetHashCode();
       return hash;
     }
@@ -755,7 +755,7 @@ namespace selrizo {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (MatchType != global::selrizo.MatchType.DivisionSilver) {
+      if (MatchType != global::selrizo.MatchType.UndefinedMatchType) {
         output.WriteRawTag(8);
         output.WriteEnum((int) MatchType);
       }
@@ -767,7 +767,7 @@ namespace selrizo {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (MatchType != global::selrizo.MatchType.DivisionSilver) {
+      if (MatchType != global::selrizo.MatchType.UndefinedMatchType) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) MatchType);
       }
       if (opponentId_ != null) {
@@ -781,7 +781,7 @@ namespace selrizo {
       if (other == null) {
         return;
       }
-      if (other.MatchType != global::selrizo.MatchType.DivisionSilver) {
+      if (other.MatchType != global::selrizo.MatchType.UndefinedMatchType) {
         MatchType = other.MatchType;
       }
       if (other.opponentId_ != null) {

@@ -26,7 +26,7 @@ namespace selrizo {
     /// <summary>
     /// UNUSED_OMNI is the default, so a Quest of that type sends no type field at all.
     /// </summary>
-    private global::selrizo.QuestType type_ = global::selrizo.QuestType.UNUSED_OMNI;
+    private global::selrizo.QuestType type_ = global::selrizo.QuestType.UndefinedQuestType;
 
     /// <summary>Field number for the "complete" field.</summary>
     public const int CompleteFieldNumber = 3;
@@ -202,7 +202,7 @@ namespace selrizo {
       // equal quests hash alike.
       int hash = 1;
       if (Id != 0) hash ^= Id.GetHashCode();
-      if (Type != global::selrizo.QuestType.UNUSED_OMNI) hash ^= Type.GetHashCode();
+      if (Type != global::selrizo.QuestType.UndefinedQuestType) hash ^= Type.GetHashCode();
       if (Complete != false) hash ^= Complete.GetHashCode();
       if (Show != false) hash ^= Show.GetHashCode();
       if (reward_ != null) hash ^= Reward.GetHashCode();
@@ -232,7 +232,7 @@ namespace selrizo {
         output.WriteRawTag(8);
         output.WriteInt32(Id);
       }
-      if (Type != global::selrizo.QuestType.UNUSED_OMNI) {
+      if (Type != global::selrizo.QuestType.UndefinedQuestType) {
         output.WriteRawTag(16);
         output.WriteEnum((int) Type);
       }
@@ -275,7 +275,7 @@ namespace selrizo {
         // before varint encoding.
         size += 1 + pb::CodedOutputStream.ComputeInt32Size(Id);
       }
-      if (Type != global::selrizo.QuestType.UNUSED_OMNI) {
+      if (Type != global::selrizo.QuestType.UndefinedQuestType) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Type);
       }
       if (Complete != false) {
@@ -316,7 +316,7 @@ namespace selrizo {
       if (other.Id != 0) {
         Id = other.Id;
       }
-      if (other.Type != global::selrizo.QuestType.UNUSED_OMNI) {
+      if (other.Type != global::selrizo.QuestType.UndefinedQuestType) {
         Type = other.Type;
       }
       if (other.Complete != false) {

@@ -280,7 +280,7 @@ namespace selrizo {
             "UkVDQVRFRF9DT05TVEFOVBAAEgwKB1ZFUlNJT04Q/QFCLQoecnUubmVra2ku",
             "bGx4bGwuc2hhcmVkLnByb3RvYnVmQgNEVE+qAgVsbHhsbGIGcHJvdG8z"));
       descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-          new pbr::FileDescriptor[] { global::selrizo.EnumReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.WrappersReflection.Descriptor, global::common.CommonReflection.Descriptor, global::TeamReflection.Descriptor, global::AllianceReflection.Descriptor, global::ResourceReflection.Descriptor, global::PackReflection.Descriptor, },
+          new pbr::FileDescriptor[] { global::selrizo.EnumReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.WrappersReflection.Descriptor, global::common.CommonReflection.Descriptor, global::selrizo.TeamReflection.Descriptor, global::selrizo.AllianceReflection.Descriptor, global::selrizo.ResourceReflection.Descriptor, global::selrizo.PackReflection.Descriptor, },
           new pbr::GeneratedClrTypeInfo(new[] {typeof(global::selrizo.Constants), }, new pbr::GeneratedClrTypeInfo[] {
             new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.AssignRoleRequest), global::selrizo.AssignRoleRequest.Parser, new[]{ "PlayerId", "Role" }, null, null, null),
             new pbr::GeneratedClrTypeInfo(typeof(global::selrizo.Int32ValueAndDelta), global::selrizo.Int32ValueAndDelta.Parser, new[]{ "Value", "Delta" }, null, null, null),

@@ -1021,6 +1021,264 @@ namespace selrizo {
 
   }
 
+  public sealed class Team : pb::IMessage<Team> {
+    private static readonly pb::MessageParser<Team> _parser = new pb::MessageParser<Team>(() => new Team());
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public static pb::MessageParser<Team> Parser { get { return _parser; } }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public static pbr::MessageDescriptor Descriptor {
+      get { return global::selrizo.PvpReflection.Descriptor.MessageTypes[7]; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    pbr::MessageDescriptor pb::IMessage.Descriptor {
+      get { return Descriptor; }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public Team() {
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public Team(Team other) : this() {
+      profileId_ = other.profileId_;
+      displayName_ = other.displayName_;
+      countryId_ = other.countryId_;
+      tshirt_ = other.tshirt_ != null ? other.tshirt_.Clone() : null;
+      kickers_ = other.kickers_.Clone();
+      formation_ = other.formation_ != null ? other.formation_.Clone() : null;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public Team Clone() {
+      return new Team(this);
+    }
+
+    /// <summary>Field number for the "profile_id" field.</summary>
+    public const int ProfileIdFieldNumber = 1;
+    private long profileId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public long ProfileId {
+      get { return profileId_; }
+      set {
+        profileId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "display_name" field.</summary>
+    public const int DisplayNameFieldNumber = 2;
+    private string displayName_ = "";
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public string DisplayName {
+      get { return displayName_; }
+      set {
+        displayName_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+      }
+    }
+
+    /// <summary>Field number for the "country_id" field.</summary>
+    public const int CountryIdFieldNumber = 3;
+    private int countryId_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public int CountryId {
+      get { return countryId_; }
+      set {
+        countryId_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "tshirt" field.</summary>
+    public const int TshirtFieldNumber = 4;
+    private global::selrizo.Tshirt tshirt_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public global::selrizo.Tshirt Tshirt {
+      get { return tshirt_; }
+      set {
+        tshirt_ = value;
+      }
+    }
+
+    /// <summary>Field number for the "kickers" field.</summary>
+    public const int KickersFieldNumber = 5;
+    private static readonly pb::FieldCodec<global::selrizo.Kicker> _repeated_kickers_codec
+        = pb::FieldCodec.ForMessage(42, global::selrizo.Kicker.Parser);
+    private readonly pbc::RepeatedField<global::selrizo.Kicker> kickers_ = new pbc::RepeatedField<global::selrizo.Kicker>();
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public pbc::RepeatedField<global::selrizo.Kicker> Kickers {
+      get { return kickers_; }
+    }
+
+    /// <summary>Field number for the "formation" field.</summary>
+    public const int FormationFieldNumber = 6;
+    private global::selrizo.Formation formation_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public global::selrizo.Formation Formation {
+      get { return formation_; }
+      set {
+        formation_ = value;
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public override bool Equals(object other) {
+      return Equals(other as Team);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public bool Equals(Team other) {
+      if (ReferenceEquals(other, null)) {
+        return false;
+      }
+      if (ReferenceEquals(other, this)) {
+        return true;
+      }
+      if (ProfileId != other.ProfileId) return false;
+      if (DisplayName != other.DisplayName) return false;
+      if (CountryId != other.CountryId) return false;
+      if (!object.Equals(Tshirt, other.Tshirt)) return false;
+      if(!kickers_.Equals(other.kickers_)) return false;
+      if (!object.Equals(Formation, other.Formation)) return false;
+      return true;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public override int GetHashCode() {
+      int hash = 1;
+      if (ProfileId != 0L) hash ^= ProfileId.GetHashCode();
+      if (DisplayName.Length != 0) hash ^= DisplayName.GetHashCode();
+      if (CountryId != 0) hash ^= CountryId.GetHashCode();
+      if (tshirt_ != null) hash ^= Tshirt.GetHashCode();
+      hash ^= kickers_.GetHashCode();
+      if (formation_ != null) hash ^= Formation.GetHashCode();
+      return hash;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public override string ToString() {
+      return pb::JsonFormatter.ToDiagnosticString(this);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public void WriteTo(pb::CodedOutputStream output) {
+      if (ProfileId != 0L) {
+        output.WriteRawTag(8);
+        output.WriteInt64(ProfileId);
+      }
+      if (DisplayName.Length != 0) {
+        output.WriteRawTag(18);
+        output.WriteString(DisplayName);
+      }
+      if (CountryId != 0) {
+        output.WriteRawTag(24);
+        output.WriteInt32(CountryId);
+      }
+      if (tshirt_ != null) {
+        output.WriteRawTag(34);
+        output.WriteMessage(Tshirt);
+      }
+      kickers_.WriteTo(output, _repeated_kickers_codec);
+      if (formation_ != null) {
+        output.WriteRawTag(50);
+        output.WriteMessage(Formation);
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public int CalculateSize() {
+      int size = 0;
+      if (ProfileId != 0L) {
+        size += 1 + pb::CodedOutputStream.ComputeInt64Size(ProfileId);
+      }
+      if (DisplayName.Length != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeStringSize(DisplayName);
+      }
+      if (CountryId != 0) {
+        size += 1 + pb::CodedOutputStream.ComputeInt32Size(CountryId);
+      }
+      if (tshirt_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(Tshirt);
+      }
+      size += kickers_.CalculateSize(_repeated_kickers_codec);
+      if (formation_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(Formation);
+      }
+      return size;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public void MergeFrom(Team other) {
+      if (other == null) {
+        return;
+      }
+      if (other.ProfileId != 0L) {
+        ProfileId = other.ProfileId;
+      }
+      if (other.DisplayName.Length != 0) {
+        DisplayName = other.DisplayName;
+      }
+      if (other.CountryId != 0) {
+        CountryId = other.CountryId;
+      }
+      if (other.tshirt_ != null) {
+        if (tshirt_ == null) {
+          Tshirt = new global::selrizo.Tshirt();
+        }
+        Tshirt.MergeFrom(other.Tshirt);
+      }
+      kickers_.Add(other.kickers_);
+      if (other.formation_ != null) {
+        if (formation_ == null) {
+          Formation = new global::selrizo.Formation();
+        }
+        Formation.MergeFrom(other.Formation);
+      }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public void MergeFrom(pb::CodedInputStream input) {
+      uint tag;
+      while ((tag = input.ReadTag()) != 0) {
+        switch(tag) {
+          default:
+            input.SkipLastField();
+            break;
+          case 8: {
+            ProfileId = input.ReadInt64();
+            break;
+          }
+          case 18: {
+            DisplayName = input.ReadString();
+            break;
+          }
+          case 24: {
+            CountryId = input.ReadInt32();
+            break;
+          }
+          case 34: {
+            if (tshirt_ == null) {
+              Tshirt = new global::selrizo.Tshirt();
+            }
+            input.ReadMessage(Tshirt);
+            break;
+          }
+          case 42: {
+            kickers_.AddEntriesFrom(input, _repeated_kickers_codec);
+            break;
+          }
+          case 50: {
+            if (formation_ == null) {
+              Formation = new global::selrizo.Formation();
+            }
+            input.ReadMessage(Formation);
+            break;
+          }
+        }
+      }
+    }
+
+  }
+
   #endregion
 
 }

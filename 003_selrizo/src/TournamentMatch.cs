@@ -151,7 +151,7 @@ public sealed class TournamentMatch : pb::IMessage<TournamentMatch>
   public override int GetHashCode() {
     int hash = 1;
     if (Stage != 0) hash ^= Stage.GetHashCode();
-    if (State != global::selrizo.MatchState.SemiRun) hash ^= State.GetHashCode();
+    if (State != global::selrizo.MatchState.NotStarted) hash ^= State.GetHashCode();
     if (firstPrev_ != null) hash ^= FirstPrev.GetHashCode();
     if (secondPrev_ != null) hash ^= SecondPrev.GetHashCode();
     if (team1_ != null) hash ^= Team1.GetHashCode();
@@ -171,7 +171,7 @@ public sealed class TournamentMatch : pb::IMessage<TournamentMatch>
       output.WriteRawTag(8);
       output.WriteInt32(Stage);
     }
-    if (State != global::selrizo.MatchState.SemiRun) {
+    if (State != global::selrizo.MatchState.NotStarted) {
       output.WriteRawTag(16);
       output.WriteEnum((int) State);
     }
@@ -203,7 +203,7 @@ public sealed class TournamentMatch : pb::IMessage<TournamentMatch>
     if (Stage != 0) {
       size += 1 + pb::CodedOutputStream.ComputeInt32Size(Stage);
     }
-    if (State != global::selrizo.MatchState.SemiRun) {
+    if (State != global::selrizo.MatchState.NotStarted) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) State);
     }
     if (firstPrev_ != null) {
@@ -232,7 +232,7 @@ public sealed class TournamentMatch : pb::IMessage<TournamentMatch>
     if (other.Stage != 0) {
       Stage = other.Stage;
     }
-    if (other.State != global::selrizo.MatchState.SemiRun) {
+    if (other.State != global::selrizo.MatchState.NotStarted) {
       State = other.State;
     }
     if (other.firstPrev_ != null) {

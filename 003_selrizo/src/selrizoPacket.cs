@@ -657,12 +657,12 @@ namespace selrizo {
     /// 0 is the enum default. It is omitted on the wire and skipped when merging, so merging can
     /// never overwrite an AuthType with 0.
     /// </summary>
-    private global::selrizo.common.AuthType authType_ = 0;
+    private global::common.AuthType authType_ = 0;
     /// <summary>
     /// 账户登录方式
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::selrizo.common.AuthType AuthType {
+    public global::common.AuthType AuthType {
       get { return authType_; }
       set {
         authType_ = value;
@@ -857,7 +857,7 @@ namespace selrizo {
           case 80: {
             // The cast keeps whatever number the stream holds, including numbers with no named
             // AuthType member. A value of 0 is the default and is not written back out.
-            authType_ = (global::selrizo.common.AuthType) input.ReadEnum();
+            authType_ = (global::common.AuthType) input.ReadEnum();
             break;
           }
         }

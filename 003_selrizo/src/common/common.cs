@@ -37,5 +37,12 @@ namespace common {
     [global::Google.Protobuf.Reflection.OriginalName("LOCK_FOR_MAINTENANCE")] LockForMaintenance = 3,
   }
 
+  /// <summary>
+  /// Result code "c" of every reply; OK is the only one the client tests for.
+  /// </summary>
+  public enum RequestErrorCode {
+    [global::Google.Protobuf.Reflection.OriginalName("OK")] Ok = 0,
+  }
+
   #endregion
 }
