@@ -2,7 +2,8 @@
 // components; references into the copied hierarchy point at the copies. The prefab stand-in: a null
 // serialized reference to a GameObject, a Transform or a component gets a blank placeholder object
 // carrying that component, as a prefab would have wired it (a field named like a prefab gets an
-// asset outside the scene, any other a child object); lists and arrays stay empty.
+// asset outside the scene, any other a child object); lists and arrays stay empty. A null string,
+// list, array or serializable class gets an empty one, as Unity's deserialization gives.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -98,8 +99,13 @@ namespace UnityEngine
             foreach (FieldInfo f in SerializedFields.Of(component.GetType()))
             {
                 Type type = f.FieldType;
-                if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) continue;
                 if (f.DeclaringType.Assembly == typeof(Object).Assembly) continue;
+                if (!typeof(Object).IsAssignableFrom(type))
+                {
+                    if (f.GetValue(component) == null) f.SetValue(component, NewPlainValue(type, 0));
+                    continue;
+                }
+                if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) continue;
                 if ((Object)f.GetValue(component) != null) continue;
                 bool asset = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
                 GameObject placeholder = GameObject.CreateAsset(f.Name.TrimStart('_'));
@@ -109,6 +115,19 @@ namespace UnityEngine
                 f.SetValue(component, value);
                 if (!asset && component.gameObject != null) placeholder.transform.SetParent(component.transform, false);
             }
+        }
+
+        /// <summary>What Unity gives a serialized field that holds no object: an empty string, list or array, or a new instance whose own such fields are filled the same way.</summary>
+        static object NewPlainValue(Type type, int depth)
+        {
+            if (type == typeof(string)) return string.Empty;
+            if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);
+            if (type.IsValueType || depth >= MaxDepth || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            object instance = Activator.CreateInstance(type, true);
+            if (instance is IList) return instance;
+            foreach (FieldInfo f in SerializedFields.Of(type))
+                if (!typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(instance) == null) f.SetValue(instance, NewPlainValue(f.FieldType, depth + 1));
+            return instance;
         }
 
         static Component AddPlaceholderComponent(GameObject placeholder, Type type, int depth)
