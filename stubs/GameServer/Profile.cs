@@ -5,11 +5,11 @@ namespace GameServer
 {
     public class Profile
     {
-        internal Profile(string login, long id)
+        internal Profile(string login, long id, common.AuthType authType)
         {
             Login = login;
             Id = id;
-            Data = new selrizo.Profile { Account = new selrizo.Account { Login = login, AuthType = common.AuthType.Device } };
+            Data = new selrizo.Profile { Account = new selrizo.Account { Login = login, AuthType = authType } };
         }
 
         /// <summary>The login id the client signs in with (its device id).</summary>

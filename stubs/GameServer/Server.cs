@@ -25,6 +25,8 @@ namespace GameServer
         public const string ConfirmDelivery = "confirm_delivery";
         /// <summary>The login parameter that carries the client's login id (its device id).</summary>
         public const string DeviceIdParam = "deviceId";
+        /// <summary>The login parameter that carries the client's common.AuthType, as an int.</summary>
+        public const string AuthTypeParam = "authType";
 
         class Handler
         {
@@ -215,7 +217,8 @@ namespace GameServer
             }
 
             // A client with no login id yet gets a new profile under a new one.
-            string login = parameters == null ? null : parameters.GetUtfString(DeviceIdParam);
+            parameters = parameters ?? new SFSObject();
+            string login = parameters.GetUtfString(DeviceIdParam);
             if (string.IsNullOrEmpty(login))
             {
                 login = Guid.NewGuid().ToString();
@@ -223,7 +226,7 @@ namespace GameServer
             Profile profile;
             if (!_profiles.TryGetValue(login, out profile))
             {
-                profile = new Profile(login, ++_lastProfileId);
+                profile = new Profile(login, ++_lastProfileId, (common.AuthType)parameters.GetInt(AuthTypeParam));
                 _profiles.Add(login, profile);
             }
             if (profile.Session != null && profile.Session != session)

@@ -12,6 +12,7 @@ namespace Sfs2X.Entities.Data
     {
         enum Tag : byte
         {
+            Null = 0,
             Bool = 1,
             Int = 2,
             Long = 3,
@@ -59,7 +60,7 @@ namespace Sfs2X.Entities.Data
         public void PutByteArray(string key, ByteArray value) { Put(key, value); }
         public void PutSFSObject(string key, ISFSObject value) { Put(key, value); }
 
-        // A missing key reads as the type's default, a value of another type throws.
+        // A missing key or a null reads as the type's default, a value of another type throws.
         public bool GetBool(string key) { return Get<bool>(key); }
         public int GetInt(string key) { return Get<int>(key); }
         public long GetLong(string key) { return Get<long>(key); }
@@ -84,10 +85,6 @@ namespace Sfs2X.Entities.Data
 
         void Put(string key, object value)
         {
-            if (value == null)
-            {
-                throw new ArgumentNullException(nameof(value), "SFSObject can't hold a null value: " + key);
-            }
             if (!_values.ContainsKey(key))
             {
                 _keys.Add(key);
@@ -98,7 +95,7 @@ namespace Sfs2X.Entities.Data
         T Get<T>(string key)
         {
             object value;
-            if (!_values.TryGetValue(key, out value))
+            if (!_values.TryGetValue(key, out value) || value == null)
             {
                 return default(T);
             }
@@ -116,7 +113,11 @@ namespace Sfs2X.Entities.Data
             {
                 writer.Write(key);
                 var value = _values[key];
-                if (value is bool)
+                if (value == null)
+                {
+                    writer.Write((byte)Tag.Null);
+                }
+                else if (value is bool)
                 {
                     writer.Write((byte)Tag.Bool);
                     writer.Write((bool)value);
@@ -164,6 +165,9 @@ namespace Sfs2X.Entities.Data
                 var tag = (Tag)reader.ReadByte();
                 switch (tag)
                 {
+                    case Tag.Null:
+                        result.Put(key, null);
+                        break;
                     case Tag.Bool:
                         result.Put(key, reader.ReadBoolean());
                         break;
