@@ -3,7 +3,6 @@ using ClientToServerLogic;
 using SFS2X.Entities.Data;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Extensions = ClientToServerLogic.Extensions;
 namespace Builder
 {
     /// <summary>

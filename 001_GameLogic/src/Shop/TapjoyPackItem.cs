@@ -1,5 +1,4 @@
 using UnityEngine;
-using TapjoyHandler = Stores.TapjoyHandler;
 
 namespace Shop
 {
