@@ -767,6 +767,12 @@ namespace Library11x11
                     case CurveType.RIGHT:
                         calcPathOfCurlerBall(target, iterations, curveType);
                         break;
+                    case CurveType.INVERSED:
+                        // The inversed curl bends the ball out, away from the long axis of the
+                        // field: to the side that moves the middle of the path away from y = 0.
+                        double flightAngle = GMath.Atan2(target.Y - this.coords.Y, target.X - this.coords.X);
+                        calcPathOfCurlerBall(target, iterations, GMath.Less((target.Y + this.coords.Y) * GMath.Cos(flightAngle), 0) ? CurveType.RIGHT : CurveType.LEFT);
+                        break;
                 }
                 
                 _trajectoryIterator = _trajectory.GetEnumerator();

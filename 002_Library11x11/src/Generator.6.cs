@@ -244,7 +244,7 @@ namespace Library11x11
                     
                     case GameEventType.START_TIME:
                     case GameEventType.END_TIME:
-                        int beginMinute = TimeType.getBeginMinute(_generator.TimeRecord.TimeNumber);
+                        byte beginMinute = TimeType.getBeginMinute(_generator.TimeRecord.TimeNumber);
                         gameEvent = new GameEvent(_generator.CurrentFrameNumber, eventType, new GameEventParams(beginMinute));
                         break;
                     
@@ -561,7 +561,7 @@ namespace Library11x11
             /// <param name="collisionPoint">Точка столкновения.</param>
             /// <param name="ratio">Пропорциональное отношение между входным сегментом и сегментом с учетом столкновения.</param>
             /// <returns></returns>
-            internal static bool getCollisionPointWithGround(Coords3d beginCoords, Coords3d speed, ref Coords3d collisionSpeed, ref Coords3d collisionPoint, ref double ratio)
+            internal static bool getCollisionPointWithGround(Coords3d beginCoords, Coords3d speed, out Coords3d collisionSpeed, out Coords3d collisionPoint, out double ratio)
             {
                 // Находим в какой момент времени t тело пересечет Z = 0
                 // с учетом ускорения свободного падения.
@@ -570,6 +570,9 @@ namespace Library11x11
                 // где a = 0.5*g,
                 // b = vz0,
                 // c = -z0.
+                collisionSpeed = new Coords3d();
+                collisionPoint = new Coords3d();
+                ratio = 0;
 
                 if (GMath.GreaterOrEqual(beginCoords.Z + speed.Z + Ball.gravity / 2.0, 0) || GMath.Less(beginCoords.Z, 0))
                 {
@@ -839,7 +842,7 @@ namespace Library11x11
             /// <param name="rectPoint_3">Третья точка четырехугольника.</param>
             /// <param name="collisionPoint">Координаты точки пересечения.</param>
             /// <returns>Результат определения пересечения линии и плоскости.</returns>
-            internal static bool getIntersectionSegmentAndPlane(Coords3d segmentStart, Coords3d segmentEnd, Coords3d rectPoint_1, Coords3d rectPoint_2, Coords3d rectPoint_3, ref Coords3d collisionPoint)
+            internal static bool getIntersectionSegmentAndPlane(Coords3d segmentStart, Coords3d segmentEnd, Coords3d rectPoint_1, Coords3d rectPoint_2, Coords3d rectPoint_3, out Coords3d collisionPoint)
             {
                 // если не пересекли по сегменту - сегмент равен прямой
                 collisionPoint = getIntersectionLineAndPlane(segmentStart, segmentEnd, rectPoint_1, rectPoint_2, rectPoint_3);
@@ -900,7 +903,7 @@ namespace Library11x11
             /// <param name="secondSegmentEnd">Координаты конечной точки второго сегмента.</param>
             /// <param name="intersectionPoint">Координаты точки пересечения.</param>
             /// <returns>Результат определения пересечения.</returns>
-            internal static bool segmentsIntersection(Coords firstSegmentStart, Coords firstSegmentEnd, Coords secondSegmentStart, Coords secondSegmentEnd, ref Coords? intersectionPoint)
+            internal static bool segmentsIntersection(Coords firstSegmentStart, Coords firstSegmentEnd, Coords secondSegmentStart, Coords secondSegmentEnd, out Coords? intersectionPoint)
             {
                 // если не пересекли по сегменту - сегмент равен прямой
                 intersectionPoint = getIntersectionBetweenLines(firstSegmentStart, firstSegmentEnd, secondSegmentStart, secondSegmentEnd);
@@ -1128,13 +1131,14 @@ namespace Library11x11
             /// <param name="segmentEnd">Конечная точка сегмента</param>
             /// <param name="collisionPoint">Точка пересечения.</param>
             /// <returns>Результат определения пересечения сегмента и треугольника.</returns>
-            internal static bool getSegmentTrianglesCollision(List<Triangle3d> list, Coords3d segmentStart, Coords3d segmentEnd, ref Coords3d collisionPoint)
+            internal static bool getSegmentTrianglesCollision(List<Triangle3d> list, Coords3d segmentStart, Coords3d segmentEnd, out Coords3d collisionPoint)
             {
+                collisionPoint = new Coords3d();
                 // The first triangle in list order that is hit wins, not the nearest one.
                 // collisionPoint may also be written by triangles that miss.
                 foreach (Triangle3d currTri in list)
                 {
-                    if (segmentTriangleIntersection(currTri, segmentStart, segmentEnd, ref collisionPoint))
+                    if (segmentTriangleIntersection(currTri, segmentStart, segmentEnd, out collisionPoint))
                     {
                         return true;
                     }

@@ -30,7 +30,8 @@ public partial class Generator
 	{
 		RIGHT,
 		LEFT,
-		DIRECT
+		DIRECT,
+		INVERSED
 	}
 
 	enum CollisionType

@@ -240,7 +240,7 @@ namespace Library11x11
 					Coords segmentEnd = new Coords(segment.x2, segment.y2);
 					Coords? intersection = new Coords();
 
-					bool isCrossed = Geometry.segmentsIntersection(segmentStart, segmentEnd, coords, waypoint, ref intersection);
+					bool isCrossed = Geometry.segmentsIntersection(segmentStart, segmentEnd, coords, waypoint, out intersection);
 					bool isBallOnSegment = Geometry.isPointInSegment(segmentStart, segmentEnd, _generator.CurrentState.ball.PhysicCoords.Coords2d);
 
 					if (isCrossed && !isBallOnSegment)

@@ -1,0 +1,61 @@
+namespace Library11x11
+{
+    /// <summary>
+    /// Состояние юнита в кадре. Генератор пишет IDLE_WALL, остальные состояния расставляет
+    /// постобработка визуализации.
+    /// </summary>
+    public enum InstantUnitState
+    {
+        IDLE_WALL,
+        WITH_BALL,
+        WITHOUT_BALL_START,
+        WITHOUT_BALL_STOP,
+        AliveHasBall,
+        Pass,
+        ShortPass,
+        Cross,
+        Shot,
+        PenaltyShot,
+        PanenkaShot,
+        Dribbling,
+        PickBallUp,
+        ThrowIn,
+        GoalKick,
+        BallPain,
+        GoalHappy,
+        GoalHappyStand,
+        GoalSad,
+        Disturbance1,
+        Disturbance2,
+        DisturbingYellowCard,
+        DisturbingRedCard,
+        YellowForDisturbingRedCard,
+        RefereeShowSideLeft,
+        RefereeShowSideRight,
+        TacklingSuccessDefender,
+        TacklingSuccessAttacker,
+        TacklingFailDefender,
+        TacklingFailAttacker,
+        TacklingFoulDefender,
+        TacklingFoulAttacker,
+        StruggleAttacker,
+        StruggleDefender,
+        StruggleWin,
+        StruggleLoss,
+        StruggleFoulViolator,
+        StruggleFoulSufferer,
+        OneOnOneAttackerWin,
+        OneOnOneAttackerLoosesBall,
+        OneOnOneGkTakesBall,
+        OneOnOneGkMiss,
+        GkCatch,
+        GkCatchTroughHands,
+        GkParry,
+        GkParryTroughHands,
+        GkSaveJump,
+        GkPenaltyJump,
+        GkPepareToPenalty,
+        GkKickFromHand,
+        GkStartPassFromHand
+    }
+}

@@ -1,0 +1,8 @@
+namespace Library11x11
+{
+    public enum TeamType
+    {
+        HOME,
+        GUEST
+    }
+}
