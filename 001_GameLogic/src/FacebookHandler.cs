@@ -49,7 +49,7 @@ public class FacebookHandler
         get { return FB.IsInitialized; }
     }
 
-    public bool IsLoggedIn
+    public static bool IsLoggedIn
     {
         get { return FB.IsLoggedIn; }
     }
@@ -57,7 +57,7 @@ public class FacebookHandler
     /// <summary>
     /// The signed-in user's access token; empty while nobody is signed in.
     /// </summary>
-    public string AuthToken
+    public static string AuthToken
     {
         get { return FB.IsLoggedIn ? AccessToken.CurrentAccessToken.TokenString : string.Empty; }
     }

@@ -274,7 +274,7 @@ namespace Quests
                              
             // Reuses the login callback with the current login state, so startup and a live login
             // follow the same path.
-            FBLoginCallback(Game.FacebookHandler.IsLoggedIn);
+            FBLoginCallback(FacebookHandler.IsLoggedIn);
         }
 
         private void FBLoginCallback(bool result)

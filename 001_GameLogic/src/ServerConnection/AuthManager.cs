@@ -97,11 +97,11 @@ namespace ServerConnection
             // logged in.
             if (Application.platform != RuntimePlatform.WebGLPlayer)
             {
-                if (Game.FacebookHandler.IsLoggedIn)
+                if (FacebookHandler.IsLoggedIn)
                 {
                     // The doubled braces emit literal braces, giving {"access_token"="TOKEN"} with
                     // = rather than a colon between key and value.
-                    accessToken = string.Format("{{\"access_token\"=\"{0}\"}}", Game.FacebookHandler.AuthToken);
+                    accessToken = string.Format("{{\"access_token\"=\"{0}\"}}", FacebookHandler.AuthToken);
                     Debug.Log("AuthManager: FB token recieved");
                 }
                 else
