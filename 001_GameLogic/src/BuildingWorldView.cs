@@ -1,7 +1,7 @@
 using System;
 using Buildings;
 using DG.Tweening;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using GameLogic;
 using selrizo;
 using Tutorial;

@@ -21,7 +21,7 @@ public class DailyQuestsPanel : QuestsPanel
 		base.OnDisable();
 		// The per-second listener added in UpdateNoTasksLabels must be dropped here, so the ticker
 		// stops updating a hidden panel.
-		Game.Timer.RemoveEventListener(EventTicker.TimerEvent.Second, TimeUpdate);
+		Game.Timer.RemoveEventListener(0, TimeUpdate);
 	}
 	public override void Refresh()
 	{
@@ -106,12 +106,12 @@ public class DailyQuestsPanel : QuestsPanel
 		if (_noTasksLabel.IsActive())
 		{
 			// The countdown runs only while the empty label is visible.
-			Game.Timer.AddEventListener(EventTicker.TimerEvent.Second, TimeUpdate);
+			Game.Timer.AddEventListener(0, TimeUpdate);
 			TimeUpdate();
 		}
 		else
 		{
-			Game.Timer.RemoveEventListener(EventTicker.TimerEvent.Second, TimeUpdate);
+			Game.Timer.RemoveEventListener(0, TimeUpdate);
 		}
 	}
 

@@ -1,4 +1,3 @@
-using ExtentionBehaviour;
 using GameLogic;
 using selrizo;
 using Selravex.UI;

@@ -58,11 +58,11 @@ public class GiftBanner : MonoBehaviour
 
             // Tick once immediately so the timer text is filled before the first timer event.
             OnTimerTick();
-            Game.Timer.AddEventListener(TimerEvents.Timer, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
         }
         else
         {
-            Game.Timer.RemoveEventListener(TimerEvents.Timer, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
         }
     }
 

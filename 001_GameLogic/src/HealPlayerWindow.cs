@@ -65,7 +65,7 @@ public class HealPlayerWindow : PopupDialogWindow
         Game.ServerEventSystem.Add(ServerEvent.MedkitRefillEvent, OnMedkitRefill);
 
         OnTimerTick();
-        Game.Timer.AddEventListener(TimerManager.PeriodType.Second, OnTimerTick);
+        Game.Timer.AddEventListener(0, OnTimerTick);
 
         RightButton.ButtonEnabled = true;
     }
@@ -76,7 +76,7 @@ public class HealPlayerWindow : PopupDialogWindow
         Game.ServerEventSystem.Remove(ServerEvent.MedkitRefillEvent, OnMedkitRefill);
         // OnHealInjury is registered inside TryHealPlayer, so it is removed here as well.
         Game.ServerEventSystem.Remove(ServerEvent.HealKickerInjury, OnHealInjury);
-        Game.Timer.RemoveEventListener(TimerManager.PeriodType.Second, OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
         base.Close(removeFromStack);
     }
 

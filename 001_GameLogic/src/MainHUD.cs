@@ -1,6 +1,6 @@
 using System.Collections;
 using DG.Tweening;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using GameLogic;
 using selrizo;
 using Selravex.UI;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using GameLogic;
 using UnityStandardAssets.ImageEffects;
-using ExtentionBehaviour;
 using DG.Tweening;
 using selrizo;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using GameLogic;
 using Library11x11;
 using selrizo;

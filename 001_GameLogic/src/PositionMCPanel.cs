@@ -1,4 +1,3 @@
-using ExtentionBehaviour;
 using GameLogic;
 using Library11x11;
 using selrizo;

@@ -26,7 +26,7 @@ public class PvPTournamentManager
         Game.ServerEventSystem.Add(ServerEvent.PvpTournamentsJoin, OnJoin, ServerConnection.ServerEventPriority.High);
         Game.ServerEventSystem.Add(ServerEvent.PvpTournamentStart, OnTounamentStart, ServerConnection.ServerEventPriority.High);
         Game.ServerEventSystem.Add(ServerEvent.PvpTournamentChange, OnTounamentChange, ServerConnection.ServerEventPriority.High);
-        Game.Timer.AddEventListener(GameTimer.SECOND_EVENT, OnResetDailyFreeEntriesTimerTick);
+        Game.Timer.AddEventListener(0, OnResetDailyFreeEntriesTimerTick);
         Reset();
     }
 
@@ -35,9 +35,9 @@ public class PvPTournamentManager
         Game.ServerEventSystem.Remove(ServerEvent.PvpTournamentsJoin, OnJoin);
         Game.ServerEventSystem.Remove(ServerEvent.PvpTournamentStart, OnTounamentStart);
         Game.ServerEventSystem.Remove(ServerEvent.PvpTournamentChange, OnTounamentChange);
-        Game.Timer.RemoveEventListener(GameTimer.SECOND_EVENT, OnResetDailyFreeEntriesTimerTick);
+        Game.Timer.RemoveEventListener(0, OnResetDailyFreeEntriesTimerTick);
 
-        Game.Timer.RemoveEventListener(GameTimer.SECOND_EVENT, OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
     }
 
     public bool IsInTournament { get; private set; }
@@ -283,7 +283,7 @@ public class PvPTournamentManager
         if(_tournamentSchedule.IsNewTime)
         {
             _tournamentSchedule.IsNewTime = false;
-            Game.Timer.AddEventListener(GameTimer.SECOND_EVENT, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
         }
     }
 
@@ -322,7 +322,7 @@ public class PvPTournamentManager
         IsInTournament = false;
         _autoTechWins.Clear();
         // Stops the auto-start checks and tech-win handling for the dropped tournament.
-        Game.Timer.RemoveEventListener(GameTimer.SECOND_EVENT, OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
         Game.ServerEventSystem.Remove(ServerEvent.AutoTechWin, OnAutoTechWin);
     }
 
@@ -339,7 +339,7 @@ public class PvPTournamentManager
 
     public void StopTimer()
     {
-        Game.Timer.RemoveEventListener(GameTimer.SECOND_EVENT, OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
     }
 
     public void OpenRewardPlayer()
@@ -455,7 +455,7 @@ public class PvPTournamentManager
         };
     }
 
-    private void OnTimerTick(GameTimer.CallEventArgs obj)
+    private void OnTimerTick(ExtentionBehaviour.CallEventArgs obj)
     {
         if (PlayerOpponent != null)
         {
@@ -475,7 +475,7 @@ public class PvPTournamentManager
         }
     }
 
-    void OnResetDailyFreeEntriesTimerTick(GameTimer.CallEventArgs obj)
+    void OnResetDailyFreeEntriesTimerTick(ExtentionBehaviour.CallEventArgs obj)
     {
         // Runs every second and zeroes every daily count once the reset time has passed.
         if(GetFreeAttemptResetTime() <= 0)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Selravex.UI;
-using ExtentionBehaviour;
 using GameLogic;
 using Library11x11;
 using selrizo;

@@ -31,7 +31,7 @@ public class SelravexUIButton : Button
         DoStateTransition(currentSelectionState, true);
     }
 
-    public UISelectableStyle.StyleSelectionState State { get { return currentSelectionState; } }
+    public UISelectableStyle.StyleSelectionState State { get { return (UISelectableStyle.StyleSelectionState)currentSelectionState; } }
 
     public RectTransform RectTransform { get { return (RectTransform)transform; } }
 
@@ -77,7 +77,7 @@ public class SelravexUIButton : Button
     {
         if (_styleHolder)
         {
-            _styleHolder.UpdateColor(state, instant);
+            _styleHolder.UpdateColor((UISelectableStyle.StyleSelectionState)state, instant);
         }
         else
         {

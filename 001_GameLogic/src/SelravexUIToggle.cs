@@ -84,7 +84,7 @@ public class SelravexUIToggle : Toggle
         }
     }
 
-    public UISelectableStyle.StyleSelectionState State { get { return currentSelectionState; } }
+    public UISelectableStyle.StyleSelectionState State { get { return (UISelectableStyle.StyleSelectionState)currentSelectionState; } }
 
     public RectTransform RectTransform { get { return (RectTransform)transform; } }
 
@@ -109,7 +109,7 @@ public class SelravexUIToggle : Toggle
     {
         if (_styleHolder)
         {
-            _styleHolder.UpdateColor(state, instant);
+            _styleHolder.UpdateColor((UISelectableStyle.StyleSelectionState)state, instant);
         }
         else
         {

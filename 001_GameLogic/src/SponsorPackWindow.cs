@@ -41,7 +41,7 @@ public class SponsorPackWindow : PopupDialogWindow
     /// </summary>
     private void OnDisable()
     {
-        Game.Timer.RemoveEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
     }
 
     public override void Open(object[] args)
@@ -76,7 +76,7 @@ public class SponsorPackWindow : PopupDialogWindow
         // Only a running countdown, this pack's or another pack's, needs per-tick refresh; a pack
         // not yet started shows a fixed duration.
         if (_isAnotherPackOpening || _sponsorPack.GetPackState() == PackState.OpeningInProgress)
-            Game.Timer.AddEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
 
         SetupRightButtonText();
         SetupUnlockTimeLabels();
@@ -211,7 +211,7 @@ public class SponsorPackWindow : PopupDialogWindow
             UpdateIsAnotherPackOpening();
             if (!_isAnotherPackOpening)
             {
-                Game.Timer.RemoveEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+                Game.Timer.RemoveEventListener(0, OnTimerTick);
                 Close(true);
             }
         }

@@ -46,12 +46,12 @@ public class TransferBuyPanel : TeamPanel
 
     protected void OnEnable()
     {
-        Game.Timer.AddEventListener(OnTimerTick);
+        Game.Timer.AddEventListener(0, OnTimerTick);
     }
     protected override void OnDisable()
     {
         base.OnDisable();
-        Game.Timer.RemoveEventListener(OnTimerTick);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
     }
 
     protected void OnTimerTick(ExtentionBehaviour.CallEventArgs args = null)

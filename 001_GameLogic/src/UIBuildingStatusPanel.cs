@@ -85,7 +85,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		Game.ServerEventSystem.Remove(ServerEvent.ComplexPartLevelChange, OnBuildingLevelChange);
 		Game.ServerEventSystem.Remove(ServerEvent.BuildComplexPart, OnBuildingLevelChange);
 		Game.ServerEventSystem.Remove(ServerEvent.BuildBuilding, OnBuildingLevelChange);
-		((ExtentionBehaviour)Game.Timer).RemoveEventListener(ExtentionBehaviour.EventType.Tick, OnBuildingTimerTick);
+		((ExtentionBehaviour)Game.Timer).RemoveEventListener(0, OnBuildingTimerTick);
 	}
 
 	private void OnBuildingLevelChange(object obj)
@@ -198,7 +198,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		{
 			BuildFinishMark = true;
 			SetupBuilding(GetBuildingOrBuildingPartTime(), Game.State.GetBuildingBoostCost(GetBuildingOrBuildingPartTime()), GetBuildingOrBuildingPartConstructionTime());
-			((ExtentionBehaviour)Game.Timer).AddEventListener(ExtentionBehaviour.EventType.Tick, OnBuildingTimerTick);
+			((ExtentionBehaviour)Game.Timer).AddEventListener(0, OnBuildingTimerTick);
 			_buildingInProgress = true;
 		}
 
@@ -267,7 +267,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		}
 		else
 		{
-			((ExtentionBehaviour)Game.Timer).RemoveEventListener(ExtentionBehaviour.EventType.Tick, OnBuildingTimerTick);
+			((ExtentionBehaviour)Game.Timer).RemoveEventListener(0, OnBuildingTimerTick);
 			UpdateBuildingData();
 		}
 	}

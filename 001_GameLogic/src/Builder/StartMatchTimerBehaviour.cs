@@ -28,7 +28,7 @@ namespace Builder
 
             // Ticks redraw the countdown; the listener is removed on start or Destroy, so Destroy
             // must be called if the match never starts.
-            Game.Timer.AddEventListener(ExtentionBehaviour.ExecuteTimes.Infinite, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
 
             UpdateState();
 
@@ -143,7 +143,7 @@ namespace Builder
         private void StartMatch()
         {
             // The listener is removed before starting, so no later tick calls StartMatch again.
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.ExecuteTimes.Infinite, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
             _btn.ButtonEnabled = false;
             _btn.Label.Alias = "starting_match";
 
@@ -154,7 +154,7 @@ namespace Builder
 
         public void Destroy()
         {
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.ExecuteTimes.Infinite, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
         }
     }
 }

@@ -151,8 +151,8 @@ namespace Buildings
             Game.ServerEventSystem.Remove(ServerEvent.BuildBuilding, OnBuildBuilding);
 
             EventManager.RemoveEventListener(InGameEvent.MedKitChange, OnMedKitChange);
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnMedKitTimerTick);
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnBuildingTimerTick);
+            Game.Timer.RemoveEventListener(0, OnMedKitTimerTick);
+            Game.Timer.RemoveEventListener(0, OnBuildingTimerTick);
             OnInitWindow = null;
             base.Close(removeFromStack);
         }
@@ -194,8 +194,8 @@ namespace Buildings
             _complex = _building as Complex;
 
             EventManager.RemoveEventListener(InGameEvent.MedKitChange, OnMedKitChange);
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnMedKitTimerTick);
-            Game.Timer.RemoveEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnBuildingTimerTick);
+            Game.Timer.RemoveEventListener(0, OnMedKitTimerTick);
+            Game.Timer.RemoveEventListener(0, OnBuildingTimerTick);
 
             _requiredBuilding = null;
 
@@ -234,7 +234,7 @@ namespace Buildings
                     // Fills the timer text once now, so it isn't blank until the first frame tick.
                     OnMedKitTimerTick(null);
                     EventManager.AddEventListener(InGameEvent.MedKitChange, OnMedKitChange);
-                    Game.Timer.AddEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnMedKitTimerTick);
+                    Game.Timer.AddEventListener(0, OnMedKitTimerTick);
                 }
                 else
                 {
@@ -688,7 +688,7 @@ namespace Buildings
                 // Tick once right away so the time and boost cost appear on the first frame.
                 OnBuildingTimerTick(null);
                 UpdateButtonImage(false);
-                Game.Timer.AddEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnBuildingTimerTick);
+                Game.Timer.AddEventListener(0, OnBuildingTimerTick);
             }
             else
             {
@@ -705,7 +705,7 @@ namespace Buildings
                     _buildingTimer.Alias = "instantly";
                 }
 
-                Game.Timer.RemoveEventListener(ExtentionBehaviour.CallbackTime.EveryFrame, OnBuildingTimerTick);
+                Game.Timer.RemoveEventListener(0, OnBuildingTimerTick);
                 PlayClockAnimation(false);
             }
 

@@ -48,7 +48,7 @@ namespace GameLogic
             // it offsets.
             _initTime = Utils.GetSelravexTime();
 
-			Game.Timer.AddEventListener( ExtentionBehaviour.Event.OnUpdate, TimerTick );
+			Game.Timer.AddEventListener( 0, TimerTick );
 		}
 
 		private void OnPing(object arg)

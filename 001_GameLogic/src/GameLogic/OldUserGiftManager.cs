@@ -55,7 +55,7 @@ namespace GameLogic
 			{
 				if (TimeLeft > 0)
 				{
-					Game.Timer.AddEventListener(ServerTimer.EventType.OnSecondPass, OnTimer);
+					Game.Timer.AddEventListener(0, OnTimer);
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace GameLogic
 		{
 			// Stops the countdown so GiftTimeEnd is not raised twice, once here and once from the
 			// claim reply.
-			Game.Timer.RemoveEventListener(ServerTimer.EventType.OnSecondPass, OnTimer);
+			Game.Timer.RemoveEventListener(0, OnTimer);
 			Game.ServerEventSystem.Add(ServerEvent.GetOldUserGift, OnGetOldUserGift, ServerConnection.ServerEventPriority.High);
 			Game.ServerEventSystem.Request(ServerEvent.GetOldUserGift);
 		}
@@ -83,7 +83,7 @@ namespace GameLogic
 		{
 			if (TimeLeft <= 0)
 			{
-				Game.Timer.RemoveEventListener(ServerTimer.EventType.OnSecondPass, OnTimer);
+				Game.Timer.RemoveEventListener(0, OnTimer);
 				EventManager.Instance.CallEvent(InGameEvent.GiftTimeEnd);
 			}
 		}

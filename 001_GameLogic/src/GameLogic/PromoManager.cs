@@ -100,12 +100,12 @@ namespace GameLogic
 				// twice.
 				if (BannerPromo == null)
 				{
-					Game.Timer.AddEventListener(TimerBehaviour.TimerEvents.OnChanged, OnTimer);
+					Game.Timer.AddEventListener(0, OnTimer);
 				}
 			}
 			else
 			{
-				Game.Timer.RemoveEventListener(TimerBehaviour.TimerEvents.OnChanged, OnTimer);
+				Game.Timer.RemoveEventListener(0, OnTimer);
 			}
 			BannerPromo = newBannerPromo;
 			DoublePromoInappId = promo.DoublePromoInappId;
@@ -151,7 +151,7 @@ namespace GameLogic
 			Init(promo);
 		}
 
-		private void OnTimer(TimerBehaviour.CallEventArgs obj)
+		private void OnTimer(ExtentionBehaviour.CallEventArgs obj)
 		{
 			if (BannerPromo.TimeLeft <= 0)
 			{
@@ -161,7 +161,7 @@ namespace GameLogic
 				BannerPromo = GetBannerPromo();
 				if (BannerPromo == null)
 				{
-					Game.Timer.RemoveEventListener(TimerBehaviour.TimerEvents.OnChanged, OnTimer);
+					Game.Timer.RemoveEventListener(0, OnTimer);
 				}
 				EventManager.Instance.CallEvent(InGameEvent.PromoFinished, null);
 			}

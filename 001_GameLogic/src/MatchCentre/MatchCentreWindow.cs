@@ -1,4 +1,4 @@
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using Selravex.UI;
 using ServerConnection;
 using System.Collections;

@@ -1,4 +1,4 @@
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using GameLogic;
 using Promo;
 using UnityEngine;

@@ -1,4 +1,4 @@
-using ExtentionBehaviour;
+using static ExtentionBehaviour;
 using GameLogic;
 using Selravex.UI;
 using UnityEngine;
@@ -94,7 +94,7 @@ namespace Promo
             _animator.SetBool(ACTIVE, false);
             _timerAnimator.SetBool(PLAY, false);
 
-            Game.Timer.RemoveEventListener(TimerEvents.Tick, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
         }
 
         public abstract void UpdateBanner();
@@ -113,7 +113,7 @@ namespace Promo
 
             // Draws the time right away instead of waiting for the first tick.
             OnTimerTick();
-            Game.Timer.AddEventListener(TimerEvents.Tick, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
 
             AddListeners();
         }
@@ -142,7 +142,7 @@ namespace Promo
         protected void RemoveListeners()
         {
             _listeningEvents = false;
-            Game.Timer.RemoveEventListener(TimerEvents.Tick, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
             Game.ServerEventSystem.Remove(ServerEvent.PromoChange, OnPromoChange);
             EventManager.RemoveEventListener(InGameEvent.PromoFinished, OnPromoFinished);
             _notificationIcon.ClearListeners();

@@ -151,7 +151,7 @@ namespace Promo
 			}
 			_animator.SetBool(ACTIVE, false);
 			_timerAnimator.SetBool(PLAY, false);
-			Game.Timer.RemoveEventListener((int)Timer.Event.OnTimerTick, OnTimerTick);
+			Game.Timer.RemoveEventListener(0, OnTimerTick);
 		}
 
 		private void Show()
@@ -161,7 +161,7 @@ namespace Promo
 			_animator.SetBool(ACTIVE, true);
 			_timerAnimator.SetBool(PLAY, true);
 			OnTimerTick();
-			Game.Timer.AddEventListener((int)Timer.Event.OnTimerTick, OnTimerTick);
+			Game.Timer.AddEventListener(0, OnTimerTick);
 			AddListeners();
 		}
 		#endregion
@@ -193,7 +193,7 @@ namespace Promo
 		private void RemoveListeners()
 		{
 			_listeningEvents = false;
-			Game.Timer.RemoveEventListener((int)Timer.Event.OnTimerTick, OnTimerTick);
+			Game.Timer.RemoveEventListener(0, OnTimerTick);
 			Game.ServerEventSystem.Remove(ServerEvent.PromoChange, OnPromoChange);
 			EventManager.RemoveEventListener(InGameEvent.PromoFinished, OnPromoFinished);
 			_notificationIcon.ClearListeners(false);

@@ -66,7 +66,7 @@ namespace Shop
                 Game.ServerEventSystem.Remove(ServerEvent.QuestChange, UpdatePack);
                 Game.ServerEventSystem.Remove(ServerEvent.CollectManagerPack, OnCollectManagerPack);
                 
-                Game.Timer.RemoveEventListener(LocalTimer.Timers.General, OnTimer);
+                Game.Timer.RemoveEventListener(0, OnTimer);
             }
         }
 
@@ -122,7 +122,7 @@ namespace Shop
                 
                 // The countdown listener must be removed in both non-timer branches, or OnTimer
                 // keeps rewriting a hidden text.
-                Game.Timer.RemoveEventListener(LocalTimer.Timers.General, OnTimer);
+                Game.Timer.RemoveEventListener(0, OnTimer);
                 
                 _counterText.Format(Game.State.Quests.DailyQuestsRewardedCount, Game.State.Quests.DailyQuestsTotalCount);
                 _timeBadgeStyle.UpdateStyle((int) UIColorStyle.Styles.Orange);
@@ -143,7 +143,7 @@ namespace Shop
                 
                 // Fills the timer once before the first tick so the badge never shows stale text.
                 OnTimer();
-                Game.Timer.AddEventListener(LocalTimer.Timers.General, OnTimer);
+                Game.Timer.AddEventListener(0, OnTimer);
                 _timeBadgeStyle.UpdateStyle((int) UIColorStyle.Styles.Green);
                 
                 _overlay.gameObject.SetActive(true);
@@ -155,7 +155,7 @@ namespace Shop
             else
             {
                 _timeBadgeImage.transform.parent.gameObject.SetActive(false);
-                Game.Timer.RemoveEventListener(LocalTimer.Timers.General, OnTimer);
+                Game.Timer.RemoveEventListener(0, OnTimer);
                 
                 _overlay.gameObject.SetActive(false);
                 

@@ -29,7 +29,7 @@ namespace Shop
         private void OnDisable()
         {
             Game.ServerEventSystem.Remove(ServerEvent.QuestChange, UpdatePack);
-            Game.Timer.RemoveEventListener(LocalTimer.Timers.General, TimeUpdate);
+            Game.Timer.RemoveEventListener(0, TimeUpdate);
         }
 
         public override void Open()
@@ -71,7 +71,7 @@ namespace Shop
         {
             if (Game.State.Quests.DailyQuestsRewardedCount < Game.State.Quests.DailyQuestsTotalCount)
             {
-                Game.Timer.RemoveEventListener(LocalTimer.Timers.General, TimeUpdate);
+                Game.Timer.RemoveEventListener(0, TimeUpdate);
                 _infoText.Alias = "quests_progress";
                 _questsHint.SetActive(true);
                 _timerOrProgressText.gameObject.SetActive(true);
@@ -91,13 +91,13 @@ namespace Shop
                 _timerOrProgressStyle.UpdateStyle((int)UIColorStyle.Styles.Gray);
                 // Fills the text before subscribing so it is never blank for the first tick.
                 TimeUpdate();
-                Game.Timer.AddEventListener(LocalTimer.Timers.General, TimeUpdate);
+                Game.Timer.AddEventListener(0, TimeUpdate);
                 RightButtonText.Alias = "open";
                 RightButton.ButtonEnabled = false;
             }
             else
             {
-                Game.Timer.RemoveEventListener(LocalTimer.Timers.General, TimeUpdate);
+                Game.Timer.RemoveEventListener(0, TimeUpdate);
                 _infoText.Alias = "manager_pack_collect";
                 _questsHint.SetActive(false);
                 _timerOrProgressText.gameObject.SetActive(false);

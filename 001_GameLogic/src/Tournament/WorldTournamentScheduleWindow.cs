@@ -130,7 +130,7 @@ namespace Tournament
                 Game.ServerEventSystem.Remove(ServerEvent.WorldTournamentJoin, OnJoin);
                 Game.ServerEventSystem.Remove(ServerEvent.JoinTournamentError, OnJoinError);
 
-                Game.Timer.RemoveEventListener(OnTimerTick);
+                Game.Timer.RemoveEventListener(0, OnTimerTick);
                 _timerActive = false;
             }
             else
@@ -349,7 +349,7 @@ namespace Tournament
             
             // Ticks once immediately so the time is current before the first timer event.
             OnTimerTick();
-            Game.Timer.AddEventListener(OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
             _timerActive = true;
         }
         
@@ -362,7 +362,7 @@ namespace Tournament
             else
             {
                 _timerActive = false;
-                Game.Timer.RemoveEventListener(OnTimerTick);
+                Game.Timer.RemoveEventListener(0, OnTimerTick);
                 Game.State.WorldTournamentManager.JoinTournament();
             }
         }
@@ -373,7 +373,7 @@ namespace Tournament
         /// </summary>
         public void ResetGrid()
         {
-            Game.Timer.RemoveEventListener(OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
             _timerActive = false;
             
             foreach (var twoPair in _twoPairs)

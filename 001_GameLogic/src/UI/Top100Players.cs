@@ -31,7 +31,7 @@ namespace UI
         {
             Game.ServerEventSystem.Remove(ServerEvent.PurchaseNickname, OnNicknameChanged);
             Game.ServerEventSystem.Remove(ServerEvent.LeaderboardsUpdate, UpdateContent);
-            Game.Timer.RemoveEventListener(Timer.TimerTick, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace UI
 
             Game.ServerEventSystem.Add(ServerEvent.LeaderboardsUpdate, UpdateContent);
             Game.ServerEventSystem.Add(ServerEvent.PurchaseNickname, OnNicknameChanged);
-            Game.Timer.AddEventListener(Timer.TimerTick, OnTimerTick);
+            Game.Timer.AddEventListener(0, OnTimerTick);
             // Called once right away so the timer text shows, or a reload starts, without waiting
             // for the first tick.
             OnTimerTick();
@@ -73,7 +73,7 @@ namespace UI
             _topPlayerElements.Clear();
             Game.ServerEventSystem.Remove(ServerEvent.LeaderboardsUpdate, UpdateContent);
             Game.ServerEventSystem.Remove(ServerEvent.PurchaseNickname, OnNicknameChanged);
-            Game.Timer.RemoveEventListener(Timer.TimerTick, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
         }
 
         public void OnToggleChange()
@@ -94,7 +94,7 @@ namespace UI
         /// While the countdown stays at zero, each tick hides the timer and own row, shows the
         /// preloader and asks for a reload again, until UpdateContent turns them back on.
         /// </summary>
-        public void OnTimerTick(Timer.CallEventArgs args=null)
+        public void OnTimerTick(ExtentionBehaviour.CallEventArgs args=null)
         {
             var leaderboard = Game.State.Top100Manager.GetTop100Players(_type);
             if (leaderboard.TimeToUpdate > 0)

@@ -87,7 +87,7 @@ namespace UIManager
 
                     // Subscribed on every Init in this state; OnTimerTick unsubscribes before it
                     // calls Init again, so ticks do not stack.
-                    Game.Timer.AddEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+                    Game.Timer.AddEventListener(0, OnTimerTick);
 
                     break;
                 case PackState.OpeningComplete:
@@ -139,7 +139,7 @@ namespace UIManager
 		
 		private void OnDisable()
 		{
-			Game.Timer.RemoveEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+			Game.Timer.RemoveEventListener(0, OnTimerTick);
 		}
 
 		private void RaiseOnSponsorPackOpenClick() { OnSponsorPackOpenClick.Invoke(this); }
@@ -164,7 +164,7 @@ namespace UIManager
             // item as OpeningComplete.
             if (openTime <= GameLogic.Utils.GetSelravexTime())
             {
-                Game.Timer.RemoveEventListener(ExtentionBehaviour.CallTimeType.TURN_TICK, OnTimerTick);
+                Game.Timer.RemoveEventListener(0, OnTimerTick);
                 Init(Pack);
             }
         }

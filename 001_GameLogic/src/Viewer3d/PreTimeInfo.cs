@@ -199,7 +199,7 @@ namespace Viewer3d
 
                 if (needVisualizeCountdown)
                 {
-                    Game.Timer.AddEventListener((int)Timer.Event.OnTimerTick, OnOpponentReadyTimerTick);
+                    Game.Timer.AddEventListener(0, OnOpponentReadyTimerTick);
                     // Immediate tick so the label has text before the first timer event.
                     OnOpponentReadyTimerTick();
                 }
@@ -279,7 +279,7 @@ namespace Viewer3d
         public void StartCloseTimer()
         {
             //выключаем отсчет готовности оппонента, если этот таймер в данный момент активен 
-            Game.Timer.RemoveEventListener((int)Timer.Event.OnTimerTick, OnOpponentReadyTimerTick);
+            Game.Timer.RemoveEventListener(0, OnOpponentReadyTimerTick);
             _opponentWaitTimerLabel.gameObject.SetActive(false);
 
             //стартуем таймер закрытия pre-time window
@@ -298,7 +298,7 @@ namespace Viewer3d
             if (timeLeft <= 0)
             {//время истекло
                 _opponentWaitTimerLabel.gameObject.SetActive(false);
-                Game.Timer.RemoveEventListener((int)Timer.Event.OnTimerTick, OnOpponentReadyTimerTick);
+                Game.Timer.RemoveEventListener(0, OnOpponentReadyTimerTick);
                 return;
             }
 

@@ -99,7 +99,7 @@ namespace Viewer.UI.Statistics
                     // The remaining time is clamped so the countdown never shows a negative
                     // number.
                     _continueBtnText.Format(Mathf.Clamp(GameLogic.Utils.GetTimeToServerEndTime(_timeToClose), 0, long.MaxValue).ToString());
-                    Game.Timer.AddEventListener((int)GameTimer.EventName.OnTick, OnTimerTick);
+                    Game.Timer.AddEventListener(0, OnTimerTick);
                 }
                 else
                 {
@@ -132,7 +132,7 @@ namespace Viewer.UI.Statistics
         {
             // The tick listener is removed before closing so the countdown cannot fire a second
             // time.
-            Game.Timer.RemoveEventListener((int)GameTimer.EventName.OnTick, OnTimerTick);
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
             
             _closingSource = ClosingSource.ContinueButton;
             Close(true);

@@ -93,8 +93,8 @@ namespace Viewer.UI.Statistics
             }
         }
 
-        private Viewer.UI.Rows _rowNormalStyle;
-        private const Viewer.UI.Rows SELECT_STYLE = Viewer.UI.Rows.selected;
+        private Rows _rowNormalStyle;
+        private const Rows SELECT_STYLE = Rows.selected;
 
         /// <summary>
         /// Deselecting restores the even or odd style saved at setup, not a fixed style.

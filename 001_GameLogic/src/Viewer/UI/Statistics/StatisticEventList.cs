@@ -88,11 +88,11 @@ namespace Viewer.UI.Statistics
                     var goalParam = ge.GameEventParams as GoalEventParams;
                     // Goals use the overload that also writes the running score. The even or odd
                     // style alternates per row created.
-                    row.SetupRow(ge, timeRecord.TimeNumber, isPlayerTeamIsHome, goalParam, (Viewer.UI.Rows)(_rowSelected ? 0 : 1));
+                    row.SetupRow(ge, timeRecord.TimeNumber, isPlayerTeamIsHome, goalParam, (Rows)(_rowSelected ? 0 : 1));
                 }
                 else
                 {
-                    row.SetupRow(ge, timeRecord.TimeNumber, isPlayerTeamIsHome, (Viewer.UI.Rows)(_rowSelected ? 0 : 1));
+                    row.SetupRow(ge, timeRecord.TimeNumber, isPlayerTeamIsHome, (Rows)(_rowSelected ? 0 : 1));
                 }
                 _eventRows.Add(ge, row);
                 row.OnRowClick += RiseOnRowClick;

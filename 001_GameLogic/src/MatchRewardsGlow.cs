@@ -1,0 +1,9 @@
+/// <summary>
+/// Glow colours of the match rewards window by result.
+/// </summary>
+public enum MatchRewardsGlow
+{
+    Win,
+    Lose,
+    Draw
+}

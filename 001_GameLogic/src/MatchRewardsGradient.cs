@@ -1,0 +1,9 @@
+/// <summary>
+/// Gradient colours of the match rewards window by result.
+/// </summary>
+public enum MatchRewardsGradient
+{
+    PlayerWin,
+    PlayerLose,
+    PlayerDraw
+}

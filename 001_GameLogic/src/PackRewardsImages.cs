@@ -1,0 +1,7 @@
+/// <summary>
+/// Reward image styles of a pack opening.
+/// </summary>
+public enum PackRewardsImages
+{
+    Limited
+}
