@@ -47,6 +47,7 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 
         public static void Quit()
         {

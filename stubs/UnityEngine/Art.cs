@@ -52,6 +52,11 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>No contents can be lost, so none is expected to be restored.</summary>
+        public void MarkRestoreExpected()
+        {
+        }
+
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
         {
             return new RenderTexture(width, height, depthBuffer);

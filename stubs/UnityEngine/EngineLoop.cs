@@ -1,8 +1,8 @@
 // Unity stand-in: the frame loop, which only the stand-in has. The program that plays Unity's part
 // registers each scene's setup (the root objects that the scene would hold) and calls RunFrame in a
 // loop; tests call it as often as they need. One frame: Time advances by a fixed step, Start runs
-// for new scripts, then Update, Invoke calls, coroutines, LateUpdate, end-of-frame coroutines,
-// deferred destroys and a pending scene load.
+// for new scripts, then Update, Invoke calls, finished web requests, coroutines, LateUpdate, the
+// plug-ins' frame hooks, end-of-frame coroutines, deferred destroys and a pending scene load.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +23,8 @@ namespace UnityEngine
         static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
         static readonly List<Scheduled> _invokes = new List<Scheduled>();
         static readonly List<KeyValuePair<Object, float>> _destroys = new List<KeyValuePair<Object, float>>();
+        static readonly List<Func<bool>> _polls = new List<Func<bool>>();
+        static readonly List<Action> _frameHooks = new List<Action>();
         internal static readonly Dictionary<string, Action> SceneSetups = new Dictionary<string, Action>();
         internal static readonly List<string> SceneOrder = new List<string>();
 
@@ -41,6 +43,18 @@ namespace UnityEngine
         internal static void Register(MonoBehaviour mb)
         {
             _behaviours.Add(mb);
+        }
+
+        /// <summary>Checks the work each frame before the coroutines step, until it says it is done.</summary>
+        internal static void Poll(Func<bool> done)
+        {
+            _polls.Add(done);
+        }
+
+        /// <summary>A plug-in's own step of each frame (its tweens, its animations), run after LateUpdate.</summary>
+        public static void AddFrameHook(Action step)
+        {
+            _frameHooks.Add(step);
         }
 
         internal static void ScheduleDestroy(Object obj, float delay)
@@ -79,8 +93,11 @@ namespace UnityEngine
 
             ForEachRunning("Update");
             RunInvokes();
+            foreach (Func<bool> poll in _polls.ToArray())
+                if (poll()) _polls.Remove(poll);
             StepCoroutines(false);
             ForEachRunning("LateUpdate");
+            foreach (Action step in _frameHooks.ToArray()) step();
 
             AtEndOfFrame = true;
             StepCoroutines(true);

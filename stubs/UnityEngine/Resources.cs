@@ -1,5 +1,8 @@
 // Unity stand-in: Resources.Load reads Resources/<path>.<ext> beside the running program. A TextAsset
 // comes from a text or binary file, a ScriptableObject from <path>.json through JsonUtility's rules.
+// Art has no files: a prefab (GameObject, or a component asked for on it) is a blank asset
+// GameObject outside the scene, one per path; a sprite, texture, material, audio clip, font,
+// animation clip or controller is a blank placeholder of that kind.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,11 +36,47 @@ namespace UnityEngine
             Object asset;
             if (_loaded.TryGetValue(key, out asset) && asset) return asset;
             string file = FindFile(path, systemTypeInstance);
-            if (file == null) return null;
-            asset = FromFile(file, systemTypeInstance);
+            asset = file == null ? null : FromFile(file, systemTypeInstance);
+            if (asset != null) asset.name = Path.GetFileNameWithoutExtension(file);
+            else asset = Placeholder(path, systemTypeInstance);
             if (asset == null) return null;
-            asset.name = Path.GetFileNameWithoutExtension(file);
             _loaded[key] = asset;
+            return asset;
+        }
+
+        static readonly Type[] ArtTypes = { typeof(Sprite), typeof(Texture2D), typeof(Material), typeof(AudioClip), typeof(Font), typeof(AnimationClip), typeof(RuntimeAnimatorController), typeof(Shader) };
+
+        /// <summary>The blank stand-in for an art asset at the path, the same prefab for each of its components; null for a data type.</summary>
+        static Object Placeholder(string path, Type type)
+        {
+            if (!IsPrefab(type)) return NewPlaceholder(Path.GetFileName(path), type);
+            Object loaded;
+            string prefabKey = typeof(GameObject).FullName + ":" + path;
+            var prefab = _loaded.TryGetValue(prefabKey, out loaded) && loaded ? (GameObject)loaded : (GameObject)NewPlaceholder(Path.GetFileName(path), typeof(GameObject));
+            _loaded[prefabKey] = prefab;
+            return PrefabPart(prefab, type);
+        }
+
+        static bool IsPrefab(Type type)
+        {
+            return type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type);
+        }
+
+        static Object PrefabPart(GameObject prefab, Type type)
+        {
+            if (!typeof(Component).IsAssignableFrom(type)) return prefab;
+            if (type.IsAbstract) return prefab.GetComponent(type);
+            return prefab.GetComponent(type) ?? prefab.AddComponent(type);
+        }
+
+        /// <summary>A new blank art asset of the type (a prefab for a GameObject or a component), or null for a data type.</summary>
+        internal static Object NewPlaceholder(string name, Type type)
+        {
+            if (IsPrefab(type)) return PrefabPart(GameObject.CreateAsset(name), type);
+            if (type == typeof(Texture)) type = typeof(Texture2D);
+            if (!ArtTypes.Contains(type)) return null;
+            var asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = name;
             return asset;
         }
 

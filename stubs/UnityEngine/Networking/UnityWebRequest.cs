@@ -1,0 +1,185 @@
+// Unity stand-in: web requests over file:// (read from disk) and http:// or https:// (HttpClient).
+// A request runs in the background and is seen done at the next frame after its answer came. An
+// asset-bundle request's answer is read as a stand-in bundle (AssetBundle.cs); one made with a
+// hash is remembered by Caching.
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler : IDisposable
+    {
+        internal byte[] Data;
+
+        public byte[] data { get { return Data; } }
+
+        public string text
+        {
+            get { return Data == null ? null : new UTF8Encoding(false).GetString(Data).TrimStart('\uFEFF'); }
+        }
+
+        internal virtual void Received(UnityWebRequest request)
+        {
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public sealed class DownloadHandlerBuffer : DownloadHandler
+    {
+    }
+
+    public sealed class DownloadHandlerAssetBundle : DownloadHandler
+    {
+        readonly Hash128 _hash;
+
+        public DownloadHandlerAssetBundle(string url, Hash128 hash, uint crc)
+        {
+            _hash = hash;
+        }
+
+        public AssetBundle assetBundle { get; private set; }
+
+        internal override void Received(UnityWebRequest request)
+        {
+            assetBundle = new AssetBundle(Data) { name = Path.GetFileNameWithoutExtension(request.url.Split('?')[0]) };
+            Caching.Store(request.url, _hash);
+        }
+
+        public static AssetBundle GetContent(UnityWebRequest www)
+        {
+            var handler = www.downloadHandler as DownloadHandlerAssetBundle;
+            return handler == null ? null : handler.assetBundle;
+        }
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
+        {
+            webRequest = request;
+        }
+
+        public UnityWebRequest webRequest { get; }
+
+        internal void Finish()
+        {
+            isDone = true;
+        }
+    }
+
+    public static class UnityWebRequestAssetBundle
+    {
+        public static UnityWebRequest GetAssetBundle(string uri)
+        {
+            return GetAssetBundle(uri, new Hash128(), 0);
+        }
+
+        public static UnityWebRequest GetAssetBundle(string uri, Hash128 hash, uint crc)
+        {
+            return new UnityWebRequest(uri, UnityWebRequest.kHttpVerbGET) { downloadHandler = new DownloadHandlerAssetBundle(uri, hash, crc) };
+        }
+    }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public const string kHttpVerbGET = "GET";
+
+        sealed class Answer
+        {
+            public byte[] Data;
+            public long Code;
+            public string Error;
+            public bool NetworkError;
+        }
+
+        static readonly HttpClient _http = new HttpClient();
+        Task<Answer> _task;
+        UnityWebRequestAsyncOperation _operation;
+
+        public UnityWebRequest(string url, string method)
+        {
+            this.url = url;
+            this.method = method;
+        }
+
+        public static UnityWebRequest Get(string uri)
+        {
+            return new UnityWebRequest(uri, kHttpVerbGET) { downloadHandler = new DownloadHandlerBuffer() };
+        }
+
+        public string url { get; set; }
+        public string method { get; set; }
+        public DownloadHandler downloadHandler { get; set; }
+        public long responseCode { get; private set; }
+        public string error { get; private set; }
+        public bool isDone { get; private set; }
+        public bool isNetworkError { get; private set; }
+        public bool isHttpError { get; private set; }
+        public float downloadProgress { get { return isDone ? 1f : _task == null ? -1f : 0f; } }
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            if (_operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be sent again.");
+            _operation = new UnityWebRequestAsyncOperation(this);
+            _task = Fetch(url);
+            EngineLoop.Poll(() =>
+            {
+                if (!_task.IsCompleted) return false;
+                Finish(_task.Result);
+                return true;
+            });
+            return _operation;
+        }
+
+        static async Task<Answer> Fetch(string url)
+        {
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) return new Answer { Error = "Cannot resolve destination host", NetworkError = true };
+            try
+            {
+                if (uri.IsFile)
+                {
+                    string path = Uri.UnescapeDataString(uri.AbsolutePath);
+                    if (!File.Exists(path)) return new Answer { Error = "Cannot connect to destination host", NetworkError = true };
+                    return new Answer { Data = await Task.Run(() => File.ReadAllBytes(path)), Code = 200 };
+                }
+                if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps) return new Answer { Error = "Unsupported Protocol", NetworkError = true };
+                using (HttpResponseMessage response = await _http.GetAsync(uri))
+                {
+                    var answer = new Answer { Data = await response.Content.ReadAsByteArrayAsync(), Code = (long)response.StatusCode };
+                    if (answer.Code >= 400) answer.Error = "HTTP/1.1 " + answer.Code + " " + response.ReasonPhrase;
+                    return answer;
+                }
+            }
+            catch (Exception e)
+            {
+                return new Answer { Error = "Cannot connect to destination host: " + e.Message, NetworkError = true };
+            }
+        }
+
+        void Finish(Answer answer)
+        {
+            responseCode = answer.Code;
+            error = answer.Error;
+            isNetworkError = answer.NetworkError;
+            isHttpError = !answer.NetworkError && answer.Error != null;
+            if (downloadHandler != null && answer.Error == null)
+            {
+                downloadHandler.Data = answer.Data;
+                downloadHandler.Received(this);
+            }
+            isDone = true;
+            _operation.Finish();
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

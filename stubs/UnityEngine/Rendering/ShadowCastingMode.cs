@@ -1,0 +1,11 @@
+// Unity stand-in: UnityEngine.Rendering, which the client imports; whether a renderer casts shadows.
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode
+    {
+        Off = 0,
+        On = 1,
+        TwoSided = 2,
+        ShadowsOnly = 3
+    }
+}
