@@ -10,10 +10,15 @@ public class ExtentionBehaviour : MonoBehaviour
 {
     public class CallEventArgs
     {
+        /// <summary>
+        /// The key the event was called with.
+        /// </summary>
+        public int Event;
         public object Content;
 
-        public CallEventArgs(object content)
+        public CallEventArgs(int evt, object content)
         {
+            Event = evt;
             Content = content;
         }
     }
@@ -57,7 +62,7 @@ public class ExtentionBehaviour : MonoBehaviour
             return;
         }
 
-        var args = new CallEventArgs(content);
+        var args = new CallEventArgs(evt, content);
         foreach (Action<CallEventArgs> callback in callbacks.ToArray())
         {
             callback(args);

@@ -1,3 +1,4 @@
+using System;
 using GameLogic;
 using UnityEngine;
 
@@ -21,5 +22,13 @@ public static class MathExtensions
     public static string ToStringNumber(this int value)
     {
         return ((long)value).ToStringNumber();
+    }
+
+    /// <summary>
+    /// Rounded to a whole number first.
+    /// </summary>
+    public static string ToStringNumber(this float value)
+    {
+        return ((long)Math.Round(value)).ToStringNumber();
     }
 }

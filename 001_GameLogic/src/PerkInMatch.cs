@@ -24,7 +24,7 @@ public class PerkInMatch : MonoBehaviour
         // every frame.
         if (_perk == null || data.First != _perk.First)
         {
-            _icon.sprite = AssetsManager.GetResource<Sprite>(ResourceNames.PerksFolder,  data.First + ".png");
+            _icon.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.PerksFolder,  data.First + ".png");
         }
 
         _perk = data;

@@ -6,7 +6,6 @@ using UnityEngine;
 using GameLogic;
 using DG.Tweening;
 using System;
-using SelravexUtils;
 using Facebook.Unity;
 
 namespace Quests

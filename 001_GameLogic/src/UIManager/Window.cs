@@ -14,6 +14,7 @@ namespace UIManager
 	{
 		private const string OPEN_TRIGGER = "Open";
 		private const string CLOSE_TRIGGER = "Close";
+		private const float SPEED_UP_FACTOR = 3f;
 
 		[SerializeField] protected Animator _animator;
 
@@ -37,7 +38,6 @@ namespace UIManager
 		protected bool _isActive;
 		protected bool _onCloseRemoveFromStackValue;
 
-		private bool _inTransition;
 		private Coroutine _animationWait;
 		private IConfig _config;
 
@@ -94,11 +94,11 @@ namespace UIManager
 		}
 
 		/// <summary>
-		/// Back is ignored while the window is closed or its open or close animation runs.
+		/// Back is ignored while the window is closed.
 		/// </summary>
 		public virtual void Back()
 		{
-			if (!_isActive || _inTransition) return;
+			if (!_isActive) return;
 
 			OnBackReaction();
 		}
@@ -156,7 +156,6 @@ namespace UIManager
 
 			if (IsAnimatorPlaying() && gameObject.activeInHierarchy)
 			{
-				_inTransition = true;
 				_animator.SetTrigger(CLOSE_TRIGGER);
 				WaitForAnimation(() =>
 				{
@@ -173,7 +172,6 @@ namespace UIManager
 		protected virtual void OnCloseAnimationEnd()
 		{
 			StopAnimationWait();
-			_inTransition = false;
 			_isActive = false;
 			gameObject.SetActive(false);
 
@@ -190,7 +188,17 @@ namespace UIManager
 		/// </summary>
 		protected virtual void OnOpenCloseAnimationEnded()
 		{
-			_inTransition = false;
+		}
+
+		/// <summary>
+		/// Plays the window's animation faster until the next open.
+		/// </summary>
+		protected void SpeedUpAnimation()
+		{
+			if (_animator != null)
+			{
+				_animator.speed = SPEED_UP_FACTOR;
+			}
 		}
 
 		/// <summary>
@@ -204,11 +212,14 @@ namespace UIManager
 		{
 			_isActive = true;
 			gameObject.SetActive(true);
+			if (_animator != null)
+			{
+				_animator.speed = 1f;
+			}
 			OnActivateWindow();
 
 			if (gameObject.activeInHierarchy)
 			{
-				_inTransition = true;
 				WaitForAnimation(OnOpenCloseAnimationEnded);
 			}
 			else

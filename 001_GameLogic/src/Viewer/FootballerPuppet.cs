@@ -244,7 +244,7 @@ namespace Viewer
 
         protected virtual PerkInMatch CreatePerk()
         {
-            return AssetsManager.AddObject<PerkInMatch>(PrefabNames.Perk2d, _footballerInfo);
+            return Game.AssetsManager.AddObject<PerkInMatch>(PrefabNames.Perk2d, _footballerInfo);
         }
 
         protected selrizo.Tshirt GetTShirt()
