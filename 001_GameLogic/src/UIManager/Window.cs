@@ -79,7 +79,7 @@ namespace UIManager
 		/// </summary>
 		public virtual void EndOpening(bool reopen)
 		{
-			if (IsAnimatorPlaying())
+			if (HasAnimation())
 			{
 				_animator.SetTrigger(OPEN_TRIGGER);
 			}
@@ -154,7 +154,7 @@ namespace UIManager
 				OnBeginClosing(this);
 			}
 
-			if (IsAnimatorPlaying() && gameObject.activeInHierarchy)
+			if (HasAnimation() && gameObject.activeInHierarchy)
 			{
 				_animator.SetTrigger(CLOSE_TRIGGER);
 				WaitForAnimation(() =>
@@ -228,7 +228,7 @@ namespace UIManager
 			}
 		}
 
-		private bool IsAnimatorPlaying()
+		private bool HasAnimation()
 		{
 			return _animator != null && _animator.isActiveAndEnabled && _animator.runtimeAnimatorController != null;
 		}
@@ -256,7 +256,7 @@ namespace UIManager
 		{
 			yield return null;
 
-			while (IsAnimatorPlaying() &&
+			while (HasAnimation() &&
 				   (_animator.IsInTransition(0) || _animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1f))
 			{
 				yield return null;
