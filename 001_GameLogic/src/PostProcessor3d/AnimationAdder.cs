@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Library11x11;
+using Random = UnityEngine.Random;
 
 namespace PostProcessor3d
 {
@@ -135,7 +136,7 @@ namespace PostProcessor3d
                     animation = GetTacklingSuccessAttackerAnimation(frameNumber, frames, footballer);
                     break;
                 // idle (wall)
-                case InstantUnitState.IdleWall:
+                case InstantUnitState.IDLE_WALL:
                     animation = GetIdleWallAnimation(frameNumber, frames, footballer);
                     break;
                 //goal happy
@@ -619,7 +620,7 @@ namespace PostProcessor3d
 
             // Only the first frame of a wall gets a clip; the following IdleWall frames are
             // covered by it.
-            if (unitPrev.State == InstantUnitState.IdleWall)
+            if (unitPrev.State == InstantUnitState.IDLE_WALL)
             {
                 return null;
             }
@@ -1705,15 +1706,15 @@ namespace PostProcessor3d
 
             if (state == InstantUnitState.DisturbingRedCard)
             {
-                // The four values are the card timing windows inside the clip. The red card uses
-                // the first pair and the yellow card the second.
-                Animation11x11 resultState = _animationBuilder.BuildRefereeAnimation(_coreAnimations["Give Card"], footballer, frameNumber - 2, angle, 0.2f, 0.8f, 0f, 0f);
+                // The four values are the card timing windows inside the clip. The yellow card
+                // uses the first pair and the red card the second.
+                Animation11x11 resultState = _animationBuilder.BuildRefereeAnimation(_coreAnimations["Give Card"], footballer, frameNumber - 2, angle, 0f, 0f, 0.2f, 0.8f);
                 return resultState;
             }
 
             if (state == InstantUnitState.DisturbingYellowCard)
             {
-                Animation11x11 resultState = _animationBuilder.BuildRefereeAnimation(_coreAnimations["Give Card"], footballer, frameNumber - 2, angle, 0f, 0f, 0.2f, 0.8f);
+                Animation11x11 resultState = _animationBuilder.BuildRefereeAnimation(_coreAnimations["Give Card"], footballer, frameNumber - 2, angle, 0.2f, 0.8f, 0f, 0f);
                 return resultState;
             }
 
@@ -1918,10 +1919,10 @@ namespace PostProcessor3d
             frames[startCorrect].BallCoords = startBallCoords;
 
             List<Coords3d> trajectory = Generator.getBallTrajectory(
-                    PostProcessor3d.PostProcessorUtils.Vector3toCoords3d(startBallCoords),
-                    PostProcessor3d.PostProcessorUtils.Vector3toCoords3d(endBallCoords),
+                    PostProcessorUtils.Vector3toCoords3d(startBallCoords),
+                    PostProcessorUtils.Vector3toCoords3d(endBallCoords),
                     flightTime,
-                    outStartWithDistance: 0
+                    bounces: 0
              );
             
 
@@ -1930,7 +1931,7 @@ namespace PostProcessor3d
                 // The trajectory gives three points for each frame; the last of the three becomes
                 // the frame's ball position. Its length must be at least 3 × flightTime.
                 List<Coords3d> ballChange = trajectory.GetRange((i - startCorrect - 1) * 3, 3);
-                frames[i].BallAdditionalCoords = PostProcessor3d.PostProcessorUtils.Coords3dListToVector3List(ballChange);
+                frames[i].BallAdditionalCoords = PostProcessorUtils.Coords3dListToVector3List(ballChange);
                 frames[i].BallCoords = frames[i].BallAdditionalCoords[2];
             }
         }
@@ -1983,16 +1984,16 @@ namespace PostProcessor3d
             Vector3 startBallCoords = frames[nearestHeigherFrame].BallCoords;
 
             List<Coords3d> trajectory = Generator.getBallTrajectory(
-                    PostProcessor3d.PostProcessorUtils.Vector3toCoords3d(startBallCoords),
-                    PostProcessor3d.PostProcessorUtils.Vector3toCoords3d(endBallCoords),
+                    PostProcessorUtils.Vector3toCoords3d(startBallCoords),
+                    PostProcessorUtils.Vector3toCoords3d(endBallCoords),
                     (int)flightTime,
-                    outStartWithDistance: 0
+                    bounces: 0
              );
 
             for (int i = nearestHeigherFrame + 1; i <= (int)endFlightTime; i++)
             {
                 List<Coords3d> ballChange = trajectory.GetRange((i - nearestHeigherFrame - 1) * 3, 3);
-                frames[i].BallAdditionalCoords = PostProcessor3d.PostProcessorUtils.Coords3dListToVector3List(ballChange);
+                frames[i].BallAdditionalCoords = PostProcessorUtils.Coords3dListToVector3List(ballChange);
                 frames[i].BallCoords = frames[i].BallAdditionalCoords[2];
             }
 

@@ -424,7 +424,7 @@ namespace PostProcessor3d
         /// previous values in place, because this instance is shared and keeps its state between
         /// calls.
         /// </summary>
-        public void ApplyParameters(List<BlendParam> blendParams, Footballer footballer, float eventTime = 0f, Viewer3d.FootballerPuppet3d puppet = null)
+        public void ApplyParameters(List<BlendParam> blendParams, Library11x11.Footballer footballer, float eventTime = 0f, Viewer3d.FootballerPuppet3d puppet = null)
         {
             if (blendParams == null) { return; }
             foreach (BlendParam param in blendParams)
