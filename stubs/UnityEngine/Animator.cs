@@ -2,7 +2,9 @@
 // (bools, triggers, floats) as they were set until they are set or reset again, and the
 // state it was last told to Play (none at first, or after Rebind). A state has no length: it reads
 // as finished (normalizedTime 1) from the frame after it was entered, unless Play gave a later time.
-// Nothing moves on its own and no animation event is raised; runtimeAnimatorController is null.
+// A state played by name carries as tags the beginnings of its name ("PackIdleNoGlow" is tagged
+// "PackIdle"); the first state, which no Play named, carries every tag. Nothing moves on its own
+// and no animation event is raised; runtimeAnimatorController is null.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -27,6 +29,8 @@ namespace UnityEngine
         internal int m_Name;
         internal float m_NormalizedTime;
         internal float m_Speed;
+        internal string m_StateName;
+        internal bool m_Entered;
 
         public int fullPathHash { get { return m_FullPath; } }
         public int shortNameHash { get { return m_Name; } }
@@ -41,10 +45,10 @@ namespace UnityEngine
             return hash == m_Name || hash == m_FullPath;
         }
 
-        /// <summary>No state carries a tag.</summary>
         public bool IsTag(string tag)
         {
-            return false;
+            if (!m_Entered) return true;
+            return m_StateName != null && !string.IsNullOrEmpty(tag) && m_StateName.StartsWith(tag, System.StringComparison.Ordinal);
         }
     }
 
@@ -85,22 +89,24 @@ namespace UnityEngine
 
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
-            Enter(StringToHash(stateName), StringToHash("Base Layer." + stateName), layer, normalizedTime);
+            Enter(StringToHash(stateName), StringToHash("Base Layer." + stateName), stateName, layer, normalizedTime);
         }
 
         public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity)
         {
-            Enter(stateNameHash, stateNameHash, layer, normalizedTime);
+            Enter(stateNameHash, stateNameHash, null, layer, normalizedTime);
         }
 
         /// <summary>Enters the state on the layer (-1: the first) at the given time (none: its start).</summary>
-        void Enter(int nameHash, int fullPathHash, int layer, float normalizedTime)
+        void Enter(int nameHash, int fullPathHash, string name, int layer, float normalizedTime)
         {
             if (layer < 0) layer = 0;
             _states[layer] = new AnimatorStateInfo
             {
                 m_Name = nameHash,
                 m_FullPath = fullPathHash,
+                m_StateName = name,
+                m_Entered = true,
                 m_NormalizedTime = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime,
                 m_Speed = 1f
             };
@@ -124,7 +130,7 @@ namespace UnityEngine
         /// <summary>There are no transitions: the next state is none.</summary>
         public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex)
         {
-            return new AnimatorStateInfo();
+            return new AnimatorStateInfo { m_Entered = true };
         }
 
         /// <summary>Evaluates the animator; with no clips there is nothing to apply.</summary>

@@ -1,7 +1,8 @@
 // Unity stand-in: web requests over file:// (read from disk) and http:// or https:// (HttpClient).
-// A request runs in the background and is seen done at the next frame after its answer came. An
-// asset-bundle request's answer is read as a stand-in bundle (AssetBundle.cs); one made with a
-// hash is remembered by Caching.
+// A request is sent at once and is done at the next frame, which waits for its answer (at most the
+// client's timeout), so that frames run without real time still see it answered. An asset-bundle
+// request's answer is read as a stand-in bundle (AssetBundle.cs); one made with a hash is
+// remembered by Caching.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -98,7 +99,7 @@ namespace UnityEngine.Networking
             public bool NetworkError;
         }
 
-        static readonly HttpClient _http = new HttpClient();
+        static readonly HttpClient _http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         Task<Answer> _task;
         UnityWebRequestAsyncOperation _operation;
 
@@ -130,29 +131,33 @@ namespace UnityEngine.Networking
             _task = Fetch(url);
             EngineLoop.Poll(() =>
             {
-                if (!_task.IsCompleted) return false;
                 Finish(_task.Result);
                 return true;
             });
             return _operation;
         }
 
-        static async Task<Answer> Fetch(string url)
+        static Task<Answer> Fetch(string url)
         {
             Uri uri;
-            if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) return new Answer { Error = "Cannot resolve destination host", NetworkError = true };
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) return Task.FromResult(new Answer { Error = "Cannot resolve destination host", NetworkError = true });
+            if (uri.IsFile)
+            {
+                string path = Uri.UnescapeDataString(uri.AbsolutePath);
+                if (!File.Exists(path)) return Task.FromResult(new Answer { Error = "Cannot connect to destination host", NetworkError = true });
+                return Task.FromResult(new Answer { Data = File.ReadAllBytes(path), Code = 200 });
+            }
+            if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps) return Task.FromResult(new Answer { Error = "Unsupported Protocol", NetworkError = true });
+            return FetchHttp(uri);
+        }
+
+        static async Task<Answer> FetchHttp(Uri uri)
+        {
             try
             {
-                if (uri.IsFile)
+                using (HttpResponseMessage response = await _http.GetAsync(uri).ConfigureAwait(false))
                 {
-                    string path = Uri.UnescapeDataString(uri.AbsolutePath);
-                    if (!File.Exists(path)) return new Answer { Error = "Cannot connect to destination host", NetworkError = true };
-                    return new Answer { Data = await Task.Run(() => File.ReadAllBytes(path)), Code = 200 };
-                }
-                if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps) return new Answer { Error = "Unsupported Protocol", NetworkError = true };
-                using (HttpResponseMessage response = await _http.GetAsync(uri))
-                {
-                    var answer = new Answer { Data = await response.Content.ReadAsByteArrayAsync(), Code = (long)response.StatusCode };
+                    var answer = new Answer { Data = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false), Code = (long)response.StatusCode };
                     if (answer.Code >= 400) answer.Error = "HTTP/1.1 " + answer.Code + " " + response.ReasonPhrase;
                     return answer;
                 }
