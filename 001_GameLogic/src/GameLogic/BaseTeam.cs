@@ -59,7 +59,7 @@ namespace GameLogic
 
         foreach (var player in _teamList)
         {
-          if (player.Position != Positions.Goalkeeper)
+          if (player.Position != Positions.GK)
             list1.Add(player);
           else
             list.Add(player);
@@ -107,7 +107,7 @@ namespace GameLogic
 
         foreach (var player in _teamList)
         {
-          if (player.Position != Positions.Goalkeeper)
+          if (player.Position != Positions.GK)
             list1.Add(player);
           else
             list.Add(player);
@@ -149,7 +149,7 @@ namespace GameLogic
 
         foreach (var player in _teamList)
         {
-          if (player.Position != Positions.Goalkeeper)
+          if (player.Position != Positions.GK)
             list1.Add(player);
           else
             list.Add(player);
@@ -199,7 +199,7 @@ namespace GameLogic
     public Tshirt GetTshirt( Footballer f = null )
     {
       // Goalkeepers get their own kit; a null footballer gets the outfield kit.
-      return (f != null && f.Position == Positions.Goalkeeper) ? _tshirtGK : _tshirt;
+      return (f != null && f.Position == Positions.GK) ? _tshirtGK : _tshirt;
     }
 
     public Tshirt GetGKTshirt()
@@ -239,7 +239,7 @@ namespace GameLogic
       foreach( var p in HalfTimeFormation.PlayersOnField )
       {
         Player player = GetPlayer( p.Key );
-        player.CurrentPositionOnField = p.Value;
+        player.CurrentPositionOnField = (Positions)p.Value;
         player.TeamType = type;
         order.FirstTeam.Add( player );
       }
@@ -384,7 +384,7 @@ namespace GameLogic
       {
         Player player = GetPlayer( p1.Key );
 
-        if( player == null || player.IsDisqualified( Game.State.Match.Type ) || player.Injury == InjuryType.Serious
+        if( player == null || player.IsDisqualified( Game.State.Match.Type ) || player.Injury == InjuryType.Heavy
           || ( player.Injury == InjuryType.Light && !formation.LightInjuredPlayers.Contains( player ) ) )
         {
           keysToRemove.Add( p1.Key );

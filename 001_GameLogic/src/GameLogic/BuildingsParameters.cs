@@ -97,9 +97,9 @@ namespace GameLogic
 		{
 			get
 			{
-				// Invalid doubles as "not parsed yet", so a Type that parses to Invalid is parsed
+				// None doubles as "not parsed yet", so a Type that parses to None is parsed
 				// again on every read.
-				if (_buildingType == BuildingType.Invalid)
+				if (_buildingType == BuildingType.None)
 				{
 					_buildingType = (BuildingType)Enum.Parse(typeof(BuildingType), Type);
 				}

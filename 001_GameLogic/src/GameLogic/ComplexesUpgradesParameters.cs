@@ -33,8 +33,8 @@ namespace GameLogic
 		{
 			get
 			{
-				// Invalid marks "not parsed yet"; the parsed value is cached afterwards.
-				if (_resourceType == ResourceType.Invalid)
+				// UndefinedResourceType marks "not parsed yet"; the parsed value is cached afterwards.
+				if (_resourceType == ResourceType.UndefinedResourceType)
 				{
 					_resourceType = (ResourceType)Enum.Parse(typeof(ResourceType), Resource);
 				}

@@ -23,7 +23,7 @@ namespace GameLogic
       CountryID = team.CountryID;
       _tshirt = new Tshirt()
       {
-        Type = TshirtType.Pro,
+        Type = FIRST_BONUS_SHIRT_ID,
         PrimaryColor = 8,
         SecondaryColor = 18
       };
@@ -38,7 +38,7 @@ namespace GameLogic
         var player = new Player(ply.Kicker.Clone());
         player.Kicker.LastNameEn += " Debug";
         player.Kicker.LastNameRu += " Debug";
-        player.Kicker.Race = RaceType.Debug;
+        player.Kicker.Race = RaceType.UnknownRace;
 
         _teamList.Add(player);
       }

@@ -1,9 +1,7 @@
-using Main;
 using common;
 using selrizo;
 using System.Reflection;
 using UnityEngine;
-using GameLogic.Quests;
 
 
 namespace GameLogic
@@ -25,7 +23,7 @@ namespace GameLogic
                     return Game.ClubInfo.Money;
                 case ResourceType.Xp:
                     return Game.ClubInfo.Xp;
-                case ResourceType.Booster:
+                case ResourceType.Boosters:
                     return Game.ClubInfo.Boosters;
 				case ResourceType.ManagerXp:
 					return Game.ClubInfo.ManagerXp;
@@ -43,7 +41,7 @@ namespace GameLogic
 					return Game.ClubInfo.LegendaryContracts;
 				case ResourceType.SuperiorContract:
 					return Game.ClubInfo.SuperiorContracts;
-				case ResourceType.MedKit:
+				case ResourceType.Medkit:
                     return Game.ClubInfo.Medkit.Count;
                 default:
                     return 0;
@@ -211,7 +209,7 @@ namespace GameLogic
                     EventManager.Instance.CallEvent(InGameEvent.XpCountChange);
                     break;
 
-                case ResourceType.Booster:
+                case ResourceType.Boosters:
                     Game.ClubInfo.Boosters = data.ActualAmount;
                     EventManager.Instance.CallEvent(InGameEvent.BoostCountChange);
                     break;
@@ -257,12 +255,12 @@ namespace GameLogic
                     EventManager.Instance.CallEvent(InGameEvent.EloChange);
                     break;
 
-                case ResourceType.Vip:
+                case ResourceType.VipPoints:
                     // VIP points are added as a delta, and this case raises no event itself.
                     VipRank.AddPoints(data.Delta);
                     break;
 
-                case ResourceType.MedKit:
+                case ResourceType.Medkit:
                     Game.ClubInfo.Medkit.Count = (int)data.ActualAmount;
                     EventManager.Instance.CallEvent(InGameEvent.MedKitChange);
                     break;
@@ -360,7 +358,7 @@ namespace GameLogic
 			if(player.PriceType == ResourceType.Money && GetResourceCount(ResourceType.Money) < player.Price)
 				problem = problem.SetFlag(ShopProblems.NotEnoughResourcesMoney);
 
-			if(player.PriceType == ResourceType.Booster && GetResourceCount(ResourceType.Booster) < player.Price)
+			if(player.PriceType == ResourceType.Boosters && GetResourceCount(ResourceType.Boosters) < player.Price)
 				problem = problem.SetFlag(ShopProblems.NotEnoughResourcesBoosters);
 
             // At the transfer limit itself the purchase is already blocked.
@@ -385,11 +383,11 @@ namespace GameLogic
             {
                 if (!player.IsMaxTalent)
                 {
-                    problem = problem.SetFlag(ShopProblems.LimmitLevelTalent);
+                    problem = problem.SetFlag(ShopProblems.MaxLevelAlreadyReached);
                 }
                 else
                 {
-                    problem = problem.SetFlag(ShopProblems.LimmitLevelMax);
+                    problem = problem.SetFlag(ShopProblems.MaxLevelAndTalentAlreadyReached);
                 }
             }
 
@@ -412,7 +410,7 @@ namespace GameLogic
                 // A zero resource type from the rule check adds no flag, so the result can still
                 // fail only on slot count.
                 if (resType != 0)
-                    problem = problem.SetFlag(resType == ResourceType.ProPoints ? ShopProblems.NotEnoughPreviousMC : ShopProblems.NoMasterClassAvailable);
+                    problem = problem.SetFlag(resType == ResourceType.ProPoints ? ShopProblems.NotEnoughResourcesProPoints : ShopProblems.NotEnoughContracts);
             }
 
             if (Team.MasterClassSlots <= 0)
@@ -427,7 +425,7 @@ namespace GameLogic
         {
             problem = ShopProblems.None;
 
-            if (GetResourceCount(ResourceType.Booster) < shopPack.GetCurrentPrice())
+            if (GetResourceCount(ResourceType.Boosters) < shopPack.GetCurrentPrice())
             {
                 problem = problem.SetFlag(ShopProblems.NotEnoughResourcesBoosters);
             }

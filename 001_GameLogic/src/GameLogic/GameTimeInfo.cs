@@ -1,6 +1,5 @@
 using System;
 using common;
-using Main;
 using selrizo;
 using UnityEngine;
 

@@ -77,9 +77,9 @@ namespace GameLogic
 			{
 				if (_boosterPacks == null)
 				{
-					// Only packs of type Booster with Active set to 1; the result is cached, so
+					// Only packs of type Consumable with Active set to 1; the result is cached, so
 					// later Active changes are not seen.
-					_boosterPacks = AllPacks.FindAll((InAppPackParam p) => p.PackType == PackType.Booster && p.Active == 1);
+					_boosterPacks = AllPacks.FindAll((InAppPackParam p) => p.PackType == PackType.Consumable && p.Active == 1);
 				}
 				return _boosterPacks;
 			}

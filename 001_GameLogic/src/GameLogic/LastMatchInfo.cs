@@ -11,7 +11,7 @@ namespace GameLogic
 		public MatchType Type;
 		public int MatchStateInfo;
 		public MatchFinish Rewards;
-		public SponsorPack SponsorPack;
+		public selrizo.SponsorPack SponsorPack;
 		public OpponentTeam Opponent;
 		public PlayerMatchResult Result;
 		public MatchResultType ResultType;

@@ -15,7 +15,7 @@ namespace GameLogic
     protected int _divisionLevel;
     protected long _mulct;
     protected bool _newSeasonAssigned;
-    protected SeasonStatus _seasonStatus = SeasonStatus.Active;
+    protected SeasonStatus _seasonStatus = SeasonStatus.PlayableSeasonStage;
 
     public LeagueManager()
     {
@@ -24,10 +24,10 @@ namespace GameLogic
     }
 
     /// <summary>
-    /// A season counts as active only when its status is Active and the player either has a league
-    /// above zero or has just been assigned a new season.
+    /// A season counts as active only when its status is PlayableSeasonStage and the player either
+    /// has a league above zero or has just been assigned a new season.
     /// </summary>
-    public bool IsInActiveSeason => (this.CurrentLeague > 0 || this._newSeasonAssigned) && this._seasonStatus == SeasonStatus.Active;
+    public bool IsInActiveSeason => (this.CurrentLeague > 0 || this._newSeasonAssigned) && this._seasonStatus == SeasonStatus.PlayableSeasonStage;
 
     public int CurrentLeague
     {
@@ -137,7 +137,7 @@ namespace GameLogic
       {
         // A debug league change is applied by recalculating the level from the rating, not by
         // reading a level from the update.
-        if (resourceUpdate.Type == ResourceType.League)
+        if (resourceUpdate.Type == ResourceType.Elo)
           this._leagueLevel = Game.Parameters.LeaguesParameters.GetLeagueNumberByPoints(this.CurrentElo);
       }
     }

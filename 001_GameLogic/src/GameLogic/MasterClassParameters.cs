@@ -26,10 +26,10 @@ namespace GameLogic
     public Dictionary<MasterClassType, TrainingParam> TrainingParams =>
         _trainingParams ?? (_trainingParams = new Dictionary<MasterClassType, TrainingParam>
         {
-          {MasterClassType.Perk, Trainings.PerkTraining},
-          {MasterClassType.Position, Trainings.PositionTraining},
-          {MasterClassType.Talent, Trainings.TalentTraining},
-          {MasterClassType.Rarity, Trainings.RarityTraining},
+          {MasterClassType.PerkTraining, Trainings.PerkTraining},
+          {MasterClassType.PositionTraining, Trainings.PositionTraining},
+          {MasterClassType.TalentTraining, Trainings.TalentTraining},
+          {MasterClassType.RarityTraining, Trainings.RarityTraining},
         });
 
     /// <summary>
@@ -68,7 +68,7 @@ namespace GameLogic
     /// <summary>
     /// Checks availability first, so priceResource is only meaningful when the status is Available;
     /// rarity trainings are paid in the contract resource of the player's current rarity, all
-    /// others in tokens.
+    /// others in pro points.
     /// </summary>
     public bool CanBuyStartMC(MasterClassType type, Player player, out ResourceType priceResource)
     {
@@ -78,9 +78,9 @@ namespace GameLogic
         priceResource = default;
         return false;
       }
-      priceResource = type == MasterClassType.Rarity
+      priceResource = type == MasterClassType.RarityTraining
           ? GetRarityParams(player.RarityId).ContractResourceType
-          : ResourceType.Token;
+          : ResourceType.ProPoints;
       return GetTrainPrice(type, player) <= Game.State.GetResourceCount(priceResource);
     }
 
@@ -93,10 +93,10 @@ namespace GameLogic
       if (player.IsUpgradeProcess) return 0;
 
       var count = 0;
-      if (CanBuyStartMC(MasterClassType.Position, player, out _)) count++;
-      if (CanBuyStartMC(MasterClassType.Talent, player, out _)) count++;
-      if (CanBuyStartMC(MasterClassType.Perk, player, out _)) count++;
-      if (CanBuyStartMC(MasterClassType.Rarity, player, out _)) count++;
+      if (CanBuyStartMC(MasterClassType.PositionTraining, player, out _)) count++;
+      if (CanBuyStartMC(MasterClassType.TalentTraining, player, out _)) count++;
+      if (CanBuyStartMC(MasterClassType.PerkTraining, player, out _)) count++;
+      if (CanBuyStartMC(MasterClassType.RarityTraining, player, out _)) count++;
 
       return count;
     }
@@ -114,11 +114,11 @@ namespace GameLogic
 
       switch (mcType)
       {
-        case MasterClassType.Position:
-          if (playerPosition == Positions.M)
+        case MasterClassType.PositionTraining:
+          if (playerPosition == Positions.GK)
             return McAvailabilityStatus.Unavailable;
 
-          if (player.CombinationPosition != Positions.None)
+          if (player.CombinationPosition != Positions.NONE)
             return McAvailabilityStatus.TotalMax;
 
           // A building bonus of 0 means the building that unlocks this training gives nothing yet.
@@ -127,7 +127,7 @@ namespace GameLogic
 
           return McAvailabilityStatus.Available;
 
-        case MasterClassType.Talent:
+        case MasterClassType.TalentTraining:
           // The next talent level having no price entry marks talent as maxed.
           if (!BaseTalentPricesDictionary.ContainsKey(player.Talent + 1))
             return McAvailabilityStatus.TotalMax;
@@ -138,7 +138,7 @@ namespace GameLogic
 
           return McAvailabilityStatus.Available;
 
-        case MasterClassType.Perk:
+        case MasterClassType.PerkTraining:
           // Upgrading an existing perk below MaxPerkLevel takes priority over the perk-count
           // limits, which only matter when no perk can be raised.
           var perkIsUpgradable = player.Perks.Find(perk => perk.Second < Game.Parameters.PlayersProgress.Limits.MaxPerkLevel) != null;
@@ -159,7 +159,7 @@ namespace GameLogic
 
           return McAvailabilityStatus.Available;
 
-        case MasterClassType.Rarity:
+        case MasterClassType.RarityTraining:
           if (player.RarityId >= Game.Parameters.PlayersProgress.Limits.BestRarity)
             return McAvailabilityStatus.MasteredRarity;
 
@@ -186,25 +186,25 @@ namespace GameLogic
       var tmpPrice = 0f;
       switch (trainType)
       {
-        case MasterClassType.Position:
+        case MasterClassType.PositionTraining:
           // Throws if the player's talent has no base price entry.
           tmpPrice = BaseTalentPricesDictionary[player.Talent];
           break;
-        case MasterClassType.Perk:
+        case MasterClassType.PerkTraining:
           // Base price for the current total perk level, times PriceMultiplierUpgrade to the power
           // (talent - 1): with price 100, multiplier 1.5 and talent 3, 100 * 2.25 = 225.
           tmpPrice = TrainingParams[trainType].TrainTime[player.SummaryPerksLevel].Price *
               Mathf.Pow(TrainingParams[trainType].PriceMultiplierUpgrade,
                   player.Talent - 1);
           break;
-        case MasterClassType.Talent:
+        case MasterClassType.TalentTraining:
           // Base price for the current talent, times PriceMultiplierUpgrade to the power of total
           // perk level.
           tmpPrice = TrainingParams[trainType].TrainTime[player.Talent].Price *
               Mathf.Pow(TrainingParams[trainType].PriceMultiplierUpgrade,
                   player.SummaryPerksLevel);
           break;
-        case MasterClassType.Rarity:
+        case MasterClassType.RarityTraining:
           var rarityParam = GetRarityParams(player.RarityId);
           if (rarityParam != null)
           {
@@ -231,7 +231,7 @@ namespace GameLogic
     /// </summary>
     public int GetMaxTalent()
     {
-      var list = TrainingParams[MasterClassType.Talent].Training;
+      var list = TrainingParams[MasterClassType.TalentTraining].Training;
       return list[list.Count - 1].Talent;
     }
 
@@ -241,7 +241,7 @@ namespace GameLogic
     /// </summary>
     public Training GetRarityParams(int rarityId)
     {
-      return TrainingParams[MasterClassType.Rarity].Training.Find(t => t.Rarity == rarityId);
+      return TrainingParams[MasterClassType.RarityTraining].Training.Find(t => t.Rarity == rarityId);
     }
 
     [System.Serializable]

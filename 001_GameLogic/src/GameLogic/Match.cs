@@ -52,8 +52,8 @@ namespace GameLogic
             {
                 {TimeNumber.FIRST_TIME, null},
                 {TimeNumber.SECOND_TIME, null},
-                {TimeNumber.EXTRA_FIRST_TIME, null},
-                {TimeNumber.EXTRA_SECOND_TIME, null}
+                {TimeNumber.EXTRA_TIME, null},
+                {TimeNumber.PENALTY_SHOOTOUT, null}
             };
         }
 
@@ -114,19 +114,19 @@ namespace GameLogic
                         break;
                     case MatchType.PvEWorldTour:
                         LastMatchInfo.MatchStateInfo = Game.State.WorldTournamentManager.PlayerLastStage;
-                        _matchType = Library11x11.MatchType.PVE;
+                        _matchType = Library11x11.MatchType.PLAYOFF;
                         break;
                     case MatchType.PvPTournament:
                         LastMatchInfo.MatchStateInfo = Game.State.PvPTournamentManager.PlayerLastStage;
-                        _matchType = Library11x11.MatchType.PVE;
+                        _matchType = Library11x11.MatchType.PLAYOFF;
                         break;
                     case MatchType.PvEChampionship:
                         LastMatchInfo.MatchStateInfo = -1;
-                        _matchType = Library11x11.MatchType.PVP;
+                        _matchType = Library11x11.MatchType.EXPOSITION;
                         break;
                     case MatchType.PvPLeague:
                         LastMatchInfo.MatchStateInfo = Game.State.LeagueManager.CurrentLeague;
-                        _matchType = Library11x11.MatchType.PVP;
+                        _matchType = Library11x11.MatchType.EXPOSITION;
                         break;
                 }
             }
@@ -202,13 +202,13 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// The match ends after the second extra period, or when the next period would not be
+        /// The match ends after the penalty shootout, or when the next period would not be
         /// played, for example when a PVP-type match ends after the second half or regular time
         /// ends with a winner.
         /// </summary>
         public bool IsItLastTime
         {
-            get { return _currentTimeNumber == TimeNumber.EXTRA_SECOND_TIME || !NeedGenerateTime(NextTimeNumber); }
+            get { return _currentTimeNumber == TimeNumber.PENALTY_SHOOTOUT || !NeedGenerateTime(NextTimeNumber); }
         }
 
         /// <summary>
@@ -292,20 +292,20 @@ namespace GameLogic
             var scores = _matchTimes[_currentTimeNumber].Stats.Scores;
             if (scores.Home > scores.Guest)
             {
-                return OpponentTeam.IsGuest ? PlayerMatchResult.Defeat : PlayerMatchResult.Victory;
+                return OpponentTeam.IsGuest ? PlayerMatchResult.Victory : PlayerMatchResult.Defeat;
             }
 
             if (scores.Home < scores.Guest)
             {
-                return OpponentTeam.IsGuest ? PlayerMatchResult.Victory : PlayerMatchResult.Defeat;
+                return OpponentTeam.IsGuest ? PlayerMatchResult.Defeat : PlayerMatchResult.Victory;
             }
 
             return PlayerMatchResult.Draw;
         }
 
         /// <summary>
-        /// Builds the seeded order for a period. The guest side always gets the IntelligentTeam
-        /// order and the home side the DumbTeam order, whoever the player is. Both sides see the
+        /// Builds the seeded order for a period. The home side gets the HOME order and the guest side
+        /// the GUEST order; the player is home when the opponent is the guest. Both sides see the
         /// previous period's statistics.
         /// </summary>
         private void GenerateMatchOrder(TimeNumber time)
@@ -314,20 +314,20 @@ namespace GameLogic
             if (PlayWithBot)
                 OpponentTeam.PrepareForTime(time);
 
-            Order guestOrder;
             Order homeOrder;
-            guestOrder = OpponentTeam.IsGuest
-                ? PlayerTeam.GetOrder(TeamType.IntelligentTeam, GetPrevStatistic(time), IsPROMode)
-                : OpponentTeam.GetOrder(TeamType.IntelligentTeam, GetPrevStatistic(time), IsPROMode);
-
+            Order guestOrder;
             homeOrder = OpponentTeam.IsGuest
-                ? OpponentTeam.GetOrder(TeamType.DumbTeam, GetPrevStatistic(time), IsPROMode)
-                : PlayerTeam.GetOrder(TeamType.DumbTeam, GetPrevStatistic(time), IsPROMode);
+                ? PlayerTeam.GetOrder(TeamType.HOME, GetPrevStatistic(time), IsPROMode)
+                : OpponentTeam.GetOrder(TeamType.HOME, GetPrevStatistic(time), IsPROMode);
+
+            guestOrder = OpponentTeam.IsGuest
+                ? OpponentTeam.GetOrder(TeamType.GUEST, GetPrevStatistic(time), IsPROMode)
+                : PlayerTeam.GetOrder(TeamType.GUEST, GetPrevStatistic(time), IsPROMode);
 
 
             // Both clients build the same frames from the same orders and the shared Seed. The
             // seed is narrowed to int here.
-            _matchOrder = new MatchOrder(guestOrder, homeOrder, (int) Seed, Library11x11.MatchType.PVE);
+            _matchOrder = new MatchOrder(homeOrder, guestOrder, (int) Seed, Library11x11.MatchType.PLAYOFF);
 
             // In the editor only, each period's order is saved beside the Assets folder, and the
             // previous file is kept as ".old".
@@ -476,7 +476,7 @@ namespace GameLogic
             foreach (Footballer foot in statistics.SeriousInjuredFootballers)
             {
                 var player = (Player) foot;
-                player.SetInjury(InjuryType.Serious, true);
+                player.SetInjury(InjuryType.Heavy, true);
                 if (PlayerTeam.TeamList.Contains(player))
                 {
                     changedPlayer.Add(player);
@@ -535,7 +535,7 @@ namespace GameLogic
 
 
         /// <summary>
-        /// Relies on the enum order FIRST, SECOND, EXTRA_FIRST, EXTRA_SECOND. The first half has no
+        /// Relies on the enum order FIRST, SECOND, EXTRA, PENALTY_SHOOTOUT. The first half has no
         /// previous statistics and returns null.
         /// </summary>
         private Statistics GetPrevStatistic(TimeNumber curTime)
@@ -558,8 +558,8 @@ namespace GameLogic
         }
 
         /// <summary>
-        /// Extra time is played only in non-PVP matches, and only when the previous period ended
-        /// level. The score in its last frame decides. Throws if the previous period was not
+        /// Extra time is played only in non-PVP matches, and it and the penalty shootout after it
+        /// only when the previous period ended level. The score in its last frame decides. Throws if the previous period was not
         /// generated first.
         /// </summary>
         private bool NeedGenerateTime(TimeNumber time)
@@ -569,17 +569,17 @@ namespace GameLogic
                 case TimeNumber.FIRST_TIME:
                 case TimeNumber.SECOND_TIME:
                     return true;
-                case TimeNumber.EXTRA_FIRST_TIME:
-                    if (_matchType == Library11x11.MatchType.PVP)
+                case TimeNumber.EXTRA_TIME:
+                    if (_matchType == Library11x11.MatchType.EXPOSITION)
                         return false;
                     if (_matchTimes[TimeNumber.SECOND_TIME] == null)
                         throw new ArgumentException("Need generate SECOND_TIME!!");
                     var lastKeyFrame = _matchTimes[TimeNumber.SECOND_TIME].Frames[_matchTimes[TimeNumber.SECOND_TIME].Frames.Count - 1].scores;
                     return lastKeyFrame.Guest == lastKeyFrame.Home;
-                case TimeNumber.EXTRA_SECOND_TIME:
-                    if (_matchTimes[TimeNumber.EXTRA_FIRST_TIME] == null)
+                case TimeNumber.PENALTY_SHOOTOUT:
+                    if (_matchTimes[TimeNumber.EXTRA_TIME] == null)
                         throw new ArgumentException("Need generate EXTRA_TIME!!");
-                    var lastKeyFrame2 = _matchTimes[TimeNumber.EXTRA_FIRST_TIME].Frames[_matchTimes[TimeNumber.EXTRA_FIRST_TIME].Frames.Count - 1].scores;
+                    var lastKeyFrame2 = _matchTimes[TimeNumber.EXTRA_TIME].Frames[_matchTimes[TimeNumber.EXTRA_TIME].Frames.Count - 1].scores;
                     return lastKeyFrame2.Guest == lastKeyFrame2.Home;
                 default:
                     return false;
@@ -669,7 +669,7 @@ namespace GameLogic
         /// </summary>
         public void OnViewerReadyToShowMatch()
         {
-            var changedPlayers = UpdatePlayersFromStatistics(_currentTimeNumber, OpponentTeam.IsGuest ? TeamType.IntelligentTeam : TeamType.DumbTeam);
+            var changedPlayers = UpdatePlayersFromStatistics(_currentTimeNumber, OpponentTeam.IsGuest ? TeamType.HOME : TeamType.GUEST);
                 
 
             if (Restoring == RestoreType.None && OpponentTeam is PVPTeam)
@@ -719,15 +719,15 @@ namespace GameLogic
             timeResult.SecondTeamScore = new TeamScore();
 
             var score = new Scores(_matchTimes[_currentTimeNumber].Stats.Scores);
-            // A score of -1/-1 marks "no extra-time points".
+            // A score of -1/-1 marks "no shootout points".
             var pointsExtraTimeScore = new Scores(-1, -1);
-            // After the second extra period, the goals scored in extra time (total minus the score
-            // after the first extra period) go in the penalty fields. The main score then stays at
-            // the score after the first extra period.
-            if (_currentTimeNumber == TimeNumber.EXTRA_SECOND_TIME)
+            // After the penalty shootout, the shootout goals (total minus the score after extra
+            // time) go in the penalty fields. The main score then stays at the score after extra
+            // time.
+            if (_currentTimeNumber == TimeNumber.PENALTY_SHOOTOUT)
             {
-                pointsExtraTimeScore = new Scores(score.Home - _matchTimes[TimeNumber.EXTRA_FIRST_TIME].Stats.Scores.Home, score.Guest - _matchTimes[TimeNumber.EXTRA_FIRST_TIME].Stats.Scores.Guest);
-                score = new Scores(_matchTimes[TimeNumber.EXTRA_FIRST_TIME].Stats.Scores);
+                pointsExtraTimeScore = new Scores(score.Home - _matchTimes[TimeNumber.EXTRA_TIME].Stats.Scores.Home, score.Guest - _matchTimes[TimeNumber.EXTRA_TIME].Stats.Scores.Guest);
+                score = new Scores(_matchTimes[TimeNumber.EXTRA_TIME].Stats.Scores);
             }
 
             result.FinalTime = IsItLastTime;
@@ -928,8 +928,8 @@ namespace GameLogic
             {
                 {TimeNumber.FIRST_TIME, null},
                 {TimeNumber.SECOND_TIME, null},
-                {TimeNumber.EXTRA_FIRST_TIME, null},
-                {TimeNumber.EXTRA_SECOND_TIME, null}
+                {TimeNumber.EXTRA_TIME, null},
+                {TimeNumber.PENALTY_SHOOTOUT, null}
             };
             _matchOrder = null;
             OpponentTeam = null;
@@ -1033,13 +1033,13 @@ namespace GameLogic
 
 
         /// <summary>
-        /// Before the second extra period the period starts right away with no builder. For other
+        /// Before the penalty shootout the period starts right away with no builder. For other
         /// periods the new deadline is stored and the statistics window opens.
         /// </summary>
         public void OnPvpPrepareTeam(object obj)
         {
             Game.Preloader.Hide();
-            if(NextTimeNumber == TimeNumber.EXTRA_SECOND_TIME)
+            if(NextTimeNumber == TimeNumber.PENALTY_SHOOTOUT)
             {
                 StartPvPTime();
             }
@@ -1141,7 +1141,7 @@ namespace GameLogic
         {
             CurrentMatchId = restore.MatchId;
 
-            Type = restore.Type;
+            Type = (MatchType)restore.Type;
             switch (Type)
             {
                 case MatchType.None:
@@ -1183,7 +1183,7 @@ namespace GameLogic
                 if (restore.TimeStates[index].FirstFormation != null && restore.TimeStates[index].SecondFormation != null)
                 {
                     // Both formations set but no period state yet means the match has not begun.
-                    if (restore.TimeStates[index].PvpState == PvPState.None)
+                    if (restore.TimeStates[index].PvpState == PvPState.LineUp)
                         return RestoreToBeforeMatchBuilder(restore);
 
                     RestoreToTime(restore);
@@ -1191,7 +1191,7 @@ namespace GameLogic
                     return "Viewer 3D";
                 }
 
-                if (restore.TimeStates[index].PvpState == PvPState.BeforeMatch)
+                if (restore.TimeStates[index].PvpState == PvPState.LineUp)
                 {
                     return RestoreToBeforeMatchBuilder(restore);
                 }
@@ -1233,8 +1233,8 @@ namespace GameLogic
         private string RestoreToBeforeMatchBuilder(MatchRestore restore)
         {
             var playerId = Game.Profile.DetailedProfile.ProfileId;
-            var opponentFormation = restore.OpponentFormationForPvPState(PvPState.BeforeMatch, playerId);
-            var playerFormation = restore.PlayerFormationForPvPState(PvPState.BeforeMatch, playerId);
+            var opponentFormation = restore.OpponentFormationForPvPState(PvPState.LineUp, playerId);
+            var playerFormation = restore.PlayerFormationForPvPState(PvPState.LineUp, playerId);
             OpponentTeam.ReadyForTime = opponentFormation != null;
             if (opponentFormation != null)
             {
@@ -1267,7 +1267,7 @@ namespace GameLogic
             for (int index = 0; index < restore.TimeStates.Count; index++)
             {
                 TimeState state = restore.TimeStates[index];
-                if (state.PvpState == PvPState.None || state.FirstFormation == null || state.SecondFormation == null)
+                if (state.PvpState == PvPState.LineUp || state.FirstFormation == null || state.SecondFormation == null)
                     continue;
 
                 PlayerTeam.UpdateHalfTimeFormation(new Formation(restore.PlayerFormationForPvPState(state.PvpState, playerId)));

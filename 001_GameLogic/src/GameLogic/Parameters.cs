@@ -1,7 +1,5 @@
-using TournamentsEvents;
 using Tutorial;
 using UnityEngine;
-using ProgressParameters;
 
 namespace GameLogic
 {

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+using Perk = Library11x11.Perk;
 using Skill = Library11x11.Skill;
 
 namespace GameLogic
@@ -40,7 +41,7 @@ namespace GameLogic
 		{
 			get
 			{
-				return Kicker.Position;
+				return (Positions)Kicker.Position;
 			}
 		}
 
@@ -48,11 +49,11 @@ namespace GameLogic
 		{
 			get
 			{
-				return Kicker.Combination;
+				return (Positions)Kicker.Combination;
 			}
 			set
 			{
-				Kicker.Combination = value;
+				Kicker.Combination = (selrizo.Position)value;
 			}
 		}
 
@@ -175,9 +176,9 @@ namespace GameLogic
 		{
 			get
 			{
-				// Without a pending master class this returns MctPhysics as a default rather than
+				// Without a pending master class this returns UndefinedMasterClassType rather than
 				// a real type.
-				return IsMasterClassRewardPending ? Kicker.MasterClass.MasterClassType : MasterClassType.MctPhysics;
+				return IsMasterClassRewardPending ? Kicker.MasterClass.MasterClassType : MasterClassType.UndefinedMasterClassType;
 			}
 		}
 
@@ -352,7 +353,7 @@ namespace GameLogic
 				base.TeamType = value;
 				// Away players get negated ids so home and away footballers with the same PlayerId
 				// stay distinct.
-				FootballerId = (value == TeamType.TeamLocal) ? PlayerId : -PlayerId;
+				FootballerId = (value == TeamType.HOME) ? PlayerId : -PlayerId;
 			}
 		}
 
@@ -393,7 +394,7 @@ namespace GameLogic
 
 		public int AdditionalLevelForCombination
 		{
-			get { return (CombinationPosition != Positions.NoPos) ? 1 : 0; }
+			get { return (CombinationPosition != Positions.NONE) ? 1 : 0; }
 		}
 
 		public int MaxPerksCount
@@ -427,6 +428,23 @@ namespace GameLogic
 			}
 		}
 
+		/// <summary>
+		/// Sum of the levels of all perks; 0 with no perks.
+		/// </summary>
+		public int SummaryPerksLevel
+		{
+			get
+			{
+				var level = 0;
+				foreach (var perks in _perks)
+				{
+					level += perks.Second;
+				}
+
+				return level;
+			}
+		}
+
 		public List<Pair<Perk, int>> MasterClassPerks { get; set; }
 
 		public int FinishMasterClassTrainCost
@@ -449,19 +467,19 @@ namespace GameLogic
             // skills; athleticism is loaded for both.
             if (Position == Positions.GK)
 			{
-				SetSkill(Skill.OneOnOne, kicker.Skill.OneOnOne);
-				SetSkill(Skill.Reaction, kicker.Skill.Reaction);
-				SetSkill(Skill.GkTechnical, kicker.Skill.GkTechnical); 
-				SetSkill(Skill.Positioning, kicker.Skill.Positioning);
+				SetSkill(Skill.ONE_ON_ONE, kicker.Skill.OneOnOne);
+				SetSkill(Skill.REACTION, kicker.Skill.Reaction);
+				SetSkill(Skill.GK_TECHNICAL, kicker.Skill.GkTechnical); 
+				SetSkill(Skill.POSITIONING, kicker.Skill.Positioning);
 			}
 			else
 			{
-				SetSkill(Skill.Tackling, kicker.Skill.Tackling);
-				SetSkill(Skill.Passing, kicker.Skill.Passing);
-				SetSkill(Skill.Shooting, kicker.Skill.Shooting);
-				SetSkill(Skill.Dribbling, kicker.Skill.Dribbling);
+				SetSkill(Skill.TACKLING, kicker.Skill.Tackling);
+				SetSkill(Skill.PASSING, kicker.Skill.Passing);
+				SetSkill(Skill.SHOOTING, kicker.Skill.Shooting);
+				SetSkill(Skill.TECHNICAL, kicker.Skill.Dribbling);
 			}
-			SetSkill(Skill.Athleticism, kicker.Skill.Athleticism); 
+			SetSkill(Skill.ATHLETICISM, kicker.Skill.Athleticism); 
 
 			Perks = Kicker.Perks.PerksForGenerator();
 		}
@@ -498,31 +516,31 @@ namespace GameLogic
 			base.setSkill(s, l);
 			switch (s)
 			{
-				case Skill.Shooting:
+				case Skill.SHOOTING:
 					Kicker.Skill.Shooting = l; break;
 
-				case Skill.Passing:
+				case Skill.PASSING:
 					Kicker.Skill.Passing = l; break;
 
-				case Skill.Dribbling:
+				case Skill.TECHNICAL:
 					Kicker.Skill.Dribbling = l; break;
 
-				case Skill.Tackling:
+				case Skill.TACKLING:
 					Kicker.Skill.Tackling = l; break;
 
-				case Skill.Athleticism:
+				case Skill.ATHLETICISM:
 					Kicker.Skill.Athleticism = l; break;
 
-				case Skill.OneOnOne:
+				case Skill.ONE_ON_ONE:
 					Kicker.Skill.OneOnOne = l; break;
 
-				case Skill.Reaction:
+				case Skill.REACTION:
 					Kicker.Skill.Reaction = l; break;
 
-				case Skill.GkTechnical:
+				case Skill.GK_TECHNICAL:
 					Kicker.Skill.GkTechnical = l; break;
 
-				case Skill.Positioning:
+				case Skill.POSITIONING:
 					Kicker.Skill.Positioning = l; break;
 			}
 		}
@@ -593,7 +611,7 @@ namespace GameLogic
 			Debug.Log("EndMasterClassTraining(selrizo.Kicker parm) with Player " + LastName);
 			// Pending master class perks are cleared before the Kicker is replaced, since
 			// MasterClassType depends on the current Kicker.
-			if (MasterClassType == MasterClassType.MctPerks)
+			if (MasterClassType == MasterClassType.PerkTraining)
 			{
 				MasterClassPerks.Clear();
 			}
@@ -644,8 +662,8 @@ namespace GameLogic
 				problem = CanBeOnFieldProblem.Substitution;
 				return false;
 			}
-			// IT_70 always blocks; IT_30 blocks only while its time has not run out.
-			if (Injury == InjuryType.IT_70 || (Injury == InjuryType.IT_30 && InjuryTime > 0))
+			// A heavy injury always blocks; a light one blocks only while its time has not run out.
+			if (Injury == InjuryType.Heavy || (Injury == InjuryType.Light && InjuryTime > 0))
 			{
 				problem = CanBeOnFieldProblem.Injury;
 				return false;
@@ -667,7 +685,7 @@ namespace GameLogic
 		{
 			// An undefined match type never counts as disqualified; otherwise the match type is
 			// tested as a flag within Disqual.
-			if (matchType == MatchType.Undefined)
+			if (matchType == MatchType.None)
 				return false;
 
 			return DisqualificationFlag.HasFlag(matchType);

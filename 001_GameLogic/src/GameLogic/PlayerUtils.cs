@@ -2,7 +2,6 @@ namespace GameLogic
 {
 	using System;
 	using SmartFoxClientAPI.Data;
-	using UniRx;
 	using UIManager;
 	using UnityEngine;
 	using selrizo;
@@ -42,7 +41,7 @@ namespace GameLogic
 			{
 				// Opens the exchange for exactly the missing amount, e.g. price 120 with 80
 				// boosters asks for 40; the callback retries the purchase after the exchange.
-				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.Booster, (int) (player.Price - Game.State.GetResourceCount(ResourceType.Booster)),
+				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.Boosters, (int) (player.Price - Game.State.GetResourceCount(ResourceType.Boosters)),
 					new Action(() => { TryBuyPlayer(player); }));
 			}
 
@@ -53,7 +52,7 @@ namespace GameLogic
 		{
 			// A goalkeeper can only be sold while at least two remain, so the squad never loses
 			// its last one.
-			if (player.Position == Positions.GK && Game.State.Team.GKCount < 2)
+			if (player.Position == Library11x11.Positions.GK && Game.State.Team.GKCount < 2)
 			{
 				var popup = WindowsManager.OpenPopup<PopupInfoWindow>("gk_count_low", null,
 					blockPreviousInput: true, withoutChangeParent: false, triggerSound: ResourceNames.NoSound);
@@ -138,9 +137,9 @@ namespace GameLogic
 			{
 				// The retry callback re-runs every check, so a retry can still fail and open
 				// another popup.
-				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.Contract,
+				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.ProPoints,
 					(int) (Game.Parameters.MasterClassParameters.GetTrainPrice(mcType, player) -
-					       Game.State.GetResourceCount(ResourceType.Contract)),
+					       Game.State.GetResourceCount(ResourceType.ProPoints)),
 					new Action(() =>
 					{
 						PlayerUtils.TryStartMasterClassPlayer(player, mcType);
@@ -157,9 +156,9 @@ namespace GameLogic
 		/// <returns></returns>
 		public static bool TryFinishUpgradeProcessPlayer(Player player)
 		{
-			// Finishing early costs golden tickets; when they are short, nothing changes and the
+			// Finishing early costs boosters; when they are short, nothing changes and the
 			// booster shortage window opens.
-			if (Game.State.GetResourceCount(ResourceType.GoldenTicket) < player.FinishProcessCost)
+			if (Game.State.GetResourceCount(ResourceType.Boosters) < player.FinishProcessCost)
 			{
 				Game.WindowsManager.OpenWindow(PrefabNames.NotEnoughBoosters);
 				return false;
@@ -196,10 +195,12 @@ namespace GameLogic
 				popup.DescText2.Alias = "max_lvl_player_descr_2";
 				popup.LeftButtonText.Alias = "achievements_title";
 				popup.RightButtonText.Alias = "master_class";
+				// Tab 1 of the quests window is the achievements tab, panel 1 of the profile the
+				// master class panel.
 				popup.OnLeftClick += (w) =>
-					Game.WindowsManager.OpenWindow<QuestsWindow>(PrefabNames.QuestsWindow, (int) InOutAnimationDirection.Left);
+					Game.WindowsManager.OpenWindow<QuestsWindow>(PrefabNames.QuestsWindow, 1);
 				popup.OnRightClick += (w) =>
-					PlayerProfileWindowBuilder.Open(PlayerCellType.Team, player, false, (int) InOutAnimationDirection.Left);
+					PlayerProfileWindowBuilder.Open(PlayerCellType.Team, player, false, 1);
 				// Replacing the click event drops any listeners the prefab had, so the close
 				// button only closes the popup.
 				popup.CloseButton.onClick = new UnityEngine.UI.Button.ButtonClickedEvent();
@@ -214,8 +215,8 @@ namespace GameLogic
 			}
 			else
 			{
-				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.Coins,
-					(int) (player.GetTrainCost() - Game.State.GetResourceCount(ResourceType.Coins)),
+				Game.WindowsManager.OpenWindow(PrefabNames.ExchangeCurrency, ResourceType.Xp,
+					(int) (player.GetTrainCost() - Game.State.GetResourceCount(ResourceType.Xp)),
 					new Action(() => { TryTrainPlayer(player); }));
 			}
 		}
@@ -330,7 +331,7 @@ namespace GameLogic
 					finishProcessWindow.TimerLbl.Format(Utils.FormatTime((long) (player.IsOnMasterClass
 						? player.MasterClassTime
 						: player.TrainingTime)));
-					finishProcessWindow.RightButtonText.Format(Utils.GetResourceIconNormal(ResourceType.GoldenTicket),
+					finishProcessWindow.RightButtonText.Format(Utils.GetResourceIconNormal(ResourceType.Boosters),
 						Utils.GetPriceText(player.FinishProcessCost));
 				}
 			};
@@ -409,11 +410,11 @@ namespace GameLogic
 		{
 			var medkits = (int) Game.State.GetResourceCount(ResourceType.Medkit);
 			var checkPrice = player.FinishProcessCost;
-			// Medkits still missing are priced in golden tickets; with enough medkits the
+			// Medkits still missing are priced in boosters; with enough medkits the
 			// shortfall is 0.
 			var lacks = medkits < checkPrice ? Game.Parameters.ResourcePrices.GetCountBooster(ResourceType.Medkit, checkPrice - medkits) : 0;
-			// Gives up only when medkits and golden tickets together cannot cover the heal.
-			if (checkPrice > medkits && lacks > Game.State.GetResourceCount(ResourceType.GoldenTicket))
+			// Gives up only when medkits and boosters together cannot cover the heal.
+			if (checkPrice > medkits && lacks > Game.State.GetResourceCount(ResourceType.Boosters))
 			{
 				Game.WindowsManager.OpenWindow(PrefabNames.NotEnoughBoosters);
 				return false;

@@ -4,6 +4,7 @@ using Library11x11;
 using System;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
+using Perk = Library11x11.Perk;
 
 
 namespace GameLogic
@@ -275,12 +276,12 @@ namespace GameLogic
 			{
 				get
 				{
-					// Parsed once. An empty or null Resource maps to ResourceType.None instead of
-					// throwing.
+					// Parsed once. An empty or null Resource maps to ResourceType.UndefinedResourceType
+					// instead of throwing.
 					if (!_resourceType.HasValue)
 					{
 						_resourceType = string.IsNullOrEmpty(Resource) 
-										? ResourceType.None : (ResourceType) Enum.Parse(typeof(ResourceType), Resource);
+										? ResourceType.UndefinedResourceType : (ResourceType) Enum.Parse(typeof(ResourceType), Resource);
 					}
 
 					return _resourceType.Value;

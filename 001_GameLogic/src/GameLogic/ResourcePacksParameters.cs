@@ -15,15 +15,15 @@ namespace GameLogic
     {
         public int Price;
         
-        private ResourceType _resourceType = ResourceType.None;
+        private ResourceType _resourceType = ResourceType.UndefinedResourceType;
 
         public ResourceType ResourceType
         {
             get 
             {
-                // None doubles as the "not parsed yet" marker, so a Type that parses to None is
-                // parsed again on every access.
-                if(_resourceType == ResourceType.None)
+                // UndefinedResourceType doubles as the "not parsed yet" marker, so a Type that
+                // parses to it is parsed again on every access.
+                if(_resourceType == ResourceType.UndefinedResourceType)
                 {
                     _resourceType = (ResourceType) Enum.Parse(typeof(ResourceType), 
                            Type);

@@ -22,11 +22,11 @@ namespace GameLogic
     {
       switch (type)
       {
-        case selrizo.ResourceType.Gold:
+        case selrizo.ResourceType.Money:
           return RatioClamped(BoostersForOneGold.Leagues, leagueId);
-        case selrizo.ResourceType.Exp:
+        case selrizo.ResourceType.Xp:
           return RatioClamped(BoostersForOneExp.Leagues, leagueId);
-        case selrizo.ResourceType.Token:
+        case selrizo.ResourceType.ProPoints:
           return RatioClamped(BoostersForOneUnionPoint.Leagues, leagueId);
         case selrizo.ResourceType.Medkit:
           return RatioClamped(BoostersForOneMedkit.Leagues, leagueId);

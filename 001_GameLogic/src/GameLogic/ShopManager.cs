@@ -52,7 +52,7 @@ namespace GameLogic
 		/// </summary>
 		private void OnGetShopPack(object arg)
 		{
-			ShopPack shopPack = arg as ShopPack;
+			selrizo.ShopPack shopPack = arg as selrizo.ShopPack;
 			Player player = new Player(shopPack.Kicker);
 			Game.State.Team.AddPlayer(player);
 			NewPlayerIndicatorController.SetNewPlayerIndicatorState(player, false);
@@ -73,8 +73,9 @@ namespace GameLogic
 		}
 
 		/// <summary>
-		/// Energy is skipped. Each other rarity contributes floor(resource / cap), e.g. 7 units
-		/// with cap 3 gives 2. newCount is always 0; str is "!" only when something can be claimed.
+		/// The rarity without a contract resource is skipped. Each other rarity contributes
+		/// floor(resource / cap), e.g. 7 units with cap 3 gives 2. newCount is always 0; str is "!"
+		/// only when something can be claimed.
 		/// </summary>
 		public void UpdateAvailableContractedPlayersCount(out int completedCount, out int newCount, out string str)
 		{
@@ -82,7 +83,7 @@ namespace GameLogic
 			completedCount = 0;
 			foreach (PlayersProgress.RarePlayer rarityParam in Game.Parameters.PlayersProgress.Progress.RarePlayers)
 			{
-				if (rarityParam.ResourceType != ResourceType.Energy)
+				if (rarityParam.ResourceType != ResourceType.UndefinedResourceType)
 				{
 					completedCount += GetAvailableContractedPlayers(rarityParam);
 				}

@@ -12,14 +12,14 @@ namespace GameLogic
     /// <summary>
     /// Starts with an empty handler, so the event can be raised without a null check.
     /// </summary>
-    public event System.Action<List<SponsorPack>> OnSponsorPacksUpdate = (System.Action<List<SponsorPack>>) (a => { });
+    public event System.Action<List<selrizo.SponsorPack>> OnSponsorPacksUpdate = (System.Action<List<selrizo.SponsorPack>>) (a => { });
 
-    public List<SponsorPack> SponsorPacks { get; private set; }
+    public List<selrizo.SponsorPack> SponsorPacks { get; private set; }
 
     public void InitFrom(Profile profile)
     {
       // Copies the list so later changes do not affect the profile collection.
-      SponsorPacks = new List<SponsorPack>((IEnumerable<SponsorPack>) profile.DetailedProfile.SponsorPacks);
+      SponsorPacks = new List<selrizo.SponsorPack>((IEnumerable<selrizo.SponsorPack>) profile.DetailedProfile.SponsorPacks);
       Game.ServerEventSystem.Add(ServerEvent.SponsorPackOpen, SponsorPackOpen,
         ServerConnection.ServerEventPriority.High);
       Game.ServerEventSystem.Add(ServerEvent.SponsorPackBoost, SponsorPackBoost,
@@ -44,18 +44,18 @@ namespace GameLogic
       UpdatePacksFromCollection(((SponsorPackCollectResult) obj).Packs);
     }
 
-    private void UpdatePacksFromCollection(ICollection<SponsorPack> packs)
+    private void UpdatePacksFromCollection(ICollection<selrizo.SponsorPack> packs)
     {
       // An empty reply clears the existing list instead of replacing it, so references to the list
       // stay valid.
       if (0 < packs.Count)
-        SponsorPacks = new List<SponsorPack>(packs);
+        SponsorPacks = new List<selrizo.SponsorPack>(packs);
       else
         SponsorPacks.Clear();
       RaiseOnSponsorPacksUpdate();
     }
 
-    public bool IsAnotherPackOpening(SponsorPack pack)
+    public bool IsAnotherPackOpening(selrizo.SponsorPack pack)
     {
       return SponsorPacks.Find(p => p != pack && p.GetPackState() == PackState.OpeningInProgress) != null;
     }
@@ -65,22 +65,22 @@ namespace GameLogic
       return SponsorPacks.Exists(p => p.GetPackState() == state);
     }
 
-    public void RequestPackOpen(SponsorPack pack)
+    public void RequestPackOpen(selrizo.SponsorPack pack)
     {
       Request(ServerEvent.SponsorPackOpen, pack);
     }
 
-    public void RequestPackBoost(SponsorPack pack)
+    public void RequestPackBoost(selrizo.SponsorPack pack)
     {
       Request(ServerEvent.SponsorPackBoost, pack);
     }
 
-    public void RequestPackCollect(SponsorPack pack)
+    public void RequestPackCollect(selrizo.SponsorPack pack)
     {
       Request(ServerEvent.SponsorPackCollect, pack);
     }
 
-    private static void Request(ServerEvent eventType, SponsorPack pack)
+    private static void Request(ServerEvent eventType, selrizo.SponsorPack pack)
     {
       // Packs are identified to the server only by their slot index.
       Game.ServerEventSystem.Request(eventType, Game.ServerEventSystem.Protocol.GetInt32Value(pack.IndexInPlayerPacksList));
@@ -90,7 +90,7 @@ namespace GameLogic
     {
       // A missing update leaves the list unchanged but still notifies listeners.
       if (spUpdate != null && spUpdate.Packs != null)
-        SponsorPacks = new List<SponsorPack>(spUpdate.Packs);
+        SponsorPacks = new List<selrizo.SponsorPack>(spUpdate.Packs);
       RaiseOnSponsorPacksUpdate();
     }
 
@@ -100,7 +100,7 @@ namespace GameLogic
       if (debugResourcesResponse.SponsorPacksUpdate == null)
         return;
       if (0 < debugResourcesResponse.SponsorPacksUpdate.Packs.Count)
-        this.SponsorPacks = new List<SponsorPack>(debugResourcesResponse.SponsorPacksUpdate.Packs);
+        this.SponsorPacks = new List<selrizo.SponsorPack>(debugResourcesResponse.SponsorPacksUpdate.Packs);
       else
         this.SponsorPacks.Clear();
       this.RaiseOnSponsorPacksUpdate();

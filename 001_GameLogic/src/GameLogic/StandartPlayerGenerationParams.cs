@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Library11x11;
-using SimpleJSON;
 using UnityEngine;
 
 namespace GameLogic

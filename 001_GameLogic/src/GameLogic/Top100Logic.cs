@@ -82,7 +82,7 @@ namespace GameLogic
             ManagerLevel = Game.ClubInfo.ManagerLevel,
             Top11 = Game.State.Team.Skill,
             Pro11 = Game.State.Team.BonusSkill,
-            Elo = (int)Game.State.GetResourceCount(ResourceType.Rating)
+            Elo = (int)Game.State.GetResourceCount(ResourceType.Elo)
           }
         );
     }
@@ -279,7 +279,7 @@ namespace GameLogic
     #region public methods
     public override int GetInterpolatePlace()
     {
-      float rating = Game.State.GetResourceCount(ResourceType.Rating);
+      float rating = Game.State.GetResourceCount(ResourceType.Elo);
       if (rating == 0)
         return int.MaxValue;
       // Estimates the place beyond the top 100 from how the player's rating compares to the 100th
@@ -295,7 +295,7 @@ namespace GameLogic
     /// </summary>
     public bool ClientInterpolation()
     {
-      long Rating = Game.State.GetResourceCount(ResourceType.Rating);
+      long Rating = Game.State.GetResourceCount(ResourceType.Elo);
       var self = GetSelfInList(Game.DetailedProfile.ProfileId);
 
       if (self != null)

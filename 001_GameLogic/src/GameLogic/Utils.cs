@@ -8,7 +8,8 @@ using Google.Protobuf.Collections;
 using Selravex.UI;
 using selrizo;
 using Library11x11;
-using selrizo.Network;
+using Perk = Library11x11.Perk;
+using Skill = Library11x11.Skill;
 using UnityEngine.Purchasing;
 
 namespace GameLogic {
@@ -112,7 +113,7 @@ namespace GameLogic {
 		/// <param name="showZero">Показывать нули</param>
 		/// <param name="additionalReplacement">Дополнительные данные форматирования алиаса для подстановки в конце</param>
 		/// <param name="maxUnitsCount">Максимальное кол-во выводимых единиц времени</param>
-		public static string FormatTime(long seconds, SelravexUIText label, string aliasPart, bool showZero = false,
+		public static string FormatTime(long seconds, SelravexUIText label, string aliasPart = "time", bool showZero = false,
 			object[] additionalReplacement = null, bool ceilingTime = false, int maxUnitsCount = 2)
 		{
 			// Finds the first unit whose threshold the value is below, so unitMaxIndex is the
@@ -269,7 +270,7 @@ namespace GameLogic {
 		/// <param name="showZero">Показывать нули</param>
 		/// <param name="additionalReplacement">Дополнительные данные форматирования алиаса для подстановки в конце</param>
 		/// <param name="maxUnitsCount">Максимальное кол-во выводимых единиц времени</param>
-		public static string FormatTime(long seconds, string aliasPart, bool showZero = false,
+		public static string FormatTime(long seconds, string aliasPart = "time", bool showZero = false,
 			object[] additionalReplacement = null, bool ceilingTime = false, int maxUnitsCount = 2)
 		{
 			int unitMaxIndex = 0;
@@ -493,16 +494,16 @@ namespace GameLogic {
 		{
 			switch (mcType)
 			{
-			case MasterClassType.DefenseMcStep1:
-				return BuildingBonusType.Defence;
-			case MasterClassType.BuildUpMcStep1:
-				return BuildingBonusType.Passing;
-			case MasterClassType.AttackMcStep1:
-				return BuildingBonusType.Attack;
-			case MasterClassType.PhysicalMcStep1:
-				return BuildingBonusType.Stamina;
+			case MasterClassType.PositionTraining:
+				return BuildingBonusType.CombinationStep;
+			case MasterClassType.PerkTraining:
+				return BuildingBonusType.ChoicePerkCount;
+			case MasterClassType.TalentTraining:
+				return BuildingBonusType.MaxTalent;
+			case MasterClassType.RarityTraining:
+				return BuildingBonusType.MaxRarity;
 			default:
-				return BuildingBonusType.Attack;
+				return BuildingBonusType.MaxTalent;
 			}
 		}
 
@@ -656,12 +657,12 @@ namespace GameLogic {
 
 		private static readonly Skill[] PLAYER_SKILLS = new Skill[]
 		{
-			Skill.Technique, Skill.Attack, Skill.Stamina, Skill.Defense, Skill.Passing
+			Skill.TECHNICAL, Skill.SHOOTING, Skill.ATHLETICISM, Skill.TACKLING, Skill.PASSING
 		};
 
 		private static readonly Skill[] GK_SKILLS = new Skill[]
 		{
-			Skill.Handling, Skill.Positioning, Skill.Stamina, Skill.Kicking, Skill.Reflexes
+			Skill.ONE_ON_ONE, Skill.POSITIONING, Skill.ATHLETICISM, Skill.GK_TECHNICAL, Skill.REACTION
 		};
 
 		public static T SetupComponentsAcitivity<T, V>(GameObject obj) where T : V where V : Behaviour
@@ -715,7 +716,7 @@ namespace GameLogic {
 			return (PerkType) generatorPerk;
 		}
 
-		public static readonly Pair<Perk, int> PERK_NONE = new Pair<Perk, int>() { First = Perk.PERK_NONE_ID_18 };
+		public static readonly Pair<Perk, int> PERK_NONE = new Pair<Perk, int>() { First = Perk.NONE };
 
 		public static string ToTimeFormat(double seconds, bool days = false)
 		{
@@ -803,7 +804,7 @@ namespace GameLogic {
 
 		public static void ShowCanBeOnFieldProblem(CanBeOnFieldProblem problem, Builder.TeamBuilderPlayerCell cell)
 		{
-			if (cell.TeamBuilder.BuilderType == TeamBuilderType.Formation
+			if (cell.TeamBuilder.BuilderType == Builder.BuilderType.Team
 				&& problem == CanBeOnFieldProblem.Injury)
 			{
 				Game.WindowsManager.OpenWindow(PrefabNames.HealPlayerWindow, cell.Player);
@@ -898,7 +899,7 @@ namespace GameLogic {
 			}
 		}
 
-		public static void ShowShopPackRewardsQueue(ShopPack shopPack)
+		public static void ShowShopPackRewardsQueue(selrizo.ShopPack shopPack)
 		{
 			Game.WindowsQueue.AddWindow(PrefabNames.PackOpenAnimationWindow, true, shopPack);
 			ShowResourceRewardsQueue(shopPack.ResourceUpdates);
@@ -908,20 +909,20 @@ namespace GameLogic {
 
 		public static void ShowResourceRewardsQueue(ResourceUpdateList resourceUpdates)
 		{
-			ShowResourceReward(resourceUpdates, ResourceType.Coins);
-			ShowResourceReward(resourceUpdates, ResourceType.Premium);
-			ShowResourceReward(resourceUpdates, ResourceType.Stars);
+			ShowResourceReward(resourceUpdates, ResourceType.Money);
+			ShowResourceReward(resourceUpdates, ResourceType.ProPoints);
+			ShowResourceReward(resourceUpdates, ResourceType.Xp);
 			ShowResourceReward(resourceUpdates, ResourceType.Boosters);
-			// Contract rewards for rare players come between boosters and non-withdrawable coins
-			// in the queue order.
+			// Contract rewards for rare players come between boosters and manager experience in
+			// the queue order.
 			foreach (PlayersProgress.RarePlayer rarePlayer in Game.Parameters.PlayersProgress.Progress.RarePlayers)
 			{
-				if (rarePlayer.ResourceType != ResourceType.None)
+				if (rarePlayer.ResourceType != ResourceType.UndefinedResourceType)
 				{
 					ShowResourceReward(resourceUpdates, rarePlayer.ResourceType);
 				}
 			}
-			ShowResourceReward(resourceUpdates, ResourceType.CoinsNotWithdrawable);
+			ShowResourceReward(resourceUpdates, ResourceType.ManagerXp);
 			// Each call adds a subscription. The handler removes itself and unblocks the HUD once
 			// the queued windows finish.
 			Game.WindowsQueue.OnQueueCompleted += OnWindowsQueueCompleted;
@@ -939,7 +940,7 @@ namespace GameLogic {
 		}
 		
 		public static void ShowResourceAndFootballerRewardsQueue(ResourceUpdateList resourceUpdates,
-			RepeatedField<ShopPack> packs)
+			RepeatedField<selrizo.ShopPack> packs)
 		{
 			ShowResourceRewardsQueue(resourceUpdates);
 			for (var i = 0; i < packs.Count; i++)
@@ -1106,13 +1107,13 @@ namespace GameLogic {
 		{
 			switch (timeNumber)
 			{
-				case TimeNumber.TimeNumber1:
+				case TimeNumber.FIRST_TIME:
 					return TIME_LENGTH;
-				case TimeNumber.TimeNumber2:
+				case TimeNumber.SECOND_TIME:
 					return TIME_LENGTH * 2;
-				case TimeNumber.TimeNumber3:
-				case TimeNumber.TimeNumber4:
-					// Both extra-time halves share the full 120-minute mark.
+				case TimeNumber.EXTRA_TIME:
+				case TimeNumber.PENALTY_SHOOTOUT:
+					// Extra time and the shootout after it share the full 120-minute mark.
 					return TIME_LENGTH * 2 + EXTRA_TIME_LENGTH * 2;
 				default:
 					return 0;
@@ -1182,10 +1183,10 @@ namespace GameLogic {
 
 		public static bool IsOpponentEvent(TeamType initiator, bool oppenentIsGuest)
 		{
-			// False when a Host-initiated event meets a guest opponent, or a Guest-initiated one
+			// False when a HOME-initiated event meets a guest opponent, or a GUEST-initiated one
 			// meets a host opponent. Every other combination returns true.
-			return !((initiator == TeamType.Host) && oppenentIsGuest)
-					&& !((initiator == TeamType.Guest) && !oppenentIsGuest);
+			return !((initiator == TeamType.HOME) && oppenentIsGuest)
+					&& !((initiator == TeamType.GUEST) && !oppenentIsGuest);
 		}
 
 		public static bool IsResourceTypeIsContract(ResourceType resourceType)
