@@ -4,6 +4,7 @@ using DG.Tweening;
 using static ExtentionBehaviour;
 using GameLogic;
 using selrizo;
+using Building = GameLogic.Building;
 using Tutorial;
 using UIManager;
 using UnityEngine;

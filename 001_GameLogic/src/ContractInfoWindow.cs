@@ -4,7 +4,7 @@ using Selravex;
 using Selravex.UI;
 using System.Collections.Generic;
 using UnityEngine;
-using static UIManager;
+using UIManager;
 
 /// <summary>
 /// A popup describing one contract type. Its button either signs a player, when the count reaches

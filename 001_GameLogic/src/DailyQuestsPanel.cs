@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GameLogic;
-using GameNetwork;
 using Selravex.UI;
 using Quests;
 using UnityEngine;

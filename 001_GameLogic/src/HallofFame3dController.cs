@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using Selravex.UI;
-using ResourceNames = GameLogic.ResourceNames;
 using UnityEngine;
 using UnityEngine.UI;
 

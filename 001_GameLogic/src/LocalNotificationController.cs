@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SelravexNotifications;
 using UnityEngine;
-using Logic;
 using selrizo;
 
 public class LocalNotificationController : MonoBehaviour

@@ -1,5 +1,4 @@
 using System;
-using DataProvider;
 using GameLogic;
 using Selravex;
 using Selravex.Localizator;

@@ -1,5 +1,4 @@
 using GameLogic;
-using GameLogic.ManagerProgress;
 
 public class ManagerLevelBar : BaseRankBar
 {

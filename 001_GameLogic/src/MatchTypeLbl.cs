@@ -1,4 +1,3 @@
-using Game.State;
 using GameLogic;
 using Selravex.UI;
 using UnityEngine;
@@ -16,9 +15,9 @@ public class MatchTypeLbl : MonoBehaviour
     private void OnEnable()
     {
         ColorStyle colors = null;
-        int matchInfoIndex = Match.LastMatchInfo.MatchStateInfo;
+        int matchInfoIndex = Game.State.Match.LastMatchInfo.MatchStateInfo;
 
-        switch (Match.LastMatchInfo.Type)
+        switch (Game.State.Match.LastMatchInfo.Type)
         {
             case MatchType.PvPLeague:
                 colors = _leaguesColors;
@@ -48,7 +47,7 @@ public class MatchTypeLbl : MonoBehaviour
                 // Marks an unknown type so the stage label falls back to white instead of a
                 // palette lookup.
                 matchInfoIndex = -1;
-                Debug.LogError("can't format MatchType " + Match.Type);
+                Debug.LogError("can't format MatchType " + Game.State.Match.Type);
                 break;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DataProvider;
 using GameLogic;
 using selrizo;
 using ServerConnection;
@@ -8,7 +7,6 @@ using UIManager;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Extension;
-using WindowManager;
 
 /// <summary>
 /// Sends store receipts to the game server and confirms pending purchases only after the server

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Game;
 using GameLogic;
 using Library11x11;
 using UnityEngine;

@@ -5,7 +5,6 @@ using static ExtentionBehaviour;
 using GameLogic;
 using Library11x11;
 using selrizo;
-using Services;
 using UnityEngine;
 using UnityEngine.UI;
 

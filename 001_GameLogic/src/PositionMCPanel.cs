@@ -4,7 +4,6 @@ using selrizo;
 using Selravex.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using PositionType = GameLogic.PositionType;
 
 public sealed class PositionMCPanel : MCPanel 
 {

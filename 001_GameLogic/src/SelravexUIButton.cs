@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Events;
 
 public class SelravexUIButton : Button
 {
@@ -34,6 +35,21 @@ public class SelravexUIButton : Button
     public UISelectableStyle.StyleSelectionState State { get { return (UISelectableStyle.StyleSelectionState)currentSelectionState; } }
 
     public RectTransform RectTransform { get { return (RectTransform)transform; } }
+
+    /// <summary>
+    /// The button that takes the clicks: this one, or the one a builder makes in its place.
+    /// </summary>
+    public virtual Button Button { get { return this; } }
+
+    public virtual void AddOnClickListener(UnityAction call)
+    {
+        onClick.AddListener(call);
+    }
+
+    public virtual Button.ButtonClickedEvent getOnClick()
+    {
+        return onClick;
+    }
 
     /// <summary>
     /// The style is refreshed explicitly when interactable is unchanged, because assigning the same

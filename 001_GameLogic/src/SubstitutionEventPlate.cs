@@ -1,5 +1,4 @@
 using Library11x11;
-using Logic.User;
 using Selravex.UI;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Battle.Fight.Logic;
 using Library11x11;
 using UnityEngine;
 using selrizo;

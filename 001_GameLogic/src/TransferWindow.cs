@@ -1,5 +1,4 @@
 using selrizo;
-using PlayerData;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using ClientToServerLogic;
-using SFS2X.Entities.Data;
 using UnityEngine;
 using UnityEngine.EventSystems;
 namespace Builder

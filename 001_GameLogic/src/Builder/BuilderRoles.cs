@@ -2,7 +2,6 @@ using UnityEngine;
 using Library11x11;
 using System.Collections.Generic;
 using System.Linq;
-using Core;
 using Google.Protobuf.Collections;
 using GameLogic;
 
@@ -97,7 +96,7 @@ namespace Builder
         /// Formation and TeamPanel must be set before avatars are added, as AddAvatarsOnRole looks
         /// players up through TeamPanel.
         /// </summary>
-        public void Init(Core.Formation formation, TeamPanel teamPanel)
+        public void Init(Formation formation, TeamPanel teamPanel)
         {
             Formation = formation;
             TeamPanel = teamPanel;

@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Library11x11;
 using GameLogic;
-using Game;
 
 namespace Builder
 {

@@ -1,5 +1,5 @@
 using GameLogic;
-using Game;
+using static Game;
 using Selravex.UI;
 using System;
 using System.Collections.Generic;

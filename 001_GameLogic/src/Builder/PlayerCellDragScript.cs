@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Selravex.UI;
 using GameLogic;
-using Game;
+using static Game;
 
 namespace Builder
 {

@@ -8,10 +8,8 @@ using Google.Protobuf.Collections;
 using Library11x11;
 using Object = UnityEngine.Object;
 using UIManager;
-using TutorialProcess;
-using UIManager.Components;
-using Utils;
-using Positions = Library11x11.Position.Positions;
+using Position = selrizo.Position;
+using Substitution = selrizo.Substitution;
 
 namespace Builder
 {
@@ -199,20 +197,20 @@ namespace Builder
             StartToSendPvpFormation();
         }
 
-        public bool CheckAndShowAddPlayerProblem(Player player, Position.Positions position)
+        public bool CheckAndShowAddPlayerProblem(Player player, Positions position)
         {
             if (!SubstitutionCountCheck(player.PlayerId))
             {
                 ShowPopUp("footballer_substitution");
                 return true;
             }
-            if (player.Position != Position.Positions.GoalKeeper && position == Position.Positions.GoalKeeper)
+            if (player.Position != Positions.GK && position == Positions.GK)
             {
                 ShowPopUp("not_goalkeeper_on_gate");
                 return true;
             }
 
-            if (player.Position == Position.Positions.GoalKeeper && position != Position.Positions.GoalKeeper)
+            if (player.Position == Positions.GK && position != Positions.GK)
             {
                 ShowPopUp("goalkeeper_on_field");
                 return true;
@@ -220,7 +218,7 @@ namespace Builder
 
             // Rejects filling the last free slot with an outfield player while no goalkeeper is
             // placed, keeping that slot for a keeper.
-            if (player.Position != Position.Positions.GoalKeeper && !_currentFormation.GKOnFieldCheck() && _currentFormation.PlayersOnField.Count == _currentFormation.MaxPlayersCount - 1)
+            if (player.Position != Positions.GK && !_currentFormation.GKOnFieldCheck() && _currentFormation.PlayersOnField.Count == _currentFormation.MaxPlayersCount - 1)
             {
                 ShowPopUp("gk_empty_txt");
                 return true;
@@ -235,7 +233,7 @@ namespace Builder
             return false;
         }
 
-        public void ShowAddPlayerProblem(Player player, Position.Positions position)
+        public void ShowAddPlayerProblem(Player player, Positions position)
         {
             CheckAndShowAddPlayerProblem(player, position);
         }
@@ -437,7 +435,7 @@ namespace Builder
 
             // A goalkeeper only needs a free slot; an outfield player must also leave room for the
             // keeper.
-            result = player.Position == Position.Positions.GoalKeeper ? _currentFormation.PlayerCountCheck() : _currentFormation.PlayerCountWithGkCheck();
+            result = player.Position == Positions.GK ? _currentFormation.PlayerCountCheck() : _currentFormation.PlayerCountWithGkCheck();
 
             return result && candidatCheck;
         }
@@ -462,7 +460,7 @@ namespace Builder
                     break;
                 case BuilderTabType.Roles:
                     // Goalkeepers have no roles, so they are filtered out of the list on this tab.
-                    _filter.RemovePlayers(Positions.GoalKeeper);
+                    _filter.RemovePlayers(Positions.GK);
                     _roles.Select();
                     break;
             }
@@ -624,10 +622,10 @@ namespace Builder
                 return false;
             }
 
-            AvatarDropCellField primaryPositionCell = _fieldFormation.GetCell(Position.GetPrimaryPosition(cell.Player.Position));
+            AvatarDropCellField primaryPositionCell = _fieldFormation.GetCell(Library11x11.Position.GetPrimaryPosition(cell.Player.Position));
             // Fallback cell for the combination position; it may not exist, so it is null-checked
             // below.
-            AvatarDropCellField secondPositionCell = _fieldFormation.GetCell(Position.GetPrimaryPosition(cell.Player.CombinationPosition));
+            AvatarDropCellField secondPositionCell = _fieldFormation.GetCell(Library11x11.Position.GetPrimaryPosition(cell.Player.CombinationPosition));
 
             if (primaryPositionCell.CheckAvatarLimit())
             {
@@ -742,7 +740,7 @@ namespace Builder
 
             Comparison<KeyValuePair<int, Position>> sort = (a, b) =>
             {
-                if (Position.GetPrimaryPosition(a.Value) > b.Value)
+                if (Library11x11.Position.GetPrimaryPosition(a.Value) > b.Value)
                 {
                     return 1;
                 }

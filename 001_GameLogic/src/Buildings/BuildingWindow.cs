@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using Selravex.UI;
 using GameLogic;
 using selrizo;
+using Building = GameLogic.Building;
 
 namespace Buildings
 {

@@ -21,7 +21,7 @@ public enum FormStyle
     TOTAL_COUNT,
 }
 
-public enum ColorStyle
+public enum FormColor
 {
     /// <summary>
     /// UNDEFINED is -1, so Black stays 0 and TOTAL_COUNT equals the 16 real colors.

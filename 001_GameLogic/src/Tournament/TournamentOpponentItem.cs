@@ -1,8 +1,6 @@
-using ClubScene;
 using DG.Tweening;
 using GameLogic;
 using Selravex.UI;
-using Som.Avatar;
 using UIManager;
 using UnityEngine;
 using UnityEngine.UI;

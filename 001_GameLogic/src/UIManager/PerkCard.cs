@@ -4,6 +4,7 @@ namespace UIManager
     using GameLogic;
     using selrizo;
     using Library11x11;
+    using Building = GameLogic.Building;
     using Selravex.UI;
     using Tooltips;
     using UnityEngine;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using GameLogic;
 using selrizo;
+using SponsorPack = selrizo.SponsorPack;
 using Selravex.UI;
 using UnityEngine;
 using UnityEngine.UI;

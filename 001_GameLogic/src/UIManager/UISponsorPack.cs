@@ -1,5 +1,4 @@
 using System;
-using UIManager.Confirmations;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Game;
+using static Game;
 using GameLogic;
 using Library11x11;
 using TMPro;

@@ -1,7 +1,6 @@
 using Library11x11;
 using Viewer;
 using Viewer.UI;
-using Logic.User;
 using Selravex.UI;
 using UnityEngine;
 using UnityEngine.UI;

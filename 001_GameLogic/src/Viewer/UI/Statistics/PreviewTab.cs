@@ -4,11 +4,10 @@ using DG.Tweening;
 using GameLogic;
 using Library11x11;
 using selrizo;
-using Logic.User;
+using Match = GameLogic.Match;
 using Selravex.UI;
 using Viewer;
 using Viewer.UI;
-using Assets.Scripts.Core.UI.Tournigs.ScriptableObjects;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using System;
 using GameLogic;
 using Library11x11;
-using Logic.AssetManager;
 using Viewer;
 using Viewer.UI;
 using Selravex.UI;

@@ -2,8 +2,6 @@ using System;
 using Library11x11;
 using UnityEngine;
 using UnityEngine.UI;
-using Logic.User;
-using Logic.Localization;
 using Selravex.UI;
 
 namespace Viewer.UI.Statistics
