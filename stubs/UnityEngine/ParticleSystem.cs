@@ -25,6 +25,11 @@ namespace UnityEngine
             public Color color { get; set; }
             public Color colorMin { get; set; }
             public Color colorMax { get; set; }
+
+            public static implicit operator MinMaxGradient(Color color)
+            {
+                return new MinMaxGradient(color);
+            }
         }
 
         public struct Particle

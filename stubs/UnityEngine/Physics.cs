@@ -19,7 +19,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance)
+        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance, int layerMask = -1)
         {
             return 0;
         }
