@@ -44,7 +44,7 @@ public class MainSceneSoundManager : MonoBehaviour
     private void OnBuildingConstructionStarted(object arg)
     {
         UpgradeBuildingResponse response   = arg as UpgradeBuildingResponse;
-        Building               building    = Game.State.BuildingsManager.GetBuildingByID(response.Id);
+        GameLogic.Building     building    = Game.State.BuildingsManager.GetBuildingByID(response.Id);
 
         // Instant upgrades (zero construction time) play no start sound.
         if (building.GetNextLevelUpgrade().ConstructionTime > 0)

@@ -49,13 +49,13 @@ public class MatchEventContainer : MonoBehaviour
                 _subscriptionEventPlateName = PrefabNames.EventSubstitutionPlateLeft;
                 // The left panel shows the player's own team, whichever side it plays; the right
                 // panel shows the opponent.
-                _teamType = Game.State.Match.OpponentTeam.IsGuest ? TeamType.Home : TeamType.Guest;
+                _teamType = Game.State.Match.OpponentTeam.IsGuest ? TeamType.HOME : TeamType.GUEST;
                 _moveMultiplier = 1;
                 break;
             case EventContainerType.Right:
                 _playerEventPlateName = PrefabNames.EventPlayerPlateRight;
                 _subscriptionEventPlateName = PrefabNames.EventSubstitutionPlateRight;
-                _teamType = Game.State.Match.OpponentTeam.IsGuest ? TeamType.Guest : TeamType.Home;
+                _teamType = Game.State.Match.OpponentTeam.IsGuest ? TeamType.GUEST : TeamType.HOME;
                 // The sign sets the slide direction, so the right panel moves left.
                 _moveMultiplier = -1;
                 break;
@@ -64,13 +64,12 @@ public class MatchEventContainer : MonoBehaviour
 
     private void Start()
     {
-        ViewerController.AddListener( GameEventType.Goal, OnGameEvent );
-        ViewerController.AddListener( GameEventType.OwnGoal, OnGameEvent );
-        ViewerController.AddListener( GameEventType.Injury, OnGameEvent );
-        ViewerController.AddListener( GameEventType.Offside, OnGameEvent );
-        ViewerController.AddListener( GameEventType.Red, OnGameEvent );
-        ViewerController.AddListener( GameEventType.Yellow, OnGameEvent );
-        ViewerController.AddListener( GameEventType.Substitution, OnGameEvent );
+        ViewerController.AddListener( GameEventType.GOAL, OnGameEvent );
+        ViewerController.AddListener( GameEventType.AUTOGOAL, OnGameEvent );
+        ViewerController.AddListener( GameEventType.MINOR_INJURY, OnGameEvent );
+        ViewerController.AddListener( GameEventType.RED_CARD, OnGameEvent );
+        ViewerController.AddListener( GameEventType.YELLOW_CARD, OnGameEvent );
+        ViewerController.AddListener( GameEventType.SUBSTITUTION, OnGameEvent );
     }
 
     public void OnGameEvent( AbstractGameEvent _event )
@@ -116,18 +115,17 @@ public class MatchEventContainer : MonoBehaviour
 
         switch( ev.EventType )
         {
-            case GameEventType.Goal:
-            case GameEventType.Yellow:
-            case GameEventType.Red:
-            case GameEventType.Injury:
-            case GameEventType.Offside:
-            case GameEventType.OwnGoal:
-            case GameEventType.MissedPenalty:
+            case GameEventType.GOAL:
+            case GameEventType.YELLOW_CARD:
+            case GameEventType.RED_CARD:
+            case GameEventType.MINOR_INJURY:
+            case GameEventType.AUTOGOAL:
+            case GameEventType.PENALTY_FAIL:
                 prefabName = _playerEventPlateName;
                 _gridLayoutGroup.padding.bottom = 0;
                 showTime = PLAYER_EVENT_SHOW_TIME;
                 break;
-            case GameEventType.Substitution:
+            case GameEventType.SUBSTITUTION:
                 prefabName = _subscriptionEventPlateName;
                 _gridLayoutGroup.padding.bottom = SUBSTITUTION_BOTTOM_PADDING;
                 showTime = SUBSTITUTION_EVENT_SHOW_TIME;
@@ -156,11 +154,11 @@ public class MatchEventContainer : MonoBehaviour
 
         // Consecutive substitutions are added as extra plates under the same display, which is
         // started once by the last of them.
-        if( ev.EventType == GameEventType.Substitution && _eventsQueue.Count > 0 && _eventsQueue.Peek().EventType == GameEventType.Substitution )
+        if( ev.EventType == GameEventType.SUBSTITUTION && _eventsQueue.Count > 0 && _eventsQueue.Peek().EventType == GameEventType.SUBSTITUTION )
         {
             ProcessNextEvent();
         }
-        else if( ev.EventType == GameEventType.Substitution )
+        else if( ev.EventType == GameEventType.SUBSTITUTION )
         {
             StartTween( showTime );
         }
@@ -234,12 +232,11 @@ public class MatchEventContainer : MonoBehaviour
 
     private void OnDestroy()
     {
-        ViewerController.RemoveListener( GameEventType.Goal, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.OwnGoal, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.Injury, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.Offside, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.Red, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.Yellow, OnGameEvent );
-        ViewerController.RemoveListener( GameEventType.Substitution, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.GOAL, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.AUTOGOAL, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.MINOR_INJURY, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.RED_CARD, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.YELLOW_CARD, OnGameEvent );
+        ViewerController.RemoveListener( GameEventType.SUBSTITUTION, OnGameEvent );
     }
 }

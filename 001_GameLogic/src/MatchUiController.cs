@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using GameLogic;
 using Library11x11;
+using MatchType = GameLogic.MatchType;
 using Selravex.UI;
 using UnityEngine;
 using UnityEngine.UI;

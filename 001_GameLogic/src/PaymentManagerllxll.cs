@@ -175,7 +175,7 @@ public class PaymentManagerllxll : PaymentManagerBase {
 			if (product != null) {
 				InAppPackParam param = FindByProductId(product.definition.id);
 				EventManager.Instance.CallEvent(InGameEvent.InappPurchaseSucceeded, param);
-				if (param.PackType == PackType.ResourcePack) {
+				if (param.PackType == PackType.Consumable) {
 					Utils.ShowResourceRewardsQueue(responce.ResourceUpdates);
 				}
 				else {

@@ -178,9 +178,9 @@ public class PvPTournamentManager
 
     public void LeaveTournament()
     {
-        // While a started bracket still has the player's status as Undefined, leaving keeps all
+        // While a started bracket still has the player's status as InGame, leaving keeps all
         // state.
-        if(IsInTournament && IsTournamentStarted && _tournamentSchedule.CurrentPlayerStatus == TournamentPlayerStatus.Undefined)
+        if(IsInTournament && IsTournamentStarted && _tournamentSchedule.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
         {
             return;
         }

@@ -1,6 +1,4 @@
 using Assets.SimpleAndroidNotifications;
-using I2.Loc;
-using Lobby;
 using UnityEngine;
 using UnityEngine.UI;
 public static class VersionManager

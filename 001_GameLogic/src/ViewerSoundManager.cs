@@ -8,12 +8,12 @@ public class ViewerSoundManager : MonoBehaviour
 	public void Start()
 	{
 		// Sound events dispatched by the viewer play one-shot clips named after their sound type.
-		ViewerController.AddListener(GameEventType.Sound, Play);
+		ViewerController.AddListener(GameEventType.PLAY_SOUND, Play);
 	}
 
 	private void Play(AbstractGameEvent ev)
 	{
-		// The hard cast assumes every Sound event is a PlaySound.
+		// The hard cast assumes every PLAY_SOUND event is a PlaySound.
 		var playSound = (PlaySound)ev;
 		var sound = Game.AssetsManager.GetResource<AudioClip>(ResourceNames.ViewerSounds, playSound.SoundType + ".wav");
 		Game.SoundManager.PlayOneShot(sound, playSound.Volume);
@@ -21,6 +21,6 @@ public class ViewerSoundManager : MonoBehaviour
 
 	private void OnDisable()
 	{
-		ViewerController.RemoveListener(GameEventType.Sound, Play);
+		ViewerController.RemoveListener(GameEventType.PLAY_SOUND, Play);
 	}
 }

@@ -83,7 +83,7 @@ namespace Quests
                     if (existingQuest != null)
                     {
                         UnityEngine.Debug.LogError(
-                            $"{(q.Type == selrizo.QuestType.QtDaily ? "daily quest" : "achievement")} with ID = {q.Id} has a duplicate {(existingQuest.Type == selrizo.QuestType.QtDaily ? "daily quest" : "achievement")}");
+                            $"{(q.Type == selrizo.QuestType.Daily ? "daily quest" : "achievement")} with ID = {q.Id} has a duplicate {(existingQuest.Type == selrizo.QuestType.Daily ? "daily quest" : "achievement")}");
                     }
 
                     _activeQuests.Add(new Quest(q, param));

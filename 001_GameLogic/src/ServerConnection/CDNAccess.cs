@@ -168,7 +168,7 @@ namespace ServerConnection
             return null;
         }
         
-        private void ProcessDownloadCDNFile(object url, WWW www = null)
+        private void ProcessDownloadCDNFile(object url, UnityEngine.Networking.UnityWebRequest www = null)
         {
             // The counter drops even for a failed download, but readiness is raised only from a
             // callback that brought data.
@@ -176,7 +176,7 @@ namespace ServerConnection
             if (www != null)
             {
                 CDNItemInfo item = GetItemByUrl(url as string);
-                item.Data = www.bytes;
+                item.Data = www.downloadHandler.data;
             }
             else
             {

@@ -14,7 +14,6 @@ using UIManager;
 using UnityEngine;
 using Resources = UnityEngine.Resources;
 using SmartFox = Sfs2X.SmartFox;
-using common = selrizo.common;
 
 
 namespace ServerConnection

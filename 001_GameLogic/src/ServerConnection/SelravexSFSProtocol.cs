@@ -1,20 +1,15 @@
 using Google.Protobuf.WellKnownTypes;
 using GameLogic;
-using GameLogic.PvP;
 using Library11x11;
 using selrizo;
 using Newtonsoft.Json;
 using Sfs2X.Entities.Data;
 using Sfs2X.Util;
-using Store;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Utils;
 using System.Linq;
-using Profile;
 using Quests;
-using server;
 using common;
 using Random = System.Random;
 using UnityEngine.Networking;
@@ -61,8 +56,8 @@ namespace ServerConnection
                 KickerId = player.PlayerId,
                 Disqual = (int)player.DisqualificationFlag,
                 Injury = player.Injury,
-                Position = player.Position,
-                CurrentPosition = player.CurrentPositionOnField
+                Position = (selrizo.Position)player.Position,
+                CurrentPosition = (selrizo.Position)player.CurrentPositionOnField
             };
 
             return kicker;
@@ -87,7 +82,7 @@ namespace ServerConnection
             // Positions are copied in list order; a null list throws on Count.
             for (int i = 0; i < positions.Count; i++)
             {
-                arrangement.Positions.Add(positions[i]);
+                arrangement.Positions.Add((selrizo.Position)positions[i]);
             }
 
             PackData(objOut, arrangement);
@@ -101,7 +96,7 @@ namespace ServerConnection
 
             // The value is parsed from curr's own name back into the same enum, so Type always
             // ends up equal to curr.
-            var request = new ExchangeBoosters { Currency = divCurrency, Type = (ResourceType)Enum.Parse(typeof(ResourceType), curr.ToString()) };
+            var request = new ExchangeBoosters { Currency = divCurrency, Type = (ResourceType)System.Enum.Parse(typeof(ResourceType), curr.ToString()) };
 
             PackData(objOut, request);
 
@@ -168,9 +163,9 @@ namespace ServerConnection
             request.KickerId = player.PlayerId;
             // Only one of Combination or Perk is filled, chosen by the player's current master
             // class type; any other type sends just the kicker id.
-            if (player.MasterClassType == MasterClassType.CombinationTraining)
+            if (player.MasterClassType == MasterClassType.PositionTraining)
             {
-                request.Combination = player.CombinationPosition;
+                request.Combination = (selrizo.Position)player.CombinationPosition;
             }
             else if (player.MasterClassType == MasterClassType.PerkTraining)
             {
@@ -322,7 +317,7 @@ namespace ServerConnection
             return objOut;
         }
 
-        public SFSObject GetChatRequest(string message, ChatMessageType type = ChatMessageType.All)
+        public SFSObject GetChatRequest(string message, ChatMessageType type = ChatMessageType.Common)
         {
             var objOut = new SFSObject();
 
@@ -368,7 +363,7 @@ namespace ServerConnection
         public ClubInfo GetDbgClubInfo()
         {
             ClubInfo clubInfo = new ClubInfo();
-            clubInfo.Language = Language.Ru;
+            clubInfo.Language = Language.Russian;
 
             return clubInfo;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sfs2X.Requests;
 using Sfs2X.Entities.Data;
-using ServerCMDs;
 using SmartFox = Sfs2X.SmartFox;
 
 namespace ServerConnection

@@ -7,11 +7,7 @@ using Helpshift;
 using selrizo;
 using Library11x11;
 using Selravex.UI;
-using Theme;
 using UIManager;
-using UIManager.AwardWindows;
-using UIManager.Base;
-using UIManager.MatchWindow;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -24,7 +20,7 @@ namespace Tutorial
 {
     #region TutorialController
 
-    [Preserve]
+    [UnityEngine.Scripting.Preserve]
     public class TutorialController : MonoBehaviour
     {
         #region Tags
@@ -170,7 +166,7 @@ namespace Tutorial
 
         private ITutorialElement _currentElement;
 
-        private SponsorPack _pack;
+        private selrizo.SponsorPack _pack;
 
         private bool _tutorialStart;
 
@@ -939,7 +935,7 @@ namespace Tutorial
             Debug.Log("[TutorialController] GetDefaultBotAndShowBuilder");
 
             Game.ServerEventSystem.Add(ServerEvent.PvpLeagueStartTutorialMatch, OnPvpOpponentReceived);
-            Game.State.Match.CreateMatch(TUTORIAL_BOT_ID, MatchType.PvPLeague);
+            Game.State.Match.CreateMatch(TUTORIAL_BOT_ID, GameLogic.MatchType.PvPLeague);
         }
 
         private void OnPvpOpponentReceived(object obj)
@@ -1038,7 +1034,7 @@ namespace Tutorial
 
             foreach (var player in Game.State.Team.TeamList)
             {
-                if (player.Position == Positions.kicker && player.CurrentPositionOnField != Positions.GK)
+                if (player.Position != Positions.GK && player.CurrentPositionOnField != Positions.GK)
                 {
                     _subsStatePlayer = player;
                     _substitutionState = true;
@@ -1135,7 +1131,7 @@ namespace Tutorial
         public void EndSubstitutionState()
         {
             GameObject.FindGameObjectsWithTag(BUILDER_PLAYER_CELL_TAG)[0].gameObject.SetLayer(LayerMask.NameToLayer("UI"), true);
-            _subsStatePlayer.Injury = InjuryType.Nothing;
+            _subsStatePlayer.Injury = InjuryType.None;
             _substitutionState = false;
 
             CustomInputSystem.DisableLeftMouseDrag = true;
