@@ -156,7 +156,7 @@ public class ClientTournamentSchedule
 
         // Status is decided once: a played final won by the player is a win, any played match the
         // player did not win (including a draw) is a loss.
-        if (CurrentPlayerStatus == TournamentPlayerStatus.InGame && pair.MatchState == MatchState.Played && pair.IsPlayerPair)
+        if (CurrentPlayerStatus == TournamentPlayerStatus.InGame && pair.MatchState == MatchState.Finished && pair.IsPlayerPair)
         {
             var winer = pair.GetWinnerParticipant();
             if (pair.PvpStage == 0 && winer != null && winer.IsPlayer)
@@ -202,33 +202,33 @@ public class ClientTournamentSchedule
     }
 
     /// <summary>
-    /// Any Pending pair makes the stage Pending; all Created gives Created; a mix of Created and
-    /// other states gives Pending; otherwise Played.
+    /// Any Started pair makes the stage Started; all NotStarted gives NotStarted; a mix of
+    /// NotStarted and other states gives Started; otherwise Finished.
     /// </summary>
     public MatchState GetStageStatus(int stage)
     {
         var pairs = GetStagePairs(stage);
-        var status = MatchState.Played;
+        var status = MatchState.Finished;
         var playedMatch = 0;
         foreach (var pair in pairs)
         {
-            if (pair.MatchState == MatchState.Pending)
+            if (pair.MatchState == MatchState.Started)
             {
-                status = MatchState.Pending;
+                status = MatchState.Started;
                 return status;
             }
-            if (pair.MatchState == MatchState.Created)
+            if (pair.MatchState == MatchState.NotStarted)
             {
                 playedMatch++;
             }
         }
         if (playedMatch >= pairs.Count)
         {
-            status = MatchState.Created;
+            status = MatchState.NotStarted;
         }
         else if (playedMatch > 0)
         {
-            status = MatchState.Pending;
+            status = MatchState.Started;
         }
 
         return status;

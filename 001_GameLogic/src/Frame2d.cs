@@ -22,14 +22,14 @@ public class Frame2d
         // The referee is keyed by the shared RefereePlayer, so all unit loops also visit the
         // referee; a source frame already holding that key would make Add throw.
         FootballersInfo.Add(Viewer.MasterPuppeteer.RefereePlayer, RefereeInfo);
-        this.BallCoords = new Vector3(src.ballCoords.X,
-                                    src.ballCoords.Y,
-                                    src.ballCoords.Z);
+        this.BallCoords = new Vector3((float)src.ballCoords.X,
+                                    (float)src.ballCoords.Y,
+                                    (float)src.ballCoords.Z);
         // Extra ball points within this frame, used by the 3D viewer to move the ball along a
         // curve instead of one straight segment.
-        this.BallAdditionalCoords = src.additionalBallCoords.ConvertAll(c => new Vector3(c.X, c.Y, c.Z));
+        this.BallAdditionalCoords = src.additionalBallCoords.ConvertAll(c => new Vector3((float)c.X, (float)c.Y, (float)c.Z));
 
-        BallSpin = new Vector3(src.ballSpin.X, src.ballSpin.Y, src.ballSpin.Z);
+        BallSpin = new Vector3((float)src.ballSpin.X, (float)src.ballSpin.Y, (float)src.ballSpin.Z);
         Events = new List<GameFrameEvent>();
         PerksEvents = new Dictionary<Footballer, List<GameFrameEvent>>();
     }

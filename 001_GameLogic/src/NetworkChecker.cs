@@ -1,5 +1,6 @@
 using System.Collections;
 using common;
+using selrizo;
 using UIManager;
 using UnityEngine;
 
@@ -58,16 +59,16 @@ public class NetworkChecker : MonoBehaviour
 		string text = "unknown_error";
 		switch (kickEvent.Reason)
 		{
-		case KickReason.LoginAnotherSession:
+		case KickReason.AnotherSessionLogin:
 			text = "login_another_session";
 			break;
 		case KickReason.Ban:
 			text = "ban";
 			break;
-		case KickReason.VersionError:
+		case KickReason.InvalidVersion:
 			text = "version_error";
 			break;
-		case KickReason.LoginError:
+		case KickReason.LockForMaintenance:
 			text = "login_error";
 			break;
 		}

@@ -17,7 +17,7 @@ public class TournamentParticipantPair
         Opponent1 = null;
         Opponent2 = null;
         PvpStage = stage;
-        MatchState = MatchState.Created;
+        MatchState = MatchState.NotStarted;
         Id = id;
     }
 

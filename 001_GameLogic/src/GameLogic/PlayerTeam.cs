@@ -187,7 +187,8 @@ namespace GameLogic
     /// </summary>
     public void SellPlayer(Player player)
     {
-      Game.ServerEventSystem.Request(ServerEvent.SellKicker, Game.ServerEventSystem.Protocol.GetInt32Value(player.PlayerId));
+      Game.ServerEventSystem.Request(ServerEvent.SellKicker,
+        Game.ServerEventSystem.Protocol.PackToSFS(new SellKickerRequest { KickerId = player.PlayerId }));
     }
 
     /// <summary>
