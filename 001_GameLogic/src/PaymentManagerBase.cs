@@ -86,6 +86,16 @@ public abstract class PaymentManagerBase : IStoreListener
     }
 
     /// <summary>
+    /// The store's price and texts of a product; null before the store is initialised or when it
+    /// does not sell the product.
+    /// </summary>
+    public ProductMetadata GetProductMetadata(string id)
+    {
+        var product = _controller != null ? _controller.products.WithID(id) : null;
+        return product != null ? product.metadata : null;
+    }
+
+    /// <summary>
     /// Ends a purchase that the server has answered; the store stops delivering it again.
     /// </summary>
     protected void ConfirmPendingPurchase(Product p)
