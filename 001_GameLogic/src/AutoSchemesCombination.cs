@@ -88,10 +88,10 @@ public class AutoSchemesCombination
     private static readonly List<Positions> _allPositions =
     new List<Positions>()
     {
-        Positions.D_L, Positions.B_L, Positions.A_L, Positions.M_L, Positions.C_L,
-        Positions.D_L_C, Positions.D_R_C, Positions.M_L_C, Positions.M_R_C,
-        Positions.A_L_C, Positions.A_R_C, Positions.B_L_C, Positions.B_R_C,
-        Positions.C, Positions.M_C, Positions.A_C
+        Positions.GK, Positions.LD, Positions.CD, Positions.RD, Positions.LWD,
+        Positions.DM, Positions.RWD, Positions.LM, Positions.CM,
+        Positions.RM, Positions.LW, Positions.AM, Positions.RW,
+        Positions.LF, Positions.CF, Positions.RF
     };
 
     /// <summary>
@@ -159,8 +159,8 @@ public class AutoSchemesCombination
                         listPlayerPowers.Remove(new PlayerPowers(bestPlayer));
                         // Once D_L is filled, every other player whose Position is D_L leaves the
                         // pool, so they can only fill it, never another slot.
-                        if (pos == Positions.D_L)
-                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.D_L; });
+                        if (pos == Positions.GK)
+                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.GK; });
                     }
                     else
                     {
@@ -191,8 +191,8 @@ public class AutoSchemesCombination
                     {
                         scheme2.Add(bestPlayer, pos);
                         listPlayerPowers.Remove(new PlayerPowers(bestPlayer));
-                        if (pos == Positions.D_L)
-                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.D_L; });
+                        if (pos == Positions.GK)
+                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.GK; });
                     }
                     else
                     {
@@ -268,8 +268,8 @@ public class AutoSchemesCombination
                     {
                         scheme1.Add(bestPlayer, pos);
                         listPlayerPowers.Remove(new PlayerPowers(bestPlayer));
-                        if (pos == Positions.D_L)
-                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.D_L; });
+                        if (pos == Positions.GK)
+                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.GK; });
                     }
                     else
                     {
@@ -296,8 +296,8 @@ public class AutoSchemesCombination
                     {
                         scheme2.Add(bestPlayer, pos);
                         listPlayerPowers.Remove(new PlayerPowers(bestPlayer));
-                        if (pos == Positions.D_L)
-                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.D_L; });
+                        if (pos == Positions.GK)
+                            listPlayerPowers.RemoveAll((a) => { return a.player.Position == Positions.GK; });
                     }
                     else
                     {
@@ -336,7 +336,7 @@ public class AutoSchemesCombination
         formation.PlayersOnField.Clear();
         foreach (var kv in fullSchemes[startIndex])
         {
-            formation.AddPlayerOnField(kv.Key.PlayerId, kv.Value);
+            formation.AddPlayerOnField(kv.Key.PlayerId, (selrizo.Position)kv.Value);
         }
         startIndex++;
         if (startIndex == fullSchemes.Count)
@@ -460,7 +460,7 @@ public static class AutoSchemesCombineExtensions
     private static readonly List<Positions> centerPositions =
     new List<Positions>()
     {
-        Positions.M_C, Positions.B_L_C, Positions.M_R_C, Positions.D_L_C, Positions.A_L 
+        Positions.CF, Positions.AM, Positions.CM, Positions.DM, Positions.CD 
     };
 
     /// <summary>

@@ -29,6 +29,11 @@ public abstract class BasePackItem : MonoBehaviour
 
     public string PackStyleName => _bgStyle.CurStyleName;
 
+    public RectTransform GetRectTransform()
+    {
+        return (RectTransform)transform;
+    }
+
     protected virtual void OnEnable()
     {
         IdleAnimationActive = _idleActive;

@@ -102,10 +102,10 @@ public class BuyPlayerCell : PlayerCell
 		Data.Button.Label.TextForFormat = "{image0:93}{1}";
 		Sprite icon;
 		// A cash price shows the cash icon. Every other price type shows the coin icon.
-		if ((_player as GameLogic.TransferSlot).PriceType == selrizo.ResourceType.Cash)
-			icon = GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Cash);
+		if ((_player as GameLogic.TransferSlot).PriceType == selrizo.ResourceType.Money)
+			icon = GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Money);
 		else
-			icon = GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Coin);
+			icon = GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Boosters);
 		Data.Button.Label.Format(icon, GameLogic.Utils.GetPriceText((_player as GameLogic.TransferSlot).Price));
 	}
 

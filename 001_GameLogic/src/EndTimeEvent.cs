@@ -4,6 +4,6 @@ public class EndTimeEvent : AbstractGameEvent
 {
     public EndTimeEvent() {
         // Only the event type marks this; the event carries no other data.
-        _eventType = GameEventType.END_SHOOT_TIME;
+        _eventType = GameEventType.END_TIME;
     }
 }

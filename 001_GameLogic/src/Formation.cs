@@ -183,7 +183,7 @@ public class Formation : IEquatable<Formation>
                 position = cell.CellPosition;
 
 
-            PlayersOnField[avatarCell.Player.PlayerId] = position;
+            PlayersOnField[avatarCell.Player.PlayerId] = (Position)position;
         }
 
         OnFormationChanged.InvokeSafe();
@@ -213,7 +213,7 @@ public class Formation : IEquatable<Formation>
 
 			foreach (var pair in PlayersOnField)
             {
-                if (pair.Value.GetPrimaryPosition() == position)
+                if (((Positions)pair.Value).GetPrimaryPosition() == (Positions)position)
                     actualPositions.Add(pair.Key);
             }
 
@@ -222,7 +222,7 @@ public class Formation : IEquatable<Formation>
                 actualPositions.Sort(SortBySecondaryPosition);
 
                 for (int i = 0; i < actualPositions.Count; i++)
-                    PlayersOnField[actualPositions[i]] = position.Generate(i + 1, actualPositions.Count);
+                    PlayersOnField[actualPositions[i]] = (Position)((Positions)position).Generate(i + 1, actualPositions.Count);
             }
             else if (actualPositions.Count == 1)
             {
@@ -233,7 +233,7 @@ public class Formation : IEquatable<Formation>
 
     private int SortBySecondaryPosition(int idA, int idB)
     {
-        return PlayersOnField[idA].GetSecondaryPosition().CompareTo(PlayersOnField[idB].GetSecondaryPosition());
+        return ((Positions)PlayersOnField[idA]).GetSecondaryPosition().CompareTo(((Positions)PlayersOnField[idB]).GetSecondaryPosition());
     }
 
 	/// <summary>
@@ -253,7 +253,7 @@ public class Formation : IEquatable<Formation>
 	/// <returns>True - есть вратарь.</returns>
 	public bool GKOnFieldCheck()
 	{
-		return PlayersOnField.Values.Contains(Position.GK);
+		return PlayersOnField.Values.Contains(Position.Gk);
 	}
 
 	public bool InvalidPlayerOnFieldCheck()
@@ -358,15 +358,15 @@ public class Formation : IEquatable<Formation>
 			int attackers = 0;
 			foreach (var pair in PlayersOnField)
 			{
-				if (_attackPositions.Contains(Library11x11.Position.GetPrimaryPosition(pair.Value)))
+				if (_attackPositions.Contains(Library11x11.Position.GetPrimaryPosition((Positions)pair.Value)))
 				{
 					attackers++;
 				}
-				else if (_midfieldPositions.Contains(Library11x11.Position.GetPrimaryPosition(pair.Value)))
+				else if (_midfieldPositions.Contains(Library11x11.Position.GetPrimaryPosition((Positions)pair.Value)))
 				{
 					midfielders++;
 				}
-				else if (_defencePositions.Contains(Library11x11.Position.GetPrimaryPosition(pair.Value)))
+				else if (_defencePositions.Contains(Library11x11.Position.GetPrimaryPosition((Positions)pair.Value)))
 				{
 					deffenders++;
 				}
@@ -395,11 +395,11 @@ public class Formation : IEquatable<Formation>
     /// </summary>
     private static readonly List<Position> _centerPositions = new List<Position>
     {
-        Position.CF,
-        Position.CM,
-        Position.CB,
-        Position.GK,
-        Position.CDM
+        Position.Cf,
+        Position.Cm,
+        Position.Cd,
+        Position.Gk,
+        Position.Dm
     };
 
     private static readonly List<Positions> _attackPositions = new List<Positions>
@@ -413,17 +413,17 @@ public class Formation : IEquatable<Formation>
         Positions.LM,
         Positions.CM,
         Positions.RM,
-        Positions.CAM,
-        Positions.CDM,
-        Positions.AL,
-        Positions.AR
+        Positions.AM,
+        Positions.DM,
+        Positions.LW,
+        Positions.RW
     };
     private static readonly List<Positions> _defencePositions = new List<Positions>
     {
-        Positions.LB,
-        Positions.RB,
-        Positions.CB,
-        Positions.CBL,
-        Positions.CBR
+        Positions.LD,
+        Positions.RD,
+        Positions.CD,
+        Positions.LWD,
+        Positions.RWD
     };
 }

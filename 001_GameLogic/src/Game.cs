@@ -57,6 +57,7 @@ public class Game : Singleton<Game>
     public static TapundelSpawner TapundelSpawner;
     public static LocalNotificationController LocalNotifications;
     public static WorldCupStock WorldCup = new WorldCupStock();
+    public static global::OBMENO.OBMENOStock OBMENO = new global::OBMENO.OBMENOStock();
     public static HintsController HintsController;
     public static TooltipsController TooltipsController;
     public static SFS11X11Connection SFS11X11Connection;

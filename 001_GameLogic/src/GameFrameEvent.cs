@@ -16,6 +16,14 @@ public class GameFrameEvent
     }
 
     /// <summary>
+    /// The source event as the given kind; null when it is another kind.
+    /// </summary>
+    public T GetSrcEvent<T>() where T : Library11x11.AbstractGameEvent
+    {
+        return SrcEvent as T;
+    }
+
+    /// <summary>
     /// Copy constructor that keeps the identity and the source event but sets a new Progress value.
     /// </summary>
     public GameFrameEvent(GameFrameEvent cpy, float progress)

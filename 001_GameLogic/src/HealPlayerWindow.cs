@@ -93,14 +93,14 @@ public class HealPlayerWindow : PopupDialogWindow
         if (arg == null || (arg as InjuryKicker).KickerId == _player.PlayerId)
         {
             // The window closes by itself once the injury is gone.
-            if (_player.Injury == InjuryType.NONE)
+            if (_player.Injury == InjuryType.None)
             {
                 Close();
                 return;
             }
-            PopupHeader.Alias = _player.Injury == InjuryType.HARD ? "hard_injury_text" : "light_injury_text";
-            _injuryStyle.UpdateStyle(_player.Injury == InjuryType.HARD ? 0 : 1);
-            _injuryIcon.sprite = Game.AssetsManager.GetResource<Sprite>(_player.Injury == InjuryType.HARD ? ResourceNames.IconStatusRed : ResourceNames.IconStatusOrange);
+            PopupHeader.Alias = _player.Injury == InjuryType.Heavy ? "hard_injury_text" : "light_injury_text";
+            _injuryStyle.UpdateStyle(_player.Injury == InjuryType.Heavy ? 0 : 1);
+            _injuryIcon.sprite = Game.AssetsManager.GetResource<Sprite>(_player.Injury == InjuryType.Heavy ? ResourceNames.IconStatusRed : ResourceNames.IconStatusOrange);
             if (arg != null)
             {
                 OnTimerTick();
@@ -110,7 +110,7 @@ public class HealPlayerWindow : PopupDialogWindow
 
     private void OnMedkitRefill(object arg = null)
     {
-        int count = Game.State.GetResourceCount(ResourceType.MEDKIT);
+        int count = (int)Game.State.GetResourceCount(ResourceType.Medkit);
         // Building 5 is read as a Complex for the medkit capacity. The cast result is used without
         // a null check.
         int limit = (Game.State.BuildingsManager.GetBuildingByID(5) as Complex).TotalCapacity;
@@ -123,24 +123,24 @@ public class HealPlayerWindow : PopupDialogWindow
 
     private void OnTimerTick(ExtentionBehaviour.CallEventArgs args = null)
     {
-        long time = _player.InjuryTime;
+        long time = (long)_player.InjuryTime;
         // Negative remaining time is clamped to zero before formatting.
         Utils.FormatTime(time > 0 ? time : 0, _timeText);
-        int ownMedkits = Game.State.GetResourceCount(ResourceType.MEDKIT);
+        int ownMedkits = (int)Game.State.GetResourceCount(ResourceType.Medkit);
         int needMedkits = _player.FinishProcessCost;
         // On a shortfall, the button shows the coin price of the missing medkits only. For
         // example, needing 5 with 2 owned prices 3 medkits.
         if (ownMedkits < needMedkits)
         {
-            int cost = Game.Parameters.ResourcePrices.GetCountBooster(ResourceType.MEDKIT, needMedkits - ownMedkits);
+            int cost = Game.Parameters.ResourcePrices.GetCountBooster(ResourceType.Medkit, needMedkits - ownMedkits);
             _infoText.Alias = "medkits_for_healing_info";
-            _infoText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.MEDKIT), needMedkits });
+            _infoText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.Medkit), needMedkits });
             _rightButtonText.Alias = "additional_price";
-            _rightButtonText.Format(new object[] { Utils.GetResourceIconNormal(ResourceType.COINS), cost });
+            _rightButtonText.Format(new object[] { Utils.GetResourceIconNormal(ResourceType.Boosters), cost });
         }
         else
         {
-            _infoText.Alias = _player.Injury == InjuryType.HARD ? "hard_injury_info" : "light_injury_info";
+            _infoText.Alias = _player.Injury == InjuryType.Heavy ? "hard_injury_info" : "light_injury_info";
             _rightButtonText.Alias = "heal_price";
 
             // The heal-price label resets the inline icon scale to 100, likely because the
@@ -151,7 +151,7 @@ public class HealPlayerWindow : PopupDialogWindow
                 twatcher.CustomScale = 100;
             }
 
-            _rightButtonText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.MEDKIT), needMedkits });
+            _rightButtonText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.Medkit), needMedkits });
         }
     }
 

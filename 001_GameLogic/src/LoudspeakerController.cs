@@ -25,7 +25,7 @@ public class LoudspeakerController : MonoBehaviour
     {
         Game.ServerEventSystem.Add( ServerEvent.PvpMessageEvent, OnPvpMessageEventReceived, ServerConnection.ServerEventPriority.Default );
 
-        ViewerController.AddListener( GameEventType.TimeEnd, OnTimeEnd );
+        ViewerController.AddListener( GameEventType.END_TIME, OnTimeEnd );
 
         // On mobile the toggle does not react to pointer hover.
         if( Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android )
@@ -103,6 +103,6 @@ public class LoudspeakerController : MonoBehaviour
     {
         Game.ServerEventSystem.Remove( ServerEvent.PvpMessageEvent, OnPvpMessageEventReceived );
 
-        ViewerController.RemoveListener( GameEventType.TimeEnd, OnTimeEnd );
+        ViewerController.RemoveListener( GameEventType.END_TIME, OnTimeEnd );
     }
 }

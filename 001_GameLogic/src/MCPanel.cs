@@ -27,7 +27,7 @@ public abstract class MCPanel : MonoBehaviour
 
     private MCPanelState _currentState;
 
-    protected virtual MasterClassType McType => MasterClassType.Undefined;
+    protected virtual MasterClassType McType => MasterClassType.UndefinedMasterClassType;
 
     #region Sounds
 

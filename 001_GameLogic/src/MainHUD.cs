@@ -158,15 +158,15 @@ public class MainHUD : MonoBehaviour {
 	}
 
 	public void OnMoneyClick() {
-		Utils.ShowShopWindow(ResourceType.Dollar);
+		Utils.ShowShopWindow(ResourceType.Money);
 	}
 
 	public void OnExpClick() {
-		Utils.ShowShopWindow(ResourceType.EA);
+		Utils.ShowShopWindow(ResourceType.Xp);
 	}
 
 	public void OnProClick() {
-		Utils.ShowShopWindow(ResourceType.UnionPoints);
+		Utils.ShowShopWindow(ResourceType.ProPoints);
 	}
 
 	public void OnBoosterClick() {
@@ -195,7 +195,7 @@ public class MainHUD : MonoBehaviour {
 	}
 
 	public void HideItemsNow() {
-		_promoBanner.Hide();
+		_promoBanner.Hide(true);
 		_betaTestBanner.SetActive(false);
 		_giftBanner.SetActive(false);
 		// Uses the safe setter, since this runs from OnEnable on first run, possibly before the

@@ -10,4 +10,15 @@ public class NativeUtils
             return "None";
         }
     }
+
+    /// <summary>
+    /// Whether the iOS build runs the OBMENO promotion; no other build does.
+    /// </summary>
+    public static bool isOBMENOOnIOS
+    {
+        get
+        {
+            return false;
+        }
+    }
 }

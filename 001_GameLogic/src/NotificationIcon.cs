@@ -115,14 +115,14 @@ public class NotificationIcon : MonoBehaviour
 		_cheangAnimationInProgress = false;
 	}
 
-	public void SetEvents(InGameEvent[] events)
+	public void SetEvents(params InGameEvent[] events)
 	{
 		EventManager.RemoveEventListener(_events, UpdateValues);
 		_events = events;
 		EventManager.AddEventListener(_events, UpdateValues);
 	}
 
-	public void SetServerEvents(ServerEvent[] events)
+	public void SetServerEvents(params ServerEvent[] events)
 	{
 		Game.ServerEventSystem.Remove(_serverEvents, UpdateValues);
 		_serverEvents = events;
@@ -210,7 +210,7 @@ public class NotificationIcon : MonoBehaviour
 	/// Priority: text, then red, then green; with none of them it closes animated if visible, else
 	/// hides.
 	/// </summary>
-	public void SetValue(int red, int green, string str = "")
+	public void SetValue(int red = 0, int green = 0, string str = "")
 	{
 		if (!str.IsNullOrEmpty())
 		{

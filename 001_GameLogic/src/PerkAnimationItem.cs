@@ -17,7 +17,7 @@ public class PerkAnimationItem : PerkItem
         }
         set
         {
-            if (value.First == Library11x11.Perk.Role)
+            if (value.First == Library11x11.Perk.NONE)
             {
                 _perk = value;
                 _icon.gameObject.SetActive(false);

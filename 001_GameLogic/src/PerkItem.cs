@@ -35,9 +35,9 @@ public class PerkItem : MonoBehaviour
 		{
 			_perk = value;
 
-			_icon.gameObject.SetActive(_perk.First != Library11x11.Perk.None);
+			_icon.gameObject.SetActive(_perk.First != Library11x11.Perk.NONE);
 
-			if (_perk.First == Library11x11.Perk.None)
+			if (_perk.First == Library11x11.Perk.NONE)
 			{
 				// The rect design recolours through its style. The round design swaps the
 				// background sprite instead.

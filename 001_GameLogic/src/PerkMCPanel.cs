@@ -5,7 +5,7 @@ using UnityEngine;
 
 public sealed class PerkMCPanel : MCPanel
 {
-    protected override MasterClassType McType => MasterClassType.Perk;
+    protected override MasterClassType McType => MasterClassType.PerkTraining;
 
     [SerializeField] private PerksItem _perks;
     [SerializeField] private GameObject _lockIcon;

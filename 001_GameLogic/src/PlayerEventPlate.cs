@@ -64,22 +64,22 @@ public class PlayerEventPlate : MatchEventPlate
 
 		switch (gameEvent.EventType)
         {
-            case GameEventType.RED_CARD:
+            case GameEventType.YELLOW_CARD:
                 _oneCard.SetActive(true);
                 break;
-            case GameEventType.RED_CARD_YELLOW:
+            case GameEventType.RED_CARD:
                 _oneCard.SetActive(true);
                 // A straight red replaces the default card icon and uses glow style 2.
                 _cardImg.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.IconCardRed);
                 _glowOneCardStyle.UpdateStyle(2);
                 break;
-            case GameEventType.TWO_YELLOW:
+            case GameEventType.SECOND_YELLOW_CARD:
                 _twoCards.SetActive(true);
                 break;
-            case GameEventType.INJURY:
+            case GameEventType.MINOR_INJURY:
                 _injury.SetActive(true);
                 break;
-            case GameEventType.INJURY_HARD:
+            case GameEventType.SERIUOS_INJURY:
                 _injury.SetActive(true);
                 // A hard injury swaps in the hard-trauma icon and uses glow style 1.
                 _injuryImg.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.IconTraumaHard);

@@ -202,16 +202,16 @@ public class PlayerProfileTrainingPanel : MonoBehaviour
     {
         switch (mcType)
         {
-            case MasterClassType.Perk:
+            case MasterClassType.PerkTraining:
                 UpdatePerks();
                 break;
-            case MasterClassType.Formation:
+            case MasterClassType.PositionTraining:
                 UpdatePositions();
                 break;
-            case MasterClassType.Talent:
+            case MasterClassType.TalentTraining:
                 UpdateTalent();
                 break;
-            case MasterClassType.Rarity:
+            case MasterClassType.RarityTraining:
                 UpdateRarity();
                 break;
         }
@@ -495,7 +495,7 @@ public class PlayerProfileTrainingPanel : MonoBehaviour
         {
             _trainButton.Label.Alias = "start_training";
             _trainButton.ButtonType = WindowButtonType.Blue;
-            _trainButton.Label.Format(GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Cash),
+            _trainButton.Label.Format(GameLogic.Utils.GetResourceIconNormal(selrizo.ResourceType.Money),
                 GameLogic.Utils.GetPriceText(_player.GetTrainCost()));
             _trainButton.ButtonEnabled = true;
         }
@@ -518,7 +518,7 @@ public class PlayerProfileTrainingPanel : MonoBehaviour
             return;
         
         GameLogic.Utils.FormatTime((long) _player.TrainingTime, _buttonTimerText);
-        _trainButton.Label.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Bonus), GameLogic.Utils.GetPriceText(_player.FinishProcessCost));
+        _trainButton.Label.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters), GameLogic.Utils.GetPriceText(_player.FinishProcessCost));
     }
 
     private void ShowProblemDialog()

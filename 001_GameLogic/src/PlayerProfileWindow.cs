@@ -220,7 +220,7 @@ public class PlayerProfileWindow : UIManager.Window
 
     protected virtual void McCompleteAction()
     {
-        Data.TrainingPanel.OnMcComplete(MasterClassType.None);
+        Data.TrainingPanel.OnMcComplete(MasterClassType.UndefinedMasterClassType);
         UpdateSellPrice();
     }
    
@@ -323,7 +323,7 @@ public class PlayerProfileWindow : UIManager.Window
     /// </summary>
     protected void UpdateSellPrice()
     {
-        Contracts price = Game.Parameters.PlayersProgress.GetPlayerRarityForTransferById(_player.RarityId);
+        GameLogic.Contracts price = Game.Parameters.PlayersProgress.GetPlayerRarityForTransferById(_player.RarityId);
 
         Data.SellButton.Label.Alias = "sell_for_contracts";
         Data.SellButton.Label.Format(GameLogic.Utils.GetResourceIconBig(price.RarityToResRarity()), price.Amount.ToStringNumber());

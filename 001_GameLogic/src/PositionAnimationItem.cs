@@ -34,6 +34,6 @@ public class PositionAnimationItem : PositionItem
     /// </summary>
     private static readonly List<Positions> _rarePositions = new List<Positions>()
     {
-        Positions.goalkeeper
+        Positions.GK
     };
 }

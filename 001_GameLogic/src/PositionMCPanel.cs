@@ -16,7 +16,7 @@ public sealed class PositionMCPanel : MCPanel
 
     protected override MasterClassType McType
     {
-        get { return MasterClassType.ChoosePlayerPosition; }
+        get { return MasterClassType.PositionTraining; }
     }
 
     /// <summary>

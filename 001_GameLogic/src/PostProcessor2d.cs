@@ -38,11 +38,11 @@ public class PostProcessor2d
     {
         int playIndex1st = -1;
         int playIndex2nd = -1;
-        if (_timeNumber == Library11x11.TimeNumber.FirstTime || _timeNumber == Library11x11.TimeNumber.SecondTime)
+        if (_timeNumber == Library11x11.TimeNumber.FIRST_TIME || _timeNumber == Library11x11.TimeNumber.SECOND_TIME)
         {
             // FindIndex returns -1 if an event is absent, which leaves every frame playable.
-            playIndex1st = frames.FindIndex(f => FrameContainEvent(f, Library11x11.GameEventType.HalfTimeStarted));
-            playIndex2nd = frames.FindIndex(f => FrameContainEvent(f, Library11x11.GameEventType.HalfTimeFinished));
+            playIndex1st = frames.FindIndex(f => FrameContainEvent(f, Library11x11.GameEventType.START_TIME));
+            playIndex2nd = frames.FindIndex(f => FrameContainEvent(f, Library11x11.GameEventType.END_TIME));
         }
 
         List<Frame2d> res = new List<Frame2d>();
@@ -90,13 +90,13 @@ public class PostProcessor2d
             {
                 switch (geSrc.EventType)
                 {
-                    case Library11x11.GameEventType.PlaySound:
+                    case Library11x11.GameEventType.PLAY_SOUND:
                         PostProcessSound(ref frames, frameIndex, geSrc);
                         break;
-                    case Library11x11.GameEventType.FadeOut:
+                    case Library11x11.GameEventType.BALL_TELEPORTATION:
                         PostProcessFadeInOut(ref frames, frameIndex, geSrc);
                         break;
-                    case Library11x11.GameEventType.SubstitutionFootballers:
+                    case Library11x11.GameEventType.NEW_FOOTBALLER_ON_FIELD:
                         AddNewFootballer(geSrc);
                         break;
                     default:
@@ -236,26 +236,26 @@ public class PostProcessor2d
 
         switch (ev.EventType)
         {
-            case Library11x11.GameEventType.HalfTimeStarted:
+            case Library11x11.GameEventType.START_TIME:
                 ge = new GameFrameEvent(ev) { Type = GameFrameEventType.TIME_INFO, Data = _timeNumber.ToString() };
                 break;
-            case Library11x11.GameEventType.SecondTimeStarted:
+            case Library11x11.GameEventType.START_SECOND_EXTRA:
                 ge = new GameFrameEvent(ev) { Type = GameFrameEventType.TIME_INFO, Data = "start_second_extra_time" };
                 break;
-            case Library11x11.GameEventType.FirstTimeFinished:
+            case Library11x11.GameEventType.END_FIRST_EXTRA:
                 ge = new GameFrameEvent(ev) { Type = GameFrameEventType.TIME_INFO, Data = "end_first_extra_time" };
                 break;
-            case Library11x11.GameEventType.HalfTimeFinished:
+            case Library11x11.GameEventType.END_TIME:
                 // Whether the match is in its last time is read from live game state, not from the
                 // record.
                 ge = new GameFrameEvent(ev) { Type = GameFrameEventType.TIME_INFO, Data = Game.State.Match.IsItLastTime ? "end_match" : "half_time_in_match" };
                 break;
-            case Library11x11.GameEventType.Goal:
+            case Library11x11.GameEventType.GOAL:
                 Library11x11.TeamType eventTeam = ((ev as Library11x11.GameEvent).GameEventParams as Library11x11.GoalEventParams).InitiatorTeam;
                 // The goal's Data is true when the scoring side is not the opponent, meaning the
                 // local team scored.
-                if ((eventTeam == Library11x11.TeamType.HomeTeam && Game.State.Match.OpponentTeam.IsGuest) ||
-                    (eventTeam == Library11x11.TeamType.GuestTeam && !Game.State.Match.OpponentTeam.IsGuest))
+                if ((eventTeam == Library11x11.TeamType.HOME && Game.State.Match.OpponentTeam.IsGuest) ||
+                    (eventTeam == Library11x11.TeamType.GUEST && !Game.State.Match.OpponentTeam.IsGuest))
                 {
                     ge = new GameFrameEvent(ev) { Type = GameFrameEventType.GOAL, Data = true };
                 }
@@ -264,7 +264,7 @@ public class PostProcessor2d
                     ge = new GameFrameEvent(ev) { Type = GameFrameEventType.GOAL, Data = false };
                 }
                 break;
-            case Library11x11.GameEventType.Perk:
+            case Library11x11.GameEventType.PERK:
                 ge = new GameFrameEvent(ev) { Type = GameFrameEventType.PERK };
                 break;
             default:

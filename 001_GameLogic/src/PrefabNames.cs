@@ -148,7 +148,7 @@ public enum PrefabNames
 	StatisticEventRow,
 	StatisticShortPlayerCell,
 	/// <summary>
-	/// Pinned to 104 so counting resumes after CardPvPTour; the list ends at TopPlayerElement, 110.
+	/// Pinned to 104 so counting resumes after CardPvPTour; the list ends at OBMENOInstructionWindow, 111.
 	/// </summary>
 	PopupWithdrawConsent = 104,
 	GetGiftPopup,
@@ -157,5 +157,6 @@ public enum PrefabNames
 	SellPlayerPopup,
 	PackOpenAnimationWindow,
 	Top100Window,
-	TopPlayerElement
+	TopPlayerElement,
+	OBMENOInstructionWindow
 }

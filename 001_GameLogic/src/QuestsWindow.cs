@@ -134,7 +134,7 @@ public class QuestsWindow : UIManager.Window
 
 	private void OnGetShopPack(object obj)
 	{
-		Utils.ShowShopPackRewardsQueue(obj as ShopPack);
+		Utils.ShowShopPackRewardsQueue(obj as selrizo.ShopPack);
 		// Init re-reads the current achievement pack, which may have changed after this grant.
 		_achievementsPanel.Init();
 		_achievementsPanel.UpdatePackProgress(true);

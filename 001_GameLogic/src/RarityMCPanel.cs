@@ -26,7 +26,7 @@ public sealed class RarityMCPanel : MCPanel
 
     protected override MasterClassType McType
     {
-        get { return MasterClassType.Upgrade; }
+        get { return MasterClassType.RarityTraining; }
     }
 
     protected override void UpdateUI()

@@ -90,17 +90,17 @@ public class ResourceBubble : MonoBehaviour
         // SetComplex call.
         switch (ResourceType)
         {
-        case ResourceType.Coins:
+        case ResourceType.Money:
             _particlesRenderer.material = Game.AssetsManager.GetResource<Material>(ResourceNames.MoneyParticles, string.Empty);
             _bg.tag = "TutorialMoneyBubble";
             _soundPlayer.SetSound(ResourceNames.CollectMoneySound);
             break;
-        case ResourceType.Experience:
+        case ResourceType.Xp:
             _particlesRenderer.material = Game.AssetsManager.GetResource<Material>(ResourceNames.XpParticles, string.Empty);
             _bg.tag = "TutorialXpBubble";
             _soundPlayer.SetSound(ResourceNames.CollectXpProSound);
             break;
-        case ResourceType.Hard:
+        case ResourceType.ProPoints:
             _particlesRenderer.material = Game.AssetsManager.GetResource<Material>(ResourceNames.ProParticles, string.Empty);
             _bg.tag = "TutorialPro11Bubble";
             _soundPlayer.SetSound(ResourceNames.CollectXpProSound);

@@ -139,5 +139,8 @@ public enum ResourceNames
     Top100CupG,
     Top100CupS,
     Top100CupB,
-    HoFFlags
+    HoFFlags,
+    IconStatusRed,
+    IconStatusOrange,
+    OBMENOBanner
 }

@@ -37,7 +37,7 @@ public class ResourcesConfirmPopUp : UIManager.BasePopupWindow
             _count.text = _pack.GetCurrentAmount().ToStringNumber();
             _confirmBtnText.Alias = "buy_with_currency";
             // Price is always shown in crystals, whatever resource the pack gives.
-            _confirmBtnText.Format(GameLogic.Utils.GetResourceIconBig(ResourceType.CryCrystal), value.Price.ToStringNumber());
+            _confirmBtnText.Format(GameLogic.Utils.GetResourceIconBig(ResourceType.Boosters), value.Price.ToStringNumber());
             _packImg.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.ResourcesFolder, value.Image + ".png");
 
             switch (_pack.ResourceType)

@@ -17,16 +17,16 @@ public class RewardBox : MonoBehaviour
 	public void Init(Reward reward)
 	{
 		var index = 0;
-		CheckReward(GetDelta(reward.Boosters), ResourceType.Booster, ref index);
-		CheckReward(GetDelta(reward.ManagerXp), ResourceType.ManagerXP, ref index);
-		CheckReward(GetDelta(reward.Money), ResourceType.Iron, ref index);
-		CheckReward(GetDelta(reward.ProPoints), ResourceType.ProPoint, ref index);
+		CheckReward(GetDelta(reward.Boosters), ResourceType.Boosters, ref index);
+		CheckReward(GetDelta(reward.ManagerXp), ResourceType.ManagerXp, ref index);
+		CheckReward(GetDelta(reward.Money), ResourceType.Money, ref index);
+		CheckReward(GetDelta(reward.ProPoints), ResourceType.ProPoints, ref index);
 		CheckReward(GetDelta(reward.Xp), ResourceType.Xp, ref index);
-		CheckReward(GetDelta(reward.VipPoints), ResourceType.VIP_Point, ref index);
-		CheckReward(GetDelta(reward.UniqueContracts), ResourceType.ContractPiece_Unique, ref index);
-		CheckReward(GetDelta(reward.RareContracts), ResourceType.ContractPiece_Rare, ref index);
-		CheckReward(GetDelta(reward.LegendaryContracts), ResourceType.ContractPiece_Legend, ref index);
-		CheckReward(GetDelta(reward.SuperiorContracts), ResourceType.ContractPiece_Superior, ref index);
+		CheckReward(GetDelta(reward.VipPoints), ResourceType.VipPoints, ref index);
+		CheckReward(GetDelta(reward.UniqueContracts), ResourceType.UniqueContract, ref index);
+		CheckReward(GetDelta(reward.RareContracts), ResourceType.RareContract, ref index);
+		CheckReward(GetDelta(reward.LegendaryContracts), ResourceType.LegendaryContract, ref index);
+		CheckReward(GetDelta(reward.SuperiorContracts), ResourceType.SuperiorContract, ref index);
 		DisableItems(index);
 	}
 	

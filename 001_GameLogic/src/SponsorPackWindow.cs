@@ -142,7 +142,7 @@ public class SponsorPackWindow : PopupDialogWindow
         if (_isAnotherPackOpening)
         {
             _rightButtonText.Alias = "open_now";
-            _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumResource),
+            _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
                                     Game.State.GetSponsorPackBoostCost(_packParameters.Timer));
         }
         else
@@ -159,7 +159,7 @@ public class SponsorPackWindow : PopupDialogWindow
 
                     // The price is worked out once here; OnTimerTick refreshes it every tick as
                     // the time left shrinks.
-                    _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumResource),
+                    _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
                                             Game.State.GetSponsorPackBoostCost(openTimeLeft));
                     break;
             }
@@ -228,7 +228,7 @@ public class SponsorPackWindow : PopupDialogWindow
                 // Assumes this pack is OpeningInProgress; the listener is added only in that case
                 // or when another pack was running.
                 long openTimeLeft = _sponsorPack.GetOpenTimeLeft();
-                _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumResource),
+                _rightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
                                         Game.State.GetSponsorPackBoostCost(openTimeLeft));
                 _statusLabel.Format(GameLogic.Utils.FormatTime(openTimeLeft));
             }

@@ -7,7 +7,7 @@ public sealed class TalentMCPanel : MCPanel
 {
     protected override MasterClassType McType
     {
-        get { return MasterClassType.Talant;}
+        get { return MasterClassType.TalentTraining;}
     }
 
     [SerializeField] private TalentItem _talent;

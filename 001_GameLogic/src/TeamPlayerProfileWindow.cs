@@ -79,7 +79,7 @@ public class TeamPlayerProfileWindow : PlayerProfileWindow {
 
     public override IConfig GetConfig()
     {
-        var config = new WindowsConfig(_selectedTabIndex);
+        var config = new UIManager.WindowsConfig(new object[] { _selectedTabIndex });
 
         return config;
     }

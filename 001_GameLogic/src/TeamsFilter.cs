@@ -195,32 +195,32 @@ public static class FilterData
             {
                 FilterType.Attack, new List<Positions>
                 {
-                    Positions.Forward,
-                    Positions.LeftForward,
-                    Positions.RightForward
+                    Positions.CF,
+                    Positions.LF,
+                    Positions.RF
                 }
             },
             {
                 FilterType.MidField, new List<Positions>
                 {
-                    Positions.AttacketMidfielder,
-                    Positions.CentralDefensiveMidfielder,
-                    Positions.CentralMidfielder,
-                    Positions.LeftMidfielder,
-                    Positions.RightMidfielder,
-                    Positions.LeftDefensiveMidfielder,
-                    Positions.RightDefensiveMidfielder
+                    Positions.AM,
+                    Positions.DM,
+                    Positions.CM,
+                    Positions.LM,
+                    Positions.RM,
+                    Positions.LWD,
+                    Positions.RWD
                 }
             },
             {
                 FilterType.Defence, new List<Positions>
                 {
-                    Positions.Goalkeeper,
-                    Positions.CentralBack,
-                    Positions.LeftDefender,
-                    Positions.RightDefender,
-                    Positions.LeftBack,
-                    Positions.RightBack
+                    Positions.GK,
+                    Positions.CD,
+                    Positions.LD,
+                    Positions.RD,
+                    Positions.LD,
+                    Positions.RD
                 }
             }
         };

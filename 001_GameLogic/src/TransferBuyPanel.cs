@@ -58,7 +58,7 @@ public class TransferBuyPanel : TeamPanel
     {
         var time = Game.State.Transfer.TimeLeft;
         // Negative remaining time is clamped to zero so the label never counts below zero.
-        var timeText = GameLogic.Utils.FormatTime(time > 0 ? time : 0, formatType: 2);
+        var timeText = GameLogic.Utils.FormatTime(time > 0 ? time : 0, maxUnitsCount: 2);
         var formated = string.Format("<color=white>{0}</color>", timeText);
         
         _timerText.Format(formated);

@@ -3,6 +3,7 @@ using UnityEngine;
 using GameLogic;
 using selrizo;
 using System;
+using Building = GameLogic.Building;
 
 [System.Serializable]
 public class MainSceneTreeHolder : ScriptableObject

@@ -60,7 +60,7 @@ public class Viewer3dCameraController : MonoBehaviour, IDragHandler, IBeginDragH
 		Input.multiTouchEnabled = false;
 		// Must mirror the AddListener in Start, or the static controller keeps calling back into a
 		// destroyed component.
-		ViewerController.RemoveListener(Library11x11.GameEventType.TIME_END, OnTimeEnd);
+		ViewerController.RemoveListener(Library11x11.GameEventType.END_TIME, OnTimeEnd);
 	}
 
 	private void Start ()
@@ -69,7 +69,7 @@ public class Viewer3dCameraController : MonoBehaviour, IDragHandler, IBeginDragH
 		// works from the same value the camera shows.
 		_forwardCoff = _defZoomCoff;
 		_camera.ForwardCoff = _defZoomCoff;
-		ViewerController.AddListener(Library11x11.GameEventType.TIME_END, OnTimeEnd);
+		ViewerController.AddListener(Library11x11.GameEventType.END_TIME, OnTimeEnd);
 	}
 
 	private void OnTimeEnd (Library11x11.AbstractGameEvent ev)

@@ -27,14 +27,14 @@ namespace Animations
                 SetupAnimation(resUpd != null, ref rewardNumber);
                 _valueText.Alias = "limited";
                 _imageStyle.UpdateStyle((int) PackRewardsImages.Limited);
-                _nameTextStyle.UpdateStyle((int) PackRewardsName.Limited);
-                _valueTextStyle.UpdateStyle((int) PackRewardsValue.Limited);
+                _nameTextStyle.UpdateStyle((int) PackRewardsName.InaccessibleReward);
+                _valueTextStyle.UpdateStyle((int) PackRewardsValue.InaccessibleReward);
             }
             else
             {
-                // Shown only for a non-null update, and an AggregateRating update only when its
+                // Shown only for a non-null update, and an Elo update only when its
                 // delta is positive; a zero or negative rating change hides the item.
-                bool enabled = resUpd != null && !(resUpd.Type == ResourceType.AggregateRating && !(resUpd.Delta > 0));
+                bool enabled = resUpd != null && !(resUpd.Type == ResourceType.Elo && !(resUpd.Delta > 0));
                 SetupAnimation(enabled, ref rewardNumber);
                 if (enabled)
                 {
@@ -55,17 +55,17 @@ namespace Animations
 
                     if (_nameTextStyle != null && _valueTextStyle != null)
                     {
-                        // A zero delta uses NoChange styles, a negative one uses the Spend value
+                        // A zero delta uses the draw styles, a negative one uses the defeat value
                         // style, and a positive one uses the style named after the resource.
                         if (resUpd.Delta == 0)
                         {
-                            _nameTextStyle.UpdateStyle((int) PackRewardsValue.NoChange);
-                            _valueTextStyle.UpdateStyle((int) PackRewardsValue.NoChange);
+                            _nameTextStyle.UpdateStyle((int) PackRewardsValue.DrawReward);
+                            _valueTextStyle.UpdateStyle((int) PackRewardsValue.DrawReward);
                         }
                         else if (resUpd.Delta < 0)
                         {
                             UpdateNameColor();
-                            _valueTextStyle.UpdateStyle((int) PackRewardsValue.Spend);
+                            _valueTextStyle.UpdateStyle((int) PackRewardsValue.DefeatReward);
                         }
                         else
                         {

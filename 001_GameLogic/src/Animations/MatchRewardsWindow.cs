@@ -4,6 +4,7 @@ using Google.Protobuf.Collections;
 using Selravex.UI;
 using selrizo;
 using GameLogic;
+using MatchType = GameLogic.MatchType;
 
 namespace Animations
 {
@@ -219,7 +220,7 @@ namespace Animations
             _moneyReward.Init(rewards.ResourceUpdates, ref index, rewards.ResourceLimited);
             _sponsorPackReward.Init(info.SponsorPack, ref index);
 
-            var pvpResource = res.Find((ResourceUpdate ru) => ru.Type == ResourceType.RatingPvE);
+            var pvpResource = res.Find((ResourceUpdate ru) => ru.Type == ResourceType.Elo);
 
             // In league matches a draw or defeat with no rating update still shows a rating row: a
             // draw shows the current Elo with zero delta, a defeat shows 0.
@@ -229,7 +230,7 @@ namespace Animations
                 {
                     pvpResource = new ResourceUpdate()
                     {
-                        Type = ResourceType.RatingPvE,
+                        Type = ResourceType.Elo,
                         ActualAmount = Game.State.LeagueManager.CurrentElo,
                         Delta = 0,
                     };
@@ -239,7 +240,7 @@ namespace Animations
                 {
                     pvpResource = new ResourceUpdate()
                     {
-                        Type = ResourceType.RatingPvE,
+                        Type = ResourceType.Elo,
                         ActualAmount = 0,
                         Delta = 0,
                     };

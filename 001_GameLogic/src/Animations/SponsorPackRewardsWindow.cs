@@ -1,6 +1,7 @@
 using UnityEngine;
 using GameLogic;
 using selrizo;
+using SponsorPack = selrizo.SponsorPack;
 
 namespace Animations
 {

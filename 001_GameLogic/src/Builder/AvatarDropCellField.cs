@@ -64,7 +64,7 @@ namespace Builder
         {
             if (IsGoodPosition(playerAvatar.Player))
             {
-                if (playerAvatar.Player.Injury == InjuryType.Injury)
+                if (playerAvatar.Player.Injury == InjuryType.Playable)
                 {
                     playerAvatar.SetStyle(AvatarStatusGlowColor.SmallProblem);
                 }

@@ -3,6 +3,7 @@ using GameLogic;
 using Library11x11;
 using selrizo;
 using UnityEngine;
+using Position = Library11x11.Position;
 
 namespace Builder
 {
@@ -87,11 +88,11 @@ namespace Builder
                 {
                     avatar.SetStyle(AvatarStatusGlowColor.BigProblem);
                 }
-                else if (player.Injury == InjuryType.BattleInjury)
+                else if (player.Injury == InjuryType.Playable)
                 {
                     avatar.SetStyle(AvatarStatusGlowColor.SmallProblem);
                 }
-                else if (player.Injury == InjuryType.MatchExclusion)
+                else if (player.Injury == InjuryType.Heavy)
                 {
                     avatar.SetStyle(AvatarStatusGlowColor.BigProblem);
                 }
@@ -116,7 +117,7 @@ namespace Builder
 
             // Tags injured avatars during the substitution tutorial so the tutorial can find them
             // by tag.
-            if (Game.TutorController.SubstitutionState && avatar.Player.Injury == InjuryType.BattleInjury)
+            if (Game.TutorController.SubstitutionState && avatar.Player.Injury == InjuryType.Playable)
             {
                 avatar.gameObject.tag = "TutorialInjuryAvatarCell";   
             }

@@ -239,7 +239,7 @@ namespace Builder
         private void RandomizePenalty()
         {
             _penaltyShootersCell.RemoveAllAvatars();
-            AddAvatarsOnRole(Perk.Penalty, _penaltyShootersCell);
+            AddAvatarsOnRole(Perk.PENALTIST, _penaltyShootersCell);
             SavePenaltyPlayers();
         }
 
@@ -247,7 +247,7 @@ namespace Builder
         {
             _cornerLeftCell.RemoveAllAvatars();
             _cornerRightCell.RemoveAllAvatars();
-            AddAvatarsOnRole(Perk.Corner, _cornerLeftCell, _cornerRightCell);
+            AddAvatarsOnRole(Perk.CORNER_MASTER, _cornerLeftCell, _cornerRightCell);
             SaveCornerPlayers();
         }
 
@@ -255,7 +255,7 @@ namespace Builder
         {
             _freeKickLeftCell.RemoveAllAvatars();
             _freeKickRightCell.RemoveAllAvatars();
-            AddAvatarsOnRole(Perk.Freekick, _freeKickLeftCell, _freeKickRightCell);
+            AddAvatarsOnRole(Perk.FREEKICK_MASTER, _freeKickLeftCell, _freeKickRightCell);
             SaveFreeKickPlayers();
         }
 
@@ -263,11 +263,11 @@ namespace Builder
         {
             switch (perk)
             {
-                case Perk.Penalty:
+                case Perk.PENALTIST:
                     return FootballerRole.Penalty;
-                case Perk.Corner:
+                case Perk.CORNER_MASTER:
                     return FootballerRole.Corner;
-                case Perk.Freekick:
+                case Perk.FREEKICK_MASTER:
                     return FootballerRole.FreeKick;
             }
 

@@ -10,6 +10,7 @@ using Object = UnityEngine.Object;
 using UIManager;
 using Position = selrizo.Position;
 using Substitution = selrizo.Substitution;
+using MatchType = GameLogic.MatchType;
 
 namespace Builder
 {
@@ -480,7 +481,7 @@ namespace Builder
                 if (resultCell != null)
                 {
                     var cell = (TeamBuilderPlayerCell)resultCell.curCell;
-                    _fieldFormation.AddAvatar(cell, item.Value);
+                    _fieldFormation.AddAvatar(cell, (Positions)item.Value);
                     cell.SetPlayerPlaced(true);
                 }
                 else
@@ -554,7 +555,7 @@ namespace Builder
 
         public void StartTime()
         {
-            if (Game.State.Match.NextTimeNumber == TimeNumber.FirstHalf)
+            if (Game.State.Match.NextTimeNumber == TimeNumber.FIRST_TIME)
             {
                 // A valid edited lineup is saved; if it is invalid but the origin was valid,
                 // nothing is saved and the origin stays in force.
@@ -631,7 +632,7 @@ namespace Builder
             {
                 TeamBuilderAvatarPlayerCell addedAvatar = _fieldFormation.AddAvatar(cell, cell.Player.Position);
 
-                _currentFormation.AddPlayerOnField(cell.Player.PlayerId, cell.Player.Position);
+                _currentFormation.AddPlayerOnField(cell.Player.PlayerId, (Position)cell.Player.Position);
 
                 UpdateInOutState(addedAvatar);
 
@@ -641,7 +642,7 @@ namespace Builder
             {
                 TeamBuilderAvatarPlayerCell addedAvatar = _fieldFormation.AddAvatar(cell, cell.Player.CombinationPosition);
 
-                _currentFormation.AddPlayerOnField(cell.Player.PlayerId, cell.Player.CombinationPosition);
+                _currentFormation.AddPlayerOnField(cell.Player.PlayerId, (Position)cell.Player.CombinationPosition);
 
                 UpdateInOutState(addedAvatar);
 
@@ -740,7 +741,7 @@ namespace Builder
 
             Comparison<KeyValuePair<int, Position>> sort = (a, b) =>
             {
-                if (Library11x11.Position.GetPrimaryPosition(a.Value) > b.Value)
+                if (Library11x11.Position.GetPrimaryPosition((Positions)a.Value) > (Positions)b.Value)
                 {
                     return 1;
                 }
@@ -885,7 +886,7 @@ namespace Builder
                 {
                     _currentFormationToSend = new Formation(_currentFormation);
 
-                    Game.ServerEventSystem.Request(ServerEvent.PvpSendFormation, Game.ServerEventSystem.Protocol.GetTimeInfo(_currentFormation, null, Game.State.Match.CurrentMatchId, PvPState.TimeOut));
+                    Game.ServerEventSystem.Request(ServerEvent.PvpSendFormation, Game.ServerEventSystem.Protocol.GetTimeInfo(_currentFormation, null, Game.State.Match.CurrentMatchId, selrizo.PvPState.LineUp));
                 }
 
                 _teamInfo.UpdateState();

@@ -873,7 +873,7 @@ namespace Buildings
 
         private void OnMedKitChange(ExtentionBehaviour.CallEventArgs args = null)
         {
-            var current = Game.State.GetResourceCount(ResourceType.HPDrug);
+            var current = Game.State.GetResourceCount(ResourceType.Medkit);
 
             if (current < _totalMedKitCount)
             {
@@ -895,7 +895,7 @@ namespace Buildings
         {
             SetTime(_buildingTimer, _currentBuildableItem.BuildTimeLeft);
             // The boost cost follows the remaining time, so it is recomputed every frame.
-            _buttonText.Format(Utils.GetResourceIconNormal(ResourceType.Worker), Game.State.GetBuildingBoostCost(_currentBuildableItem.BuildTimeLeft).ToStringNumber());
+            _buttonText.Format(Utils.GetResourceIconNormal(ResourceType.Boosters), Game.State.GetBuildingBoostCost(_currentBuildableItem.BuildTimeLeft).ToStringNumber());
         }
 
         /// <summary>

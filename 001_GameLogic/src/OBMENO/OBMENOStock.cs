@@ -32,7 +32,7 @@ namespace OBMENO
             {
                 // Returns null when the promotion is unavailable, even if such a pack is among the
                 // current promos.
-                return Available ? Game.State.PromoManager.StarterPackPromos.Find((p) => p.InappPackParam.PackType == selrizo.PackType.OBMENOStock) : null;
+                return Available ? Game.State.PromoManager.StarterPackPromos.Find((p) => p.InappPackParam.PackType == selrizo.PackType.Obmeno) : null;
             }
         }
 

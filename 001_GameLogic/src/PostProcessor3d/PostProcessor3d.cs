@@ -94,7 +94,7 @@ namespace PostProcessor3d
                 {
                     switch (ev.EventType)
                     {
-                        case GameEventType.FADE_IN:
+                        case GameEventType.END_TIME:
                         {
                             // For fade-ins on consecutive frames, only the last one stays flagged,
                             // so each segment ends at a single fade-in frame.
@@ -106,13 +106,13 @@ namespace PostProcessor3d
                             break;
                         }
                         
-                        case GameEventType.FADE_OUT:
+                        case GameEventType.START_TIME:
                         {
                             frame.IsFadeOut = true;
                             break;
                         }
 
-                        case GameEventType.NEW_FOOTBALLER:
+                        case GameEventType.NEW_FOOTBALLER_ON_FIELD:
                         {
                             AddNewFootballer(ev);
                             break;

@@ -71,7 +71,7 @@ namespace Promo
 
         public void OnBannerClick()
         {
-            Utils.ShowStarterPacksWindow(_bannerPromo);
+            Utils.ShowStarterPacksWindow(_bannerPromo, true);
         }
 
         /// <summary>

@@ -88,7 +88,7 @@ namespace Promo
 
             // The partner pack uses its own panel as the main one. The unused panel is renamed to
             // disabled and hidden below.
-            if (pack.InappPackParam.PackType == PackType.OBMENOStock)
+            if (pack.InappPackParam.PackType == PackType.Obmeno)
             {
                 _obmenoContent.gameObject.name = MAIN_CONTENT_NAME;
                 _otherContent.gameObject.name = OTHER_CONTENT_NAME;
@@ -109,7 +109,7 @@ namespace Promo
                 _mainContent.Init(pack);
             }
 
-            _obmenoPackSelected = pack.InappPackParam.PackType == PackType.OBMENOStock;
+            _obmenoPackSelected = pack.InappPackParam.PackType == PackType.Obmeno;
 
             // Rebind has to follow the renaming so the animator binds to the new object names
             // before the unused panel is hidden.
@@ -220,7 +220,7 @@ namespace Promo
             GameObject placeholder;
             // For the partner pack, its own panel becomes the incoming one and _otherContent is
             // set aside.
-            if (_starterPacks[_promoIndex].InappPackParam.PackType == global::selrizo.PackType.OBMENOStock)
+            if (_starterPacks[_promoIndex].InappPackParam.PackType == global::selrizo.PackType.Obmeno)
             {
                 _mainContent.gameObject.name = MAIN_CONTENT_NAME;
                 _obmenoContent.gameObject.name = OTHER_CONTENT_NAME;
@@ -272,12 +272,12 @@ namespace Promo
             _otherContent = temp;
             _otherContent.Clear();
             // Keeps the partner panel's content only while a partner pack is on screen.
-            if(_starterPacks[_promoIndex].InappPackParam.PackType != PackType.OBMENOStock)
+            if(_starterPacks[_promoIndex].InappPackParam.PackType != PackType.Obmeno)
             {
                 _obmenoContent.Clear();
             }
 
-            _obmenoPackSelected = _starterPacks[_promoIndex].InappPackParam.PackType == PackType.OBMENOStock;
+            _obmenoPackSelected = _starterPacks[_promoIndex].InappPackParam.PackType == PackType.Obmeno;
 
             _leftArrow.ButtonEnabled = true;
             _rightArrow.ButtonEnabled = true;

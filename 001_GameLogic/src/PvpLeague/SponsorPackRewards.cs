@@ -23,11 +23,11 @@ namespace PvpLeague
             GameLogic.SponsorPacksReward reward = packParam.Rewards.Find((r) => r.League == leagueId);
             SetRewardLabel(_xpGuaranteedReward, reward.XPRange, selrizo.ResourceType.Xp);
             SetRewardLabel(_moneyGuaranteedReward, reward.MoneyRange, selrizo.ResourceType.Money);
-            SetRewardLabel(_boostersPossibleReward, reward.BoostersRange, selrizo.ResourceType.Boost);
-            SetRewardLabel(_proPointsPossibleReward, reward.ProPointsRange, selrizo.ResourceType.ProPoint);
-            SetRewardLabel(_rareContractsPossibleReward, reward.RareContractsRange, selrizo.ResourceType.RareCards);
-            SetRewardLabel(_uniqueContractsPossibleReward, reward.UniqueContractsRange, selrizo.ResourceType.UniqueCards);
-            SetRewardLabel(_legendaryContractsPossibleReward, reward.LegendaryContractsRange, selrizo.ResourceType.LegendaryCards);
+            SetRewardLabel(_boostersPossibleReward, reward.BoostersRange, selrizo.ResourceType.Boosters);
+            SetRewardLabel(_proPointsPossibleReward, reward.ProPointsRange, selrizo.ResourceType.ProPoints);
+            SetRewardLabel(_rareContractsPossibleReward, reward.RareContractsRange, selrizo.ResourceType.RareContract);
+            SetRewardLabel(_uniqueContractsPossibleReward, reward.UniqueContractsRange, selrizo.ResourceType.UniqueContract);
+            SetRewardLabel(_legendaryContractsPossibleReward, reward.LegendaryContractsRange, selrizo.ResourceType.LegendaryContract);
         }
 
         /// <summary>

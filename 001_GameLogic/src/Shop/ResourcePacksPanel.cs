@@ -70,7 +70,7 @@ namespace Shop
             {   
                 switch (resourcePack.ResourceType)
                 {
-                    case ResourceType.Pro: 
+                    case ResourceType.ProPoints: 
                         _proPacks.PackItems[proIndex].Init(resourcePack);
                         proIndex++; 
                         break;
@@ -184,7 +184,7 @@ namespace Shop
             ResourcePackGroup group;
             switch (resType)
             {
-                case ResourceType.Pro:   group = _proPacks; break;
+                case ResourceType.ProPoints:   group = _proPacks; break;
                 case ResourceType.Money: group = _moneyPacks; break;
                 case ResourceType.Xp:    group = _xpPacks; break;
                 default:                 group = _moneyPacks; break;

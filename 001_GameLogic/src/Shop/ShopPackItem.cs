@@ -28,7 +28,7 @@ namespace Shop
 			}
 			else
 			{
-				_buttonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumMoney),
+				_buttonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
 					_shopPackParam.GetCurrentPrice());
 			}
 
@@ -61,7 +61,7 @@ namespace Shop
 				// OnEnable can run before Init, when the pack parameters are not loaded yet.
 				if (_shopPackParam == null) return;
 				_buttonText.TextForFormat = "{image0:92}{1}";
-				_buttonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumMoney),
+				_buttonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
 					_shopPackParam.GetCurrentPrice());
 			}
 		}

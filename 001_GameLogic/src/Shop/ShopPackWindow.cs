@@ -39,7 +39,7 @@ namespace Shop
 			_rewardsContent.Setup(_packParam, Game.State.LeagueManager.CurrentLeague);
 
 			RightButtonText.Alias = "buy_with_currency";
-			RightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.PremiumMoney),
+			RightButtonText.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Boosters),
 				_packParam.GetCurrentPrice().ToStringNumber());
 			RightButton.ButtonEnabled = true;
 		}

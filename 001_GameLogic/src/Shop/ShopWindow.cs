@@ -40,7 +40,7 @@ namespace Shop
 			if (args[0] is ShopTabType)
 				BaseInit((int)args[0]);
 			else if (args[0] is ResourceType)
-				BaseInit((int)ShopTabType.ResourceRush, (ResourceType) args[0]);
+				BaseInit((int)ShopTabType.Resources, (ResourceType) args[0]);
 			else
 			{
 				// Closed before throwing so a half-initialised window is not left open.
@@ -74,8 +74,8 @@ namespace Shop
 		public void SelectResourceGroup(ResourceType resType)
 		{
 			// The second argument is true only when switching from another tab.
-			_resourcePacksPanel.SelectGroup(resType, _menu.CurrentIndex != (int)ShopTabType.ResourceRush);
-			_menu.SelectMenu((int)ShopTabType.ResourceRush, false);
+			_resourcePacksPanel.SelectGroup(resType, _menu.CurrentIndex != (int)ShopTabType.Resources);
+			_menu.SelectMenu((int)ShopTabType.Resources, false);
 		}
 
 		public override void Close(bool removeFromStack = true)

@@ -200,7 +200,7 @@ namespace Tournament
             // match or, after a result, leaves the tournament.
             if (Game.State.PvPTournamentManager.PlayerOpponent != null && Game.State.PvPTournamentManager.IsParticipantsReady())
             {
-                if (Game.State.PvPTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.NotPlayed)
+                if (Game.State.PvPTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
                 {
                     // The match-start countdown is stopped before PlayWithOpponent so it doesn't
                     // keep ticking into the match.
@@ -223,7 +223,7 @@ namespace Tournament
                 {
                     Game.State.PvPTournamentManager.JoinPreparedTournament();
                 }
-				else if (Game.State.GetResourceCount(selrizo.ResourceType.Booster) >= Game.State.PvPTournamentManager.CurrentTournamentTierParam.EntryPrice)
+				else if (Game.State.GetResourceCount(selrizo.ResourceType.Boosters) >= Game.State.PvPTournamentManager.CurrentTournamentTierParam.EntryPrice)
 				{
 					Game.State.PvPTournamentManager.JoinPreparedTournament();
 				}
@@ -260,7 +260,7 @@ namespace Tournament
             // Backing out after the match was played leaves the tournament and makes sure
             // MatchCentre is in the stack to return to. Backing out before playing removes
             // MatchCentre instead.
-            if (Game.State.PvPTournamentManager.CurrentPlayerStatus != TournamentPlayerStatus.NotPlayed)
+            if (Game.State.PvPTournamentManager.CurrentPlayerStatus != TournamentPlayerStatus.InGame)
             {
                 if (!Game.WindowsManager.ContainsInStack(PrefabNames.MatchCentre))
                 {
@@ -365,11 +365,11 @@ namespace Tournament
             
             // The match-start or result view is used only once participants are ready, and either
             // the opponent's team info has arrived or the player has already played.
-            if (opponent != null && (opponent.TeamInfo != null || Game.State.PvPTournamentManager.CurrentPlayerStatus != TournamentPlayerStatus.NotPlayed) && Game.State.PvPTournamentManager.IsParticipantsReady())
+            if (opponent != null && (opponent.TeamInfo != null || Game.State.PvPTournamentManager.CurrentPlayerStatus != TournamentPlayerStatus.InGame) && Game.State.PvPTournamentManager.IsParticipantsReady())
             {
                 _stateBtn.ButtonEnabled = true;
                 
-                if (Game.State.PvPTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.NotPlayed)
+                if (Game.State.PvPTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
                 {
                     _opponentInfo.gameObject.SetActive(true);
                     _stateContent.gameObject.SetActive(false);
@@ -474,7 +474,7 @@ namespace Tournament
                         _stateTextStyle.UpdateStyle(1);
                         
                         _stateBtnText.Alias = "pvp_tournament_skip_btn";
-                        _stateBtnText.Format(Utils.GetResourceIconBig(selrizo.ResourceType.Booster), Game.State.PvPTournamentManager.CurrentTournamentTierParam.EntryPrice);
+                        _stateBtnText.Format(Utils.GetResourceIconBig(selrizo.ResourceType.Boosters), Game.State.PvPTournamentManager.CurrentTournamentTierParam.EntryPrice);
                         _stateBtn.ButtonEnabled = true;
                         _stateBtnStyle.UpdateStyle(_greenButtonStyle);
                     }

@@ -123,7 +123,7 @@ namespace Tournament
             // Only a finished run, lost or not yet started, closes immediately; otherwise a new
             // schedule is requested and the window closes when the join reply arrives.
             if (Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.Lose ||
-                Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.Skipped)
+                Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
             {
                 base.Close(removeFromStack);
                 Game.ServerEventSystem.Remove(ServerEvent.WorldTournamentSchedule, UpdateTourScheduler);
@@ -168,7 +168,7 @@ namespace Tournament
                 var opponent = Game.State.WorldTournamentManager.PlayerOpponent;
                 if (opponent != null)
                 {
-                    if (Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.Skipped)
+                    if (Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
                     {
                         Game.State.WorldTournamentManager.PlayWithOpponent();
                     }
@@ -267,7 +267,7 @@ namespace Tournament
             // fails.
             for (var i = 0; i <  Game.State.WorldTournamentManager.CurrentTournamentParam.Rounds.Count; i++)
             {
-                _stageItems[i].UpdateInfo(Game.State.WorldTournamentManager.PlayerLastStage);
+                _stageItems[i].UpdateInfo(Game.State.WorldTournamentManager.PlayerLastStage, false);
             }
 
             UpdateStatePanel();
@@ -300,7 +300,7 @@ namespace Tournament
             else
             {
                 _stateBtn.ButtonEnabled = true;
-                if (Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.Skipped)
+                if (Game.State.WorldTournamentManager.CurrentPlayerStatus == TournamentPlayerStatus.InGame)
                 {
                     // можно начать турнир
                     _opponentInfo.gameObject.SetActive(true);

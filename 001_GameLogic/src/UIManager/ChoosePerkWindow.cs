@@ -8,6 +8,7 @@ using UnityEngine;
 using Selravex.Minigames.Utils;
 
 using selrizo;
+using Building = GameLogic.Building;
 
 namespace UIManager
 {
@@ -66,10 +67,10 @@ public class ChoosePerkWindow : PopupDialogWindow
         int count = Mathf.Clamp(_player.MasterClassPerks.Count, 0, 3);
         List<PerkCard> PerkForInit = SetSelectedPerk(count);
         
-        Building building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.MaxPerks);
-        // The bonus value of the MaxPerks building's current upgrade decides which offered perks
+        Building building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.ChoicePerkCount);
+        // The bonus value of the ChoicePerkCount building's current upgrade decides which offered perks
         // are locked.
-        int level = building.GetCurrentLevelUpgrade().GetBuildingBonusValue(BuildingBonusType.MaxPerks);
+        int level = building.GetCurrentLevelUpgrade().GetBuildingBonusValue(BuildingBonusType.ChoicePerkCount);
 
         for (int i = 0; i < count; i++)
         {

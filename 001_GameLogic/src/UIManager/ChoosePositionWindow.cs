@@ -40,13 +40,13 @@ namespace UIManager
             // Pro points are only shown when the combination slot still holds GK.
             _proPointsText.gameObject.SetActive(player.CombinationPosition == Positions.GK);
 
-            int bonus = Game.State.BuildingsManager.GetBuildingCurrentBonusValue(BuildingBonusType.PLAYERS_TOP_COMBINATION);
+            int bonus = Game.State.BuildingsManager.GetBuildingCurrentBonusValue(BuildingBonusType.CombinationStep);
             List<Positions> posibleCombinations = Game.Parameters.PlayersProgress.GetPossibleCombinations(player.Position, bonus);
             _chosen = posibleCombinations[0];
             _secondPosition.Position = _chosen;
 
-            GameLogic.Building building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.PLAYERS_TOP_COMBINATION);
-            GameLogic.BuildingUpgradeParams upgatrdeParams = building.GetUpgradeForNextBonus(BuildingBonusType.PLAYERS_TOP_COMBINATION);
+            GameLogic.Building building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.CombinationStep);
+            GameLogic.BuildingUpgradeParams upgatrdeParams = building.GetUpgradeForNextBonus(BuildingBonusType.CombinationStep);
             string buildingName = string.Empty;
             int buildongLvl = 0;
             if (upgatrdeParams != null)

@@ -52,7 +52,7 @@ namespace UIManager
             
             // Assumes a DeviceId panel is in the list; without one, Find returns null and this
             // throws. It is hidden when device auth is already in use.
-            _panels.Find(x => x.Type == AuthType.DeviceId).gameObject.SetActive(!deviceAuth);
+            _panels.Find(x => x.Type == AuthType.Device).gameObject.SetActive(!deviceAuth);
             
             // Handlers are added on every Open and ReOpen without being removed, so repeated opens
             // raise the choice more than once per click.

@@ -29,7 +29,7 @@ namespace UIManager
 
         public void OnGuestClick()
         {
-            RaiseOnChoiceComplete(AuthType.DeviceId);
+            RaiseOnChoiceComplete(AuthType.Device);
             Close(true);
         }
 
@@ -48,7 +48,7 @@ namespace UIManager
             Game.NetworkChecker.CheckConnect = true;
             if (success)
             {
-                RaiseOnChoiceComplete(common.AuthType.Facebook);
+                RaiseOnChoiceComplete(common.AuthType.Fb);
                 Close(true);
             }
             else

@@ -129,7 +129,7 @@ namespace UIManager
             _perkName.Alias = "building_lvl";
             // The lock label names the building level that unlocks the next perk-bonus step after
             // startBonusValue.
-            int level = building.GetUpgradeForNextBonus(BuildingBonusType.PERK_BONUS, startBonusValue).Level;
+            int level = building.GetUpgradeForNextBonus(BuildingBonusType.ChoicePerkCount, startBonusValue).Level;
             _perkName.Format(new object[] { Localization.Get(building.Parameters.Name).String, level });
             _perkDescription.Alias = "need_building_update";
 

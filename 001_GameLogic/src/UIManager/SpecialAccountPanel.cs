@@ -23,7 +23,7 @@ namespace UIManager
             {
                 _teamShirt.UpdateShirt(0, 0, 0, 0);
                 _topElevenCount.text = "0";
-                _managerLvl.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Level), "0");
+                _managerLvl.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.ManagerXp), "0");
                 _teamName.text = "new profile";
                 _proElevenCount.text = "0";
             }
@@ -33,7 +33,7 @@ namespace UIManager
                 // written through ToString.
                 _teamShirt.UpdateShirt(profile.ShortProfile.Tshirt);
                 _topElevenCount.text = profile.ShortProfile.Top11.ToString();
-                _managerLvl.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.Level),
+                _managerLvl.Format(GameLogic.Utils.GetResourceIconNormal(ResourceType.ManagerXp),
                                      profile.ShortProfile.ManagerLevel.ToString());
                 _teamName.text = profile.ShortProfile.DisplayName;
                 _proElevenCount.text = profile.ShortProfile.Pro11.ToString();

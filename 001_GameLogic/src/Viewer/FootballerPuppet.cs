@@ -150,25 +150,25 @@ namespace Viewer
                 }
                 switch (ev.EventType)
                 {
-                    case GameEventType.INJURY_LIGHT:
+                    case GameEventType.MINOR_INJURY:
                         _lightInjury.SetActive(true);
                         _heavyInjury.SetActive(false);
                         break;
-                    case GameEventType.INJURY_HEAVY:
+                    case GameEventType.SERIUOS_INJURY:
                         _lightInjury.SetActive(false);
                         _heavyInjury.SetActive(true);
                         break;
-                    case GameEventType.CARD_YELLOW:
+                    case GameEventType.YELLOW_CARD:
                         _yellowCard.SetActive(true);
                         _redCard.SetActive(false);
                         _redYellowCard.SetActive(false);
                         break;
-                    case GameEventType.CARD_RED_YELLOW:
+                    case GameEventType.SECOND_YELLOW_CARD:
                         _yellowCard.SetActive(false);
                         _redCard.SetActive(false);
                         _redYellowCard.SetActive(true);
                         break;
-                    case GameEventType.CARD_RED:
+                    case GameEventType.RED_CARD:
                         _yellowCard.SetActive(false);
                         _redCard.SetActive(true);
                         _redYellowCard.SetActive(false);

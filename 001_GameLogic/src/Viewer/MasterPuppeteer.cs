@@ -33,9 +33,9 @@ namespace Viewer
                     {
                         Id = 0,
                         Number = 0,
-                        Position = selrizo.Position.SUB,
+                        Position = selrizo.Position.UndefinedPosition,
                         Skill = new selrizo.Skill(),
-                        Race = selrizo.RaceType.REFEREE,
+                        Race = selrizo.RaceType.UnknownRace,
                         HeadParts = { 1, 4, 28, 3, 19, 1}
                     });
                 }
@@ -125,7 +125,7 @@ namespace Viewer
         {
             switch (frame.cameraMode)
             {
-                case Library11x11.CameraMode.Stadium:
+                case Library11x11.CameraMode.BALL:
                     _camera.Target = _ball;
                     _camera.SetSpecialMode(false);
                     break;

@@ -92,7 +92,7 @@ namespace Viewer
 			// Goes through the property so the 3D puppeteer and timeline start paused too.
 			Pause = true;
 			// Pre-time info is skipped only when a match is being restored.
-			if (Game.State.Match.Restoring == RestoringState.None)
+			if (Game.State.Match.Restoring == RestoreType.None)
 			{
 				HideMatchUI();
 			}
@@ -162,22 +162,22 @@ namespace Viewer
 			var matchOrder = GetDebugMatchOrder();
 			if (_penaltyShootout)
 			{
-				SaveMatchOrder(matchOrder, TimeNumber.Penalty);
+				SaveMatchOrder(matchOrder, TimeNumber.PENALTY_SHOOTOUT);
 				// The penalty shootout is generated on its own with no prior statistics.
-				var penaltyShootout = Generator.generateAutobalancedTime(matchOrder, TimeNumber.Penalty, null, false);
+				var penaltyShootout = Generator.generateAutobalancedTime(matchOrder, TimeNumber.PENALTY_SHOOTOUT, null, false);
 				ProcessFrames(penaltyShootout);
 			}
 			else
 			{
-				SaveMatchOrder(matchOrder, TimeNumber.FirstTime);
-				var firstTime = Generator.generateAutobalancedTime(matchOrder, TimeNumber.FirstTime, null, false);
+				SaveMatchOrder(matchOrder, TimeNumber.FIRST_TIME);
+				var firstTime = Generator.generateAutobalancedTime(matchOrder, TimeNumber.FIRST_TIME, null, false);
 
 				// The second half is generated from a roster updated by first-half events, and it
 				// receives the first-half statistics.
 				UpdateDebugMatchOrderForSecondTime(ref matchOrder, firstTime.Stats);
 
-				SaveMatchOrder(matchOrder, TimeNumber.SecondTime);
-				var secondTime = Generator.generateAutobalancedTime(matchOrder, TimeNumber.SecondTime, firstTime.Stats, false);
+				SaveMatchOrder(matchOrder, TimeNumber.SECOND_TIME);
+				var secondTime = Generator.generateAutobalancedTime(matchOrder, TimeNumber.SECOND_TIME, firstTime.Stats, false);
 				ProcessFrames(firstTime);
 				ProcessFrames(secondTime);
 			}
@@ -214,10 +214,10 @@ namespace Viewer
 				_seed = UnityEngine.Random.Range(1, Int32.MaxValue);
 			}
 
-			Order orderHome = Game.State.Match.PlayerTeam.GetOrder(TeamType.Home, null, false);
-			Order orderGuest = Game.State.Match.OpponentTeam.GetOrder(TeamType.Guest, null, false);
+			Order orderHome = Game.State.Match.PlayerTeam.GetOrder(TeamType.HOME, null, false);
+			Order orderGuest = Game.State.Match.OpponentTeam.GetOrder(TeamType.GUEST, null, false);
 
-			var matchOrder = new MatchOrder(orderHome, orderGuest, _seed, Library11x11.MatchType.Friendly);
+			var matchOrder = new MatchOrder(orderHome, orderGuest, _seed, Library11x11.MatchType.FRIENDLY);
 			return matchOrder;
 		}
 
@@ -230,10 +230,10 @@ namespace Viewer
 			{
 				switch (gameEvent.EventType)
 				{
-					case GameEventType.Red:
-					case GameEventType.Yellow:
+					case GameEventType.RED_CARD:
+					case GameEventType.SECOND_YELLOW_CARD:
 						var redYellowParams = gameEvent.GameEventParams as FootballerEventParams;
-						if (redYellowParams.InitiatorTeam == TeamType.Home)
+						if (redYellowParams.InitiatorTeam == TeamType.HOME)
 						{
 							matchOrder.OrderHome.FirstTeam.Remove(redYellowParams.Footballer);
 							matchOrder.OrderHome.Substitutes.Remove(redYellowParams.Footballer);
@@ -244,9 +244,9 @@ namespace Viewer
 							matchOrder.OrderGuest.Substitutes.Remove(redYellowParams.Footballer);
 						}
 						break;
-					case GameEventType.Substitution:
+					case GameEventType.SUBSTITUTION:
 						var substitutionParams = gameEvent.GameEventParams as SubstitutionEventParams;
-						if (substitutionParams.InitiatorTeam == TeamType.Home)
+						if (substitutionParams.InitiatorTeam == TeamType.HOME)
 						{
 							matchOrder.OrderHome.FirstTeam.Add(substitutionParams.Substitute);
 							matchOrder.OrderHome.Substitutes.Remove(substitutionParams.Substitute);
@@ -258,9 +258,9 @@ namespace Viewer
 						}
 						substitutionParams.Substitute.CurrentPositionOnField = substitutionParams.Footballer.CurrentPositionOnField;
 						break;
-					case GameEventType.Injury:
+					case GameEventType.SERIUOS_INJURY:
 						redYellowParams = gameEvent.GameEventParams as FootballerEventParams;
-						if (redYellowParams.InitiatorTeam == TeamType.Home)
+						if (redYellowParams.InitiatorTeam == TeamType.HOME)
 						{
 							matchOrder.OrderHome.FirstTeam.Remove(redYellowParams.Footballer);
 						}
@@ -276,14 +276,14 @@ namespace Viewer
 			UpdateFootballersPositionOnField(matchOrder.OrderGuest.FirstTeam);
 
 			// Rebuilt so the order reflects the changed rosters while keeping the original seed.
-			matchOrder = new MatchOrder(matchOrder.OrderHome, matchOrder.OrderGuest, matchOrder.Seed, Library11x11.MatchType.Friendly);
+			matchOrder = new MatchOrder(matchOrder.OrderHome, matchOrder.OrderGuest, matchOrder.Seed, Library11x11.MatchType.FRIENDLY);
 		}
 
 		private void UpdateFootballersPositionOnField(List<Footballer> footballers)
 		{
 			// Only these primary positions are reassigned; players in any other position keep
 			// theirs.
-			var positions = new List<Positions>() { Positions.MidDef, Positions.RightDef, Positions.LeftDef, Positions.ForwardMid, Positions.Forward };
+			var positions = new List<Positions>() { Positions.CD, Positions.DM, Positions.CM, Positions.AM, Positions.CF };
 
 			foreach (var pos in positions)
 			{

@@ -32,7 +32,7 @@ namespace WorldCup
         {
             get =>
                 Game.State.PromoManager.StarterPackPromos.Find(p =>
-                    p.InappPackParam.PackType == PackType.pt_world_cup);
+                    p.InappPackParam.PackType == PackType.WorldCup);
         }
 
         public bool Active => WorldCupPromoPack != null;

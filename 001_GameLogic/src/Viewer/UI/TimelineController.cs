@@ -29,13 +29,13 @@ namespace Viewer.UI
         private List<TimeNumber> _setupTimeNumbers = new List<TimeNumber>();
         private readonly List<GameEventType> _eventToAccount = new List<GameEventType>
         {
-            GameEventType.Gol,
-            GameEventType.LightFoul,
-            GameEventType.FirstPlayerSendOff,
-            GameEventType.SecondPlayerSendOff,
-            GameEventType.HeavyFoul,
-            GameEventType.YellowCard,
-            GameEventType.Penalty
+            GameEventType.GOAL,
+            GameEventType.MINOR_INJURY,
+            GameEventType.SECOND_YELLOW_CARD,
+            GameEventType.RED_CARD,
+            GameEventType.SERIUOS_INJURY,
+            GameEventType.YELLOW_CARD,
+            GameEventType.PENALTY
         };
 
         /// <summary>
@@ -98,9 +98,9 @@ namespace Viewer.UI
 
         private void SetupEvents(int totalFrameCount, TimeRecord timerecord)
         {
-            // No markers are created for the end-of-match record, but existing markers are still
+            // No markers are created for the penalty shootout record, but existing markers are still
             // repositioned.
-            if (timerecord.TimeNumber != TimeNumber.END_TIME)
+            if (timerecord.TimeNumber != TimeNumber.PENALTY_SHOOTOUT)
             {
                 foreach (var gameEvent in timerecord.GameEvents)
                 {

@@ -55,7 +55,7 @@ namespace Viewer.UI.Statistics
                 return;
             }
 
-            if (gameEvent.EventType == GameEventType.Replacement)
+            if (gameEvent.EventType == GameEventType.SUBSTITUTION)
             {
                 // Substitutions show the incoming and outgoing players in place of the single
                 // footballer.
@@ -89,7 +89,7 @@ namespace Viewer.UI.Statistics
         {
             switch (eventType)
             {
-                case GameEventType.Gol:
+                case GameEventType.GOAL:
                     // Goals use background style 1, every other event style 0.
                     BgStyle.UpdateStyle(1);
                     break;
@@ -104,37 +104,37 @@ namespace Viewer.UI.Statistics
         {
             switch (gameEvent.EventType)
             {
-                case GameEventType.Gol:
+                case GameEventType.GOAL:
                     // The goal icon depends on the goal's own type (normal, own goal or penalty
                     // goal). Other goal types leave the previous sprite.
                     SetupGoalIcon((gameEvent.GameEventParams as GoalEventParams).GoalType);
                     break;
 
-                case GameEventType.YellowCard:
+                case GameEventType.YELLOW_CARD:
                     SetIconSprite(ResourceNames.TimelineEventYellowCard);
                     break;
 
-                case GameEventType.FirstPlayerSendOff:
+                case GameEventType.SECOND_YELLOW_CARD:
                     SetIconSprite(ResourceNames.TimelineEventRedYellowCard);
                     break;
 
-                case GameEventType.SecondPlayerSendOff:
+                case GameEventType.RED_CARD:
                     SetIconSprite(ResourceNames.TimelineEventRedCard);
                     break;
 
-                case GameEventType.HeavyFoul:
+                case GameEventType.SERIUOS_INJURY:
                     SetIconSprite(ResourceNames.TimelineEventHeavyTrauma);
                     break;
 
-                case GameEventType.LightFoul:
+                case GameEventType.MINOR_INJURY:
                     SetIconSprite(ResourceNames.TimelineEventLightTrauma);
                     break;
 
-                case GameEventType.Replacement:
+                case GameEventType.SUBSTITUTION:
                     SetIconSprite(ResourceNames.TimelineEventSubstitution);
                     break;
 
-                case GameEventType.Penalty:
+                case GameEventType.PENALTY:
                     SetIconSprite(ResourceNames.TimelineEventPenaltyX);
                     break;
             }
@@ -144,15 +144,15 @@ namespace Viewer.UI.Statistics
         {
             switch (type)
             {
-                case GameEventType.Gol:
+                case GameEventType.GOAL:
                     SetIconSprite(ResourceNames.TimelineEventGoal);
                     break;
 
-                case GameEventType.AutoGol:
+                case GameEventType.AUTOGOAL:
                     SetIconSprite(ResourceNames.TimelineEventAutoGoal);
                     break;
 
-                case GameEventType.PenaltyGol:
+                case GameEventType.PENALTY_GOAL:
                     SetIconSprite(ResourceNames.TimelineEventPenalty);
                     break;
             }

@@ -39,8 +39,8 @@ namespace Viewer.UI.Statistics
             _style.UpdateStyle((int)_rowNormalStyle);
             _event = gameEvent;
             _time.text = GameLogic.Utils.FormatEventTime(gameEvent.GameEventParams.Minute, timeNumber);
-            _homeData.UpdateInfo(gameEvent, playerTeamIsHome ? TeamType.Home : TeamType.Guest);
-            _opponentData.UpdateInfo(gameEvent, playerTeamIsHome ? TeamType.Guest : TeamType.Home);
+            _homeData.UpdateInfo(gameEvent, playerTeamIsHome ? TeamType.HOME : TeamType.GUEST);
+            _opponentData.UpdateInfo(gameEvent, playerTeamIsHome ? TeamType.GUEST : TeamType.HOME);
         }
 
         public void SetupRow(GameEvent gameEvent, TimeNumber timeNumber, bool playerTeamIsHome, GoalEventParams param, Rows style = Rows.even)
@@ -48,7 +48,7 @@ namespace Viewer.UI.Statistics
             this.SetupRow(gameEvent, timeNumber, playerTeamIsHome, style);
             // The score goes next to the team that scored. The score text itself is always ordered
             // player team first.
-            if (param.InitiatorTeam == (playerTeamIsHome ? TeamType.Home : TeamType.Guest))
+            if (param.InitiatorTeam == (playerTeamIsHome ? TeamType.HOME : TeamType.GUEST))
             {
                 _homeData.UpdateScoreInfo(param.Scores, playerTeamIsHome);
             }

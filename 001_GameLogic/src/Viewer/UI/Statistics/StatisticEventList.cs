@@ -22,14 +22,14 @@ namespace Viewer.UI.Statistics
         private Dictionary<GameEvent, RowEvent> _eventRows = new Dictionary<GameEvent, RowEvent>();
         private readonly List<GameEventType> _eventFilter = new List<GameEventType>
             {
-                GameEventType.Gol,
-                GameEventType.LightFoul,
-                GameEventType.SecondPlayerSendOff,
-                GameEventType.FirstPlayerSendOff,
-                GameEventType.HeavyFoul,
-                GameEventType.Replacement,
-                GameEventType.YellowCard,
-                GameEventType.Penalty,
+                GameEventType.GOAL,
+                GameEventType.MINOR_INJURY,
+                GameEventType.RED_CARD,
+                GameEventType.SECOND_YELLOW_CARD,
+                GameEventType.SERIUOS_INJURY,
+                GameEventType.SUBSTITUTION,
+                GameEventType.YELLOW_CARD,
+                GameEventType.PENALTY,
             };
 
         private List<TimeNumber> _setupTimeNumbers = new List<TimeNumber>();
@@ -83,7 +83,7 @@ namespace Viewer.UI.Statistics
                 }
 
                 var row = Game.AssetsManager.AddObject<RowEvent>(PrefabNames.StatisticEventRow, _eventContainer);
-                if (ge.EventType == GameEventType.Gol)
+                if (ge.EventType == GameEventType.GOAL)
                 {
                     var goalParam = ge.GameEventParams as GoalEventParams;
                     // Goals use the overload that also writes the running score. The even or odd
