@@ -11,6 +11,11 @@ public static class MathExtensions
         return Mathf.Abs(a - b) < EPSILON;
     }
 
+    public static bool IsEqualByEpsilon(this double a, double b)
+    {
+        return Math.Abs(a - b) < EPSILON;
+    }
+
     /// <summary>
     /// The number with its thousands apart, e.g. 1234567 as "1 234 567".
     /// </summary>

@@ -84,6 +84,7 @@ namespace UnityEngine
         public void ResetTrigger(int id) { SetBool(id, false); }
         public void SetFloat(string name, float value) { _floats[StringToHash(name)] = value; }
         public void SetFloat(int id, float value) { _floats[id] = value; }
+        public void SetFloat(int id, float value, float dampTime, float deltaTime) { _floats[id] = value; }
         public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
         public float GetFloat(int id) { float value; return _floats.TryGetValue(id, out value) ? value : 0f; }
 

@@ -974,7 +974,7 @@ namespace GameLogic {
 			else
 			{
 				Game.WindowsQueue.AddWindow(PrefabNames.FootballerAnimationWindow, true, player,
-					lastInList ? FootballerAnimBtn.Ok : FootballerAnimBtn.Next);
+					lastInList ? FootballerAnimBtn.OK : FootballerAnimBtn.CONTINUE);
 			}
 		}
 
