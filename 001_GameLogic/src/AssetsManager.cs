@@ -114,7 +114,8 @@ public class AssetsManager
     }
 
     /// <summary>
-    /// A prefab that lacks the asked component gets it, as long as that is no abstract type.
+    /// A blank prefab gets the component named like it (its main one) or else the asked one, as long
+    /// as that is no abstract type.
     /// </summary>
     private GameObject GetPrefabByPath(string path, Type component)
     {
@@ -123,18 +124,23 @@ public class AssetsManager
         GameObject prefab;
         if (!_prefabs.TryGetValue(path, out prefab) || prefab == null)
         {
-            prefab = Load<GameObject>(path) ?? CreateBlankPrefab(path, component);
+            prefab = Load<GameObject>(path) ?? CreateBlankPrefab(path);
             _prefabs[path] = prefab;
         }
 
-        if (component != null && prefab.GetComponent(component) == null && !component.IsAbstract)
+        if (component == null || prefab.GetComponent(component) == null)
         {
-            prefab.AddComponent(component);
+            Type main = FindComponentType(System.IO.Path.GetFileNameWithoutExtension(path), component)
+                        ?? (component != null && !component.IsAbstract ? component : null);
+            if (main != null && prefab.GetComponent(main) == null)
+            {
+                prefab.AddComponent(main);
+            }
         }
         return prefab;
     }
 
-    private GameObject CreateBlankPrefab(string path, Type component)
+    private GameObject CreateBlankPrefab(string path)
     {
         if (_blankPrefabsHolder == null)
         {
@@ -144,15 +150,8 @@ public class AssetsManager
             Object.DontDestroyOnLoad(_blankPrefabsHolder);
         }
 
-        string name = System.IO.Path.GetFileNameWithoutExtension(path);
-        var prefab = new GameObject(name);
+        var prefab = new GameObject(System.IO.Path.GetFileNameWithoutExtension(path));
         prefab.transform.SetParent(_blankPrefabsHolder.transform, false);
-
-        Type main = FindComponentType(name, component);
-        if (main != null)
-        {
-            prefab.AddComponent(main);
-        }
         return prefab;
     }
 
