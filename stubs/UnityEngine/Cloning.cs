@@ -118,7 +118,7 @@ namespace UnityEngine
         }
 
         /// <summary>What Unity gives a serialized field that holds no object: an empty string, list or array, or a new instance whose own such fields are filled the same way.</summary>
-        static object NewPlainValue(Type type, int depth)
+        internal static object NewPlainValue(Type type, int depth)
         {
             if (type == typeof(string)) return string.Empty;
             if (type.IsArray) return Array.CreateInstance(type.GetElementType(), 0);

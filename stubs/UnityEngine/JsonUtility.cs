@@ -56,13 +56,35 @@ namespace UnityEngine
         {
             if (string.IsNullOrEmpty(json)) return null;
             if (typeof(Object).IsAssignableFrom(type)) throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
-            return JsonConvert.DeserializeObject(json, type, Settings);
+            object result = JsonConvert.DeserializeObject(json, type, Settings);
+            FillEmpty(result, 0);
+            return result;
+        }
+
+        /// <summary>A serialized field that the JSON left null gets what Unity gives it: an empty string, list or array, or a new instance.</summary>
+        static void FillEmpty(object obj, int depth)
+        {
+            if (obj == null || depth > 10 || obj is string || obj.GetType().IsPrimitive) return;
+            var list = obj as System.Collections.IList;
+            if (list != null)
+            {
+                foreach (object item in list) FillEmpty(item, depth + 1);
+                return;
+            }
+            foreach (FieldInfo f in SerializedFields.Of(obj.GetType()))
+            {
+                if (typeof(Object).IsAssignableFrom(f.FieldType) || f.FieldType.IsValueType) continue;
+                object value = f.GetValue(obj);
+                if (value == null) f.SetValue(obj, Cloning.NewPlainValue(f.FieldType, depth));
+                else FillEmpty(value, depth + 1);
+            }
         }
 
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             if (string.IsNullOrEmpty(json)) return;
             JsonConvert.PopulateObject(json, objectToOverwrite, Settings);
+            FillEmpty(objectToOverwrite, 0);
         }
 
         public static string ToJson(object obj)
