@@ -1,15 +1,118 @@
 // What each scene of the game holds: the root objects that the Unity scene would create, registered
-// with the Unity stand-in under the scene's name.
+// with the Unity stand-in under the scene's name. A scene's objects are built inactive and woken
+// together, as a scene's are when it loads; serialized fields that a scene would set are written
+// through JsonUtility.FromJsonOverwrite, the rest the prefab stand-in fills with placeholders.
+using GameLogic;
+using ServerConnection;
+using Tooltips;
+using Tutorial;
 using UnityEngine;
 
 public static class Scenes
 {
-    /// <summary>The scene that the game starts in: it holds InitGame.</summary>
+    /// <summary>The scene that the game starts in: it holds InitGame and the managers kept for the whole run.</summary>
     public const string First = "Init";
+    public const string Login = "Login";
+    public const string UnloadAllResources = "UnloadAllResources";
+    public const string Main = "Main";
+    public const string Viewer = "Viewer 3D";
+    public const string HallOfFame = "HallOfFame";
 
     public static void Register()
     {
-        EngineLoop.RegisterScene(First, () => new GameObject("InitGame").AddComponent<InitGame>());
-        EngineLoop.RegisterScene("Login", () => { });
+        EngineLoop.RegisterScene(First, () =>
+        {
+            var game = Root("Game");
+            game.AddComponent<DontDestroyOnLoad>();
+            game.AddComponent<BundlesManager>();
+            game.AddComponent<GlobalTimer>();
+            game.AddComponent<ReinitHandler>();
+            game.AddComponent<NetworkChecker>();
+            game.AddComponent<SFS11X11Connection>();
+            game.AddComponent<LocalNotificationController>();
+            // The sound manager plays through three sources: sounds, music and the background.
+            for (int i = 0; i < 3; i++) game.AddComponent<AudioSource>();
+            game.AddComponent<SoundManager>();
+            // The pool keeps its objects under its own, and clearing it destroys them all.
+            Child<GObjectPoolManager>("Pool", game);
+            Child<Preloader>("Preloader", game);
+            var tutorial = Child<TutorialController>("Tutorial", game);
+            // The tutorial's line is an image.
+            tutorial.GetComponentInChildren<TutorialUILine>(true).gameObject.AddComponent<UnityEngine.UI.Image>();
+            Child<HintsController>("Hints", game);
+            Child<TooltipsController>("Tooltips", game);
+            game.SetActive(true);
+
+            new GameObject("InitGame").AddComponent<InitGame>();
+        });
+
+        EngineLoop.RegisterScene(Login, () =>
+        {
+            var canvas = Root("Canvas");
+            Child<LoginController>("Login", canvas);
+            canvas.AddComponent<CanvasHolder>();
+            canvas.SetActive(true);
+        });
+
+        EngineLoop.RegisterScene(UnloadAllResources, () =>
+            new GameObject("UnloadAllResources").AddComponent<UnloadAllResourcesController>());
+
+        EngineLoop.RegisterScene(Main, () =>
+        {
+            var world = Root("World");
+            Child<Camera>("CityCamera", world).gameObject.tag = "CityCamera";
+            var cameraShifter = Child<CameraShifter>("CameraShifter", world);
+            // The scene starts with no building in focus.
+            Object.DestroyImmediate(cameraShifter.FocusTarget.gameObject);
+            cameraShifter.FocusTarget = null;
+            foreach (BuildingParams building in Game.Parameters.BuildingsParameters.Buildings)
+            {
+                var view = Child<BuildingWorldView>("Building" + building.Id, world);
+                view.gameObject.tag = "Buildings";
+                JsonUtility.FromJsonOverwrite("{\"_buildingId\":" + building.Id + "}", view);
+            }
+
+            var canvas = Root("Canvas");
+            Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
+            Child<MainHUD>("MainHUD", canvas);
+            Child<MainMenu>("MainMenu", canvas);
+            Child<MainBottomMenu>("MainBottomMenu", canvas);
+            Child<TapundelSpawner>("Tapundels", canvas);
+            canvas.AddComponent<CanvasHolder>().SaveStack = true;
+
+            world.SetActive(true);
+            canvas.SetActive(true);
+        });
+
+        EngineLoop.RegisterScene(Viewer, () =>
+        {
+            var canvas = Root("Canvas");
+            Child<Viewer.ViewerController>("Viewer", canvas);
+            canvas.AddComponent<CanvasHolder>();
+            canvas.SetActive(true);
+        });
+
+        EngineLoop.RegisterScene(HallOfFame, () =>
+        {
+            var canvas = Root("Canvas");
+            Child<HallofFame3dController>("HallOfFame", canvas);
+            canvas.AddComponent<CanvasHolder>();
+            canvas.SetActive(true);
+        });
+    }
+
+    /// <summary>A root object of the scene, inactive until the scene's objects are all in place.</summary>
+    static GameObject Root(string name)
+    {
+        var root = new GameObject(name);
+        root.SetActive(false);
+        return root;
+    }
+
+    static T Child<T>(string name, GameObject parent) where T : Component
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child.AddComponent<T>();
     }
 }

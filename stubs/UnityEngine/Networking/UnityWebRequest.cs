@@ -1,4 +1,5 @@
-// Unity stand-in: web requests over file:// (read from disk) and http:// or https:// (HttpClient).
+// Unity stand-in: web requests over file:// (read from disk) and http:// or https:// (HttpClient); an
+// address with no scheme is a file path from the running program's folder, as Resources reads.
 // A request is sent at once and is done at the next frame, which waits for its answer (at most the
 // client's timeout), so that frames run without real time still see it answered. An asset-bundle
 // request's answer is read as a stand-in bundle (AssetBundle.cs); one made with a hash is
@@ -140,7 +141,7 @@ namespace UnityEngine.Networking
         static Task<Answer> Fetch(string url)
         {
             Uri uri;
-            if (!Uri.TryCreate(url, UriKind.Absolute, out uri)) return Task.FromResult(new Answer { Error = "Cannot resolve destination host", NetworkError = true });
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri) && !Uri.TryCreate(new Uri(AppContext.BaseDirectory), url.Split('?')[0], out uri)) return Task.FromResult(new Answer { Error = "Cannot resolve destination host", NetworkError = true });
             if (uri.IsFile)
             {
                 string path = Uri.UnescapeDataString(uri.AbsolutePath);
