@@ -1,4 +1,5 @@
-using UnityEngine;
+using Selravex.UI;
+using UIManager;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -6,12 +7,106 @@ using Xunit;
 
 public class StartTests
 {
-    [Fact]
-    public void InitGameLoadsTheLoginScene()
+    public StartTests()
     {
-        Scenes.Register();
-        SceneManager.LoadScene(Scenes.First);
+        TestGame.Start();
+    }
 
-        Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "Login", 10));
+    [Fact]
+    public void TheProgramStartsInMainLoggedIn()
+    {
+        Assert.Equal(Scenes.Main, SceneManager.GetActiveScene().name);
+        Assert.NotNull(Game.Profile);
+        Assert.True(TestGame.Server.FindProfile(TestGame.Login).Online);
+    }
+
+    [Fact]
+    public void ANewManagerNamesTheClubAndGetsTheGeneratedSquad()
+    {
+        TestGame.Restart(newAccount: true);
+        Assert.Equal(0, Game.State.Team.PlayersCount);
+        // Main opens it by itself for a club with no players.
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow));
+
+        TestGame.GenerateTeam("Rovers");
+
+        var stored = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile;
+        Assert.Equal("Rovers", Game.State.Team.Name);
+        Assert.Equal(stored.Kickers.Count, Game.State.Team.PlayersCount);
+        Assert.Equal(2, Game.State.Team.GKCount);
+        Assert.Null(Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow));
+    }
+
+    [Fact]
+    public void AnEmptyTeamNameIsRefused()
+    {
+        string name = Game.State.Team.Name;
+        int players = Game.State.Team.PlayersCount;
+        var window = TestGame.Open<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
+        window.GetComponentInChildren<SelravexUIInput>(true).text = "  ";
+
+        window.OnSaveClick();
+        TestGame.RunFrames(10);
+
+        Assert.Equal("command_name_empty", TestGame.Popup.UiText.Alias);
+        Assert.Equal(name, Game.State.Team.Name);
+        Assert.Equal(players, Game.State.Team.PlayersCount);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void ALoginThatTheServerRefusesEndsInTheLoginError()
+    {
+        using (var closed = TestGame.StartServer("closed"))
+        {
+            TestGame.PointAt(closed.Port);
+            try
+            {
+                Game.Reinit.StartReinit();
+                TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "login_error", "the login error");
+                Assert.Equal(Scenes.Login, SceneManager.GetActiveScene().name);
+                Assert.Null(Game.Profile);
+            }
+            finally
+            {
+                TestGame.PointAt(TestGame.Server.Port);
+            }
+        }
+
+        // Its button starts the game over.
+        TestGame.Popup.RightButtonClick();
+        TestGame.Require(TestGame.InMain, "the Main scene after the retry");
+    }
+
+    [Fact]
+    public void AKickEndsInItsPopupAndTheGameStartsOver()
+    {
+        TestGame.Server.Kick(TestGame.Server.FindProfile(TestGame.Login), common.KickReason.AnotherSessionLogin);
+
+        TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "login_another_session", "the kick popup");
+        Assert.False(Game.SFS11X11Connection.IsConnected);
+        TestGame.Popup.RightButtonClick();
+        TestGame.Require(TestGame.InMain, "the Main scene after the kick");
+    }
+
+    [Fact]
+    public void ALostConnectionEndsInThePingErrorAndTheGameStartsOver()
+    {
+        using (var lost = TestGame.StartServer())
+        {
+            TestGame.PointAt(lost.Port);
+            try
+            {
+                TestGame.Restart();
+            }
+            finally
+            {
+                TestGame.PointAt(TestGame.Server.Port);
+            }
+        }
+
+        TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "ping_error", "the ping error");
+        TestGame.Popup.RightButtonClick();
+        TestGame.Require(TestGame.InMain, "the Main scene after the lost connection");
     }
 }
