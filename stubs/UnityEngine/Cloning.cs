@@ -2,8 +2,10 @@
 // components; references into the copied hierarchy point at the copies. The prefab stand-in: a null
 // serialized reference to a GameObject, a Transform or a component gets a blank placeholder object
 // carrying that component, as a prefab would have wired it (a field named like a prefab gets an
-// asset outside the scene, any other a child object); lists and arrays stay empty. A null string,
-// list, array or serializable class gets an empty one, as Unity's deserialization gives.
+// asset outside the scene, any other a child object; a reference to one of the project's components
+// that the object or a parent carries, a panel's to its window, gets that one); lists and arrays stay
+// empty. A null string, list, array or serializable class gets an empty one, as Unity's
+// deserialization gives.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -108,12 +110,18 @@ namespace UnityEngine
                 if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) continue;
                 if ((Object)f.GetValue(component) != null) continue;
                 bool asset = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
+                Component owner = OwnerOf(component, type, asset);
+                if (owner != null)
+                {
+                    f.SetValue(component, owner);
+                    continue;
+                }
                 GameObject placeholder = GameObject.CreateAsset(f.Name.TrimStart('_'));
+                if (!asset && component.gameObject != null) placeholder.transform.SetParent(component.transform, false);
                 object value = placeholder;
                 if (type == typeof(Transform) || type == typeof(RectTransform)) value = placeholder.transform;
                 else if (type != typeof(GameObject)) value = AddPlaceholderComponent(placeholder, type, depth);
                 f.SetValue(component, value);
-                if (!asset && component.gameObject != null) placeholder.transform.SetParent(component.transform, false);
             }
         }
 
@@ -128,6 +136,18 @@ namespace UnityEngine
             foreach (FieldInfo f in SerializedFields.Of(type))
                 if (!typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(instance) == null) f.SetValue(instance, NewPlainValue(f.FieldType, depth + 1));
             return instance;
+        }
+
+        /// <summary>The project's component of that type that the part's own object or a parent carries (a panel's window), as the prefab wires it; null if none.</summary>
+        static Component OwnerOf(Component component, Type type, bool asset)
+        {
+            if (asset || type == typeof(GameObject) || type.Assembly == typeof(Object).Assembly || component.gameObject == null) return null;
+            for (Transform t = component.transform; t != null; t = t.parent)
+            {
+                Component found = t.gameObject.GetComponent(type);
+                if (found != null && found != component) return found;
+            }
+            return null;
         }
 
         static Component AddPlaceholderComponent(GameObject placeholder, Type type, int depth)
