@@ -30,6 +30,7 @@ namespace selrizo {
     public TrainKickerResult(TrainKickerResult other) : this() {
       id_ = other.id_;
       endTime_ = other.endTime_;
+      ResourceUpdate = other.resourceUpdate_ != null ? other.ResourceUpdate.Clone() : null;
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -59,6 +60,17 @@ namespace selrizo {
       }
     }
 
+    /// <summary>Field number for the "resource_update" field.</summary>
+    public const int ResourceUpdateFieldNumber = 3;
+    private global::selrizo.ResourceUpdate resourceUpdate_;
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+    public global::selrizo.ResourceUpdate ResourceUpdate {
+      get { return resourceUpdate_; }
+      set {
+        resourceUpdate_ = value;
+      }
+    }
+
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override bool Equals(object other) {
       return Equals(other as TrainKickerResult);
@@ -74,6 +86,7 @@ namespace selrizo {
       }
       if (Id != other.Id) return false;
       if (EndTime != other.EndTime) return false;
+      if (!object.Equals(ResourceUpdate, other.ResourceUpdate)) return false;
       return true;
     }
 
@@ -82,6 +95,7 @@ namespace selrizo {
       int hash = 1;
       if (Id != 0) hash ^= Id.GetHashCode();
       if (EndTime != 0L) hash ^= EndTime.GetHashCode();
+      if (resourceUpdate_ != null) hash ^= ResourceUpdate.GetHashCode();
       return hash;
     }
 
@@ -100,6 +114,10 @@ namespace selrizo {
         output.WriteRawTag(16);
         output.WriteInt64(EndTime);
       }
+      if (resourceUpdate_ != null) {
+        output.WriteRawTag(26);
+        output.WriteMessage(ResourceUpdate);
+      }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -110,6 +128,9 @@ namespace selrizo {
       }
       if (EndTime != 0L) {
         size += 1 + pb::CodedOutputStream.ComputeInt64Size(EndTime);
+      }
+      if (resourceUpdate_ != null) {
+        size += 1 + pb::CodedOutputStream.ComputeMessageSize(ResourceUpdate);
       }
       return size;
     }
@@ -124,6 +145,12 @@ namespace selrizo {
       }
       if (other.EndTime != 0L) {
         EndTime = other.EndTime;
+      }
+      if (other.resourceUpdate_ != null) {
+        if (resourceUpdate_ == null) {
+          ResourceUpdate = new global::selrizo.ResourceUpdate();
+        }
+        ResourceUpdate.MergeFrom(other.ResourceUpdate);
       }
     }
 
@@ -141,6 +168,13 @@ namespace selrizo {
           }
           case 16: {
             EndTime = input.ReadInt64();
+            break;
+          }
+          case 26: {
+            if (resourceUpdate_ == null) {
+              ResourceUpdate = new global::selrizo.ResourceUpdate();
+            }
+            input.ReadMessage(ResourceUpdate);
             break;
           }
         }
