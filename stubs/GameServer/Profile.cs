@@ -1,4 +1,6 @@
 // Game server stand-in: the in-memory profile of one login, kept while the server runs.
+using System;
+using System.Collections.Generic;
 using Google.Protobuf;
 
 namespace GameServer
@@ -20,6 +22,8 @@ namespace GameServer
 
         internal Session Session { get; set; }
 
+        readonly List<KeyValuePair<long, Action>> _work = new List<KeyValuePair<long, Action>>();
+
         public bool Online
         {
             get { return Session != null; }
@@ -35,6 +39,26 @@ namespace GameServer
             if (session != null)
             {
                 session.Push(cmd, message);
+            }
+        }
+
+        /// <summary>
+        /// Runs work once the server's clock (milliseconds since 1970, UTC) reaches time: the end of
+        /// timed work such as a build. It runs on the server's timer, under the lock that handlers run
+        /// under, online or not.
+        /// </summary>
+        public void At(long time, Action work)
+        {
+            _work.Add(new KeyValuePair<long, Action>(time, work));
+        }
+
+        internal void RunDueWork(long now)
+        {
+            var due = _work.FindAll(w => w.Key <= now);
+            _work.RemoveAll(w => w.Key <= now);
+            foreach (var work in due)
+            {
+                work.Value();
             }
         }
     }

@@ -295,6 +295,18 @@ namespace GameServer
             lock (_sync)
             {
                 sessions = _sessions.ToArray();
+                long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                foreach (var profile in _profiles.Values)
+                {
+                    try
+                    {
+                        profile.RunDueWork(now);
+                    }
+                    catch (Exception e)
+                    {
+                        WriteLog("timed work of " + profile.Login + " failed: " + e);
+                    }
+                }
             }
             foreach (var session in sessions)
             {

@@ -1,6 +1,6 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
 // this session. A new account gets an empty club: no players, buildings or resources, every part of the
-// profile present and blank, in the country of its device (none).
+// profile present and blank, in the country of its device (none), with one builder.
 using System;
 using selrizo;
 
@@ -24,14 +24,23 @@ namespace GameServer.Handlers
             return data;
         }
 
+        /// <summary>No one on the field yet, the balanced tactic, no set-piece takers.</summary>
+        static Formation NewFormation()
+        {
+            return new Formation { Strategy = new Strategy { GeneralTactic = 50 }, Roles = new TeamRoles() };
+        }
+
         static DetailedProfile NewClub(long profileId)
         {
             return new DetailedProfile
             {
                 ProfileId = profileId,
                 DisplayName = string.Empty,
+                FreeBuildingSlots = 1,
                 ActivityInfo = new ActivityInfo(),
-                ClubInfo = new ClubInfo { Medkit = new Medkit() },
+                FreeTrainingSlots = 1,
+                FreeMasterClassSlots = 1,
+                ClubInfo = new ClubInfo { Medkit = new Medkit(), ManagerLevel = 1, Formation = NewFormation(), TeamBuilderFormation = NewFormation() },
                 Transfer = new Transfer(),
                 Quests = new Quests(),
                 Tshirt = new Tshirt(),

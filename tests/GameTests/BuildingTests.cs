@@ -1,0 +1,149 @@
+using System;
+using System.Linq;
+using Buildings;
+using GameLogic;
+using selrizo;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using Building = GameLogic.Building;
+
+public class BuildingTests
+{
+    const int Stadium = 1;
+    const int ShoppingComplex = 3;
+    const int Base = 6;
+    const int Office = 7;
+
+    public BuildingTests()
+    {
+        TestGame.Start();
+    }
+
+    [Fact]
+    public void ABuildingIsBuiltAndItsWorkBoostedToTheNextLevel()
+    {
+        SetClub(c =>
+        {
+            c.ClubInfo.Money = 5000;
+            c.ClubInfo.Boosters = 10;
+        });
+        var window = ClickBuilding(Base);
+        var building = Game.State.BuildingsManager.GetBuildingByID(Base);
+
+        window.OnButtonClick();
+        TestGame.Require(() => building.BuildTimeLeft > 0, "the build's end time");
+        Assert.Equal(5000 - building.GetNextLevelUpgrade().Price, Game.ClubInfo.Money);
+        Assert.Equal(0, Game.State.BuildingsManager.BuildingSlots);
+
+        window.OnButtonClick();
+        TestGame.Require(() => building.Level == 1, "the level change");
+        Assert.True(building.BuildTimeLeft <= 0);
+        Assert.Equal(1, Game.State.BuildingsManager.BuildingSlots);
+        Assert.Equal(9, Game.ClubInfo.Boosters);
+        Assert.Equal(9, StoredClub().ClubInfo.Boosters);
+    }
+
+    [Fact]
+    public void AComplexAndThenItsPartAreBuiltAndBoosted()
+    {
+        SetClub(c => c.ClubInfo.Money = 2000);
+        var window = ClickBuilding(ShoppingComplex);
+        var complex = (Complex)Game.State.BuildingsManager.GetBuildingByID(ShoppingComplex);
+
+        window.OnButtonClick();
+        TestGame.Require(() => complex.BuildTimeLeft > 0, "the complex's end time");
+        // Within the free cooldown the boost costs nothing.
+        window.OnButtonClick();
+        TestGame.Require(() => complex.Level == 1, "the complex's level change");
+        var part = complex.GetNextComplexPart();
+        Assert.Equal(0, part.Level);
+        Assert.Equal(500, complex.TotalCapacity);
+
+        window.OnButtonClick();
+        TestGame.Require(() => part.BuildTimeLeft > 0, "the part's end time");
+        Assert.Equal(2000 - 500 - 400, Game.ClubInfo.Money);
+        window.OnButtonClick();
+        TestGame.Require(() => part.Level == 1, "the part's level change");
+        Assert.Equal(1000, complex.TotalCapacity);
+        Assert.Equal(200, complex.TotalGrowth);
+        Assert.Null(complex.GetNextComplexPart());
+        Assert.Equal(1, Game.State.BuildingsManager.BuildingSlots);
+        Assert.Equal(1, StoredClub().Buildings[0].Upgrades[0].Level);
+    }
+
+    [Fact]
+    public void WhatAComplexGatheredIsCollectedFromItsBubble()
+    {
+        SetClub(c =>
+        {
+            c.ClubInfo.Money = 100;
+            c.Buildings.Add(new selrizo.Building { Id = ShoppingComplex, Level = 1, AvailableResource = 400 });
+        });
+        var bubble = Game.BuildingPanelsHolder.GetComponentsInChildren<ResourceBubble>(true).First(b => b.ResourceType == ResourceType.Money);
+        // The bubble shows from the next second's tick, the stock being past its share of the capacity.
+        TestGame.Require(() => bubble.gameObject.activeSelf, "the money bubble");
+
+        bubble.OnPointerClick();
+        TestGame.Require(() => Game.ClubInfo.Money > 100, "the collected money");
+        Assert.InRange(Game.ClubInfo.Money, 500, 501);
+        Assert.Equal(0, ((Complex)Game.State.BuildingsManager.GetBuildingByID(ShoppingComplex)).AvailableResourceInt);
+    }
+
+    [Fact]
+    public void AnUnaffordableBuildOffersTheMissingMoneyAndABusyBuilderShowsTheWait()
+    {
+        SetClub(c => c.ClubInfo.Money = 1000);
+        var window = ClickBuilding(Base);
+
+        window.OnButtonClick();
+        TestGame.RunFrames(2);
+        var exchange = Game.WindowsManager.GetActiveWindow<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
+        Assert.Equal("exchange_currency_info", exchange.UiText.Alias);
+        Assert.Equal("500", exchange.UiText.LastReplacement[1]);
+        Assert.Empty(StoredClub().Buildings);
+        exchange.LeftButtonClick();
+
+        window = ClickBuilding(Office);
+        window.OnButtonClick();
+        TestGame.Require(() => Game.State.BuildingsManager.BuildingSlots == 0, "the office's build");
+        window = ClickBuilding(Stadium);
+        window.OnButtonClick();
+        TestGame.RunFrames(2);
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow));
+        Assert.Equal(0, Game.State.BuildingsManager.GetBuildingByID(Stadium).Level);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>
+    /// Sets the club's stored state on the server (no buildings, one builder, then setup) and starts
+    /// the game over, so that the client reads it at login.
+    /// </summary>
+    internal static void SetClub(Action<DetailedProfile> setup)
+    {
+        var club = StoredClub();
+        club.Buildings.Clear();
+        club.FreeBuildingSlots = 1;
+        setup(club);
+        TestGame.Restart();
+    }
+
+    internal static DetailedProfile StoredClub()
+    {
+        return TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile;
+    }
+
+    /// <summary>Clicks the building in the city, as the player does, and returns the window it opens.</summary>
+    static BuildingWindow ClickBuilding(int id)
+    {
+        foreach (var view in UnityEngine.Object.FindObjectsOfType<BuildingWorldView>())
+        {
+            if (view.BuildingId == id)
+            {
+                view.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
+            }
+        }
+        TestGame.RunFrames(1);
+        return Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
+    }
+}
