@@ -7,8 +7,9 @@ namespace GameServer
 {
     public class Profile
     {
-        internal Profile(string login, long id, common.AuthType authType)
+        internal Profile(Server server, string login, long id, common.AuthType authType)
         {
+            Server = server;
             Login = login;
             Id = id;
             Data = new selrizo.Profile { Account = new selrizo.Account { Login = login, AuthType = authType } };
@@ -19,6 +20,8 @@ namespace GameServer
         public long Id { get; private set; }
         /// <summary>The game profile that the handlers read and change.</summary>
         public selrizo.Profile Data { get; private set; }
+        /// <summary>The server that holds the profile, with the other managers' profiles.</summary>
+        public Server Server { get; private set; }
 
         internal Session Session { get; set; }
 

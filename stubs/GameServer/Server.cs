@@ -128,6 +128,18 @@ namespace GameServer
             }
         }
 
+        /// <summary>Every profile the server holds, in the order of their ids.</summary>
+        public List<Profile> Profiles
+        {
+            get
+            {
+                lock (_sync)
+                {
+                    return _profiles.Values.OrderBy(p => p.Id).ToList();
+                }
+            }
+        }
+
         /// <summary>
         /// Pushes a KickEvent with the reason to the profile's client and closes its connection once the
         /// client confirms it.
@@ -226,7 +238,7 @@ namespace GameServer
             Profile profile;
             if (!_profiles.TryGetValue(login, out profile))
             {
-                profile = new Profile(login, ++_lastProfileId, (common.AuthType)parameters.GetInt(AuthTypeParam));
+                profile = new Profile(this, login, ++_lastProfileId, (common.AuthType)parameters.GetInt(AuthTypeParam));
                 _profiles.Add(login, profile);
             }
             if (profile.Session != null && profile.Session != session)
@@ -272,6 +284,8 @@ namespace GameServer
                 session.Reply(cmd, Ok, string.Empty, null);
                 return;
             }
+            // What the handler pushes to its caller follows the reply.
+            session.HoldPushes();
             try
             {
                 var request = (IMessage)Activator.CreateInstance(handler.RequestType);
@@ -286,6 +300,10 @@ namespace GameServer
             {
                 WriteLog(cmd + " failed: " + e);
                 session.Reply(cmd, BadRequest, e.Message, null);
+            }
+            finally
+            {
+                session.SendHeldPushes();
             }
         }
 

@@ -27,6 +27,7 @@ namespace GameServer
         readonly Stream _stream;
         readonly Dictionary<long, PendingPush> _pending = new Dictionary<long, PendingPush>();
         long _kickAck;
+        List<SFSObject> _held;
 
         public Session(Server server, TcpClient client)
         {
@@ -81,9 +82,37 @@ namespace GameServer
             lock (_pending)
             {
                 _pending[ack] = new PendingPush { Packet = packet, SentAt = DateTime.UtcNow };
+                if (_held != null)
+                {
+                    _held.Add(packet);
+                    return ack;
+                }
             }
             Send(packet);
             return ack;
+        }
+
+        /// <summary>Keeps the pushes from now on until SendHeldPushes, so that they follow a reply.</summary>
+        public void HoldPushes()
+        {
+            lock (_pending)
+            {
+                _held = new List<SFSObject>();
+            }
+        }
+
+        public void SendHeldPushes()
+        {
+            List<SFSObject> held;
+            lock (_pending)
+            {
+                held = _held;
+                _held = null;
+            }
+            foreach (var packet in held)
+            {
+                Send(packet);
+            }
         }
 
         /// <summary>
