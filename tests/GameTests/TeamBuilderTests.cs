@@ -1,0 +1,162 @@
+using System.Linq;
+using Builder;
+using Library11x11;
+using UIManager;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+public class TeamBuilderTests
+{
+    public TeamBuilderTests()
+    {
+        TestGame.Start();
+        Prefabs.TeamWindow();
+        Prefabs.TeamBuilder();
+    }
+
+    /// <summary>The builder as the team window's formation button opens it.</summary>
+    static TeamBuilder OpenBuilder()
+    {
+        var team = TestGame.Open<TeamWindow>(PrefabNames.TeamWindow);
+        team.OnFormationClick();
+        TestGame.RunFrames(1);
+        return Prefabs.Listen(Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder));
+    }
+
+    /// <summary>A tap on a button or toggle, and a frame for what follows.</summary>
+    internal static void Click(Component button)
+    {
+        ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        TestGame.RunFrames(1);
+    }
+
+    /// <summary>Drags from one object and drops it on another, as a finger does.</summary>
+    static void Drag(GameObject from, GameObject onto)
+    {
+        var e = new PointerEventData(EventSystem.current) { pointerDrag = from, pressPosition = Vector2.zero, position = new Vector2(200, 0), dragging = true };
+        ExecuteEvents.Execute(from, e, ExecuteEvents.initializePotentialDrag);
+        ExecuteEvents.Execute(from, e, ExecuteEvents.beginDragHandler);
+        ExecuteEvents.Execute(from, e, ExecuteEvents.dragHandler);
+        ExecuteEvents.Execute(onto, e, ExecuteEvents.dropHandler);
+        ExecuteEvents.Execute(from, e, ExecuteEvents.endDragHandler);
+        TestGame.RunFrames(1);
+    }
+
+    static void SelectTab(TeamBuilder builder, BuilderTabType type)
+    {
+        var tabs = Prefabs.Get<System.Collections.Generic.List<BuilderTabButton>>(Prefabs.Get<TeamBuilderToggles>(builder, "_toggles"), "_builderTabButtons");
+        Click(tabs.First(t => t.TabType == type).Toggle);
+    }
+
+    static System.Collections.Generic.List<TeamBuilderAvatarPlayerCell> Avatars(TeamBuilder builder)
+    {
+        return Prefabs.Get<BuilderFieldFormation>(builder, "_fieldFormation")._cells.SelectMany(c => c.GetAvatars()).ToList();
+    }
+
+    [Fact]
+    public void TheManagerPicksTheBest11SwapsInASubstituteSetsTacticsAndRolesAndSaves()
+    {
+        var builder = OpenBuilder();
+        var formation = builder.CurrentFormation;
+        var best = Prefabs.Get<WindowButton>(builder, "_btnFirst");
+        var save = Prefabs.Get<WindowButton>(builder, "_btnSecond");
+
+        Click(best);
+        Assert.True(formation.IsValidPlayersOnField);
+        Assert.Equal(11, Avatars(builder).Count);
+        Assert.Equal("save", save.Label.Alias);
+
+        // A substitute from the squad list dropped on a field player takes his place.
+        var substitute = Game.State.Team.TeamList.First(p => p.Position != Positions.GK && !formation.PlayersOnField.ContainsKey(p.PlayerId));
+        int replaced = Avatars(builder).First(a => a.Player.Position != Positions.GK).Player.PlayerId;
+        Drag(Prefabs.Get<TeamPanel>(builder, "_teamPanel").GetCell(substitute.PlayerId).gameObject, Avatars(builder).First(a => a.Player.PlayerId == replaced).gameObject);
+        Assert.True(formation.PlayersOnField.ContainsKey(substitute.PlayerId));
+        Assert.False(formation.PlayersOnField.ContainsKey(replaced));
+        Assert.True(formation.IsValidPlayersOnField);
+
+        SelectTab(builder, BuilderTabType.Tactics);
+        var tactics = Prefabs.Get<BuilderTactics>(builder, "_tactics");
+        tactics.OnGeneralTacticChange(70);
+        tactics.OnGeneralTacticPointerUp(null);
+        tactics.OnSelectGameStyle(GameStyle.SHOOT);
+        tactics.OnPressingChange(true);
+
+        // The roles tab opens on the free kicks; its penalty button switches to the shooters.
+        SelectTab(builder, BuilderTabType.Roles);
+        Assert.Equal(BuilderTabType.Roles, builder.CurrentTabType);
+        Click(best);
+        Assert.Single(formation.Roles.FreeKickLeft);
+        Assert.Single(formation.Roles.FreeKickRight);
+        Prefabs.Get<BuilderRoles>(builder, "_roles").SetRoleType(FootballerRole.Penalty);
+        Click(best);
+        Assert.Equal(5, formation.Roles.PenaltyShooters.Count);
+        Assert.DoesNotContain(formation.Roles.PenaltyShooters, id => Game.State.Team.GetPlayer(id).Position == Positions.GK);
+
+        Click(save);
+        TestGame.Require(() => TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation.PlayersOnField.ContainsKey(substitute.PlayerId), "the saved formation");
+        var stored = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo;
+        Assert.Equal(formation.FormationData, stored.Formation);
+        Assert.Equal(formation.FormationData, stored.TeamBuilderFormation);
+        Assert.Equal(70, stored.Formation.Strategy.GeneralTactic);
+        Assert.True(stored.Formation.Strategy.Pressing);
+        Assert.Equal("saved", save.Label.Alias);
+        Assert.False(save.ButtonEnabled);
+
+        builder.OnCloseButtonClick();
+        builder = OpenBuilder();
+        Assert.Equal(stored.Formation, builder.CurrentFormation.FormationData);
+        Assert.Equal(11, Avatars(builder).Count);
+        builder.OnCloseButtonClick();
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void TheBuilderWantsAGoalkeeperAndElevenPlayers()
+    {
+        var builder = OpenBuilder();
+        var formation = builder.CurrentFormation;
+        var panel = Prefabs.Get<TeamPanel>(builder, "_teamPanel");
+        var save = Prefabs.Get<WindowButton>(builder, "_btnSecond");
+        Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+        var saved = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation.Clone();
+        var squadList = panel.GetCell(Game.State.Team.TeamList.First(p => !formation.PlayersOnField.ContainsKey(p.PlayerId)).PlayerId).gameObject;
+        // The "to the field" button of a player on the bench.
+        System.Func<bool, Component> toField = keeper => panel.GetCell(Game.State.Team.TeamList
+            .First(p => (p.Position == Positions.GK) == keeper && !formation.PlayersOnField.ContainsKey(p.PlayerId)).PlayerId).GetComponent<PlayerCellData>().Button;
+
+        // A field player dragged back onto the squad list leaves ten.
+        Drag(Avatars(builder).First(a => a.Player.Position != Positions.GK).gameObject, squadList);
+        Assert.Equal(10, formation.PlayersOnField.Count);
+        Assert.Equal("10 / 11", save.Label.text);
+        Click(save);
+        Assert.Equal("not_full_txt", TestGame.Popup.UiText.Alias);
+        TestGame.Popup.Close();
+
+        // Without the goalkeeper that is the complaint, before the count.
+        Drag(Avatars(builder).First(a => a.Player.Position == Positions.GK).gameObject, squadList);
+        Click(save);
+        Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
+        TestGame.Popup.Close();
+
+        // The last free place is kept for a goalkeeper; once he is in, the pitch is full.
+        Click(toField(false));
+        Assert.Equal(10, formation.PlayersOnField.Count);
+        Click(toField(false));
+        Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
+        TestGame.Popup.Close();
+        Assert.Equal(10, formation.PlayersOnField.Count);
+        Click(toField(true));
+        Assert.True(formation.IsValidPlayersOnField);
+        Click(toField(false));
+        Assert.Equal("many_footballers_on_field", TestGame.Popup.UiText.Alias);
+        TestGame.Popup.Close();
+        Assert.Equal(11, formation.PlayersOnField.Count);
+
+        // Nothing of it was saved.
+        TestGame.RunFrames(5);
+        Assert.Equal(saved, TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation);
+        builder.OnCloseButtonClick();
+        Game.WindowsManager.CloseWindows();
+    }
+}
