@@ -1,7 +1,8 @@
 // What each scene of the game holds: the root objects that the Unity scene would create, registered
 // with the Unity stand-in under the scene's name. A scene's objects are built inactive and woken
 // together, as a scene's are when it loads; serialized fields that a scene would set are written
-// through JsonUtility.FromJsonOverwrite, the rest the prefab stand-in fills with placeholders.
+// through JsonUtility.FromJsonOverwrite, references to assets set as the scene holds them, the rest the
+// prefab stand-in fills with placeholders.
 using GameLogic;
 using ServerConnection;
 using Tooltips;
@@ -74,7 +75,13 @@ public static class Scenes
 
             var canvas = Root("Canvas");
             Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
-            Child<MainHUD>("MainHUD", canvas);
+            var hud = Child<MainHUD>("MainHUD", canvas);
+            // The HUD's banners: the gift banner's script on its object, the promo banner's particle palettes.
+            Field<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
+            var promoBanner = Field<Promo.PromoBanner>(hud, "_promoBanner");
+            var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
+            Assign(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
+            Assign(promoBanner, "_raysMinColor", specialOfferColors);
             Child<MainMenu>("MainMenu", canvas);
             Child<MainBottomMenu>("MainBottomMenu", canvas);
             Child<TapundelSpawner>("Tapundels", canvas);
@@ -107,6 +114,23 @@ public static class Scenes
         var root = new GameObject(name);
         root.SetActive(false);
         return root;
+    }
+
+    /// <summary>A serialized field of a part, as the scene holds it.</summary>
+    static T Field<T>(Component part, string name)
+    {
+        return (T)FieldInfo(part, name).GetValue(part);
+    }
+
+    /// <summary>Sets a part's reference to an asset, as the scene does.</summary>
+    static void Assign(Component part, string name, Object asset)
+    {
+        FieldInfo(part, name).SetValue(part, asset);
+    }
+
+    static System.Reflection.FieldInfo FieldInfo(Component part, string name)
+    {
+        return part.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
     }
 
     static T Child<T>(string name, GameObject parent) where T : Component

@@ -1,6 +1,7 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
-// this session. A new account gets an empty club: no players, buildings or resources, every part of the
-// profile present and blank, in the country of its device (none), with one builder.
+// this session, the day's quests and the promos on offer renewed. A new account gets an empty club: no
+// players, buildings or resources, every part of the profile present and blank, in the country of its
+// device (none), with one builder.
 using System;
 using selrizo;
 
@@ -16,10 +17,11 @@ namespace GameServer.Handlers
             {
                 data.DetailedProfile = NewClub(profile.Id);
             }
+            QuestHandlers.Renew(data.DetailedProfile.Quests);
             data.LoginNotifications = new LoginNotifications
             {
                 ServerTimestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                PromoNotification = new PromoNotification()
+                PromoNotification = PromoHandlers.Offers(profile)
             };
             return data;
         }

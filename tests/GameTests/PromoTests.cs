@@ -1,0 +1,106 @@
+using GameServer.Handlers;
+using Promo;
+using Selravex.UI;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class PromoTests
+{
+    public PromoTests()
+    {
+        TestGame.Start();
+    }
+
+    static GameServer.Profile Stored
+    {
+        get { return TestGame.Server.FindProfile(TestGame.Login); }
+    }
+
+    static T Hud<T>(string field)
+    {
+        return Prefabs.Get<T>(Object.FindObjectOfType<MainHUD>(), field);
+    }
+
+    [Fact]
+    public void AnOldUsersGiftWaitsOnItsBannerAndIsTakenOnce()
+    {
+        TestGame.Restart(newAccount: true);
+        TestGame.GenerateTeam("Gift Club");
+        var banner = Hud<GameObject>("_giftBanner");
+        Assert.False(banner.activeSelf);
+
+        // The server finds the club's manager among the old version's players.
+        GiftHandlers.Link(Stored);
+        TestGame.Require(() => Game.State.OldUserGiftManager.IsOldUser, "the old user's gift");
+        // The HUD shows its banners on the main screen.
+        Game.WindowsManager.CloseWindows();
+        TestGame.RunFrames(1);
+        Assert.True(banner.activeSelf);
+        Assert.NotEqual(string.Empty, Prefabs.Get<Text>(banner.GetComponent<GiftBanner>(), "_timer").text);
+
+        banner.GetComponent<GiftBanner>().OnBannerClick();
+        TestGame.Require(() => Game.WindowsManager.GetCurrentPopup() is GetGiftPopup, "the gift's window");
+        long boosters = Game.ClubInfo.Boosters, money = Game.ClubInfo.Money;
+        ((GetGiftPopup)Game.WindowsManager.GetCurrentPopup()).RightButtonClick();
+        TestGame.Require(() => Game.ClubInfo.Boosters == boosters + 100, "the gift");
+
+        Assert.Equal(money + 5000, Game.ClubInfo.Money);
+        Assert.True(Game.State.OldUserGiftManager.TimeLeft <= 0);
+        Assert.Equal(0, Stored.Data.DetailedProfile.AncientMember.GiftValidTillTime);
+        Game.WindowsManager.CloseWindows();
+        TestGame.RunFrames(2);
+        Assert.False(banner.activeSelf);
+    }
+
+    [Fact]
+    public void TheStarterPacksOnOfferAreShownAndTheirPurchaseRefusedAsUnpaid()
+    {
+        // A club of the second league is offered the starter packs of the first league and of its own.
+        RankTests.LogInWith(league: 2, elo: 450, vipPoints: 0, vipLevel: 0, managerLevel: 1, managerXp: 0);
+        Assert.Equal(new[] { 11, 12 }, Game.State.PromoManager.StarterPackPromos.ConvertAll(p => p.PackID));
+        var banner = Hud<PromoBanner>("_promoBanner");
+        Assert.Equal("promo_11_banner", Prefabs.Get<SelravexUIText>(banner, "_text").Alias);
+
+        var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
+        var prefab = Prefabs.Of<StarterPacksWindow>(PrefabNames.StarterPacksWindow);
+        if (Prefabs.Get<System.Collections.Generic.List<Animator>>(prefab, "_pageDots").Count == 0)
+        {
+            var dot = new GameObject("Dot").AddComponent<Animator>();
+            dot.transform.SetParent(Prefabs.Get<GameObject>(prefab, "_paginator").transform, false);
+            Prefabs.Get<System.Collections.Generic.List<Animator>>(prefab, "_pageDots").Add(dot);
+            foreach (var content in new[] { "_mainContent", "_otherContent" })
+            {
+                Prefabs.Set(Prefabs.Get<StarterPacksWindowContent>(prefab, content), "_starterPacksWindow", prefab);
+                Prefabs.Set(Prefabs.Get<StarterPacksWindowContent>(prefab, content), "_particlesMinColor", specialOfferColors);
+            }
+        }
+        banner.OnBannerClick();
+        TestGame.Require(() => Game.WindowsManager.GetCurrentPopup() is StarterPacksWindow, "the starter packs' window");
+        var window = (StarterPacksWindow)Game.WindowsManager.GetCurrentPopup();
+        var shown = Prefabs.Get<StarterPacksWindowContent>(window, "_mainContent");
+        Assert.Equal("promo_11_header", Prefabs.Get<SelravexUIText>(shown, "_headerText").Alias);
+        // The prize of the club's league.
+        Assert.Equal(1500.ToStringNumber(), Prefabs.Get<Text>(shown, "_xpRewardText").text);
+
+        // The next offer slides in.
+        window.OnRightClick();
+        window.SendMessage("OnChangeAnimationEnd");
+        TestGame.RunFrames(2);
+        shown = Prefabs.Get<StarterPacksWindowContent>(window, "_mainContent");
+        Assert.Equal("promo_12_header", Prefabs.Get<SelravexUIText>(shown, "_headerText").Alias);
+
+        long money = Game.ClubInfo.Money, boosters = Game.ClubInfo.Boosters;
+        shown.OnButtonClick();
+        TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "purchase_error", "the refused purchase");
+
+        Assert.Equal(money, Game.ClubInfo.Money);
+        Assert.Equal(boosters, Game.ClubInfo.Boosters);
+        Assert.Equal(2, Game.State.PromoManager.StarterPackPromos.Count);
+        // The offer is back once the error is read.
+        TestGame.Popup.RightButtonClick();
+        TestGame.RunFrames(2);
+        Assert.Same(window, Game.WindowsManager.GetCurrentPopup());
+        Game.WindowsManager.CloseWindows();
+    }
+}
