@@ -171,9 +171,12 @@ public static class Extensions
             : PackState.OpeningInProgress;
     }
 
+    /// <summary>
+    /// True once the opening has started, whether it still runs or has ended.
+    /// </summary>
     public static bool IsOpeningInProgress(this selrizo.SponsorPack pack)
     {
-        return pack.GetPackState() == PackState.OpeningInProgress;
+        return pack.GetPackState() != PackState.OpeningNotStarted;
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class BuildingTests
 {
     const int Stadium = 1;
     const int ShoppingComplex = 3;
-    const int Base = 6;
+    internal const int Base = 6;
     const int Office = 7;
 
     public BuildingTests()
@@ -117,10 +117,11 @@ public class BuildingTests
 
     /// <summary>
     /// Sets the club's stored state on the server (no buildings, one builder, then setup) and starts
-    /// the game over, so that the client reads it at login.
+    /// the game over with no window open, so that the client reads it at login.
     /// </summary>
     internal static void SetClub(Action<DetailedProfile> setup)
     {
+        Game.WindowsManager.CloseWindows();
         var club = StoredClub();
         club.Buildings.Clear();
         club.FreeBuildingSlots = 1;
@@ -134,7 +135,7 @@ public class BuildingTests
     }
 
     /// <summary>Clicks the building in the city, as the player does, and returns the window it opens.</summary>
-    static BuildingWindow ClickBuilding(int id)
+    internal static BuildingWindow ClickBuilding(int id)
     {
         foreach (var view in UnityEngine.Object.FindObjectsOfType<BuildingWorldView>())
         {

@@ -124,8 +124,8 @@ namespace UIManager
 
         public void SignOnClick()
         {
-            // A pack still in progress raises collect, not open; a not-started or complete pack
-            // raises open.
+            // The button shows only before the opening and after it: an opened pack raises
+            // collect, a pack not yet opening raises open.
             if(Pack.IsOpeningInProgress())
             {
                 RaiseOnSponsorPackCollectClick();

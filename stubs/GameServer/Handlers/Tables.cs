@@ -86,9 +86,16 @@ namespace GameServer.Handlers
             }
         }
 
+        public class AchievementPack
+        {
+            public int Id { get; set; }
+            public int Count { get; set; }
+        }
+
         public class Packs
         {
             public List<int> CapContracts { get; set; }
+            public List<AchievementPack> AchievPackQueue { get; set; }
             public List<Pack> ShopPacks { get; set; }
             public List<Pack> SponsorPacks { get; set; }
         }
@@ -118,6 +125,34 @@ namespace GameServer.Handlers
             public LeagueRates BoostersForOneExp { get; set; }
             public LeagueRates BoostersForOneUnionPoint { get; set; }
             public LeagueRates BoostersForOneMedkit { get; set; }
+        }
+
+        public class GenerationOptions
+        {
+            public List<int> LeagueMinTalents { get; set; }
+            public List<int> LeagueMaxTalents { get; set; }
+            public int PlayersTransferLimit { get; set; }
+        }
+
+        public class Rarity
+        {
+            public int Id { get; set; }
+            public string Resource { get; set; }
+        }
+
+        class PlayersGeneration
+        {
+            public GenerationOptions Options { get; set; }
+        }
+
+        class Progress
+        {
+            public List<Rarity> RarePlayers { get; set; }
+        }
+
+        class PlayersProgress
+        {
+            public Progress Progress { get; set; }
         }
 
         class BuildingsTable
@@ -163,6 +198,17 @@ namespace GameServer.Handlers
         public static ResourcePrices Prices
         {
             get { return Load<ResourcePrices>("resourcePrices"); }
+        }
+
+        public static GenerationOptions Generation
+        {
+            get { return Load<PlayersGeneration>("playersGeneration").Options; }
+        }
+
+        /// <summary>The players' rarities and the contracts that sign a player of each.</summary>
+        public static List<Rarity> Rarities
+        {
+            get { return Load<PlayersProgress>("playersProgress").Progress.RarePlayers; }
         }
 
         public static int FreeCooldownSeconds

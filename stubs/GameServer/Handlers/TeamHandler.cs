@@ -64,7 +64,7 @@ namespace GameServer.Handlers
             return team;
         }
 
-        static Kicker NewKicker(int id, Position position, int talent, int rarity, int countryId, Random random)
+        internal static Kicker NewKicker(int id, Position position, int talent, int rarity, int countryId, Random random)
         {
             string firstName = FirstNames[random.Next(FirstNames.Length)], lastName = LastNames[random.Next(LastNames.Length)];
             var kicker = new Kicker

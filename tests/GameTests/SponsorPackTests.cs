@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using Animations;
+using GameLogic;
+using UIManager;
+using UnityEngine;
+using Xunit;
+
+public class SponsorPackTests
+{
+    const int Bronze = 4;
+
+    public SponsorPackTests()
+    {
+        TestGame.Start();
+        WireLeague();
+    }
+
+    [Fact]
+    public void APackIsOpenedThenBoostedAndShowsItsRewards()
+    {
+        SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze });
+        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var slot = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0];
+        Assert.Equal(PackState.OpeningNotStarted, slot.Pack.GetPackState());
+
+        slot.SignOnClick();
+        TestGame.Require(() => slot.InOpen, "the pack's opening");
+        long timer = Game.Parameters.PacksParameters.GetSponsorPack(Bronze).Timer;
+        Assert.InRange(slot.Pack.GetOpenTimeLeft(), timer - 2, timer + 1);
+        Assert.True(BuildingTests.StoredClub().SponsorPacks[0].OpenTime > 0);
+
+        slot.SkipOnClick();
+        TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 0, "the boosted pack's rewards");
+        AssertRewardsShown(league);
+        // The boost's price, less any boosters the pack brought.
+        Assert.InRange(Game.ClubInfo.Boosters, 10 - Game.State.GetSponsorPackBoostCost(timer), 10 - Game.State.GetSponsorPackBoostCost(timer) + 1);
+    }
+
+    [Fact]
+    public void AnOpenedPackIsCollected()
+    {
+        long opened = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000;
+        SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opened });
+        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var slot = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0];
+        Assert.Equal(PackState.OpeningComplete, slot.Pack.GetPackState());
+
+        // Its button reads "open" once the opening has ended.
+        slot.SignOnClick();
+        TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 0, "the collected pack's rewards");
+        AssertRewardsShown(league);
+        Assert.InRange(Game.ClubInfo.Boosters, 10, 11);
+    }
+
+    [Fact]
+    public void ABoostWithoutTheBoostersOffersBoosters()
+    {
+        long opening = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 600000;
+        SetPacks(0, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opening });
+        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+
+        Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0].SkipOnClick();
+        TestGame.RunFrames(2);
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters));
+        Assert.Equal(opening, BuildingTests.StoredClub().SponsorPacks[0].OpenTime);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>The club's boosters and sponsor packs, set on the server before the game starts over.</summary>
+    static void SetPacks(int boosters, params selrizo.SponsorPack[] packs)
+    {
+        BuildingTests.SetClub(c =>
+        {
+            c.ClubInfo.Boosters = boosters;
+            c.ClubInfo.Money = 0;
+            c.SponsorPacks.Clear();
+            c.SponsorPacks.Add(packs);
+        });
+    }
+
+    /// <summary>The rewards window of the pack, its money the money that the club got; the slot left empty.</summary>
+    static void AssertRewardsShown(PvpLeagueWindow league)
+    {
+        var stored = BuildingTests.StoredClub();
+        Assert.True(Game.ClubInfo.Money > 0);
+        Assert.Equal(stored.ClubInfo.Money, Game.ClubInfo.Money);
+        Assert.Equal(stored.ClubInfo.Boosters, Game.ClubInfo.Boosters);
+        var rewards = Game.WindowsManager.GetActiveWindow<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow);
+        var money = Prefabs.Get<AnimationResourceRewardItem>(rewards, "_moneyReward");
+        Assert.Equal(Game.ClubInfo.Money.ToStringNumber(), Prefabs.Get<Selravex.UI.SelravexUIText>(money, "_valueText").text);
+        Assert.True(Prefabs.Get<List<GameObject>>(league, "_emptyPacks")[0].activeSelf);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>
+    /// The league window's prefab as the editor saved it: a sponsor pack slot and its empty place, four
+    /// times; and the resource and the picture of each reward of the rewards window, the contracts'
+    /// rarity colours.
+    /// </summary>
+    static void WireLeague()
+    {
+        var rewards = Prefabs.Of<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow);
+        var resources = new Dictionary<string, selrizo.ResourceType>
+        {
+            { "_moneyReward", selrizo.ResourceType.Money },
+            { "_xpReward", selrizo.ResourceType.Xp },
+            { "_boosterReward", selrizo.ResourceType.Boosters },
+            { "_proReward", selrizo.ResourceType.ProPoints },
+            { "_contractsReward", selrizo.ResourceType.RareContract }
+        };
+        foreach (var reward in resources)
+        {
+            var item = Prefabs.Get<AnimationResourceRewardItem>(rewards, reward.Key);
+            Prefabs.Set(item, "_resType", reward.Value);
+            // Its picture's style colours the picture.
+            var picture = Prefabs.Get<UIColorStyle>(item, "_imageStyle").gameObject;
+            if (picture.GetComponent<UnityEngine.UI.Graphic>() == null)
+            {
+                picture.AddComponent<Selravex.UI.SelravexUIImage>();
+            }
+        }
+        Prefabs.Set(Prefabs.Get<AnimationContractRewardItem>(rewards, "_contractsReward"), "_contractStyle", ShopTests.RarityColours());
+
+        var league = Prefabs.Of<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var slots = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks");
+        for (int i = slots.Count; i < 4; i++)
+        {
+            slots.Add(Prefabs.Child<UISponsorPack>(league, "SponsorPack" + i));
+            Prefabs.Get<List<GameObject>>(league, "_emptyPacks").Add(Prefabs.Child<RectTransform>(league, "EmptyPack" + i).gameObject);
+        }
+    }
+}
