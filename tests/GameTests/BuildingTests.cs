@@ -91,6 +91,35 @@ public class BuildingTests
     }
 
     [Fact]
+    public void AnUpgradeLeadsToTheBuildingItNeedsFirst()
+    {
+        SetClub(c =>
+        {
+            c.ClubInfo.Money = 10000;
+            c.ClubInfo.Boosters = 10;
+            c.Buildings.Add(new selrizo.Building { Id = Office, Level = 1 });
+        });
+        var window = ClickBuilding(Office);
+        var buttonText = Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_buttonText");
+        Assert.Equal("build_restriction_action", buttonText.Alias);
+
+        window.OnButtonClick();
+        Assert.Equal(Stadium, window.BuildingId);
+        Assert.Equal(1, Game.State.BuildingsManager.BuildingSlots);
+        window.OnButtonClick();
+        TestGame.Require(() => window.Building.BuildTimeLeft > 0, "the stadium's build");
+        window.OnButtonClick();
+        TestGame.Require(() => window.Building.Level == 1, "the stadium's level change");
+
+        window = ClickBuilding(Office);
+        Assert.Equal("build_price", buttonText.Alias);
+        window.OnButtonClick();
+        TestGame.Require(() => window.Building.BuildTimeLeft > 0, "the office's upgrade");
+        Assert.Equal(10000 - 1000 - 4000, Game.ClubInfo.Money);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
     public void AnUnaffordableBuildOffersTheMissingMoneyAndABusyBuilderShowsTheWait()
     {
         SetClub(c => c.ClubInfo.Money = 1000);
@@ -117,10 +146,11 @@ public class BuildingTests
 
     /// <summary>
     /// Sets the club's stored state on the server (no buildings, one builder, then setup) and starts
-    /// the game over with no window open, so that the client reads it at login.
+    /// the game over with no window open or queued, so that the client reads it at login.
     /// </summary>
     internal static void SetClub(Action<DetailedProfile> setup)
     {
+        Game.WindowsQueue.Clear();
         Game.WindowsManager.CloseWindows();
         var club = StoredClub();
         club.Buildings.Clear();
@@ -134,9 +164,13 @@ public class BuildingTests
         return TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile;
     }
 
-    /// <summary>Clicks the building in the city, as the player does, and returns the window it opens.</summary>
+    /// <summary>
+    /// Clicks the building in the city, as the player does, and returns the window it opens; an open
+    /// window changes to it when its change animation fades.
+    /// </summary>
     internal static BuildingWindow ClickBuilding(int id)
     {
+        var open = Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
         foreach (var view in UnityEngine.Object.FindObjectsOfType<BuildingWorldView>())
         {
             if (view.BuildingId == id)
@@ -145,6 +179,10 @@ public class BuildingTests
             }
         }
         TestGame.RunFrames(1);
+        if (open != null)
+        {
+            open.OnChangeAnimationFadeReached();
+        }
         return Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
     }
 }

@@ -55,6 +55,29 @@ public class ShopTests
     }
 
     [Fact]
+    public void TheAchievementsFreePackIsTakenAndOpened()
+    {
+        BuildingTests.SetClub(c =>
+        {
+            c.ClubInfo.Boosters = 0;
+            c.Quests.NextShopPackRewardIndex = 0;
+            c.Quests.AchievementsReached = Game.Parameters.PacksParameters.AchievPackQueue[0].Count;
+        });
+        int players = Game.State.Team.PlayersCount;
+        var quests = QuestTests.OpenQuests();
+
+        Prefabs.Get<AchievementsQuestsPanel>(quests, "_achievementsPanel").GetPackClick();
+        TestGame.Require(() => Game.State.Team.PlayersCount == players + 1, "the free pack's player");
+        Assert.Equal(0, Game.ClubInfo.Boosters);
+        Assert.Equal(1, Game.State.Quests.ShopPackRewardIndex);
+        Assert.Equal(1, BuildingTests.StoredClub().Quests.NextShopPackRewardIndex);
+        var opening = Game.WindowsManager.GetActiveWindow<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow);
+        Assert.IsType<ShopPackItem>(Prefabs.Get<BasePackItem>(opening, "_pack"));
+        Game.WindowsQueue.Clear();
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
     public void AResourcePackIsBoughtForBoosters()
     {
         BuildingTests.SetClub(c =>

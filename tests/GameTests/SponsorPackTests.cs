@@ -54,6 +54,31 @@ public class SponsorPackTests
     }
 
     [Fact]
+    public void WhileAnotherPackOpensAPackIsOfferedForItsWholeTime()
+    {
+        long opening = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 600000;
+        SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opening },
+            new selrizo.SponsorPack { IndexInPlayerPacksList = 1, PackId = Bronze, Type = 1 });
+        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+
+        // Only one pack opens at a time: the second one's button shows its offer instead.
+        Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[1].SignOnClick();
+        TestGame.RunFrames(1);
+        var offer = Game.WindowsManager.GetActiveWindow<SponsorPackWindow>(PrefabNames.SponsorPackWindow);
+        Assert.Equal("another_contract_sponsor", Prefabs.Get<Selravex.UI.SelravexUIText>(offer, "_statusLabel").Alias);
+        int cost = Game.State.GetSponsorPackBoostCost(Game.Parameters.PacksParameters.GetSponsorPack(Bronze).Timer);
+        Assert.Equal(cost, offer.RightButtonText.LastReplacement[1]);
+        Assert.Equal(0, BuildingTests.StoredClub().SponsorPacks[1].OpenTime);
+
+        offer.RightButtonClick();
+        TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 1, "the boosted pack's rewards");
+        Assert.Equal(0, Game.State.SponsorPacksManager.SponsorPacks[0].IndexInPlayerPacksList);
+        Assert.InRange(Game.ClubInfo.Boosters, 10 - cost, 10 - cost + 1);
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow));
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
     public void ABoostWithoutTheBoostersOffersBoosters()
     {
         long opening = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 600000;
