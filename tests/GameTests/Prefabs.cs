@@ -143,6 +143,84 @@ static class Prefabs
         return builder;
     }
 
+    /// <summary>
+    /// The player profile: the shirts' colour style that the match viewer loads too, the 3D
+    /// player's body and skin materials, a row for each of the five skills of a position.
+    /// </summary>
+    public static PlayerProfileWindowData PlayerProfile()
+    {
+        var data = Of<PlayerProfileWindowData>(PrefabNames.PlayerProfileWindow);
+        if (data.ShirtStyle == null)
+        {
+            data.ShirtStyle = Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty);
+            Get<SkinnedMeshRenderer>(Of<PlayerRenderer>(PrefabNames.InterfacePlayer), "_renderer").materials = new[] { new Material((Shader)null), new Material((Shader)null) };
+            var skills = new PlayerSkillItem[5];
+            for (int i = 0; i < skills.Length; i++)
+            {
+                skills[i] = Child<PlayerSkillItem>(data.TrainingPanel, "Skill" + i);
+            }
+            Set(data.TrainingPanel, "_skillItems", skills);
+        }
+        return data;
+    }
+
+    /// <summary>The popup that offers to finish work for boosters: its wait button's sound.</summary>
+    public static SkipPopup SkipPopup()
+    {
+        var popup = Of<SkipPopup>(PrefabNames.SkipPopup);
+        if (popup.LeftButton.GetComponent<SoundPlayer>() == null)
+        {
+            popup.LeftButton.gameObject.AddComponent<SoundPlayer>();
+        }
+        return popup;
+    }
+
+    /// <summary>The perk master class's choice: three cards to choose from, a slot for each of five perks.</summary>
+    public static UIManager.ChoosePerkWindow ChoosePerkWindow()
+    {
+        var window = Of<UIManager.ChoosePerkWindow>(PrefabNames.ChoosePerkWindow);
+        var cards = Get<System.Collections.Generic.List<UIManager.PerkCard>>(window, "_perkCards");
+        if (cards.Count == 0)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                var card = Child<UIManager.PerkCard>(window, "Card" + i);
+                card.gameObject.AddComponent<Toggle>();
+                Perk(Get<UIManager.Perk>(card, "_perk"));
+                cards.Add(card);
+            }
+            var perks = Get<System.Collections.Generic.List<UIManager.Perk>>(window, "_perks");
+            for (int i = 0; i < 5; i++)
+            {
+                perks.Add(Perk(Child<UIManager.Perk>(window, "Perk" + i)));
+            }
+        }
+        return window;
+    }
+
+    /// <summary>A perk's background is coloured by its level.</summary>
+    static UIManager.Perk Perk(UIManager.Perk perk)
+    {
+        perk.backgroundImage.gameObject.AddComponent<UIColorStyle>();
+        return perk;
+    }
+
+    static readonly System.Collections.Generic.HashSet<PlayerProfileWindow> _wiredProfiles = new System.Collections.Generic.HashSet<PlayerProfileWindow>();
+
+    /// <summary>A skill row's plus button tells the training panel too, as the prefab's saved listener does.</summary>
+    public static T Listen<T>(T profile) where T : PlayerProfileWindow
+    {
+        if (_wiredProfiles.Add(profile))
+        {
+            var panel = profile.GetComponent<PlayerProfileWindowData>().TrainingPanel;
+            foreach (var skill in Get<PlayerSkillItem[]>(panel, "_skillItems"))
+            {
+                Get<SelravexUIButton>(skill, "_buttonAdd").onClick.AddListener(panel.OnPlusClick);
+            }
+        }
+        return profile;
+    }
+
     static readonly System.Collections.Generic.HashSet<TeamBuilder> _wiredBuilders = new System.Collections.Generic.HashSet<TeamBuilder>();
 
     /// <summary>

@@ -98,9 +98,6 @@ namespace UIManager
             _selected.Background.enabled = false;
             _selected.Separator.gameObject.SetActive(false);
             _dropDown.SetDefault(_selected.Button);
-
-            _price = Game.Parameters.GlobalParams.NickNameRenamePrice;
-            _priseText.text = _price.ToString();
         }
 
         private void DropDownOnItemClick(SelravexUIButton button, object arg)
@@ -115,6 +112,10 @@ namespace UIManager
         public override void Open()
         {
             base.Open();
+
+            // The price follows the renames made so far, so it is read at each opening.
+            _price = Game.Parameters.GlobalParams.NickNameRenamePrice;
+            _priseText.text = _price.ToString();
 
             // NicknameCount of 0 means no rename yet, so the free save button replaces the price.
             if (Game.DetailedProfile.ClubInfo.NicknameCount == 0)
