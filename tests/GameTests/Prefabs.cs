@@ -79,6 +79,19 @@ static class Prefabs
         return window;
     }
 
+    /// <summary>The transfer market's tabs, buying and selling; the sell list's rows one under another.</summary>
+    public static TransferWindow TransferWindow()
+    {
+        var window = Of<TransferWindow>(PrefabNames.TransferWindow);
+        var scroll = Get<ScrollRect>(Get<TransferSellPanel>(window, "_sellPanel"), "_scrollRect");
+        if (scroll.content == null)
+        {
+            Tabs(Get<TabsMenu>(window, "_menu"), 2);
+            scroll.content = (RectTransform)Child<VerticalLayoutGroup>(scroll, "Content").transform;
+        }
+        return window;
+    }
+
     /// <summary>
     /// The team builder: its three tabs, a pitch cell for each position of a formation (three
     /// places in the central ones), the set pieces' slots, the squad list's filter shared with the
