@@ -109,6 +109,7 @@ public class TransferTests
             {
                 var copy = c.Kickers.First(k => k.Position != selrizo.Position.Gk).Clone();
                 copy.Id = c.Kickers.Max(k => k.Id) + 1;
+                copy.Number = Enumerable.Range(1, 99).First(n => c.Kickers.All(k => k.Number != n));
                 c.Kickers.Add(copy);
             }
         });
