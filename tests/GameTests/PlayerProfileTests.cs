@@ -353,13 +353,8 @@ public class PlayerProfileTests
     [Fact]
     public void TheLastGoalkeeperAndThePlayersOfTheSmallestSquadAreNotForSale()
     {
-        Club(c =>
-        {
-            foreach (var keeper in c.Kickers.Where(k => k.Position == selrizo.Position.Gk).Skip(1))
-            {
-                keeper.Position = selrizo.Position.Cd;
-            }
-        });
+        var keepers = Stored.Kickers.Where(k => k.Position == selrizo.Position.Gk).Skip(1).ToList();
+        Club(c => keepers.ForEach(k => k.Position = selrizo.Position.Cd));
         var profile = OpenProfile(Game.State.Team.TeamList.First(p => p.Position == Positions.GK));
         TeamBuilderTests.Click(profile.GetComponent<PlayerProfileWindowData>().SellButton);
         Assert.Equal("gk_count_low", TestGame.Popup.UiText.Alias);
@@ -369,7 +364,7 @@ public class PlayerProfileTests
         {
             while (c.Kickers.Count > 15)
             {
-                c.Kickers.Remove(c.Kickers.Last(k => k.Position != selrizo.Position.Gk));
+                c.Kickers.Remove(c.Kickers.Last(k => k.Position != selrizo.Position.Gk && !keepers.Contains(k)));
             }
             c.ClubInfo.Formation = new selrizo.Formation { Strategy = new Strategy(), Roles = new TeamRoles() };
             c.ClubInfo.TeamBuilderFormation = c.ClubInfo.Formation.Clone();
@@ -380,5 +375,6 @@ public class PlayerProfileTests
         TestGame.RunFrames(5);
         Assert.Equal(15, Stored.Kickers.Count);
         Game.WindowsManager.CloseWindows();
+        Club(c => keepers.ForEach(k => k.Position = selrizo.Position.Gk));
     }
 }
