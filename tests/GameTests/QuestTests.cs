@@ -8,6 +8,8 @@ using Xunit;
 
 public class QuestTests
 {
+    static readonly System.Collections.Generic.HashSet<TabsMenu> WiredMenus = new System.Collections.Generic.HashSet<TabsMenu>();
+
     public QuestTests()
     {
         TestGame.Start();
@@ -46,13 +48,36 @@ public class QuestTests
     {
         WireQuestsWindow();
         var window = TestGame.Open<QuestsWindow>(PrefabNames.QuestsWindow, 0);
+        // The tabs' event, which the prefab wires to the menu, and which fired for the first tab as the window opened.
+        var menu = Prefabs.Get<TabsMenu>(window, "_menu");
+        if (WiredMenus.Add(menu))
+        {
+            foreach (var button in menu.Buttons)
+            {
+                Prefabs.Get<MenuTabButton.MenuTabEvent>(button, "_onTabSelected").AddListener(menu.OnSelectTab);
+            }
+            menu.OnSelectTab(menu.CurrentIndex);
+        }
+        PlayNewRows(window);
+        return window;
+    }
+
+    /// <summary>Shows a tab as its toggle does, once the pages have slid.</summary>
+    static void ShowTab(QuestsWindow window, int index)
+    {
+        Prefabs.Get<TabsMenu>(window, "_menu").Buttons[index].Toggle.isOn = true;
+        TestGame.RunFrames(40);
+        PlayNewRows(window);
+    }
+
+    static void PlayNewRows(QuestsWindow window)
+    {
         TestGame.RunFrames(2);
         foreach (var row in window.GetComponentsInChildren<TaskRow>().Where(r => r.IsNew))
         {
             row.StartCoroutine("NewQuestAnimationComplete");
         }
         TestGame.RunFrames(2);
-        return window;
     }
 
     public static TaskRow Row(QuestsWindow window, int questId)
@@ -100,6 +125,17 @@ public class QuestTests
         Assert.DoesNotContain(Game.State.Quests.ActiveQuests, q => q.Id == 2);
         Assert.Equal("Daily quests: 1/6", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_dailyTasksPanel"), "_packProgressTxt").text);
         Assert.Contains(2, Stored.Data.DetailedProfile.Quests.ClosedQuests);
+
+        // An achievement counts towards the achievements' pack.
+        ShowTab(window, 1);
+        Assert.Contains(Row(window, 21), Prefabs.Get<QuestsPanel>(window, "_achievementsPanel").GetComponentsInChildren<TaskRow>());
+        QuestHandlers.Advance(Stored, "STADIUM", 1);
+        TestGame.Require(() => Game.State.Quests.ActiveQuests.Find(q => q.Id == 21).Completed, "the achievement");
+        long boosters = Game.ClubInfo.Boosters;
+        Game.State.Quests.CollectQuestReward(Game.State.Quests.ActiveQuests.Find(q => q.Id == 21));
+        TestGame.Require(() => Game.State.Quests.AchievementsRewardedCount == 1, "the achievement's reward");
+        Assert.Equal(boosters + 10, Game.ClubInfo.Boosters);
+        Assert.Equal("Achievements: 1/3", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_achievementsPanel"), "_packProgressTxt").text);
         Game.WindowsManager.CloseWindows();
     }
 

@@ -1,0 +1,112 @@
+using System.Linq;
+using SelravexNotifications;
+using UIManager;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SettingsTests
+{
+    public SettingsTests()
+    {
+        TestGame.Start();
+    }
+
+    static SettingsWindow OpenSettings()
+    {
+        return TestGame.Open<SettingsWindow>(PrefabNames.SettingsWindow);
+    }
+
+    static SelravexUIToggle Toggle(SettingsWindow window, string field)
+    {
+        return Prefabs.Get<SelravexUIToggle>(window, field);
+    }
+
+    /// <summary>What the device has scheduled once the game goes to the background; it comes back at once.</summary>
+    static string[] ScheduledOnPause()
+    {
+        var device = Prefabs.Get<SelravexLocalPushStandalone>(Game.LocalNotifications, "_localNotification");
+        EngineLoop.SendApplicationMessage("OnApplicationPause", true);
+        var scheduled = device.Scheduled.Keys.ToArray();
+        EngineLoop.SendApplicationMessage("OnApplicationPause", false);
+        return scheduled;
+    }
+
+    [Fact]
+    public void SoundsAndNotificationsAreSwitchedAndKept()
+    {
+        var window = OpenSettings();
+        try
+        {
+            Assert.True(Toggle(window, "_soundToggle").isOn);
+            Assert.Contains("push_3_day", ScheduledOnPause());
+
+            Toggle(window, "_soundToggle").isOn = false;
+            Toggle(window, "_musicToggle").isOn = false;
+            Toggle(window, "_notificationsToggle").isOn = false;
+
+            var sources = Game.SoundManager.GetComponents<AudioSource>();
+            Assert.True(sources[0].mute);
+            Assert.True(sources[1].mute);
+            Assert.Equal(0, PlayerPrefs.GetInt("SoundOn"));
+            Assert.Equal(0, PlayerPrefs.GetInt("MusicOn"));
+            Assert.Empty(ScheduledOnPause());
+
+            // Opened again, the window shows what was kept.
+            Game.WindowsManager.CloseWindows();
+            window = OpenSettings();
+            Assert.False(Toggle(window, "_soundToggle").isOn);
+            Assert.False(Toggle(window, "_musicToggle").isOn);
+            Assert.False(Toggle(window, "_notificationsToggle").isOn);
+        }
+        finally
+        {
+            Toggle(window, "_soundToggle").isOn = true;
+            Toggle(window, "_musicToggle").isOn = true;
+            Toggle(window, "_notificationsToggle").isOn = true;
+            Game.WindowsManager.CloseWindows();
+        }
+        Assert.False(Game.SoundManager.GetComponents<AudioSource>()[0].mute);
+    }
+
+    [Fact]
+    public void TheLanguageChosenIsShownAndKept()
+    {
+        var quests = QuestTests.OpenQuests();
+        var progress = Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(quests, "_dailyTasksPanel"), "_packProgressTxt");
+        string english = progress.text;
+        Assert.StartsWith("Daily quests: ", english);
+        try
+        {
+            var settings = OpenSettings();
+            Prefabs.Get<SelravexUIButton>(settings, "_languageButton").onClick.Invoke();
+            TestGame.RunFrames(1);
+            var languages = (LanguageWindow)Game.WindowsManager.GetCurrentPopup();
+            var boxes = languages.GetComponentsInChildren<LanguageBox>();
+            Assert.Equal(10, boxes.Length);
+
+            // A choice cancelled changes nothing.
+            boxes.First(b => b.Language == SystemLanguage.Russian).OnClick();
+            languages.CancelClick();
+            TestGame.RunFrames(1);
+            Assert.Equal(SystemLanguage.English, Localization.Language);
+
+            Prefabs.Get<SelravexUIButton>(settings, "_languageButton").onClick.Invoke();
+            TestGame.RunFrames(1);
+            languages = (LanguageWindow)Game.WindowsManager.GetCurrentPopup();
+            Assert.True(languages.GetComponentsInChildren<LanguageBox>().First(b => b.Language == SystemLanguage.English).IconCheckIsActive);
+            languages.GetComponentsInChildren<LanguageBox>().First(b => b.Language == SystemLanguage.German).OnClick();
+            languages.OkClick();
+            TestGame.RunFrames(1);
+
+            Assert.Equal(SystemLanguage.German, Localization.Language);
+            Assert.Equal((int)SystemLanguage.German, PlayerPrefs.GetInt("Language"));
+            Assert.Equal(english.Replace("Daily quests: ", "Tägliche Aufgaben: "), progress.text);
+        }
+        finally
+        {
+            Localization.SetLanguage(SystemLanguage.English);
+            Game.WindowsManager.CloseWindows();
+        }
+    }
+}
