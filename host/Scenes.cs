@@ -94,7 +94,23 @@ public static class Scenes
         EngineLoop.RegisterScene(Viewer, () =>
         {
             var canvas = Root("Canvas");
-            Child<Viewer.ViewerController>("Viewer", canvas);
+            canvas.AddComponent<Canvas>();
+            var viewer = Child<Viewer.ViewerController>("Viewer", canvas);
+            // The viewer's data assets: the clips the 3D post-processor fits to the frames, and the
+            // default timings of the events on screen.
+            Assign(viewer, "_animationsList", Resources.Load<AnimationsListCreator>("ScriptableObjects/AnimationsList"));
+            Assign(viewer, "_eventTimings", ScriptableObject.CreateInstance<ViewerTimings>());
+            // The match HUD is a part of the canvas of its own; its timeline marks the events with
+            // copies of an event item.
+            Object.DestroyImmediate(Field<MatchUiController>(viewer, "_uiController").gameObject);
+            var matchUi = Child<MatchUiController>("MatchUI", canvas);
+            Assign(viewer, "_uiController", matchUi);
+            Field<GameObject>(Field<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+            // The 2D and the 3D view each look through a camera.
+            Field<CameraManager>(viewer, "_camera2d").gameObject.AddComponent<Camera>();
+            Field<CameraManager>(viewer, "_camera3d").gameObject.AddComponent<Camera>();
+            // The screen fade darkens an image on its object.
+            Field<FadeInFadeOutController>(viewer, "_fadeController").gameObject.AddComponent<UnityEngine.UI.Image>();
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
         });

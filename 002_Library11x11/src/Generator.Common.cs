@@ -397,10 +397,28 @@ namespace Library11x11
 			return Geometry.vectorNormalize( norm, magnitudeNormal );
 		}
 
+		/// <summary>
+		/// The ball's flight from startCoords to endCoords over the given key frames, three points a
+		/// key frame (the last of them the key frame's own): straight over the ground, rising and falling
+		/// under the ball's gravity, touching the ground between its bounces.
+		/// </summary>
 		public static List<Coords3d> getBallTrajectory( Coords3d startCoords, Coords3d endCoords, int iterations, int bounces = 0 )
 		{
-			// Always returns an empty list, whatever the arguments.
-			return new List<Coords3d>();
+			List<Coords3d> trajectory = new List<Coords3d>();
+			int steps = iterations * 3;
+			int arcs = bounces + 1;
+			double arcFrames = (double)iterations / arcs;
+			for( int i = 1; i <= steps; i++ )
+			{
+				double t = (double)i / steps;
+				int arc = Math.Min( (int)( t * arcs ), arcs - 1 );
+				double u = t * arcs - arc;
+				double z0 = arc == 0 ? startCoords.Z : 0;
+				double z1 = arc == arcs - 1 ? endCoords.Z : 0;
+				double z = z0 + ( z1 - z0 ) * u - Ball.gravity * 0.5 * ( u * arcFrames ) * ( ( 1 - u ) * arcFrames );
+				trajectory.Add( new Coords3d( startCoords.X + ( endCoords.X - startCoords.X ) * t, startCoords.Y + ( endCoords.Y - startCoords.Y ) * t, z ) );
+			}
+			return trajectory;
 		}
 
 		public static double calcMagicProbabilityFormula( double p0, double p_magic, double p_minus_magic, double value1, double value2 )

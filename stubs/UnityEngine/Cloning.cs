@@ -3,9 +3,9 @@
 // serialized reference to a GameObject, a Transform or a component gets a blank placeholder object
 // carrying that component, as a prefab would have wired it (a field named like a prefab gets an
 // asset outside the scene, any other a child object; a reference to one of the project's components
-// that the object or a parent carries, a panel's to its window, gets that one); lists and arrays stay
-// empty. A null string, list, array or serializable class gets an empty one, as Unity's
-// deserialization gives.
+// that the object or a parent carries, a panel's to its window, gets that one), and so does one held by
+// a serializable class of the component; lists and arrays stay empty. A null string, list, array or
+// serializable class gets an empty one, as Unity's deserialization gives.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -105,24 +105,39 @@ namespace UnityEngine
                 if (!typeof(Object).IsAssignableFrom(type))
                 {
                     if (f.GetValue(component) == null) f.SetValue(component, NewPlainValue(type, 0));
+                    FillNestedPlaceholders(component, f.GetValue(component), depth);
                     continue;
                 }
-                if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) continue;
-                if ((Object)f.GetValue(component) != null) continue;
-                bool asset = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
-                Component owner = OwnerOf(component, type, asset);
-                if (owner != null)
-                {
-                    f.SetValue(component, owner);
-                    continue;
-                }
-                GameObject placeholder = GameObject.CreateAsset(f.Name.TrimStart('_'));
-                if (!asset && component.gameObject != null) placeholder.transform.SetParent(component.transform, false);
-                object value = placeholder;
-                if (type == typeof(Transform) || type == typeof(RectTransform)) value = placeholder.transform;
-                else if (type != typeof(GameObject)) value = AddPlaceholderComponent(placeholder, type, depth);
-                f.SetValue(component, value);
+                FillPlaceholder(component, component, f, depth);
             }
+        }
+
+        /// <summary>The references held by a serializable class of the part (a group of its labels) are wired the same way.</summary>
+        static void FillNestedPlaceholders(Component component, object value, int depth)
+        {
+            if (value == null || value is string || value is IList || value.GetType().IsValueType || !value.GetType().IsSerializable) return;
+            foreach (FieldInfo f in SerializedFields.Of(value.GetType()))
+                if (typeof(Object).IsAssignableFrom(f.FieldType)) FillPlaceholder(component, value, f, depth);
+        }
+
+        static void FillPlaceholder(Component component, object holder, FieldInfo f, int depth)
+        {
+            Type type = f.FieldType;
+            if (!(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract) return;
+            if ((Object)f.GetValue(holder) != null) return;
+            bool asset = f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
+            Component owner = OwnerOf(component, type, asset);
+            if (owner != null)
+            {
+                f.SetValue(holder, owner);
+                return;
+            }
+            GameObject placeholder = GameObject.CreateAsset(f.Name.TrimStart('_'));
+            if (!asset && component.gameObject != null) placeholder.transform.SetParent(component.transform, false);
+            object value = placeholder;
+            if (type == typeof(Transform) || type == typeof(RectTransform)) value = placeholder.transform;
+            else if (type != typeof(GameObject)) value = AddPlaceholderComponent(placeholder, type, depth);
+            f.SetValue(holder, value);
         }
 
         /// <summary>What Unity gives a serialized field that holds no object: an empty string, list or array, or a new instance whose own such fields are filled the same way.</summary>

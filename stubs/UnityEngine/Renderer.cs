@@ -1,12 +1,13 @@
 // Unity stand-in: renderers. Nothing is drawn: a renderer keeps its materials (a placeholder gets one
-// blank material), colour, sprite, lightmap place and blend-shape weights as they are set.
+// blank material; a copy keeps the materials of its original), colour, sprite, lightmap place and
+// blend-shape weights as they are set.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Renderer : Component
     {
-        Material[] _materials;
+        [SerializeField] Material[] _materials;
 
         public bool enabled { get; set; } = true;
         public int lightmapIndex { get; set; } = -1;

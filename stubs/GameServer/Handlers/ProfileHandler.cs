@@ -26,10 +26,10 @@ namespace GameServer.Handlers
             return data;
         }
 
-        /// <summary>No one on the field yet, the balanced tactic, no set-piece takers.</summary>
+        /// <summary>No one on the field yet, the balanced tactic in the engine's default styles, no set-piece takers.</summary>
         static Formation NewFormation()
         {
-            return new Formation { Strategy = new Strategy { GeneralTactic = 50 }, Roles = new TeamRoles() };
+            return new Formation { Strategy = new Strategy { GeneralTactic = 50, PassStyle = 300, PlayStyle = 600 }, Roles = new TeamRoles() };
         }
 
         static DetailedProfile NewClub(long profileId)

@@ -36,8 +36,8 @@ namespace Viewer.UI.Statistics
         public void UpdateInfo(GameEvent gameEvent, TeamType teamType)
         {
             TeamType = teamType;
-            // A direct cast, so an event whose params are not footballer params throws here.
-            var param = (FootballerEventParams)gameEvent.GameEventParams;
+            // A penalty is the team's event; the others are a footballer's.
+            var param = (TeamEventParams)gameEvent.GameEventParams;
             if (param.InitiatorTeam != TeamType)
             {
                 Disable();
@@ -49,7 +49,8 @@ namespace Viewer.UI.Statistics
             SetupBgType(gameEvent.EventType);
             SetupIcon(gameEvent);
 
-            var footballerPlayer = param.Footballer as GameLogic.Player;
+            var footballerParam = param as FootballerEventParams;
+            var footballerPlayer = footballerParam == null ? null : footballerParam.Footballer as GameLogic.Player;
             if (footballerPlayer == null)
             {
                 return;

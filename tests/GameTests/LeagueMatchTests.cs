@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Animations;
+using Builder;
+using GameLogic;
+using UIManager;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Viewer;
+using Viewer.UI.Statistics;
+using Xunit;
+
+public class LeagueMatchTests
+{
+    public LeagueMatchTests()
+    {
+        TestGame.Start();
+        MatchScene.Prepare();
+    }
+
+    static selrizo.DetailedProfile Stored
+    {
+        get { return TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile; }
+    }
+
+    [Fact]
+    public void ALeagueMatchAgainstABotIsPlayedThroughToItsRewards()
+    {
+        MatchScene.InLeague(0, 0);
+        long money = Game.ClubInfo.Money, xp = Game.ClubInfo.Xp;
+        int elo = Game.State.LeagueManager.CurrentElo;
+
+        var choose = MatchScene.FindBots();
+        var offered = MatchScene.Offered(choose);
+        Assert.Equal(3, offered.Count);
+        Assert.True(offered.All(name => !string.IsNullOrEmpty(name)));
+        MatchScene.Choose(choose, 1);
+        Assert.Equal(MatchType.PvPLeague, Game.State.Match.Type);
+        Assert.Equal(offered[1], Game.State.Match.OpponentTeam.Name);
+        Assert.True(Game.State.Match.PlayWithBot);
+
+        MatchScene.StartFromBuilder();
+        Assert.Equal(Scenes.Viewer, SceneManager.GetActiveScene().name);
+        // In the training league a stronger club is given the win: a level first half, then its goals.
+        Assert.True(Game.State.Team.GetTopAndPro(Game.State.Team.HalfTimeFormation).Key > Game.State.Match.OpponentTeam.GetTopAndPro(Game.State.Match.OpponentTeam.HalfTimeFormation).Key);
+        var first = MatchScene.PlayPeriod();
+        Assert.Equal(first.Stats.Scores.Home, first.Stats.Scores.Guest);
+        MatchScene.Continue();
+        MatchScene.StartFromBuilder();
+        var second = MatchScene.PlayPeriod();
+        Assert.True(Game.State.Match.IsItLastTime);
+        MatchScene.Continue();
+
+        var rewards = MatchScene.Rewards();
+        Assert.Equal(PlayerMatchResult.Victory, Game.State.Match.LastMatchInfo.Result);
+        Assert.Equal("win", rewards.PopupHeader.Alias);
+        Assert.True(second.Stats.Scores.Home > second.Stats.Scores.Guest);
+        var league = Game.Parameters.LeaguesParameters.GetLeagueParam(0);
+        Assert.Equal(money + league.Money, Game.ClubInfo.Money);
+        Assert.Equal(xp + league.XP, Game.ClubInfo.Xp);
+        Assert.InRange(Game.State.LeagueManager.CurrentElo, elo + 1, elo + 32);
+        Assert.Equal(Stored.PvpLeague.Elo, Game.State.LeagueManager.CurrentElo);
+        Assert.Equal(Stored.ClubInfo.Money, Game.ClubInfo.Money);
+
+        rewards.RightButtonClick();
+        TestGame.Require(TestGame.InMain, "Main after the rewards");
+        Assert.Equal(MatchType.None, Game.State.Match.Type);
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow));
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void AWinThatReachesTheNextLeaguesPointsShowsTheLeagueChange()
+    {
+        MatchScene.InLeague(0, Game.Parameters.LeaguesParameters.GetLeagueParam(1).MinPoints - 1);
+
+        MatchScene.PlayLeagueMatch();
+        var rewards = MatchScene.Rewards();
+        Assert.Equal(1, Game.State.LeagueManager.CurrentLeague);
+        Assert.Equal(1, Stored.PvpLeague.LeagueLevel);
+        rewards.RightButtonClick();
+        TestGame.RunFrames(1);
+
+        var change = Game.WindowsManager.GetActiveWindow<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow);
+        Assert.NotNull(change);
+        Assert.Equal("league_up", Prefabs.Get<Selravex.UI.SelravexUIText>(change, "_leagueTitle").Alias);
+        Assert.Equal("upper_league_1", Prefabs.Get<Selravex.UI.SelravexUIText>(change, "_leagueRank").Alias);
+        change.RightButtonClick();
+        TestGame.Require(TestGame.InMain, "Main after the league change");
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void ADisqualificationIsServedInTheNextLeagueMatchAndTheMatchsInjuriesReachTheSquad()
+    {
+        var banned = Stored.Kickers.First(k => k.Position != selrizo.Position.Gk);
+        banned.Disqual = (int)MatchType.PvPLeague;
+        MatchScene.InLeague(0, 0, restart: true);
+        Assert.True(Game.State.Team.GetPlayer(banned.Id).IsDisqualified(MatchType.PvPLeague));
+
+        MatchScene.FindBots();
+        MatchScene.Choose(Game.WindowsManager.GetActiveWindow<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow), 0);
+        MatchScene.StartFromBuilder();
+        Assert.False(Game.State.Team.HalfTimeFormation.PlayersOnField.ContainsKey(banned.Id));
+        var injured = new List<Library11x11.Footballer>();
+        while (true)
+        {
+            var period = MatchScene.PlayPeriod();
+            injured.AddRange(period.Stats.SeriousInjuredFootballers.Concat(period.Stats.MinorInjuredFootballers).Where(f => Game.State.Team.TeamList.Contains((Player)f)));
+            bool last = Game.State.Match.IsItLastTime;
+            MatchScene.Continue();
+            if (last)
+            {
+                break;
+            }
+            MatchScene.StartFromBuilder();
+        }
+        MatchScene.Rewards().RightButtonClick();
+        TestGame.Require(TestGame.InMain, "Main after the match");
+
+        Assert.False(Game.State.Team.GetPlayer(banned.Id).IsDisqualified(MatchType.PvPLeague));
+        Assert.Equal(0, Stored.Kickers.First(k => k.Id == banned.Id).Disqual & (int)MatchType.PvPLeague);
+        foreach (Player player in injured)
+        {
+            Assert.NotEqual(selrizo.InjuryType.None, player.Injury);
+            Assert.Equal(player.Injury, Stored.Kickers.First(k => k.Id == player.PlayerId).Injury);
+            Assert.True(player.InjuryTime > 0);
+        }
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void LeavingTheBuilderBeforeTheMatchLeavesTheBotMatch()
+    {
+        MatchScene.Choose(MatchScene.FindBots(), 2);
+        var builder = Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
+        Assert.Equal(BuilderType.BeforeMatch, builder.BuilderType);
+
+        builder.OnCloseButtonClick();
+        TestGame.Require(() => GameServer.Handlers.PvpHandlers.MatchOf(TestGame.Server.FindProfile(TestGame.Login)) == null, "the match left on the server");
+        Assert.Equal(MatchType.None, Game.State.Match.Type);
+        Assert.Null(Game.State.Match.OpponentTeam);
+        Game.WindowsManager.CloseWindows();
+    }
+}
+
+/// <summary>
+/// A match as the manager plays it: the league window's opponents, the builder before each period, the
+/// viewer skipped to the end of each period, the statistics after it, the rewards. The viewer's prefab
+/// wiring that the blank placeholders lack is set once on the prefab assets, as the editor saved it.
+/// </summary>
+static class MatchScene
+{
+    const int Bots = 3;
+    static bool _prepared;
+
+    public static void Prepare()
+    {
+        Prefabs.TeamBuilder();
+        if (_prepared)
+        {
+            return;
+        }
+        _prepared = true;
+
+        // The opponents' slots, each with its team's name, flag, shirt, rating and button.
+        var choose = Prefabs.Of<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow);
+        for (int i = 0; i < Bots; i++)
+        {
+            var slot = Prefabs.Child<RectTransform>(choose, "Slot" + i);
+            Prefabs.Get<List<GameObject>>(choose, "_slots").Add(slot.gameObject);
+            Prefabs.Get<List<Selravex.UI.SelravexUIText>>(choose, "_teamNames").Add(Prefabs.Child<Selravex.UI.SelravexUIText>(slot, "Name"));
+            Prefabs.Get<List<FlagItem>>(choose, "_flags").Add(Prefabs.Child<FlagItem>(slot, "Flag"));
+            Prefabs.Get<List<PictogramShirtItem>>(choose, "_shirts").Add(Prefabs.Child<PictogramShirtItem>(slot, "Shirt"));
+            Prefabs.Get<List<Selravex.UI.SelravexUIText>>(choose, "_elos").Add(Prefabs.Child<Selravex.UI.SelravexUIText>(slot, "Elo"));
+            Prefabs.Get<List<SelravexUIButton>>(choose, "_chooseButtons").Add(Prefabs.Child<SelravexUIButton>(slot, "Choose"));
+        }
+
+        // The footballers' name and stamina colours by rarity, and their shirts' colours; the 3D
+        // footballer's animator, and the shirt and skin materials of its body.
+        var shirts = Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty);
+        var puppet3d = Prefabs.Of<Viewer3d.FootballerPuppet3d>(PrefabNames.FootballerLow);
+        foreach (FootballerPuppet puppet in new FootballerPuppet[] { Prefabs.Of<FootballerPuppet2d>(PrefabNames.Footballer2d), puppet3d })
+        {
+            foreach (var field in new[] { "_nameStyle", "_outlineStyle", "_staminaStyle" })
+            {
+                Prefabs.Set(puppet, field, Colours(Game.Parameters.PlayersProgress.BonusForRarity.Count));
+            }
+            Prefabs.Set(puppet, "_shirtStyle", shirts);
+        }
+        puppet3d.gameObject.AddComponent<Animator>();
+        Prefabs.Get<SkinnedMeshRenderer>(puppet3d._renderer, "_renderer").materials = new[] { new Material((Shader)null), new Material((Shader)null) };
+
+        // The statistics window's timeline marks events with copies of an event item; a line-up's
+        // player card wears a shirt.
+        var statistics = Prefabs.Of<MatchStatisticWindow>(PrefabNames.MatchStatisticWindow);
+        var timeline = Prefabs.Get<Viewer.UI.TimelineController>(Prefabs.Get<TimeLineTab>(statistics, "_timeLineTab"), "_timeline");
+        Prefabs.Get<GameObject>(timeline, "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+        var card = Prefabs.Of<PlayerCellShort>(PrefabNames.StatisticShortPlayerCell);
+        Prefabs.Set(card, "_shirt", Prefabs.Child<ShirtItem>(card, "Shirt"));
+
+        // Each reward item shows its resource; the rewards' styles paint the images they sit on.
+        var rewards = Prefabs.Of<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow);
+        foreach (var item in new[] { "_moneyReward:Money", "_xpReward:Xp", "_pvpRatingReward:Elo", "_proReward:ProPoints", "_boosterReward:Boosters" })
+        {
+            var parts = item.Split(':');
+            Prefabs.Set(Prefabs.Get<AnimationResourceRewardItem>(rewards, parts[0]), "_resType", Enum.Parse(typeof(selrizo.ResourceType), parts[1]));
+        }
+        foreach (var style in rewards.GetComponentsInChildren<UIColorStyle>(true))
+        {
+            style.gameObject.AddComponent<UnityEngine.UI.Image>();
+        }
+        // The league change plays its sound as it shows, its particles in the league's colours.
+        var change = Prefabs.Of<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow);
+        change.gameObject.AddComponent<SoundOnEnablePlayer>();
+        Prefabs.Set(change, "_particlesLightingStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
+        Prefabs.Set(change, "_particlesBokehStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
+    }
+
+    static ColorStyle Colours(int count)
+    {
+        var style = ScriptableObject.CreateInstance<ColorStyle>();
+        for (int i = 0; i < count; i++)
+        {
+            style.stylesList.Add(new ColorStyle.ImageStyleHolder { name = "Color" + i, color = Color.white });
+        }
+        return style;
+    }
+
+    /// <summary>
+    /// The club in the league with the rating, as the server keeps them; the client logs in again to
+    /// learn them when they differ from what it shows, or when restart is set.
+    /// </summary>
+    public static void InLeague(int league, int elo, bool restart = false)
+    {
+        var pvpLeague = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.PvpLeague;
+        pvpLeague.LeagueLevel = league;
+        pvpLeague.Elo = elo;
+        if (restart || Game.State.LeagueManager.CurrentLeague != league || Game.State.LeagueManager.CurrentElo != elo)
+        {
+            TestGame.Restart();
+        }
+    }
+
+    public static void Click(Component button)
+    {
+        ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        TestGame.RunFrames(1);
+    }
+
+    /// <summary>The league window's play button: the opponents the server found.</summary>
+    public static ChooseOpponentWindow FindBots()
+    {
+        var league = Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow) ?? TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        league.PlayOnClick();
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow) != null, "the opponents");
+        return Game.WindowsManager.GetActiveWindow<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow);
+    }
+
+    public static List<string> Offered(ChooseOpponentWindow choose)
+    {
+        return Prefabs.Get<List<Selravex.UI.SelravexUIText>>(choose, "_teamNames").Where(t => t.gameObject.activeInHierarchy).Select(t => t.text).ToList();
+    }
+
+    /// <summary>The opponent's button: the match is set up and the builder opens before it.</summary>
+    public static void Choose(ChooseOpponentWindow choose, int index)
+    {
+        Click(Prefabs.Get<List<SelravexUIButton>>(choose, "_chooseButtons")[index]);
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder) != null && !Game.Preloader.IsShowed, "the builder before the match");
+    }
+
+    /// <summary>The builder's best line-up and its start button; the next period is generated and shown.</summary>
+    public static void StartFromBuilder()
+    {
+        var builder = Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
+        var time = Game.State.Match.NextTimeNumber;
+        if (builder.BuilderType == BuilderType.BeforeMatch)
+        {
+            Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+        }
+        Click(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
+        TestGame.Require(() => SceneManager.GetActiveScene().name == Scenes.Viewer && Game.State.Match.TimeRecords.Any(t => t.TimeNumber == time), "the generated " + time);
+    }
+
+    /// <summary>
+    /// Waits for the viewer to play the period, skips it with the player bar's button as a manager
+    /// does, and waits for the statistics after it; the period's record.
+    /// </summary>
+    public static Library11x11.TimeRecord PlayPeriod()
+    {
+        var viewer = UnityEngine.Object.FindObjectOfType<ViewerController>();
+        TestGame.Require(() => !viewer.Pause, "the period on screen");
+        var record = Game.State.Match.CurrentTimeRecord;
+        UnityEngine.Object.FindObjectOfType<ViewerPlayerController>().OnSkipClick();
+        TestGame.Require(() => Statistics != null && Statistics.IsPostTimeStats, "the statistics after " + record.TimeNumber);
+        return record;
+    }
+
+    public static MatchStatisticWindow Statistics
+    {
+        get { return Game.WindowsManager.GetActiveWindow<MatchStatisticWindow>(PrefabNames.MatchStatisticWindow); }
+    }
+
+    /// <summary>The statistics' continue button: the half-time builder, or the rewards after the last period.</summary>
+    public static void Continue()
+    {
+        Statistics.OnContinueClick();
+        TestGame.Require(() => Statistics == null && !Game.Preloader.IsShowed, "the statistics closed");
+    }
+
+    public static MatchRewardsWindow Rewards()
+    {
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow) != null, "the rewards");
+        return Game.WindowsManager.GetActiveWindow<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow);
+    }
+
+    /// <summary>A league match against the first opponent offered, played to its rewards.</summary>
+    public static void PlayLeagueMatch()
+    {
+        Choose(FindBots(), 0);
+        StartFromBuilder();
+        while (true)
+        {
+            PlayPeriod();
+            bool last = Game.State.Match.IsItLastTime;
+            Continue();
+            if (last)
+            {
+                return;
+            }
+            StartFromBuilder();
+        }
+    }
+}
