@@ -10,6 +10,7 @@ namespace GameServer
         internal Profile(Server server, string login, long id, common.AuthType authType)
         {
             Server = server;
+            Created = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             Login = login;
             Id = id;
             Data = new selrizo.Profile { Account = new selrizo.Account { Login = login, AuthType = authType } };
@@ -23,7 +24,25 @@ namespace GameServer
         /// <summary>The server that holds the profile, with the other managers' profiles.</summary>
         public Server Server { get; private set; }
 
-        internal Session Session { get; set; }
+        /// <summary>When the server made the profile, in milliseconds since 1970 (UTC).</summary>
+        public long Created { get; private set; }
+        /// <summary>When its last session ended, in milliseconds since 1970 (UTC); 0 before the first.</summary>
+        public long LastOnline { get; private set; }
+
+        internal Session Session
+        {
+            get { return _session; }
+            set
+            {
+                if (_session != null && value == null)
+                {
+                    LastOnline = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+                }
+                _session = value;
+            }
+        }
+
+        Session _session;
 
         readonly List<KeyValuePair<long, Action>> _work = new List<KeyValuePair<long, Action>>();
 

@@ -1,7 +1,7 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
-// this session, the day's quests and the promos on offer renewed. A new account gets an empty club: no
-// players, buildings or resources, every part of the profile present and blank, in the country of its
-// device (none), with one builder.
+// this session, the day's quests and the promos on offer renewed, the club's world tour pushed after it. A
+// new account gets an empty club: no players, buildings or resources, every part of the profile present and
+// blank, in the country of its device (none), with one builder.
 using System;
 using selrizo;
 
@@ -23,6 +23,7 @@ namespace GameServer.Handlers
                 ServerTimestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
                 PromoNotification = PromoHandlers.Offers(profile)
             };
+            WorldTourHandlers.PushSchedule(profile);
             return data;
         }
 

@@ -1,0 +1,79 @@
+using System.Linq;
+using MatchCentre;
+using Selravex.UI;
+using UnityEngine;
+using Xunit;
+
+public class MatchCentreTests
+{
+    const int Stadium = 1;
+
+    public MatchCentreTests()
+    {
+        TestGame.Start();
+    }
+
+    [Fact]
+    public void TheMatchCentreShowsTheWorldTourAndTheTournamentsOnceTheStadiumAllows()
+    {
+        SetClub(3);
+
+        var window = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
+
+        Assert.False(Field<GameObject>(window, "_lock").activeSelf);
+        var card = Field<WorldTourCard>(window, "_worldTourCard");
+        Assert.Equal("wt_zone_europe", Field<SelravexUIText>(card, "_zoneText").Alias);
+        Assert.Equal("country_gb", Field<SelravexUIText>(card, "_countryText").Alias);
+        Assert.Equal("tour_stage_1", Field<SelravexUIText>(card, "_currentStage").Alias);
+        var cards = window.GetComponentsInChildren<PvPTourCard>();
+        Assert.Equal(new long[] { 1, 2 }, cards.Select(c => c.EventID).OrderBy(id => id));
+        Assert.All(cards, c => Assert.Equal("tournament_tier", Field<SelravexUIText>(c, "_stateLbl").Alias));
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void BelowTheStadiumsLevelTheMatchCentreIsLocked()
+    {
+        SetClub(1);
+
+        var window = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
+
+        Assert.True(Field<GameObject>(window, "_lock").activeSelf);
+        Assert.Equal(0, Field<CanvasGroup>(window, "_unlocked").alpha);
+        Assert.All(window.GetComponentsInChildren<PvPTourCard>(), c => Assert.Equal("pvp_tour_lock_desc", Field<SelravexUIText>(c, "_stateLbl").Alias));
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>
+    /// Starts the game over with the club's stadium at the level, no other building, and the world
+    /// tour's and the tournaments' helps seen, with setup's further changes.
+    /// </summary>
+    internal static void SetClub(int stadiumLevel, System.Action<selrizo.DetailedProfile> setup = null)
+    {
+        BuildingTests.SetClub(c =>
+        {
+            c.Buildings.Add(new selrizo.Building { Id = Stadium, Level = stadiumLevel });
+            foreach (string help in new[] { "World Tour Help", "PVP Tour Help" }.Where(h => !c.Tutorials.Contains(h)))
+            {
+                c.Tutorials.Add(help);
+            }
+            if (setup != null)
+            {
+                setup(c);
+            }
+        });
+    }
+
+    internal static T Field<T>(object owner, string name)
+    {
+        for (var type = owner.GetType(); type != null; type = type.BaseType)
+        {
+            var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+            if (field != null)
+            {
+                return (T)field.GetValue(owner);
+            }
+        }
+        throw new System.MissingFieldException(name);
+    }
+}
