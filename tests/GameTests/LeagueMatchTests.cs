@@ -193,11 +193,20 @@ static class MatchScene
         puppet3d.gameObject.AddComponent<Animator>();
         Prefabs.Get<SkinnedMeshRenderer>(puppet3d._renderer, "_renderer").materials = new[] { new Material((Shader)null), new Material((Shader)null) };
 
-        // The statistics window's timeline marks events with copies of an event item; a line-up's
-        // player card wears a shirt.
+        // The statistics window's timeline marks events with copies of an event item; the line-ups
+        // place each player card, which wears a shirt, under its position.
         var statistics = Prefabs.Of<MatchStatisticWindow>(PrefabNames.MatchStatisticWindow);
         var timeline = Prefabs.Get<Viewer.UI.TimelineController>(Prefabs.Get<TimeLineTab>(statistics, "_timeLineTab"), "_timeline");
         Prefabs.Get<GameObject>(timeline, "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+        var lineups = Prefabs.Get<LineupsTab>(statistics, "_lineupsTab");
+        foreach (var grid in new[] { "_playerGrid", "_opponentGrid" })
+        {
+            // A place in the grid for each position on the pitch.
+            foreach (var position in Enum.GetNames(typeof(Library11x11.Positions)).Where(p => p.All(char.IsUpper)))
+            {
+                Prefabs.Child<RectTransform>(Prefabs.Get<Transform>(lineups, grid), position);
+            }
+        }
         var card = Prefabs.Of<PlayerCellShort>(PrefabNames.StatisticShortPlayerCell);
         Prefabs.Set(card, "_shirt", Prefabs.Child<ShirtItem>(card, "Shirt"));
 
