@@ -300,11 +300,28 @@ static class MatchScene
     public static Library11x11.TimeRecord PlayPeriod()
     {
         var viewer = UnityEngine.Object.FindObjectOfType<ViewerController>();
+        WatchPreTimeInfo();
         TestGame.Require(() => !viewer.Pause, "the period on screen");
         var record = Game.State.Match.CurrentTimeRecord;
         UnityEngine.Object.FindObjectOfType<ViewerPlayerController>().OnSkipClick();
         TestGame.Require(() => Statistics != null && Statistics.IsPostTimeStats, "the statistics after " + record.TimeNumber);
         return record;
+    }
+
+    /// <summary>
+    /// Waits while the teams' info before the period shows, until its close clip has played, and
+    /// raises the clip's end event as Unity's animator does (the stand-in raises none): the match's
+    /// HUD comes up.
+    /// </summary>
+    public static void WatchPreTimeInfo()
+    {
+        var info = UnityEngine.Object.FindObjectOfType<MatchUiController>().GetComponentInChildren<Viewer3d.PreTimeInfo>(true);
+        var animator = Prefabs.Get<Animator>(info, "_animator");
+        TestGame.Require(() => !info.gameObject.activeInHierarchy || (animator.GetCurrentAnimatorStateInfo(0).IsName("Close") && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1), "the info before the period closing");
+        if (info.gameObject.activeInHierarchy)
+        {
+            info.SendMessage("OnCloseAnimationEnd");
+        }
     }
 
     public static MatchStatisticWindow Statistics
