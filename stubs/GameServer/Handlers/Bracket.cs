@@ -2,7 +2,8 @@
 // 0, the two matches that feed it stage 1, and so on down to the first round, whose pairs take the
 // participants two by two in the order they came. A place still open has profile id 0, a score not played
 // is -1 (the penalty too, when no shootout decided the match); a played match moves its winner into the
-// match it feeds. Teams of the server (bots) play each other at once, the stronger likelier to win.
+// match it feeds. The teams of the server (bots) that take places are kept with it; they play each other
+// at once, the stronger likelier to win.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +21,9 @@ namespace GameServer.Handlers
         }
 
         public TournamentSchedule Schedule { get; private set; }
+
+        /// <summary>The teams of the server in the bracket, by their ids.</summary>
+        public Dictionary<long, Team> Bots { get; } = new Dictionary<long, Team>();
 
         public bool Full
         {
@@ -43,6 +47,12 @@ namespace GameServer.Handlers
             Schedule.Participants.Add(participant);
             var match = FirstRound.First(m => m.Team1.ProfileId == 0 || m.Team2.ProfileId == 0);
             (match.Team1.ProfileId == 0 ? match.Team1 : match.Team2).ProfileId = participant.ProfileId;
+        }
+
+        public void Add(Team bot)
+        {
+            Bots.Add(bot.ProfileId, bot);
+            Add(Managers.Participant(bot));
         }
 
         public TournamentParticipant Participant(long profileId)

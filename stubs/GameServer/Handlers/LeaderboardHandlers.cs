@@ -32,8 +32,8 @@ namespace GameServer.Handlers
         static PlayerLeaderboard Board(List<Profile> clubs, int kind)
         {
             var ranked = clubs.OrderByDescending(p => p.Data.DetailedProfile.PvpLeague.Elo)
-                .ThenByDescending(p => Managers.Top11(p.Data.DetailedProfile))
-                .ThenByDescending(p => Managers.Pro11(p.Data.DetailedProfile))
+                .ThenByDescending(p => Managers.Top11(p.Data.DetailedProfile.Kickers))
+                .ThenByDescending(p => Managers.Pro11(p.Data.DetailedProfile.Kickers))
                 .ThenByDescending(p => p.Id)
                 .ToList();
             var board = new PlayerLeaderboard { AllMembersCount = ranked.Count, Timestamp = Club.Now };
@@ -60,8 +60,8 @@ namespace GameServer.Handlers
                 PrevPlace = prevPlace,
                 DisplayName = club.DisplayName,
                 Elo = club.PvpLeague.Elo,
-                Top11 = Managers.Top11(club),
-                Pro11 = Managers.Pro11(club),
+                Top11 = Managers.Top11(club.Kickers),
+                Pro11 = Managers.Pro11(club.Kickers),
                 Country = club.ClubInfo.CountryId,
                 ManagerLevel = club.ClubInfo.ManagerLevel
             };

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Google.Protobuf.WellKnownTypes;
 using selrizo;
+using MatchType = selrizo.MatchType;
 
 namespace GameServer.Handlers
 {
@@ -64,6 +65,11 @@ namespace GameServer.Handlers
 
         static readonly ConditionalWeakTable<Profile, Tour> _tours = new ConditionalWeakTable<Profile, Tour>();
 
+        static WorldTourHandlers()
+        {
+            PvpHandlers.Register(MatchType.WorldTour, Opponent, Finish);
+        }
+
         static Table Tours
         {
             get { return TourTables.Load<Table>("WorldTour"); }
@@ -109,13 +115,13 @@ namespace GameServer.Handlers
             return Message(tour, profile);
         }
 
-        /// <summary>
-        /// The club's world tour opponent (a team of the country) of its match still to play, or null.
-        /// </summary>
-        public static TournamentParticipant Opponent(Profile profile)
+        /// <summary>The team of the country that the club meets in its match still to play, if that is the one asked for.</summary>
+        static Team Opponent(Profile profile, long opponentId)
         {
-            var match = TourOf(profile).Bracket.Current(profile.Id);
-            return match == null ? null : TourOf(profile).Bracket.Participant(Bracket.Opponent(match, profile.Id).ProfileId);
+            var bracket = TourOf(profile).Bracket;
+            var match = bracket.Current(profile.Id);
+            Team team;
+            return match != null && Bracket.Opponent(match, profile.Id).ProfileId == opponentId && bracket.Bots.TryGetValue(opponentId, out team) ? team : null;
         }
 
         /// <summary>
@@ -124,7 +130,7 @@ namespace GameServer.Handlers
         /// in the country) and the stage. A lost match starts the cooldown. The client gets the new
         /// schedule after the finish.
         /// </summary>
-        public static void Finish(Profile profile, TeamScore club, TeamScore opponent, MatchFinish finish)
+        static void Finish(Profile profile, TeamScore club, TeamScore opponent, MatchFinish finish)
         {
             var tour = TourOf(profile);
             var bracket = tour.Bracket;
@@ -169,14 +175,18 @@ namespace GameServer.Handlers
             return tour;
         }
 
-        /// <summary>The club and the country's teams, in the first round's places in that order.</summary>
+        /// <summary>
+        /// The club and the country's teams, in the first round's places in that order; the teams play
+        /// with the talent of the club's league.
+        /// </summary>
         static Bracket NewBracket(Country country, Profile profile)
         {
+            int talent = PvpHandlers.Pvp.For(profile.Data.DetailedProfile.PvpLeague.LeagueLevel).BaseTalent;
             var bracket = new Bracket(country.Participants);
             bracket.Add(Managers.Participant(profile));
             for (int i = 1; i < country.Participants; i++)
             {
-                bracket.Add(Managers.Bot(country.Top11 + country.TeamTop11Summand[(i - 1) % country.TeamTop11Summand.Count]));
+                bracket.Add(Managers.Bot(country.Top11 + country.TeamTop11Summand[(i - 1) % country.TeamTop11Summand.Count], talent));
             }
             return bracket;
         }

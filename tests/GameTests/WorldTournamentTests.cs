@@ -1,0 +1,198 @@
+using System.Collections.Generic;
+using System.Linq;
+using MatchCentre;
+using Selravex.UI;
+using Tournament;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class WorldTournamentTests
+{
+    public WorldTournamentTests()
+    {
+        TestGame.Start();
+        MatchScene.Prepare();
+        WireSchedules();
+    }
+
+    [Fact]
+    public void TheWorldTourCardOpensTheCountrysBracketWhoseFinalTakesTheClubToTheNextCountry()
+    {
+        NewClub("Tourists", c => Squad(c, 60, 99));
+        var window = OpenSchedule();
+        Assert.Equal("country_gb", MatchCentreTests.Field<SelravexUIText>(window, "_title").Alias);
+        Assert.Equal(TournamentPlayerStatus.InGame, Manager.CurrentPlayerStatus);
+        Assert.Equal(1, Manager.PlayerLastStage);
+        var opponent = Manager.PlayerOpponent.TeamInfo;
+        Assert.True(opponent.ProfileId < 0);
+        Assert.Equal(opponent.DisplayName, MatchCentreTests.Field<SelravexUIText>(MatchCentreTests.Field<TournamentOpponentInfoBox>(window, "_opponentInfo"), "_name").text);
+        Assert.Equal("start", StateButton(window));
+
+        // The club far stronger than the country's teams wins the semi-final, and its round's reward.
+        long money = Game.ClubInfo.Money;
+        PlayMatch(window);
+        Assert.Equal(opponent.DisplayName, Game.State.Match.LastMatchInfo.Opponent.Name);
+        Assert.Equal(GameLogic.PlayerMatchResult.Victory, Game.State.Match.LastMatchInfo.Result);
+        Assert.Equal(money + Manager.CurrentTournamentParam.GetRound(1).Rewards.First(r => r.ResourceType == selrizo.ResourceType.Money).Amount, Game.ClubInfo.Money);
+        window = AfterRewards();
+        Assert.Equal(0, Manager.PlayerLastStage);
+        Assert.True(Manager.GetStageRewarded(1));
+        Assert.False(Manager.GetStageRewarded(0));
+        Assert.Equal(selrizo.MatchState.Finished, Manager.GetPair(1).MatchState);
+        Assert.Equal(selrizo.MatchState.Finished, Manager.GetPair(2).MatchState);
+
+        PlayMatch(window);
+        window = AfterRewards();
+        Assert.Equal(TournamentPlayerStatus.Win, Manager.CurrentPlayerStatus);
+        Assert.Equal(1, Manager.WonTournamentsCount);
+        Assert.Equal("you_win", MatchCentreTests.Field<SelravexUIText>(window, "_stateText").Alias);
+        Assert.Equal("continue", StateButton(window));
+
+        // Its button joins the next country's bracket and closes the window.
+        window.OnStateBtnClick();
+        TestGame.Require(() => Schedule == null && !Game.Preloader.IsShowed, "the next country joined");
+        Assert.Equal("country_es", Manager.CurrentCountryParam.alias);
+        Assert.Equal(TournamentPlayerStatus.InGame, Manager.CurrentPlayerStatus);
+        Assert.Equal(1, Manager.PlayerLastStage);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void ALostMatchWaitsOutTheCooldownUnlessTheClubPaysBoostersToSkipIt()
+    {
+        NewClub("Visitors", c =>
+        {
+            Squad(c, 1, 1);
+            c.ClubInfo.Boosters = 5;
+        });
+        PlayMatch(OpenSchedule());
+        Assert.Equal(GameLogic.PlayerMatchResult.Defeat, Game.State.Match.LastMatchInfo.Result);
+        var window = AfterRewards();
+        Assert.Equal(TournamentPlayerStatus.Lose, Manager.CurrentPlayerStatus);
+        Assert.True(Manager.CooldownTime > Game.Parameters.WorldTourParameters.Options.CooldownMT * 60 - 60);
+        Assert.True(MatchCentreTests.Field<WorldTournamentRecomendedInfo>(window, "_recomendedInfo").gameObject.activeSelf);
+        Assert.Equal("pvp_tournament_skip_btn", StateButton(window));
+
+        window.OnStateBtnClick();
+        TestGame.RunFrames(2);
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow(PrefabNames.NotEnoughBoosters));
+        Game.WindowsManager.CloseWindows();
+
+        // With the boosters, the skip joins a new bracket of the same country at once.
+        MatchCentreTests.SetClub(2, c => c.ClubInfo.Boosters = 30);
+        Assert.Equal(TournamentPlayerStatus.Lose, Manager.CurrentPlayerStatus);
+        window = OpenSchedule();
+        window.OnStateBtnClick();
+        TestGame.Require(() => Manager.CurrentPlayerStatus == TournamentPlayerStatus.InGame, "the new bracket");
+        Assert.Equal("country_gb", Manager.CurrentCountryParam.alias);
+        Assert.True(Manager.CooldownTime < 0);
+        Assert.Equal("start", StateButton(window));
+        Assert.Equal(30 - Game.Parameters.WorldTourParameters.Options.SkipCooldownCost, BuildingTests.StoredClub().ClubInfo.Boosters);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>A new manager's club, its stadium open to the match centre, with setup's changes.</summary>
+    internal static void NewClub(string name, System.Action<selrizo.DetailedProfile> setup)
+    {
+        TestGame.Restart(newAccount: true);
+        TestGame.GenerateTeam(name);
+        MatchCentreTests.SetClub(3, setup);
+    }
+
+    /// <summary>The match centre's world tour card: its country's schedule.</summary>
+    static WorldTournamentScheduleWindow OpenSchedule()
+    {
+        var centre = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
+        MatchCentreTests.Field<WorldTourCard>(centre, "_worldTourCard").OnClick();
+        TestGame.Require(() => Schedule != null, "the world tour's schedule");
+        return Schedule;
+    }
+
+    /// <summary>The schedule's start button: the builder, and the match played through to its rewards.</summary>
+    static void PlayMatch(WorldTournamentScheduleWindow window)
+    {
+        window.OnStateBtnClick();
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow(PrefabNames.TeamBuilder) != null && !Game.Preloader.IsShowed, "the builder before the match");
+        Assert.Equal(GameLogic.MatchType.PvEWorldTour, Game.State.Match.Type);
+        PlayFromBuilder();
+        MatchScene.Rewards();
+    }
+
+    /// <summary>The rewards' button: Main, with the match centre and the schedule back.</summary>
+    static WorldTournamentScheduleWindow AfterRewards()
+    {
+        MatchScene.Rewards().RightButtonClick();
+        TestGame.Require(() => TestGame.InMain() && Schedule != null, "the schedule after the match");
+        return Schedule;
+    }
+
+    static string StateButton(Component window)
+    {
+        return MatchCentreTests.Field<SelravexUIText>(window, "_stateBtnText").Alias;
+    }
+
+    static WorldTournamentManager Manager
+    {
+        get { return Game.State.WorldTournamentManager; }
+    }
+
+    static WorldTournamentScheduleWindow Schedule
+    {
+        get { return Game.WindowsManager.GetActiveWindow<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow); }
+    }
+
+    /// <summary>The builder's start, each period shown and skipped, to the rewards.</summary>
+    internal static void PlayFromBuilder()
+    {
+        MatchScene.StartFromBuilder();
+        while (true)
+        {
+            MatchScene.PlayPeriod();
+            bool last = Game.State.Match.IsItLastTime;
+            MatchScene.Continue();
+            if (last)
+            {
+                return;
+            }
+            MatchScene.StartFromBuilder();
+        }
+    }
+
+    /// <summary>The club's squad at the level, every skill at the value.</summary>
+    internal static void Squad(selrizo.DetailedProfile club, int level, int skill)
+    {
+        foreach (var kicker in club.Kickers)
+        {
+            kicker.Level = level;
+            var skills = kicker.Skill;
+            skills.OneOnOne = skills.Reaction = skills.GkTechnical = skills.Positioning = skills.Shooting = skills.Passing = skills.Dribbling = skills.Tackling = skills.Athleticism = skill;
+        }
+    }
+
+    /// <summary>
+    /// The schedule windows as their prefabs hold them: one stage item for each stage of the largest
+    /// bracket, the state's timer in a box of its own, the world tour's medal turning on its image.
+    /// </summary>
+    internal static void WireSchedules()
+    {
+        var medal = Prefabs.Get<RawImage>(Prefabs.Get<WorldTournamentMedal>(Prefabs.Of<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow), "_medal"), "_image");
+        if (medal.GetComponent<ObjectRotation>() == null)
+        {
+            medal.gameObject.AddComponent<ObjectRotation>();
+        }
+        foreach (UIManager.Window window in new UIManager.Window[] { Prefabs.Of<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow), Prefabs.Of<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow) })
+        {
+            var timer = Prefabs.Get<SelravexUIText>(window, "_stateTimer");
+            if (timer.transform.parent == window.transform)
+            {
+                timer.transform.SetParent(Prefabs.Child<RectTransform>(window, "Timer"), false);
+            }
+            var stages = Prefabs.Get<List<TournamentStageItem>>(window, "_stageItems");
+            while (stages.Count < 4)
+            {
+                stages.Add(Prefabs.Child<TournamentStageItem>(window, "Stage" + stages.Count));
+            }
+        }
+    }
+}
