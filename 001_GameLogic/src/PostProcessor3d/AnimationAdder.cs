@@ -619,8 +619,8 @@ namespace PostProcessor3d
             UnitInfo3d unitPrev = PostProcessorUtils.GetUnitInfo(frames, frameNumber - 1, footballer);
 
             // Only the first frame of a wall gets a clip; the following IdleWall frames are
-            // covered by it.
-            if (unitPrev.State == InstantUnitState.IDLE_WALL)
+            // covered by it. A wall at the footballer's first frame starts there.
+            if (unitPrev != null && unitPrev.State == InstantUnitState.IDLE_WALL)
             {
                 return null;
             }

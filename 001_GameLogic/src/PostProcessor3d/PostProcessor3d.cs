@@ -173,8 +173,7 @@ namespace PostProcessor3d
         /// Per fade segment, each player's previous key point starts as a stop at the segment's
         /// first frame. Motion is filled between consecutive event animations, skipping any that
         /// start before the previous one ends, and then from the last animation up to the fade-in.
-        /// Only players present in the first frame have an entry, so a player who appears later in
-        /// the segment would miss the lookup.
+        /// A player who comes on later in the segment gets his motion from the next segment on.
         /// </summary>
         private void FindMovingSegmentsAndAddMotion(List<Frame3d> frames, List<FramesSegment> fadeInFadeOutSegments)
         {
@@ -190,6 +189,10 @@ namespace PostProcessor3d
                 {
                     foreach (KeyValuePair<Footballer, UnitInfo3d> pair in frames[frameNum].FootballersInfo)
                     {
+                        if (!prevKeyPoints.ContainsKey(pair.Key))
+                        {
+                            continue;
+                        }
                         Animation11x11 animation = pair.Value.GetAnimation();
                         if (animation != null && animation.StartPoint.TimeInFrames >= prevKeyPoints[pair.Key].TimeInFrames)
                         {
@@ -204,8 +207,9 @@ namespace PostProcessor3d
                 {
                     KeyPoint endPoint = PostProcessorUtils.CreateKeyPointBeforeFadeIn(frames, fadeInOutSeg.EndFrame, pair.Key);
                     
-                    // The tail is filled only when time remains after the last animation end.
-                    if (endPoint.TimeInFrames > prevKeyPoints[pair.Key].TimeInFrames)
+                    // The tail is filled only when time remains after the last animation end (none
+                    // for a player who came on during the segment).
+                    if (prevKeyPoints.ContainsKey(pair.Key) && endPoint.TimeInFrames > prevKeyPoints[pair.Key].TimeInFrames)
                     {
                         HandleMoving(frames, prevKeyPoints[pair.Key], endPoint, pair.Key);
                     }
