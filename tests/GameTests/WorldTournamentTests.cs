@@ -145,7 +145,7 @@ public class WorldTournamentTests
     /// <summary>The builder's start, each period shown and skipped, to the rewards.</summary>
     internal static void PlayFromBuilder()
     {
-        MatchScene.StartFromBuilder();
+        StartFromBuilder();
         while (true)
         {
             MatchScene.PlayPeriod();
@@ -155,8 +155,32 @@ public class WorldTournamentTests
             {
                 return;
             }
-            MatchScene.StartFromBuilder();
+            StartFromBuilder();
         }
+    }
+
+    /// <summary>
+    /// The builder's best line-up and its start button, as MatchScene presses them; a line-up that the
+    /// builder finds short of the best scheme's (a footballer hurt in the last match) is started as it
+    /// is, with the warning's continue button.
+    /// </summary>
+    static void StartFromBuilder()
+    {
+        var builder = Game.WindowsManager.GetActiveWindow<Builder.TeamBuilder>(PrefabNames.TeamBuilder);
+        var time = Game.State.Match.NextTimeNumber;
+        if (builder.BuilderType == Builder.BuilderType.BeforeMatch)
+        {
+            MatchScene.Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+        }
+        MatchScene.Click(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
+        var warning = Game.WindowsManager.GetActiveWindow<UIManager.PopupDialogWindow>(PrefabNames.PopupDialogWindow);
+        if (warning != null && warning.UiText.Alias == "non_optimal_composition")
+        {
+            // The button's click: the builder's listener, and the popup's own, as its prefab wires it.
+            warning.RightButton.onClick.Invoke();
+            warning.RightButtonClick();
+        }
+        TestGame.Require(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Scenes.Viewer && Game.State.Match.TimeRecords.Any(t => t.TimeNumber == time), "the generated " + time);
     }
 
     /// <summary>The club's squad at the level, every skill at the value.</summary>

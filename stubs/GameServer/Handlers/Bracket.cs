@@ -3,7 +3,7 @@
 // participants two by two in the order they came. A place still open has profile id 0, a score not played
 // is -1 (the penalty too, when no shootout decided the match); a played match moves its winner into the
 // match it feeds. The teams of the server (bots) that take places are kept with it; they play each other
-// at once, the stronger likelier to win.
+// at once, the stronger (by top 11, or by pro 11 in a bracket where pro decides) likelier to win.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,12 +15,16 @@ namespace GameServer.Handlers
     {
         static readonly Random _random = new Random();
 
-        public Bracket(int participants)
+        public Bracket(int participants, bool pro)
         {
+            Pro = pro;
             Schedule = new TournamentSchedule { Playoff = NewMatch(0, (int)Math.Round(Math.Log(participants, 2))) };
         }
 
         public TournamentSchedule Schedule { get; private set; }
+
+        /// <summary>True where the pro 11 decides a match, as in the PvP tournaments.</summary>
+        public bool Pro { get; private set; }
 
         /// <summary>The teams of the server in the bracket, by their ids.</summary>
         public Dictionary<long, Team> Bots { get; } = new Dictionary<long, Team>();
@@ -52,7 +56,7 @@ namespace GameServer.Handlers
         public void Add(Team bot)
         {
             Bots.Add(bot.ProfileId, bot);
-            Add(Managers.Participant(bot));
+            Add(Managers.Participant(bot, Pro));
         }
 
         public TournamentParticipant Participant(long profileId)
@@ -114,7 +118,7 @@ namespace GameServer.Handlers
         }
 
         /// <summary>
-        /// Plays a match between teams of these top 11: each side wins with the share of its strength,
+        /// Plays a match between teams of these powers: each side wins with the share of its strength,
         /// by one to three goals.
         /// </summary>
         public void Play(TournamentMatch match, int power1, int power2)

@@ -37,15 +37,16 @@ namespace GameServer.Handlers
             return Best11(squad).Sum(k => RarityBonus(k) + (k.Talent + 4) / 5);
         }
 
-        public static TournamentParticipant Participant(Profile profile)
+        /// <summary>The club in a bracket, its power the top 11, or the pro 11 where pro decides (the PvP tournaments).</summary>
+        public static TournamentParticipant Participant(Profile profile, bool pro)
         {
             var club = profile.Data.DetailedProfile;
-            return new TournamentParticipant { ProfileId = profile.Id, DisplayName = club.DisplayName, Tshirt = club.Tshirt, PowerPoints = Top11(club.Kickers) };
+            return new TournamentParticipant { ProfileId = profile.Id, DisplayName = club.DisplayName, Tshirt = club.Tshirt, PowerPoints = pro ? Pro11(club.Kickers) : Top11(club.Kickers) };
         }
 
-        public static TournamentParticipant Participant(Team team)
+        public static TournamentParticipant Participant(Team team, bool pro)
         {
-            return new TournamentParticipant { ProfileId = team.ProfileId, DisplayName = team.DisplayName, Tshirt = team.Tshirt, PowerPoints = Top11(team.Kickers) };
+            return new TournamentParticipant { ProfileId = team.ProfileId, DisplayName = team.DisplayName, Tshirt = team.Tshirt, PowerPoints = pro ? Pro11(team.Kickers) : Top11(team.Kickers) };
         }
 
         /// <summary>A team of the server of about this top 11: its footballers of the talent, at a level near a eleventh of it.</summary>

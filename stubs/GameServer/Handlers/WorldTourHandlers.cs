@@ -182,8 +182,8 @@ namespace GameServer.Handlers
         static Bracket NewBracket(Country country, Profile profile)
         {
             int talent = PvpHandlers.Pvp.For(profile.Data.DetailedProfile.PvpLeague.LeagueLevel).BaseTalent;
-            var bracket = new Bracket(country.Participants);
-            bracket.Add(Managers.Participant(profile));
+            var bracket = new Bracket(country.Participants, false);
+            bracket.Add(Managers.Participant(profile, false));
             for (int i = 1; i < country.Participants; i++)
             {
                 bracket.Add(Managers.Bot(country.Top11 + country.TeamTop11Summand[(i - 1) % country.TeamTop11Summand.Count], talent));
