@@ -62,6 +62,7 @@ public class MatchCentreTests
                 setup(c);
             }
         });
+        TestGame.Require(() => Game.State.WorldTournamentManager.CurrentTournamentParam != null, "the world tour pushed after the profile");
     }
 
     internal static T Field<T>(object owner, string name)

@@ -31,7 +31,7 @@ public class PvpTournamentTests
         {
             foreach (var kicker in c.Kickers)
             {
-                kicker.Talent = 99;
+                kicker.Talent = 15;
             }
         });
         var window = OpenSchedule(EightClubs);

@@ -1,7 +1,7 @@
 // The started program for the tests: the host's scenes, the game server stand-in on a free loopback port
 // and the client pointed at it through its balancer list (Resources/Settings/Balancers.json beside the
 // tests). The Unity stand-in's statics live as long as the test process, so the program starts once:
-// Start() brings it to the Main scene, logged in, with its tutorial done and a squad. A test that needs a
+// Start() brings it to the Main scene, logged in to a new club, with its tutorial done and a squad. A
 // fresh start goes through the game's own reinit path (Restart), a new account included.
 using System;
 using System.Diagnostics;
@@ -37,7 +37,10 @@ public static class TestGame
         get { return Game.Profile.Account.Login; }
     }
 
-    /// <summary>Starts the program once per test process; afterwards it is in Main, logged in, with a squad.</summary>
+    /// <summary>
+    /// Starts the program once per test process; afterwards it is in Main, logged in to a new club with a
+    /// squad.
+    /// </summary>
     public static void Start()
     {
         if (!_started)
@@ -50,9 +53,11 @@ public static class TestGame
             SceneManager.LoadScene(Scenes.First);
             Require(InMain, "the Main scene with a profile");
         }
-        if (!InMain())
+        else
         {
-            Restart();
+            // Each test begins with a club of its own, as the first one does: none of another test's
+            // squad, league, buildings or resources carries over.
+            Restart(newAccount: true);
         }
         if (Game.State.Team.PlayersCount == 0)
         {
