@@ -1,7 +1,7 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
-// this session, the day's quests and the promos on offer renewed, the club's world tour pushed after it. A
-// new account gets an empty club: no players, buildings or resources, every part of the profile present and
-// blank, in the country of its device (none), with one builder.
+// this session (with its match to restore, if any), the day's quests and the promos on offer renewed, the
+// club's world tour pushed after it. A new account gets an empty club: no players, buildings or resources,
+// every part of the profile present and blank, in the country of its device (none), with one builder.
 using System;
 using selrizo;
 
@@ -21,7 +21,8 @@ namespace GameServer.Handlers
             data.LoginNotifications = new LoginNotifications
             {
                 ServerTimestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),
-                PromoNotification = PromoHandlers.Offers(profile)
+                PromoNotification = PromoHandlers.Offers(profile),
+                PvpMatchIdToRestore = RestoreHandlers.MatchToRestore(profile)
             };
             WorldTourHandlers.PushSchedule(profile);
             return data;
