@@ -57,6 +57,12 @@ public class TeamBuilderTests
     [Fact]
     public void TheManagerPicksTheBest11SwapsInASubstituteSetsTacticsAndRolesAndSaves()
     {
+        // A club with no line-up saved yet.
+        PlayerProfileTests.Club(c =>
+        {
+            c.ClubInfo.Formation = new selrizo.Formation { Strategy = c.ClubInfo.Formation.Strategy, Roles = new selrizo.TeamRoles() };
+            c.ClubInfo.TeamBuilderFormation = c.ClubInfo.Formation.Clone();
+        });
         var builder = OpenBuilder();
         var formation = builder.CurrentFormation;
         var best = Prefabs.Get<WindowButton>(builder, "_btnFirst");
@@ -157,6 +163,50 @@ public class TeamBuilderTests
         TestGame.RunFrames(5);
         Assert.Equal(saved, TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation);
         builder.OnCloseButtonClick();
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void AtHalfTimeCancelUndoesTheChangesOfTheOpenTab()
+    {
+        // A league match to its half-time, where the match opens the builder.
+        MatchScene.Prepare();
+        MatchScene.InLeague(0, 0);
+        MatchScene.Choose(MatchScene.FindBots(), 0);
+        MatchScene.StartFromBuilder();
+        MatchScene.PlayPeriod();
+        MatchScene.Continue();
+        var builder = Prefabs.Listen(Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder));
+        Assert.Equal(BuilderType.HalfTime, builder.BuilderType);
+        var formation = builder.CurrentFormation;
+        var halfTime = builder.OriginFormation.FormationData.Clone();
+        var cancel = Prefabs.Get<WindowButton>(builder, "_btnFirst");
+        Assert.False(cancel.ButtonEnabled);
+
+        var substitute = Game.State.Team.TeamList.First(p => p.Position != Positions.GK && !formation.PlayersOnField.ContainsKey(p.PlayerId) && p.CanBeOnField(out _));
+        Drag(Prefabs.Get<TeamPanel>(builder, "_teamPanel").GetCell(substitute.PlayerId).gameObject, Avatars(builder).First(a => a.Player.Position != Positions.GK).gameObject);
+        Assert.True(formation.PlayersOnField.ContainsKey(substitute.PlayerId));
+        Assert.True(cancel.ButtonEnabled);
+        Click(cancel);
+        Assert.Equal(halfTime.PlayersOnField, formation.PlayersOnField);
+        Assert.Equal(11, Avatars(builder).Count);
+        Assert.False(cancel.ButtonEnabled);
+
+        // On the tactics tab it undoes the tactics.
+        SelectTab(builder, BuilderTabType.Tactics);
+        Prefabs.Get<BuilderTactics>(builder, "_tactics").OnPressingChange(!halfTime.Strategy.Pressing);
+        Assert.True(cancel.ButtonEnabled);
+        Click(cancel);
+        Assert.Equal(halfTime.Strategy, formation.Strategy);
+        Assert.False(cancel.ButtonEnabled);
+
+        // The match goes on with the half-time line-up.
+        MatchScene.StartFromBuilder();
+        Assert.Equal(halfTime.PlayersOnField, Game.State.Team.HalfTimeFormation.PlayersOnField);
+        MatchScene.PlayPeriod();
+        MatchScene.Continue();
+        MatchScene.Rewards().RightButtonClick();
+        TestGame.Require(TestGame.InMain, "Main after the match");
         Game.WindowsManager.CloseWindows();
     }
 }
