@@ -21,25 +21,13 @@ namespace GameServer.Handlers
     {
         public const string Schedule = "world_tournament_schedule";
 
-        public class Reward
-        {
-            public string Type { get; set; }
-            public int Amount { get; set; }
-        }
-
-        public class RoundPrize
-        {
-            public int Round { get; set; }
-            public List<Reward> Rewards { get; set; }
-        }
-
         public class Country
         {
             public int CountryID { get; set; }
             public int Top11 { get; set; }
             public List<int> TeamTop11Summand { get; set; }
             public int Participants { get; set; }
-            public List<RoundPrize> Rounds { get; set; }
+            public List<TournamentHandlers.RoundPrize> Rounds { get; set; }
         }
 
         public class Options
