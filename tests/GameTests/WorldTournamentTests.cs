@@ -101,7 +101,7 @@ public class WorldTournamentTests
     }
 
     /// <summary>The match centre's world tour card: its country's schedule.</summary>
-    static WorldTournamentScheduleWindow OpenSchedule()
+    internal static WorldTournamentScheduleWindow OpenSchedule()
     {
         var centre = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
         MatchCentreTests.Field<WorldTourCard>(centre, "_worldTourCard").OnClick();

@@ -107,7 +107,7 @@ namespace GameServer.Handlers
 
         static readonly ConditionalWeakTable<Profile, ClubState> _clubs = new ConditionalWeakTable<Profile, ClubState>();
         static readonly Dictionary<MatchType, Rules> _rules = new Dictionary<MatchType, Rules>();
-        static readonly Random _random = new Random();
+        static Random _random = new Random();
         static Table _table;
         static long _lastMatchId;
         static long _lastBotId;
@@ -134,6 +134,12 @@ namespace GameServer.Handlers
         public static PvpMatch MatchOf(Profile profile)
         {
             return _clubs.GetOrCreateValue(profile).Match;
+        }
+
+        /// <summary>For a test's own call: the bots and the periods' seeds drawn from here on repeat with the seed.</summary>
+        public static void Seed(int seed)
+        {
+            _random = new Random(seed);
         }
 
         /// <summary>A team of the server: a 4-4-2 of footballers of this talent and level, named and dressed at random.</summary>
