@@ -243,6 +243,22 @@ namespace GameServer.Handlers
             return Start(profile, request.MatchType, opponent, opponentElo);
         }
 
+        /// <summary>The club as a match's first (home) team: its squad and saved formation.</summary>
+        public static Team Home(Profile profile)
+        {
+            var detailed = profile.Data.DetailedProfile;
+            var home = new Team
+            {
+                ProfileId = profile.Id,
+                DisplayName = detailed.DisplayName,
+                CountryId = detailed.ClubInfo.CountryId,
+                Tshirt = detailed.Tshirt,
+                Formation = detailed.ClubInfo.Formation
+            };
+            home.Kickers.Add(detailed.Kickers);
+            return home;
+        }
+
         /// <summary>Sets a match of the club up against the opponent's team; the club is the first (home) team.</summary>
         public static PvPTimeOrder Start(Profile profile, MatchType type, Team opponent, int opponentElo)
         {
@@ -260,15 +276,7 @@ namespace GameServer.Handlers
             club.Offered.Clear();
             club.Bots.Clear();
 
-            var home = new Team
-            {
-                ProfileId = profile.Id,
-                DisplayName = detailed.DisplayName,
-                CountryId = detailed.ClubInfo.CountryId,
-                Tshirt = detailed.Tshirt,
-                Formation = detailed.ClubInfo.Formation
-            };
-            home.Kickers.Add(detailed.Kickers);
+            var home = Home(profile);
             return new PvPTimeOrder
             {
                 MatchId = club.Match.Id,

@@ -26,22 +26,12 @@ namespace GameServer.Handlers
             {
                 throw new CommandError(Server.BadRequest, "No match " + matchId.Value + " to restore");
             }
-            var detailed = profile.Data.DetailedProfile;
-            var home = new Team
-            {
-                ProfileId = profile.Id,
-                DisplayName = detailed.DisplayName,
-                CountryId = detailed.ClubInfo.CountryId,
-                Tshirt = detailed.Tshirt,
-                Formation = detailed.ClubInfo.Formation
-            };
-            home.Kickers.Add(detailed.Kickers);
             var restore = new MatchRestore
             {
                 MatchId = match.Id,
                 Type = match.Type,
                 StartViewTime = Club.Now + PvpHandlers.Pvp.TimeoutBeforeMatchStartInSec * 1000L,
-                FirstTeam = home,
+                FirstTeam = PvpHandlers.Home(profile),
                 SecondTeam = match.Opponent
             };
             restore.TimeStates.Add(new TimeState { PvpState = PvPState.LineUp, TimeSeed = match.Seed, SecondFormation = match.Opponent.Formation, OppenentSentRequest = true });
