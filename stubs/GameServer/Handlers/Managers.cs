@@ -11,11 +11,6 @@ namespace GameServer.Handlers
 {
     public static class Managers
     {
-        class Progress
-        {
-            public List<int> BonusForRarity { get; set; }
-        }
-
         /// <summary>The managers with a club (named, with players), in the order of their ids.</summary>
         public static IEnumerable<Profile> WithClubs(Server server)
         {
@@ -63,7 +58,7 @@ namespace GameServer.Handlers
 
         static int RarityBonus(Kicker kicker)
         {
-            var bonus = TourTables.Load<Progress>("playersProgress").BonusForRarity;
+            var bonus = SquadTables.Players.BonusForRarity;
             return bonus[Math.Min(kicker.Rarity, bonus.Count - 1)];
         }
     }

@@ -10,9 +10,7 @@
 // complete the two Facebook quests.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using Google.Protobuf;
 using Google.Protobuf.WellKnownTypes;
 using selrizo;
@@ -73,9 +71,9 @@ namespace GameServer.Handlers
             public List<ManagerLevel> Levels { get; set; }
         }
 
-        static readonly Lazy<List<QuestParam>> Table = new Lazy<List<QuestParam>>(() => Load<QuestsTable>("quests").Quests);
-        static readonly Lazy<List<ManagerPackReward>> PackRewards = new Lazy<List<ManagerPackReward>>(() => Load<PacksTable>("packs").ManagerPacks.Rewards);
-        static readonly Lazy<List<ManagerLevel>> Levels = new Lazy<List<ManagerLevel>>(() => Load<ManagerProgress>("managerProgress").Levels);
+        static readonly Lazy<List<QuestParam>> Table = new Lazy<List<QuestParam>>(() => Tables.Load<QuestsTable>("quests").Quests);
+        static readonly Lazy<List<ManagerPackReward>> PackRewards = new Lazy<List<ManagerPackReward>>(() => Tables.Load<PacksTable>("packs").ManagerPacks.Rewards);
+        static readonly Lazy<List<ManagerLevel>> Levels = new Lazy<List<ManagerLevel>>(() => Tables.Load<ManagerProgress>("managerProgress").Levels);
         static readonly Random Random = new Random();
 
         /// <summary>Gives a new club its quests, and the day's daily quests again once the day is over.</summary>
@@ -243,11 +241,6 @@ namespace GameServer.Handlers
         static long Draw(List<int> range)
         {
             return range.Count == 0 ? 0 : Random.Next(range[0], range[range.Count - 1] + 1);
-        }
-
-        static T Load<T>(string name)
-        {
-            return JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources/Parameters", name + ".json")));
         }
     }
 }

@@ -105,13 +105,20 @@ namespace GameServer.Handlers
             {
                 updates.ResourceUpdates.Add(price);
             }
-            Give(detailed.ClubInfo, updates, ResourceType.Money, reward.Money);
-            Give(detailed.ClubInfo, updates, ResourceType.Xp, reward.XP);
-            Give(detailed.ClubInfo, updates, ResourceType.ProPoints, reward.ProPoints);
-            Give(detailed.ClubInfo, updates, ResourceType.RareContract, reward.RareContract);
-            Give(detailed.ClubInfo, updates, ResourceType.UniqueContract, reward.UniqueContract);
-            Give(detailed.ClubInfo, updates, ResourceType.LegendaryContract, reward.LegendaryContract);
+            Give(detailed.ClubInfo, updates, reward);
             return new ShopPack { Id = pack.Id, ResourceUpdates = updates, Kicker = NewKicker(detailed, Random.Next(pack.MinRarity, pack.MaxRarity + 1)) };
+        }
+
+        /// <summary>Gives each resource of a reward row, an amount drawn from its range.</summary>
+        internal static void Give(ClubInfo club, ResourceUpdateList updates, Tables.Reward reward)
+        {
+            Give(club, updates, ResourceType.Money, reward.Money);
+            Give(club, updates, ResourceType.Xp, reward.XP);
+            Give(club, updates, ResourceType.ProPoints, reward.ProPoints);
+            Give(club, updates, ResourceType.RareContract, reward.RareContract);
+            Give(club, updates, ResourceType.UniqueContract, reward.UniqueContract);
+            Give(club, updates, ResourceType.LegendaryContract, reward.LegendaryContract);
+            Give(club, updates, ResourceType.Boosters, reward.Boosters);
         }
 
         /// <summary>Gives an amount drawn from the range [from, to] of a reward row; an empty range or a zero gives nothing.</summary>

@@ -62,13 +62,7 @@ namespace GameServer.Handlers
             var club = detailed.ClubInfo;
             var result = new SponsorPackCollectResult { ResourceUpdates = new ResourceUpdateList() };
             var updates = result.ResourceUpdates;
-            ShopHandlers.Give(club, updates, ResourceType.Money, reward.Money);
-            ShopHandlers.Give(club, updates, ResourceType.Xp, reward.XP);
-            ShopHandlers.Give(club, updates, ResourceType.ProPoints, reward.ProPoints);
-            ShopHandlers.Give(club, updates, ResourceType.RareContract, reward.RareContract);
-            ShopHandlers.Give(club, updates, ResourceType.UniqueContract, reward.UniqueContract);
-            ShopHandlers.Give(club, updates, ResourceType.LegendaryContract, reward.LegendaryContract);
-            ShopHandlers.Give(club, updates, ResourceType.Boosters, reward.Boosters);
+            ShopHandlers.Give(club, updates, reward);
             if (cost > 0)
             {
                 var price = Club.Add(club, ResourceType.Boosters, -cost);

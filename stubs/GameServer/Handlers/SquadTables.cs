@@ -1,25 +1,17 @@
 // Game server stand-in: the client's tables that the squad's and the transfer market's rules read
 // (Resources/Parameters/<name>.json beside the program: players' progress, master classes, medkits,
-// buildings' bonuses, global parameters, players' generation), read once each, and the rules that the
-// client computes from them too (a player's level with its bonuses, a level's training, the master
-// classes' prices and times). Only the fields the handlers use are read.
+// buildings' bonuses, global parameters, players' generation), read through Tables.Load, and the rules
+// that the client computes from them too (a player's level with its bonuses, a level's training, the
+// master classes' prices and times). Only the fields the handlers use are read.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
-using System.Text.Json.Serialization;
 using selrizo;
 
 namespace GameServer.Handlers
 {
     public static class SquadTables
     {
-        const string Folder = "Resources/Parameters";
-
-        static readonly Dictionary<string, object> _loaded = new Dictionary<string, object>();
-        static readonly JsonSerializerOptions Options = new JsonSerializerOptions { Converters = { new JsonStringEnumConverter() } };
-
         public class Threshold
         {
             public int Level { get; set; }
@@ -196,34 +188,11 @@ namespace GameServer.Handlers
             public int Value { get; set; }
         }
 
-        public class BuildingLevel
-        {
-            public int Level { get; set; }
-            public List<Bonus> BuildingBonuses { get; set; }
-        }
-
-        public class Building
-        {
-            public int Id { get; set; }
-            public List<BuildingLevel> Upgrades { get; set; }
-        }
-
-        class BuildingsTable
-        {
-            public List<Building> Buildings { get; set; }
-        }
-
         public class GlobalParameters
         {
             public List<int> NickRenamePrices { get; set; }
             public int MinCountKickers { get; set; }
-        }
-
-        public class GenerationOptions
-        {
-            public List<int> LeagueMinTalents { get; set; }
-            public List<int> LeagueMaxTalents { get; set; }
-            public int PlayersTransferLimit { get; set; }
+            public int FreeCooldownSeconds { get; set; }
         }
 
         public class PlayersTemplate
@@ -233,34 +202,34 @@ namespace GameServer.Handlers
 
         public class PlayersGeneration
         {
-            public GenerationOptions Options { get; set; }
+            public Tables.GenerationOptions Options { get; set; }
             public List<PlayersTemplate> PlayersTemplates { get; set; }
         }
 
         public static PlayersProgress Players
         {
-            get { return Load<PlayersProgress>("playersProgress"); }
+            get { return Tables.Load<PlayersProgress>("playersProgress"); }
         }
 
         public static MasterClasses MasterClass
         {
-            get { return Load<MasterClasses>("masterClass"); }
+            get { return Tables.Load<MasterClasses>("masterClass"); }
         }
 
         public static GlobalParameters Global
         {
-            get { return Load<GlobalParameters>("globalParameters"); }
+            get { return Tables.Load<GlobalParameters>("globalParameters"); }
         }
 
         public static PlayersGeneration Generation
         {
-            get { return Load<PlayersGeneration>("playersGeneration"); }
+            get { return Tables.Load<PlayersGeneration>("playersGeneration"); }
         }
 
         /// <summary>The bonus of that type that the club's buildings give at their levels; 0 without.</summary>
         public static int BuildingBonus(DetailedProfile detailed, string type)
         {
-            foreach (var building in Load<BuildingsTable>("buildings").Buildings)
+            foreach (var building in Tables.Buildings)
             {
                 var stored = detailed.Buildings.FirstOrDefault(b => b.Id == building.Id);
                 var level = building.Upgrades.FirstOrDefault(u => u.Level == (stored == null ? 0 : stored.Level));
@@ -335,22 +304,8 @@ namespace GameServer.Handlers
 
         public static float MedkitCoefficient(int level)
         {
-            var medkits = Load<Medkits>("medkit").Medkit;
+            var medkits = Tables.Load<Medkits>("medkit").Medkit;
             return medkits[Math.Min(level - 1, medkits.Count - 1)].MedkitCoef;
-        }
-
-        static T Load<T>(string name)
-        {
-            lock (_loaded)
-            {
-                object table;
-                if (!_loaded.TryGetValue(name, out table))
-                {
-                    table = JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, Folder, name + ".json")), Options);
-                    _loaded.Add(name, table);
-                }
-                return (T)table;
-            }
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace GameServer.Handlers
 {
@@ -14,6 +15,7 @@ namespace GameServer.Handlers
         const string Folder = "Resources/Parameters";
 
         static readonly Dictionary<string, object> _loaded = new Dictionary<string, object>();
+        static readonly JsonSerializerOptions Options = new JsonSerializerOptions { Converters = { new JsonStringEnumConverter() } };
 
         public class IdLevel
         {
@@ -36,6 +38,7 @@ namespace GameServer.Handlers
             public AllowedUpgrades AllowedUpgrades { get; set; } = new AllowedUpgrades();
             public int CapacityBonus { get; set; }
             public int GrowthBonus { get; set; }
+            public List<SquadTables.Bonus> BuildingBonuses { get; set; }
         }
 
         public class Building
@@ -134,27 +137,6 @@ namespace GameServer.Handlers
             public int PlayersTransferLimit { get; set; }
         }
 
-        public class Rarity
-        {
-            public int Id { get; set; }
-            public string Resource { get; set; }
-        }
-
-        class PlayersGeneration
-        {
-            public GenerationOptions Options { get; set; }
-        }
-
-        class Progress
-        {
-            public List<Rarity> RarePlayers { get; set; }
-        }
-
-        class PlayersProgress
-        {
-            public Progress Progress { get; set; }
-        }
-
         class BuildingsTable
         {
             public List<Building> Buildings { get; set; }
@@ -168,11 +150,6 @@ namespace GameServer.Handlers
         class ResourcePacksTable
         {
             public List<ResourcePack> ResourcePacks { get; set; }
-        }
-
-        class GlobalParameters
-        {
-            public int FreeCooldownSeconds { get; set; }
         }
 
         public static List<Building> Buildings
@@ -202,29 +179,31 @@ namespace GameServer.Handlers
 
         public static GenerationOptions Generation
         {
-            get { return Load<PlayersGeneration>("playersGeneration").Options; }
+            get { return SquadTables.Generation.Options; }
         }
 
         /// <summary>The players' rarities and the contracts that sign a player of each.</summary>
-        public static List<Rarity> Rarities
+        public static List<SquadTables.Rarity> Rarities
         {
-            get { return Load<PlayersProgress>("playersProgress").Progress.RarePlayers; }
+            get { return SquadTables.Players.Progress.RarePlayers; }
         }
 
         public static int FreeCooldownSeconds
         {
-            get { return Load<GlobalParameters>("globalParameters").FreeCooldownSeconds; }
+            get { return SquadTables.Global.FreeCooldownSeconds; }
         }
 
-        static T Load<T>(string name)
+        /// <summary>The table of that name read into the reader class, once for each pair.</summary>
+        internal static T Load<T>(string name)
         {
             lock (_loaded)
             {
                 object table;
-                if (!_loaded.TryGetValue(name, out table))
+                string key = name + " " + typeof(T).FullName;
+                if (!_loaded.TryGetValue(key, out table))
                 {
-                    table = JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, Folder, name + ".json")));
-                    _loaded.Add(name, table);
+                    table = JsonSerializer.Deserialize<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, Folder, name + ".json")), Options);
+                    _loaded.Add(key, table);
                 }
                 return (T)table;
             }

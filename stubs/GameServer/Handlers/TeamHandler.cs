@@ -4,18 +4,13 @@
 // beside the program, the client's own table) and the rarity of one of its player templates. The squad
 // replaces the club's players.
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using selrizo;
 
 namespace GameServer.Handlers
 {
     public static class TeamHandler
     {
-        const string GenerationTable = "Resources/Parameters/playersGeneration.json";
-
         static readonly Position[] SquadPositions =
         {
             Position.Gk, Position.Ld, Position.Cd, Position.Cd, Position.Rd, Position.Lm, Position.Cm, Position.Cm,
@@ -25,27 +20,10 @@ namespace GameServer.Handlers
         static readonly string[] FirstNames = { "Alex", "Ben", "Carlos", "David", "Emil", "Felix", "Hugo", "Ivan", "Jonas", "Karl", "Luca", "Marco" };
         static readonly string[] LastNames = { "Adler", "Berg", "Costa", "Dahl", "Evans", "Fischer", "Gomez", "Hansen", "Iverson", "Jensen", "Keller", "Lund" };
 
-        class GenerationOptions
-        {
-            public List<int> LeagueMinTalents { get; set; }
-            public List<int> LeagueMaxTalents { get; set; }
-        }
-
-        class PlayersTemplate
-        {
-            public int Rarity { get; set; }
-        }
-
-        class PlayersGeneration
-        {
-            public GenerationOptions Options { get; set; }
-            public List<PlayersTemplate> PlayersTemplates { get; set; }
-        }
-
         [Command("generate_team")]
         static InitialTeam GenerateTeam(GenerateTeamRequest request, Profile profile)
         {
-            var table = JsonSerializer.Deserialize<PlayersGeneration>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, GenerationTable)));
+            var table = SquadTables.Generation;
             var random = new Random();
             var detailed = profile.Data.DetailedProfile;
             detailed.DisplayName = request.DisplayName;

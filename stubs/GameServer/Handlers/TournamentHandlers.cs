@@ -121,7 +121,7 @@ namespace GameServer.Handlers
 
         static Table Tours
         {
-            get { return TourTables.Load<Table>("pvp_tournaments"); }
+            get { return Tables.Load<Table>("pvp_tournaments"); }
         }
 
         [Command("pvp_tournaments_join")]
@@ -141,7 +141,7 @@ namespace GameServer.Handlers
             Cup cup;
             if (!_entries.TryGetValue(profile, out cup))
             {
-                var ev = TourTables.Load<Events>("tournamentsEvents").PvpTournamentsEvents.FirstOrDefault(e => e.EventId == eventId);
+                var ev = Tables.Load<Events>("tournamentsEvents").PvpTournamentsEvents.FirstOrDefault(e => e.EventId == eventId);
                 if (ev == null || !ev.Active(Club.Now))
                 {
                     throw new CommandError((int)RejectedReason.NotExistedTournament, "No tournament of event " + eventId);

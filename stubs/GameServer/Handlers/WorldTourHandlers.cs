@@ -60,7 +60,7 @@ namespace GameServer.Handlers
 
         static Table Tours
         {
-            get { return TourTables.Load<Table>("WorldTour"); }
+            get { return Tables.Load<Table>("WorldTour"); }
         }
 
         /// <summary>Sends the club's world tour to its client; get_profile does so for each login.</summary>
