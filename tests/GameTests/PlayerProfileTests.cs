@@ -364,7 +364,7 @@ public class PlayerProfileTests
         {
             while (c.Kickers.Count > 15)
             {
-                c.Kickers.Remove(c.Kickers.Last(k => k.Position != selrizo.Position.Gk && !keepers.Contains(k)));
+                c.Kickers.Remove(c.Kickers.Last(k => k.Position != selrizo.Position.Gk));
             }
             c.ClubInfo.Formation = new selrizo.Formation { Strategy = new Strategy(), Roles = new TeamRoles() };
             c.ClubInfo.TeamBuilderFormation = c.ClubInfo.Formation.Clone();
@@ -375,6 +375,5 @@ public class PlayerProfileTests
         TestGame.RunFrames(5);
         Assert.Equal(15, Stored.Kickers.Count);
         Game.WindowsManager.CloseWindows();
-        Club(c => keepers.ForEach(k => k.Position = selrizo.Position.Gk));
     }
 }

@@ -57,12 +57,6 @@ public class TeamBuilderTests
     [Fact]
     public void TheManagerPicksTheBest11SwapsInASubstituteSetsTacticsAndRolesAndSaves()
     {
-        // A club with no line-up saved yet.
-        PlayerProfileTests.Club(c =>
-        {
-            c.ClubInfo.Formation = new selrizo.Formation { Strategy = c.ClubInfo.Formation.Strategy, Roles = new selrizo.TeamRoles() };
-            c.ClubInfo.TeamBuilderFormation = c.ClubInfo.Formation.Clone();
-        });
         var builder = OpenBuilder();
         var formation = builder.CurrentFormation;
         var best = Prefabs.Get<WindowButton>(builder, "_btnFirst");

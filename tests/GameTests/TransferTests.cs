@@ -101,7 +101,6 @@ public class TransferTests
         Game.WindowsManager.CloseWindows();
 
         // A squad at the transfer limit has no room, whatever the club can pay.
-        int own = Stored.Kickers.Count;
         PlayerProfileTests.Club(c =>
         {
             c.ClubInfo.Money = 1000000;
@@ -124,12 +123,5 @@ public class TransferTests
         Assert.Equal(squad, Stored.Kickers.Count);
         Assert.Equal(3, Stored.Transfer.Kickers.Count);
         Game.WindowsManager.CloseWindows();
-        PlayerProfileTests.Club(c =>
-        {
-            while (c.Kickers.Count > own)
-            {
-                c.Kickers.RemoveAt(own);
-            }
-        });
     }
 }
