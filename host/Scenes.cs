@@ -3,11 +3,15 @@
 // together, as a scene's are when it loads; serialized fields that a scene would set are written
 // through JsonUtility.FromJsonOverwrite, references to assets set as the scene holds them, the rest the
 // prefab stand-in fills with placeholders.
+using System.Collections.Generic;
 using GameLogic;
+using Selravex.UI;
 using ServerConnection;
 using Tooltips;
 using Tutorial;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -21,6 +25,9 @@ public static class Scenes
 
     public static void Register()
     {
+        // What the prefabs that the scenes' parts load hold, as the editor saved them.
+        Prefabs.Register();
+
         EngineLoop.RegisterScene(First, () =>
         {
             var game = Root("Game");
@@ -53,6 +60,14 @@ public static class Scenes
             Child<LoginController>("Login", canvas);
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
+
+            // The testers' panel, kept from here on: the profile's permissions show it or destroy it.
+            var cheats = Root("CheatPanel");
+            cheats.AddComponent<DontDestroyOnLoad>();
+            var cheatPanel = cheats.AddComponent<CheatPanel>();
+            Prefabs.Click(Child<SelravexUIButton>("AddResources", cheats), cheatPanel.OnAddResourcesClick);
+            Prefabs.Click(Child<SelravexUIButton>("ResetProfile", cheats), cheatPanel.OnResetProfileClick);
+            cheats.SetActive(true);
         });
 
         EngineLoop.RegisterScene(UnloadAllResources, () =>
@@ -76,15 +91,54 @@ public static class Scenes
             var canvas = Root("Canvas");
             Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
             var hud = Child<MainHUD>("MainHUD", canvas);
-            // The HUD's banners: the gift banner's script on its object, the promo banner's particle palettes.
-            Field<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
+            // The HUD's controls: the menu button, the club's name, each resource's counter and the shop.
+            Prefabs.Click(Field<Animator>(hud, "_menuButtonAnimator"), hud.OnMainMenuClick);
+            Prefabs.Click(Field<SelravexUIText>(hud, "_teamNameText"), hud.OnTeamInfoClick);
+            Prefabs.Click(Field<MainHUDResource>(hud, "_moneyRes"), hud.OnMoneyClick);
+            Prefabs.Click(Field<MainHUDResource>(hud, "_expRes"), hud.OnExpClick);
+            Prefabs.Click(Field<MainHUDResource>(hud, "_proPointsRes"), hud.OnProClick);
+            Prefabs.Click(Field<MainHUDResource>(hud, "_boostersRes"), hud.OnBoosterClick);
+            Prefabs.Click(Child<SelravexUIButton>("ShopButton", hud.gameObject), hud.OnShopClick);
+            // The HUD's banners: the beta test's and the gift's scripts on their objects, each opening
+            // its window; the promo banner's particle palettes.
+            var betaTestBanner = Field<GameObject>(hud, "_betaTestBanner").AddComponent<BetaTestBanner>();
+            Prefabs.Click(betaTestBanner, betaTestBanner.OnBannerClick);
+            var giftBanner = Field<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
+            Prefabs.Click(giftBanner, giftBanner.OnBannerClick);
             var promoBanner = Field<Promo.PromoBanner>(hud, "_promoBanner");
+            Prefabs.Click(promoBanner, promoBanner.OnBannerClick);
             var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
             Assign(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
             Assign(promoBanner, "_raysMinColor", specialOfferColors);
-            Child<MainMenu>("MainMenu", canvas);
-            Child<MainBottomMenu>("MainBottomMenu", canvas);
+
+            // The main menu that the HUD's menu button opens: a button for each of its windows, named
+            // as OnButtonClick tells them apart.
+            var mainMenu = Child<MainMenu>("MainMenu", canvas);
+            Assign(hud, "_mainMenu", mainMenu);
+            var menuButtons = new List<SelravexUIButton>();
+            foreach (string name in new[] { "MenuProfile", "MenuSettings", "MenuSupport", "MenuWiki", "MenuRating" })
+            {
+                var button = Child<SelravexUIButton>(name, mainMenu.gameObject);
+                UnityEventTools.AddObjectPersistentListener(button.onClick, mainMenu.OnButtonClick, button.gameObject);
+                menuButtons.Add(button);
+            }
+            Assign(mainMenu, "_buttons", menuButtons.ToArray());
+
+            // The bottom menu: the bar's toggles in one group, each window button with its window; the
+            // tournaments button of its own kind, which opens the schedule during a PvP tournament.
+            var bottomMenu = Child<MainBottomMenu>("MainBottomMenu", canvas);
+            Assign(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
+            var bottomGroup = bottomMenu.gameObject.AddComponent<ToggleGroup>();
+            Field<MainBottomMenuButton>(bottomMenu, "_homeButton").Toggle.group = bottomGroup;
+            foreach (var (field, window) in new[] { ("_teamButton", PrefabNames.TeamWindow), ("_transferButton", PrefabNames.TransferWindow), ("_tasksButton", PrefabNames.QuestsWindow), ("_tournamentsButton", PrefabNames.MatchCentre), ("_playMatchButton", PrefabNames.PvpLeagueWindow) })
+            {
+                var button = Field<MainBottomMenuWindowButton>(bottomMenu, field);
+                JsonUtility.FromJsonOverwrite("{\"_windowName\":" + (int)window + "}", button);
+                button.Toggle.group = bottomGroup;
+            }
             Child<TapundelSpawner>("Tapundels", canvas);
+            // The manager's level-up window is queued by its handler.
+            Child<ManagerLevelUpHandler>("ManagerLevelUp", canvas);
             canvas.AddComponent<CanvasHolder>().SaveStack = true;
 
             world.SetActive(true);
@@ -106,6 +160,9 @@ public static class Scenes
             var matchUi = Child<MatchUiController>("MatchUI", canvas);
             Assign(viewer, "_uiController", matchUi);
             Field<GameObject>(Field<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+            // The tournaments' quick messages: the loudspeaker's toggle opens its panel.
+            var loudspeaker = Field<GameObject>(matchUi, "_loudspeaker").AddComponent<LoudspeakerController>();
+            UnityEventTools.AddPersistentListener(Field<SelravexUIToggle>(loudspeaker, "_toggle").onValueChanged, loudspeaker.OnLoudspeakerClick);
             // The 2D and the 3D view each look through a camera.
             Field<CameraManager>(viewer, "_camera2d").gameObject.AddComponent<Camera>();
             Field<CameraManager>(viewer, "_camera3d").gameObject.AddComponent<Camera>();
@@ -138,10 +195,10 @@ public static class Scenes
         return (T)FieldInfo(part, name).GetValue(part);
     }
 
-    /// <summary>Sets a part's reference to an asset, as the scene does.</summary>
-    static void Assign(Component part, string name, Object asset)
+    /// <summary>Sets a part's reference to an asset or to another part, as the scene does.</summary>
+    static void Assign(Component part, string name, object value)
     {
-        FieldInfo(part, name).SetValue(part, asset);
+        FieldInfo(part, name).SetValue(part, value);
     }
 
     static System.Reflection.FieldInfo FieldInfo(Component part, string name)

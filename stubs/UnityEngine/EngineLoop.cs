@@ -27,6 +27,7 @@ namespace UnityEngine
         static readonly List<Action> _frameHooks = new List<Action>();
         internal static readonly Dictionary<string, Action> SceneSetups = new Dictionary<string, Action>();
         internal static readonly List<string> SceneOrder = new List<string>();
+        static readonly Dictionary<string, Action<GameObject>> _prefabSetups = new Dictionary<string, Action<GameObject>>();
 
         /// <summary>Seconds that one frame lasts (Time.deltaTime at timeScale 1).</summary>
         public static float FrameTime = 1f / 30f;
@@ -38,6 +39,21 @@ namespace UnityEngine
         {
             if (!SceneSetups.ContainsKey(sceneName)) SceneOrder.Add(sceneName);
             SceneSetups[sceneName] = setup;
+        }
+
+        /// <summary>
+        /// What the prefab at the Resources path holds beyond its blank form (its parts, inspector values
+        /// and saved listeners): set on the prefab asset once, when it loads, so every instance copies it.
+        /// </summary>
+        public static void RegisterPrefab(string path, Action<GameObject> setup)
+        {
+            _prefabSetups[path] = setup;
+        }
+
+        internal static void SetUpPrefab(string path, GameObject prefab)
+        {
+            Action<GameObject> setup;
+            if (_prefabSetups.TryGetValue(path, out setup)) setup(prefab);
         }
 
         internal static void Register(MonoBehaviour mb)

@@ -1,7 +1,8 @@
 // Unity stand-in: Resources.Load reads Resources/<path>.<ext> beside the running program. A TextAsset
 // comes from a text or binary file, a ScriptableObject from <path>.json through JsonUtility's rules.
 // Art has no files: a prefab (GameObject, or a component asked for on it) is a blank asset
-// GameObject outside the scene, one per path; a sprite, texture, material, audio clip, font,
+// GameObject outside the scene, one per path, holding what the program registered for that path
+// (EngineLoop.RegisterPrefab); a sprite, texture, material, audio clip, font,
 // animation clip or controller is a blank placeholder of that kind.
 using System;
 using System.Collections.Generic;
@@ -52,8 +53,10 @@ namespace UnityEngine
             if (!IsPrefab(type)) return NewPlaceholder(Path.GetFileName(path), type);
             Object loaded;
             string prefabKey = typeof(GameObject).FullName + ":" + path;
-            var prefab = _loaded.TryGetValue(prefabKey, out loaded) && loaded ? (GameObject)loaded : (GameObject)NewPlaceholder(Path.GetFileName(path), typeof(GameObject));
+            if (_loaded.TryGetValue(prefabKey, out loaded) && loaded) return PrefabPart((GameObject)loaded, type);
+            var prefab = (GameObject)NewPlaceholder(Path.GetFileName(path), typeof(GameObject));
             _loaded[prefabKey] = prefab;
+            EngineLoop.SetUpPrefab(path, prefab);
             return PrefabPart(prefab, type);
         }
 

@@ -158,7 +158,6 @@ static class MatchScene
 
     public static void Prepare()
     {
-        Prefabs.TeamBuilder();
         if (_prepared)
         {
             return;

@@ -11,9 +11,6 @@ public class PlayerProfileTests
     public PlayerProfileTests()
     {
         TestGame.Start();
-        Prefabs.TeamWindow();
-        Prefabs.PlayerProfile();
-        Prefabs.SkipPopup();
     }
 
     static DetailedProfile Stored
@@ -51,7 +48,7 @@ public class PlayerProfileTests
         var team = TestGame.Open<TeamWindow>(PrefabNames.TeamWindow);
         var cell = Prefabs.Get<TeamPanel>(team, "_teamPanel").GetPlayerCellById(player.PlayerId);
         TeamBuilderTests.Click(cell);
-        return Prefabs.Listen(Game.WindowsManager.GetActiveWindow<TeamPlayerProfileWindow>(PrefabNames.PlayerProfileWindow));
+        return Game.WindowsManager.GetActiveWindow<TeamPlayerProfileWindow>(PrefabNames.PlayerProfileWindow);
     }
 
     static Player FieldPlayer()
@@ -163,7 +160,6 @@ public class PlayerProfileTests
     [Fact]
     public void APerkMasterClassOffersPerksAndTheChosenOneIsLearnt()
     {
-        Prefabs.ChoosePerkWindow();
         var profile = MasterClassTab(out var player);
         int perks = player.PerksCount;
 

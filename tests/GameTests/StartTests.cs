@@ -40,17 +40,16 @@ public class StartTests
     [Fact]
     public void AnEmptyTeamNameIsRefused()
     {
-        string name = Game.State.Team.Name;
-        int players = Game.State.Team.PlayersCount;
-        var window = TestGame.Open<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
+        TestGame.Restart(newAccount: true);
+        var window = Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
         window.GetComponentInChildren<SelravexUIInput>(true).text = "  ";
 
-        window.OnSaveClick();
+        TestGame.Tap(window, "OnSaveClick");
         TestGame.RunFrames(10);
 
         Assert.Equal("command_name_empty", TestGame.Popup.UiText.Alias);
-        Assert.Equal(name, Game.State.Team.Name);
-        Assert.Equal(players, Game.State.Team.PlayersCount);
+        Assert.Equal(0, Game.State.Team.PlayersCount);
+        Assert.Equal(0, TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.Kickers.Count);
         Game.WindowsManager.CloseWindows();
     }
 

@@ -11,8 +11,6 @@ public class TeamBuilderTests
     public TeamBuilderTests()
     {
         TestGame.Start();
-        Prefabs.TeamWindow();
-        Prefabs.TeamBuilder();
     }
 
     /// <summary>The builder as the team window's formation button opens it.</summary>
@@ -21,7 +19,7 @@ public class TeamBuilderTests
         var team = TestGame.Open<TeamWindow>(PrefabNames.TeamWindow);
         team.OnFormationClick();
         TestGame.RunFrames(1);
-        return Prefabs.Listen(Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder));
+        return Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
     }
 
     /// <summary>A tap on a button or toggle, and a frame for what follows.</summary>
@@ -170,7 +168,7 @@ public class TeamBuilderTests
         MatchScene.StartFromBuilder();
         MatchScene.PlayPeriod();
         MatchScene.Continue();
-        var builder = Prefabs.Listen(Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder));
+        var builder = Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
         Assert.Equal(BuilderType.HalfTime, builder.BuilderType);
         var formation = builder.CurrentFormation;
         var halfTime = builder.OriginFormation.FormationData.Clone();

@@ -7,12 +7,16 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using GameServer;
 using Google.Protobuf;
 using Newtonsoft.Json.Linq;
 using UIManager;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using Object = UnityEngine.Object;
 
 public static class TestGame
 {
@@ -114,6 +118,62 @@ public static class TestGame
         return window;
     }
 
+    /// <summary>A tap on a control (a button, a toggle, a bottom menu button), and a frame for what follows.</summary>
+    public static void Tap(Component control)
+    {
+        ExecuteEvents.Execute(control.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        RunFrames(1);
+    }
+
+    /// <summary>A tap on the control under the part whose saved listener calls the method.</summary>
+    public static void Tap(Component part, string method)
+    {
+        Tap(Control(part, method));
+    }
+
+    /// <summary>A tap on the control of the active scene whose saved listener calls the method.</summary>
+    public static void Tap(string method)
+    {
+        Tap(SceneManager.GetActiveScene().GetRootGameObjects().Select(root => Control(root.transform, method, required: false)).First(c => c != null));
+    }
+
+    /// <summary>The control under the part (or the part itself) whose saved listener calls the method.</summary>
+    public static Component Control(Component part, string method, bool required = true)
+    {
+        foreach (Component component in part.GetComponentsInChildren<Component>(true))
+        {
+            for (Type type = component.GetType(); type != null && type != typeof(Component); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    var saved = field.GetValue(component) as UnityEventBase;
+                    if (saved != null && Enumerable.Range(0, saved.GetPersistentEventCount()).Any(i => saved.GetPersistentMethodName(i) == method))
+                    {
+                        return component;
+                    }
+                }
+            }
+        }
+        if (required)
+        {
+            throw new InvalidOperationException("No control under " + part.name + " calls " + method + ".");
+        }
+        return null;
+    }
+
+    /// <summary>A tap on the bottom menu's button of the window.</summary>
+    public static void TapBottomMenu(PrefabNames window)
+    {
+        Tap(Object.FindObjectsOfType<MainBottomMenuWindowButton>().First(b => b.WindowName == window));
+    }
+
+    /// <summary>Opens the main menu by the HUD's menu button and taps its button of that name.</summary>
+    public static void TapMainMenu(string button)
+    {
+        Tap("OnMainMenuClick");
+        Tap(Object.FindObjectOfType<MainMenu>().GetComponentsInChildren<SelravexUIButton>(true).First(b => b.name == button));
+    }
+
     /// <summary>The popup on top, if any.</summary>
     public static PopupInfoWindow Popup
     {
@@ -156,13 +216,12 @@ public static class TestGame
         }
     }
 
-    /// <summary>Names the club in GenerateTeamWindow, as a new manager does, and waits for the squad.</summary>
+    /// <summary>Names the club in the GenerateTeamWindow that Main opens for a new club, as a new manager does, and waits for the squad.</summary>
     public static void GenerateTeam(string name)
     {
-        var window = Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow)
-                     ?? Open<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
+        var window = Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
         window.GetComponentInChildren<Selravex.UI.SelravexUIInput>(true).text = name;
-        window.OnSaveClick();
+        Tap(window, "OnSaveClick");
         Require(() => Game.State.Team.PlayersCount > 0 && !Game.Preloader.IsShowed, "the generated squad");
     }
 

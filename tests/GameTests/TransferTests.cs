@@ -10,7 +10,6 @@ public class TransferTests
     public TransferTests()
     {
         TestGame.Start();
-        Prefabs.TransferWindow();
     }
 
     static DetailedProfile Stored
