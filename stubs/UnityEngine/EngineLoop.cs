@@ -47,7 +47,8 @@ namespace UnityEngine
         /// </summary>
         public static void RegisterPrefab(string path, Action<GameObject> setup)
         {
-            _prefabSetups[path] = setup;
+            if (_prefabSetups.ContainsKey(path)) throw new ArgumentException("The prefab " + path + " is registered already.", nameof(path));
+            _prefabSetups.Add(path, setup);
         }
 
         internal static void SetUpPrefab(string path, GameObject prefab)
