@@ -5,13 +5,18 @@
 // the prefab asset when it loads; every instance copies it.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using Animations;
 using Builder;
 using Library11x11;
+using Selravex.UI;
 using UIManager;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Viewer.UI;
+using Viewer.UI.Statistics;
 using Perk = UIManager.Perk;
 
 public static class Prefabs
@@ -39,7 +44,11 @@ public static class Prefabs
             scroll.content = (RectTransform)Child<VerticalLayoutGroup>(scroll, "Content").transform;
         });
 
-        Prefab<TeamBuilder>(PrefabNames.TeamBuilder, TeamBuilder);
+        Prefab<TeamBuilder>(PrefabNames.TeamBuilder, builder =>
+        {
+            TeamBuilder(builder);
+            BuilderCloseButton(builder);
+        });
         // The squad list's cell is dragged out to the pitch; the pitch's avatars are dragged and dropped on.
         Prefab<TeamBuilderPlayerCell>(PrefabNames.BuilderPlayerCell, cell =>
         {
@@ -57,6 +66,211 @@ public static class Prefabs
         Prefab<SkipPopup>(PrefabNames.SkipPopup, popup => popup.LeftButton.gameObject.AddComponent<SoundPlayer>());
 
         Prefab<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
+
+        Prefab<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow, PvpLeagueWindow);
+        Dialog<SponsorPackWindow>(PrefabNames.SponsorPackWindow, SponsorPackWindow);
+        Popup<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow, SponsorPackRewardsWindow);
+        Prefab<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow, ChooseOpponentWindow);
+
+        // The footballers on the pitch, in 2D and in 3D.
+        Prefab<Viewer.FootballerPuppet2d>(PrefabNames.Footballer2d, Footballer);
+        Prefab<Viewer3d.FootballerPuppet3d>(PrefabNames.FootballerLow, puppet =>
+        {
+            Footballer(puppet);
+            // The 3D footballer's animator, and the shirt and skin materials of its body.
+            puppet.gameObject.AddComponent<Animator>();
+            Get<SkinnedMeshRenderer>(puppet._renderer, "_renderer").materials = new[] { new Material((Shader)null), new Material((Shader)null) };
+        });
+
+        Prefab<MatchStatisticWindow>(PrefabNames.MatchStatisticWindow, MatchStatisticWindow);
+        // A row of the statistics' events: its tap lights the event's mark on the timeline.
+        Prefab<RowEvent>(PrefabNames.StatisticEventRow, row => Click(row, row.OnRowEventClick));
+        // A player card of the statistics' line-ups wears a shirt.
+        Prefab<PlayerCellShort>(PrefabNames.StatisticShortPlayerCell, card => Set(card, "_shirt", Child<ShirtItem>(card, "Shirt")));
+
+        Popup<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow, MatchRewardsWindow);
+        Popup<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow, LeagueChangeWindow);
+    }
+
+    /// <summary>The builder's close button: before a match it leaves the match.</summary>
+    static void BuilderCloseButton(TeamBuilder builder)
+    {
+        Click(Get<SelravexUIButton>(builder, "_closeButton"), builder.OnCloseButtonClick);
+    }
+
+    /// <summary>
+    /// The league window: its play, league info and best-100 buttons, and four sponsor pack slots, each
+    /// with its empty place; a slot's sign button signs its pack or collects it, its skip button boosts
+    /// the opening for boosters.
+    /// </summary>
+    static void PvpLeagueWindow(PvpLeagueWindow window)
+    {
+        Click(Child<SelravexUIButton>(window, "PlayButton"), window.PlayOnClick);
+        Click(Child<SelravexUIButton>(window, "LeagueInfoButton"), window.LeagueInfoOnClick);
+        Click(Child<SelravexUIButton>(window, "Top100Button"), window.Top100Click);
+        var slots = Get<List<UISponsorPack>>(window, "_uiSponsorPacks");
+        var empty = Get<List<GameObject>>(window, "_emptyPacks");
+        for (int i = 0; i < 4; i++)
+        {
+            var slot = Child<UISponsorPack>(window, "SponsorPack" + i);
+            Click(Get<SelravexUIButton>(slot, "_sign"), slot.SignOnClick);
+            Click(Get<GameObject>(slot, "_skipGameObject").transform, slot.SkipOnClick);
+            slots.Add(slot);
+            empty.Add(Child<RectTransform>(window, "EmptyPack" + i).gameObject);
+        }
+    }
+
+    /// <summary>A sponsor pack's offer: a picture for each type of pack, hidden until its pack shows.</summary>
+    static void SponsorPackWindow(SponsorPackWindow window)
+    {
+        var images = Get<List<SelravexUIImage>>(window, "_images");
+        foreach (string type in Game.Parameters.PacksParameters.SponsorPacks.SelectMany(pack => pack.Type).Distinct())
+        {
+            var image = Child<SelravexUIImage>(window, type);
+            image.gameObject.SetActive(false);
+            images.Add(image);
+        }
+    }
+
+    /// <summary>
+    /// A sponsor pack's rewards: the resource of each reward item, whose picture its style colours, and
+    /// the contracts' rarity colours; a tap on the window hurries its animation.
+    /// </summary>
+    static void SponsorPackRewardsWindow(SponsorPackRewardsWindow window)
+    {
+        AnimationWindow(window);
+        foreach (var (field, resource) in new[] { ("_moneyReward", selrizo.ResourceType.Money), ("_xpReward", selrizo.ResourceType.Xp), ("_boosterReward", selrizo.ResourceType.Boosters), ("_proReward", selrizo.ResourceType.ProPoints), ("_contractsReward", selrizo.ResourceType.RareContract) })
+        {
+            var item = Get<AnimationResourceRewardItem>(window, field);
+            Set(item, "_resType", resource);
+            var picture = Get<UIColorStyle>(item, "_imageStyle").gameObject;
+            if (picture.GetComponent<Graphic>() == null)
+            {
+                picture.AddComponent<SelravexUIImage>();
+            }
+        }
+        Set(Get<AnimationContractRewardItem>(window, "_contractsReward"), "_contractStyle", RarityColours());
+    }
+
+    /// <summary>The league's opponents: three slots, each with its team's name, flag, shirt, rating and button.</summary>
+    static void ChooseOpponentWindow(ChooseOpponentWindow window)
+    {
+        for (int i = 0; i < 3; i++)
+        {
+            var slot = Child<RectTransform>(window, "Slot" + i);
+            Get<List<GameObject>>(window, "_slots").Add(slot.gameObject);
+            Get<List<SelravexUIText>>(window, "_teamNames").Add(Child<SelravexUIText>(slot, "Name"));
+            Get<List<FlagItem>>(window, "_flags").Add(Child<FlagItem>(slot, "Flag"));
+            Get<List<PictogramShirtItem>>(window, "_shirts").Add(Child<PictogramShirtItem>(slot, "Shirt"));
+            Get<List<SelravexUIText>>(window, "_elos").Add(Child<SelravexUIText>(slot, "Elo"));
+            Get<List<SelravexUIButton>>(window, "_chooseButtons").Add(Child<SelravexUIButton>(slot, "Choose"));
+        }
+    }
+
+    /// <summary>A footballer's name, outline and stamina colours by rarity, and its shirt's colours.</summary>
+    static void Footballer(Viewer.FootballerPuppet puppet)
+    {
+        foreach (var field in new[] { "_nameStyle", "_outlineStyle", "_staminaStyle" })
+        {
+            Set(puppet, field, Colours(Game.Parameters.PlayersProgress.BonusForRarity.Count));
+        }
+        Set(puppet, "_shirtStyle", Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty));
+    }
+
+    /// <summary>
+    /// The match statistics: the continue button after a period and the cross during it; the tabs'
+    /// toggles in one group, each showing its page (the stats' toggle on its own object, shown after a
+    /// period); the timeline's event item; a place in each line-up grid for each position on the pitch.
+    /// </summary>
+    static void MatchStatisticWindow(MatchStatisticWindow window)
+    {
+        Click(Get<GameObject>(window, "_continueObj").transform, window.OnContinueClick);
+        Click(Get<GameObject>(window, "_crossObj").transform, window.OnCrossClick);
+
+        var tabs = Child<ToggleGroup>(window, "Tabs");
+        Tab(tabs, Get<SelravexUIToggle>(window, "_timeLineToggle"), window.TimeLineTabClick);
+        Tab(tabs, Get<GameObject>(window, "_statsTabObj").AddComponent<SelravexUIToggle>(), window.StatsTabClick);
+        Tab(tabs, Child<SelravexUIToggle>(tabs, "LineupsTab"), window.LineupsTabClick);
+        Tab(tabs, Child<SelravexUIToggle>(tabs, "PreviewTab"), window.PreviewTab);
+
+        var timeline = Get<TimelineController>(Get<TimeLineTab>(window, "_timeLineTab"), "_timeline");
+        Get<GameObject>(timeline, "_timelineEventItem").AddComponent<TimelineEventItem>();
+        var lineups = Get<LineupsTab>(window, "_lineupsTab");
+        foreach (var grid in new[] { "_playerGrid", "_opponentGrid" })
+        {
+            foreach (var position in Enum.GetNames(typeof(Positions)).Where(p => p.All(char.IsUpper)))
+            {
+                Child<RectTransform>(Get<Transform>(lineups, grid), position);
+            }
+        }
+    }
+
+    /// <summary>A tab's toggle in the group: its change shows or hides its page.</summary>
+    static void Tab(ToggleGroup group, SelravexUIToggle toggle, UnityAction<bool> page)
+    {
+        toggle.transform.SetParent(group.transform, false);
+        toggle.group = group;
+        UnityEventTools.AddPersistentListener(toggle.onValueChanged, page);
+    }
+
+    /// <summary>
+    /// A match's rewards: the resource of each reward item, an image under each of its styles; a tap on
+    /// the window hurries its animation.
+    /// </summary>
+    static void MatchRewardsWindow(MatchRewardsWindow window)
+    {
+        AnimationWindow(window);
+        foreach (var (field, resource) in new[] { ("_moneyReward", selrizo.ResourceType.Money), ("_xpReward", selrizo.ResourceType.Xp), ("_pvpRatingReward", selrizo.ResourceType.Elo), ("_proReward", selrizo.ResourceType.ProPoints), ("_boosterReward", selrizo.ResourceType.Boosters) })
+        {
+            Set(Get<AnimationResourceRewardItem>(window, field), "_resType", resource);
+        }
+        foreach (var style in window.GetComponentsInChildren<UIColorStyle>(true))
+        {
+            if (style.GetComponent<Graphic>() == null)
+            {
+                style.gameObject.AddComponent<Image>();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The league change: its sound as it shows, its particles in the leagues' colours; a tap on the
+    /// window hurries its animation.
+    /// </summary>
+    static void LeagueChangeWindow(LeagueChangeWindow window)
+    {
+        AnimationWindow(window);
+        window.gameObject.AddComponent<SoundOnEnablePlayer>();
+        Set(window, "_particlesLightingStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
+        Set(window, "_particlesBokehStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
+    }
+
+    /// <summary>A tap anywhere on an animated window hurries its animation.</summary>
+    static void AnimationWindow(AnimationWindow window)
+    {
+        Click(window, window.OnClick);
+    }
+
+    /// <summary>A colour style of count colours.</summary>
+    static ColorStyle Colours(int count)
+    {
+        var style = ScriptableObject.CreateInstance<ColorStyle>();
+        for (int i = 0; i < count; i++)
+        {
+            style.stylesList.Add(new ColorStyle.ImageStyleHolder { name = "Color" + i, color = Color.white });
+        }
+        return style;
+    }
+
+    /// <summary>A colour for each of the players' rarities, as the rarity styles hold them.</summary>
+    static ColorStyle RarityColours()
+    {
+        var rarities = ScriptableObject.CreateInstance<ColorStyle>();
+        foreach (var rarity in Game.Parameters.PlayersProgress.Progress.RarePlayers)
+        {
+            rarities.stylesList.Add(new ColorStyle.ImageStyleHolder { name = rarity.Name, color = Color.white });
+        }
+        return rarities;
     }
 
     /// <summary>
@@ -171,6 +385,16 @@ public static class Prefabs
         {
             Click(popup.RightButton, popup.RightButtonClick);
             setup?.Invoke(popup);
+        });
+    }
+
+    /// <summary>A dialog popup, its right button calling RightButtonClick and its left one LeftButtonClick, with what else its prefab holds.</summary>
+    static void Dialog<T>(PrefabNames name, Action<T> setup = null) where T : PopupDialogWindow
+    {
+        Popup<T>(name, dialog =>
+        {
+            Click(dialog.LeftButton, dialog.LeftButtonClick);
+            setup?.Invoke(dialog);
         });
     }
 

@@ -160,6 +160,17 @@ public static class Scenes
             var matchUi = Child<MatchUiController>("MatchUI", canvas);
             Assign(viewer, "_uiController", matchUi);
             Field<GameObject>(Field<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+            // The HUD's controls: the teams' names open their managers' profiles, a tap on the blank
+            // pitch shows or hides the player bar, the skip button ends the period on screen; the bar's
+            // pause button holds its pause and play icons.
+            Prefabs.Click(Field<Text>(matchUi, "_playerName"), matchUi.OnPlayerTeamClick);
+            Prefabs.Click(Field<Text>(matchUi, "_opponentName"), matchUi.OnOpponentTeamClick);
+            Prefabs.Click(Child<SelravexUIButton>("BlankSpace", matchUi.gameObject), matchUi.OnBlankSpaceClick);
+            Prefabs.Click(Field<GameObject>(matchUi, "_skipButton").transform, matchUi.ViewerPlayer.OnSkipClick);
+            var pause = Child<SelravexUIButton>("PauseButton", Field<GameObject>(matchUi.ViewerPlayer, "_panel"));
+            Field<GameObject>(matchUi.ViewerPlayer, "_pauseIcon").transform.SetParent(pause.transform, false);
+            Field<GameObject>(matchUi.ViewerPlayer, "_playIcon").transform.SetParent(pause.transform, false);
+            Prefabs.Click(pause, matchUi.ViewerPlayer.OnPauseClick);
             // The tournaments' quick messages: the loudspeaker's toggle opens its panel.
             var loudspeaker = Field<GameObject>(matchUi, "_loudspeaker").AddComponent<LoudspeakerController>();
             UnityEventTools.AddPersistentListener(Field<SelravexUIToggle>(loudspeaker, "_toggle").onValueChanged, loudspeaker.OnLoudspeakerClick);

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Animations;
@@ -6,7 +5,6 @@ using Builder;
 using GameLogic;
 using UIManager;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Viewer;
 using Viewer.UI.Statistics;
@@ -17,7 +15,6 @@ public class LeagueMatchTests
     public LeagueMatchTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     static selrizo.DetailedProfile Stored
@@ -49,6 +46,21 @@ public class LeagueMatchTests
         Assert.Equal(first.Stats.Scores.Home, first.Stats.Scores.Guest);
         MatchScene.Continue();
         MatchScene.StartFromBuilder();
+        // The player bar went with the first period; a tap on the pitch brings it back, and its pause
+        // button stops the period and lets it go on.
+        MatchScene.WatchPreTimeInfo();
+        var viewer = UnityEngine.Object.FindObjectOfType<ViewerController>();
+        TestGame.Require(() => !viewer.Pause, "the second period on screen");
+        var bar = UnityEngine.Object.FindObjectOfType<ViewerPlayerController>();
+        var pause = TestGame.Control(bar, "OnPauseClick");
+        Assert.False(pause.gameObject.activeInHierarchy);
+        TestGame.Tap(UnityEngine.Object.FindObjectOfType<MatchUiController>(), "OnBlankSpaceClick");
+        TestGame.Tap(pause);
+        Assert.True(viewer.Pause);
+        Assert.True(Prefabs.Get<GameObject>(bar, "_playIcon").activeSelf);
+        TestGame.Tap(pause);
+        Assert.False(viewer.Pause);
+        Assert.True(Prefabs.Get<GameObject>(bar, "_pauseIcon").activeSelf);
         var second = MatchScene.PlayPeriod();
         Assert.True(Game.State.Match.IsItLastTime);
         MatchScene.Continue();
@@ -64,7 +76,7 @@ public class LeagueMatchTests
         Assert.Equal(Stored.PvpLeague.Elo, Game.State.LeagueManager.CurrentElo);
         Assert.Equal(Stored.ClubInfo.Money, Game.ClubInfo.Money);
 
-        rewards.RightButtonClick();
+        TestGame.Tap(rewards, "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the rewards");
         Assert.Equal(MatchType.None, Game.State.Match.Type);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow));
@@ -80,14 +92,13 @@ public class LeagueMatchTests
         var rewards = MatchScene.Rewards();
         Assert.Equal(1, Game.State.LeagueManager.CurrentLeague);
         Assert.Equal(1, Stored.PvpLeague.LeagueLevel);
-        rewards.RightButtonClick();
-        TestGame.RunFrames(1);
+        TestGame.Tap(rewards, "RightButtonClick");
 
         var change = Game.WindowsManager.GetActiveWindow<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow);
         Assert.NotNull(change);
         Assert.Equal("league_up", Prefabs.Get<Selravex.UI.SelravexUIText>(change, "_leagueTitle").Alias);
         Assert.Equal("upper_league_1", Prefabs.Get<Selravex.UI.SelravexUIText>(change, "_leagueRank").Alias);
-        change.RightButtonClick();
+        TestGame.Tap(change, "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the league change");
         Game.WindowsManager.CloseWindows();
     }
@@ -117,7 +128,7 @@ public class LeagueMatchTests
             }
             MatchScene.StartFromBuilder();
         }
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the match");
 
         Assert.False(Game.State.Team.GetPlayer(banned.Id).IsDisqualified(MatchType.PvPLeague));
@@ -138,7 +149,7 @@ public class LeagueMatchTests
         var builder = Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
         Assert.Equal(BuilderType.BeforeMatch, builder.BuilderType);
 
-        builder.OnCloseButtonClick();
+        TestGame.Tap(builder, "OnCloseButtonClick");
         TestGame.Require(() => GameServer.Handlers.PvpHandlers.MatchOf(TestGame.Server.FindProfile(TestGame.Login)) == null, "the match left on the server");
         Assert.Equal(MatchType.None, Game.State.Match.Type);
         Assert.Null(Game.State.Match.OpponentTeam);
@@ -147,94 +158,15 @@ public class LeagueMatchTests
 }
 
 /// <summary>
-/// A match as the manager plays it: the league window's opponents, the builder before each period, the
-/// viewer skipped to the end of each period, the statistics after it, the rewards. The viewer's prefab
-/// wiring that the blank placeholders lack is set once on the prefab assets, as the editor saved it.
+/// A match as the manager plays it, by taps: the bottom menu's play button and the league window's,
+/// an opponent's button, the builder's start before each period, the viewer's skip at each period, the
+/// statistics' continue after it, the rewards.
 /// </summary>
 static class MatchScene
 {
-    const int Bots = 3;
-    static bool _prepared;
-
+    /// <summary>Nothing to prepare any more: the program's prefabs and the viewer's scene hold the match's wiring.</summary>
     public static void Prepare()
     {
-        if (_prepared)
-        {
-            return;
-        }
-        _prepared = true;
-
-        // The opponents' slots, each with its team's name, flag, shirt, rating and button.
-        var choose = Prefabs.Of<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow);
-        for (int i = 0; i < Bots; i++)
-        {
-            var slot = Prefabs.Child<RectTransform>(choose, "Slot" + i);
-            Prefabs.Get<List<GameObject>>(choose, "_slots").Add(slot.gameObject);
-            Prefabs.Get<List<Selravex.UI.SelravexUIText>>(choose, "_teamNames").Add(Prefabs.Child<Selravex.UI.SelravexUIText>(slot, "Name"));
-            Prefabs.Get<List<FlagItem>>(choose, "_flags").Add(Prefabs.Child<FlagItem>(slot, "Flag"));
-            Prefabs.Get<List<PictogramShirtItem>>(choose, "_shirts").Add(Prefabs.Child<PictogramShirtItem>(slot, "Shirt"));
-            Prefabs.Get<List<Selravex.UI.SelravexUIText>>(choose, "_elos").Add(Prefabs.Child<Selravex.UI.SelravexUIText>(slot, "Elo"));
-            Prefabs.Get<List<SelravexUIButton>>(choose, "_chooseButtons").Add(Prefabs.Child<SelravexUIButton>(slot, "Choose"));
-        }
-
-        // The footballers' name and stamina colours by rarity, and their shirts' colours; the 3D
-        // footballer's animator, and the shirt and skin materials of its body.
-        var shirts = Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty);
-        var puppet3d = Prefabs.Of<Viewer3d.FootballerPuppet3d>(PrefabNames.FootballerLow);
-        foreach (FootballerPuppet puppet in new FootballerPuppet[] { Prefabs.Of<FootballerPuppet2d>(PrefabNames.Footballer2d), puppet3d })
-        {
-            foreach (var field in new[] { "_nameStyle", "_outlineStyle", "_staminaStyle" })
-            {
-                Prefabs.Set(puppet, field, Colours(Game.Parameters.PlayersProgress.BonusForRarity.Count));
-            }
-            Prefabs.Set(puppet, "_shirtStyle", shirts);
-        }
-        puppet3d.gameObject.AddComponent<Animator>();
-        Prefabs.Get<SkinnedMeshRenderer>(puppet3d._renderer, "_renderer").materials = new[] { new Material((Shader)null), new Material((Shader)null) };
-
-        // The statistics window's timeline marks events with copies of an event item; the line-ups
-        // place each player card, which wears a shirt, under its position.
-        var statistics = Prefabs.Of<MatchStatisticWindow>(PrefabNames.MatchStatisticWindow);
-        var timeline = Prefabs.Get<Viewer.UI.TimelineController>(Prefabs.Get<TimeLineTab>(statistics, "_timeLineTab"), "_timeline");
-        Prefabs.Get<GameObject>(timeline, "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
-        var lineups = Prefabs.Get<LineupsTab>(statistics, "_lineupsTab");
-        foreach (var grid in new[] { "_playerGrid", "_opponentGrid" })
-        {
-            // A place in the grid for each position on the pitch.
-            foreach (var position in Enum.GetNames(typeof(Library11x11.Positions)).Where(p => p.All(char.IsUpper)))
-            {
-                Prefabs.Child<RectTransform>(Prefabs.Get<Transform>(lineups, grid), position);
-            }
-        }
-        var card = Prefabs.Of<PlayerCellShort>(PrefabNames.StatisticShortPlayerCell);
-        Prefabs.Set(card, "_shirt", Prefabs.Child<ShirtItem>(card, "Shirt"));
-
-        // Each reward item shows its resource; the rewards' styles paint the images they sit on.
-        var rewards = Prefabs.Of<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow);
-        foreach (var item in new[] { "_moneyReward:Money", "_xpReward:Xp", "_pvpRatingReward:Elo", "_proReward:ProPoints", "_boosterReward:Boosters" })
-        {
-            var parts = item.Split(':');
-            Prefabs.Set(Prefabs.Get<AnimationResourceRewardItem>(rewards, parts[0]), "_resType", Enum.Parse(typeof(selrizo.ResourceType), parts[1]));
-        }
-        foreach (var style in rewards.GetComponentsInChildren<UIColorStyle>(true))
-        {
-            style.gameObject.AddComponent<UnityEngine.UI.Image>();
-        }
-        // The league change plays its sound as it shows, its particles in the league's colours.
-        var change = Prefabs.Of<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow);
-        change.gameObject.AddComponent<SoundOnEnablePlayer>();
-        Prefabs.Set(change, "_particlesLightingStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
-        Prefabs.Set(change, "_particlesBokehStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
-    }
-
-    static ColorStyle Colours(int count)
-    {
-        var style = ScriptableObject.CreateInstance<ColorStyle>();
-        for (int i = 0; i < count; i++)
-        {
-            style.stylesList.Add(new ColorStyle.ImageStyleHolder { name = "Color" + i, color = Color.white });
-        }
-        return style;
     }
 
     /// <summary>
@@ -254,15 +186,22 @@ static class MatchScene
 
     public static void Click(Component button)
     {
-        ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-        TestGame.RunFrames(1);
+        TestGame.Tap(button);
     }
 
-    /// <summary>The league window's play button: the opponents the server found.</summary>
+    public static PvpLeagueWindow League
+    {
+        get { return Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow); }
+    }
+
+    /// <summary>The bottom menu's play button, unless the league window shows, and the window's play button: the opponents the server found.</summary>
     public static ChooseOpponentWindow FindBots()
     {
-        var league = Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow) ?? TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
-        league.PlayOnClick();
+        if (League == null)
+        {
+            TestGame.TapBottomMenu(PrefabNames.PvpLeagueWindow);
+        }
+        TestGame.Tap(League, "PlayOnClick");
         TestGame.Require(() => Game.WindowsManager.GetActiveWindow<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow) != null, "the opponents");
         return Game.WindowsManager.GetActiveWindow<ChooseOpponentWindow>(PrefabNames.ChooseOpponentWindow);
     }
@@ -293,8 +232,9 @@ static class MatchScene
     }
 
     /// <summary>
-    /// Waits for the viewer to play the period, skips it with the player bar's button as a manager
-    /// does, and waits for the statistics after it; the period's record.
+    /// Waits for the viewer to play the period, skips it with the HUD's skip button as a manager does
+    /// (a tournament's HUD has none: its period is watched to the end), and waits for the statistics
+    /// after it; the period's record.
     /// </summary>
     public static Library11x11.TimeRecord PlayPeriod()
     {
@@ -302,7 +242,12 @@ static class MatchScene
         WatchPreTimeInfo();
         TestGame.Require(() => !viewer.Pause, "the period on screen");
         var record = Game.State.Match.CurrentTimeRecord;
-        UnityEngine.Object.FindObjectOfType<ViewerPlayerController>().OnSkipClick();
+        if (Game.State.Match.Type != MatchType.PvPTournament)
+        {
+            var skip = TestGame.Control(UnityEngine.Object.FindObjectOfType<MatchUiController>(), "OnSkipClick");
+            TestGame.Require(() => skip.gameObject.activeInHierarchy, "the skip button");
+            TestGame.Tap(skip);
+        }
         TestGame.Require(() => Statistics != null && Statistics.IsPostTimeStats, "the statistics after " + record.TimeNumber);
         return record;
     }
@@ -331,7 +276,7 @@ static class MatchScene
     /// <summary>The statistics' continue button: the half-time builder, or the rewards after the last period.</summary>
     public static void Continue()
     {
-        Statistics.OnContinueClick();
+        TestGame.Tap(Statistics, "OnContinueClick");
         TestGame.Require(() => Statistics == null && !Game.Preloader.IsShowed, "the statistics closed");
     }
 

@@ -13,7 +13,6 @@ public class MatchStatisticsTests
     public MatchStatisticsTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     static readonly GameEventType[] Listed =
@@ -46,8 +45,9 @@ public class MatchStatisticsTests
         Assert.Equal(other.ToString(), Prefabs.Get<StatisticHatInfoRefs>(hat, "_rightSide").Score.text);
         Assert.Equal(match.OpponentTeam.Name, Prefabs.Get<StatisticHatInfoRefs>(hat, "_rightSide").Name.text);
 
-        // Stats: the whole match's figures, each side's own.
-        window.StatsTabClick(true);
+        // Stats: the whole match's figures, each side's own; its tab hides the timeline.
+        TestGame.Tap(window, "StatsTabClick");
+        Assert.False(Prefabs.Get<TimeLineTab>(window, "_timeLineTab").gameObject.activeSelf);
         var left = Prefabs.Get<TimeStatisticUIReference>(Prefabs.Get<StatsTab>(window, "_statsTab"), "_leftRefs");
         var right = Prefabs.Get<TimeStatisticUIReference>(Prefabs.Get<StatsTab>(window, "_statsTab"), "_rightRefs");
         Assert.True(Prefabs.Get<StatsTab>(window, "_statsTab").gameObject.activeSelf);
@@ -76,10 +76,17 @@ public class MatchStatisticsTests
         }
         var marks = Prefabs.Get<List<TimelineEventItem>>(Prefabs.Get<TimelineController>(tab, "_timeline"), "_timelineEventList");
         Assert.Equal(events.Count(e => e.Event.EventType != GameEventType.SUBSTITUTION), marks.Count);
+        // Back on the timeline's tab, a goal's row lights its mark on the bar.
+        TestGame.Tap(window, "TimeLineTabClick");
+        Assert.True(tab.gameObject.activeSelf);
+        var scored = events.First(e => e.Event.EventType == GameEventType.GOAL).Event;
+        TestGame.Tap(rows[scored], "OnRowEventClick");
+        Assert.True(Prefabs.Get<Animator>(marks.First(m => m.GameEvent == scored), "_animator").GetBool("HightLight"));
 
         // Line-ups: each team's eleven in its grid, each under its position.
-        window.LineupsTabClick(true);
+        TestGame.Tap(window, "LineupsTabClick");
         var lineups = Prefabs.Get<LineupsTab>(window, "_lineupsTab");
+        Assert.True(lineups.gameObject.activeSelf);
         foreach (var side in new[] { new { Grid = "_playerGrid", Team = (BaseTeam)match.PlayerTeam }, new { Grid = "_opponentGrid", Team = (BaseTeam)match.OpponentTeam } })
         {
             var grid = Prefabs.Get<Transform>(lineups, side.Grid);
@@ -92,7 +99,7 @@ public class MatchStatisticsTests
         }
 
         MatchScene.Continue();
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the match");
         Game.WindowsManager.CloseWindows();
     }

@@ -7,7 +7,6 @@ public class RestoreMatchTests
     public RestoreMatchTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     [Fact]
@@ -28,7 +27,7 @@ public class RestoreMatchTests
         Assert.Equal(GameServer.Handlers.PvpHandlers.MatchOf(TestGame.Server.FindProfile(TestGame.Login)).Id, Game.State.Match.CurrentMatchId);
 
         WorldTournamentTests.PlayFromBuilder();
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the rewards");
         Assert.Null(GameServer.Handlers.PvpHandlers.MatchOf(TestGame.Server.FindProfile(TestGame.Login)));
         Game.WindowsManager.CloseWindows();

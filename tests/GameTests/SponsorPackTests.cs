@@ -13,24 +13,23 @@ public class SponsorPackTests
     public SponsorPackTests()
     {
         TestGame.Start();
-        WireLeague();
     }
 
     [Fact]
     public void APackIsOpenedThenBoostedAndShowsItsRewards()
     {
         SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze });
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var league = OpenLeague();
         var slot = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0];
         Assert.Equal(PackState.OpeningNotStarted, slot.Pack.GetPackState());
 
-        slot.SignOnClick();
+        TestGame.Tap(slot, "SignOnClick");
         TestGame.Require(() => slot.InOpen, "the pack's opening");
         long timer = Game.Parameters.PacksParameters.GetSponsorPack(Bronze).Timer;
         Assert.InRange(slot.Pack.GetOpenTimeLeft(), timer - 2, timer + 1);
         Assert.True(BuildingTests.StoredClub().SponsorPacks[0].OpenTime > 0);
 
-        slot.SkipOnClick();
+        TestGame.Tap(slot, "SkipOnClick");
         TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 0, "the boosted pack's rewards");
         AssertRewardsShown(league);
         // The boost's price, less any boosters the pack brought.
@@ -42,12 +41,12 @@ public class SponsorPackTests
     {
         long opened = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 60000;
         SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opened });
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var league = OpenLeague();
         var slot = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0];
         Assert.Equal(PackState.OpeningComplete, slot.Pack.GetPackState());
 
         // Its button reads "open" once the opening has ended.
-        slot.SignOnClick();
+        TestGame.Tap(slot, "SignOnClick");
         TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 0, "the collected pack's rewards");
         AssertRewardsShown(league);
         Assert.InRange(Game.ClubInfo.Boosters, 10, 11);
@@ -59,18 +58,17 @@ public class SponsorPackTests
         long opening = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 600000;
         SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opening },
             new selrizo.SponsorPack { IndexInPlayerPacksList = 1, PackId = Bronze, Type = 1 });
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var league = OpenLeague();
 
         // Only one pack opens at a time: the second one's button shows its offer instead.
-        Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[1].SignOnClick();
-        TestGame.RunFrames(1);
+        TestGame.Tap(Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[1], "SignOnClick");
         var offer = Game.WindowsManager.GetActiveWindow<SponsorPackWindow>(PrefabNames.SponsorPackWindow);
         Assert.Equal("another_contract_sponsor", Prefabs.Get<Selravex.UI.SelravexUIText>(offer, "_statusLabel").Alias);
         int cost = Game.State.GetSponsorPackBoostCost(Game.Parameters.PacksParameters.GetSponsorPack(Bronze).Timer);
         Assert.Equal(cost, offer.RightButtonText.LastReplacement[1]);
         Assert.Equal(0, BuildingTests.StoredClub().SponsorPacks[1].OpenTime);
 
-        offer.RightButtonClick();
+        TestGame.Tap(offer, "RightButtonClick");
         TestGame.Require(() => Game.State.SponsorPacksManager.SponsorPacks.Count == 1, "the boosted pack's rewards");
         Assert.Equal(0, Game.State.SponsorPacksManager.SponsorPacks[0].IndexInPlayerPacksList);
         Assert.InRange(Game.ClubInfo.Boosters, 10 - cost, 10 - cost + 1);
@@ -83,13 +81,20 @@ public class SponsorPackTests
     {
         long opening = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 600000;
         SetPacks(0, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze, OpenTime = opening });
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        var league = OpenLeague();
 
-        Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0].SkipOnClick();
-        TestGame.RunFrames(2);
+        TestGame.Tap(Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0], "SkipOnClick");
+        TestGame.RunFrames(1);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters));
         Assert.Equal(opening, BuildingTests.StoredClub().SponsorPacks[0].OpenTime);
         Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>The league window, by the bottom menu's play button.</summary>
+    static PvpLeagueWindow OpenLeague()
+    {
+        TestGame.TapBottomMenu(PrefabNames.PvpLeagueWindow);
+        return MatchScene.League;
     }
 
     /// <summary>The club's boosters and sponsor packs, set on the server before the game starts over.</summary>
@@ -104,7 +109,7 @@ public class SponsorPackTests
         });
     }
 
-    /// <summary>The rewards window of the pack, its money the money that the club got; the slot left empty.</summary>
+    /// <summary>The rewards window of the pack, its money the money that the club got; the slot left empty; its button closes it.</summary>
     static void AssertRewardsShown(PvpLeagueWindow league)
     {
         var stored = BuildingTests.StoredClub();
@@ -115,44 +120,10 @@ public class SponsorPackTests
         var money = Prefabs.Get<AnimationResourceRewardItem>(rewards, "_moneyReward");
         Assert.Equal(Game.ClubInfo.Money.ToStringNumber(), Prefabs.Get<Selravex.UI.SelravexUIText>(money, "_valueText").text);
         Assert.True(Prefabs.Get<List<GameObject>>(league, "_emptyPacks")[0].activeSelf);
+        // Its button closes it, back to the league.
+        TestGame.Tap(rewards, "RightButtonClick");
+        Assert.Null(Game.WindowsManager.GetActiveWindow<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow));
+        Assert.NotNull(MatchScene.League);
         Game.WindowsManager.CloseWindows();
-    }
-
-    /// <summary>
-    /// The league window's prefab as the editor saved it: a sponsor pack slot and its empty place, four
-    /// times; and the resource and the picture of each reward of the rewards window, the contracts'
-    /// rarity colours.
-    /// </summary>
-    static void WireLeague()
-    {
-        var rewards = Prefabs.Of<SponsorPackRewardsWindow>(PrefabNames.SponsorPackRewardsWindow);
-        var resources = new Dictionary<string, selrizo.ResourceType>
-        {
-            { "_moneyReward", selrizo.ResourceType.Money },
-            { "_xpReward", selrizo.ResourceType.Xp },
-            { "_boosterReward", selrizo.ResourceType.Boosters },
-            { "_proReward", selrizo.ResourceType.ProPoints },
-            { "_contractsReward", selrizo.ResourceType.RareContract }
-        };
-        foreach (var reward in resources)
-        {
-            var item = Prefabs.Get<AnimationResourceRewardItem>(rewards, reward.Key);
-            Prefabs.Set(item, "_resType", reward.Value);
-            // Its picture's style colours the picture.
-            var picture = Prefabs.Get<UIColorStyle>(item, "_imageStyle").gameObject;
-            if (picture.GetComponent<UnityEngine.UI.Graphic>() == null)
-            {
-                picture.AddComponent<Selravex.UI.SelravexUIImage>();
-            }
-        }
-        Prefabs.Set(Prefabs.Get<AnimationContractRewardItem>(rewards, "_contractsReward"), "_contractStyle", ShopTests.RarityColours());
-
-        var league = Prefabs.Of<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
-        var slots = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks");
-        for (int i = slots.Count; i < 4; i++)
-        {
-            slots.Add(Prefabs.Child<UISponsorPack>(league, "SponsorPack" + i));
-            Prefabs.Get<List<GameObject>>(league, "_emptyPacks").Add(Prefabs.Child<RectTransform>(league, "EmptyPack" + i).gameObject);
-        }
     }
 }

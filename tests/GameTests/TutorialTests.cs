@@ -12,7 +12,6 @@ public class TutorialTests
     public TutorialTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     static TutorialInfoMessage Message
@@ -74,7 +73,7 @@ public class TutorialTests
             var locker = Prefabs.Get<GameObject>(Game.TutorController, "_inputLocker");
             TestGame.Require(() => Game.TutorController.IsTutorialComplete && !locker.activeSelf, "the tutorial's end");
             Assert.Equal(new[] { "TeamName", "FirstMatch", "InitPush" }, StoredChains.ToArray());
-            rewards.RightButtonClick();
+            TestGame.Tap(rewards, "RightButtonClick");
             TestGame.Require(TestGame.InMain, "Main after the tutorial match");
 
             // Done for good: the next login starts no chain.
