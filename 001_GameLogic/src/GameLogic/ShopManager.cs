@@ -30,7 +30,7 @@ namespace GameLogic
 
 		public void RequestContractedPlayer(ResourceType contractType)
 		{
-			Game.ServerEventSystem.Add(ServerEvent.GetContractedPlayer, OnGetContractedPlayer, ServerConnection.ServerEventPriority.Default);
+			Game.ServerEventSystem.Add(ServerEvent.GetContractedPlayer, OnGetContractedPlayer, ServerConnection.ServerEventPriority.High);
 			Game.ServerEventSystem.Request(ServerEvent.GetContractedPlayer, Game.ServerEventSystem.Protocol.WrapIn(contractType));
 		}
 
