@@ -6,11 +6,17 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Animations;
 using Builder;
+using Buildings;
 using Library11x11;
+using Promo;
+using selrizo;
+using Shop;
 using UIManager;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Perk = UIManager.Perk;
 
@@ -29,7 +35,11 @@ public static class Prefabs
             Click(Child<SelravexUIButton>(window, "SaveButton"), window.OnSaveClick));
 
         // The team window's tabs: the squad and the contracts.
-        Prefab<TeamWindow>(PrefabNames.TeamWindow, window => Tabs(Get<TabsMenu>(window, "_menu"), 2));
+        Prefab<TeamWindow>(PrefabNames.TeamWindow, window =>
+        {
+            Tabs(Get<TabsMenu>(window, "_menu"), 2);
+            ContractPlates(window);
+        });
 
         // The transfer market's tabs, buying and selling; the sell list's rows one under another.
         Prefab<TransferWindow>(PrefabNames.TransferWindow, window =>
@@ -57,6 +67,65 @@ public static class Prefabs
         Prefab<SkipPopup>(PrefabNames.SkipPopup, popup => popup.LeftButton.gameObject.AddComponent<SoundPlayer>());
 
         Prefab<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
+
+        Prefab<BuildingWindow>(PrefabNames.BuildingWindow, BuildingButton);
+
+        Prefab<ShopWindow>(PrefabNames.Shop, ShopWindow);
+        // The shop's packs, each a prefab of its own that the shop holds and the pack opening shows,
+        // its background in the opening's style of the pack.
+        var packStyles = PackStyles();
+        foreach (var (file, id, style) in new[] { ("ShopPackRare", 1, BoosterpackOpeningGlow1.Rare), ("ShopPackUnique", 2, BoosterpackOpeningGlow1.Unique), ("ShopPackLegendary", 3, BoosterpackOpeningGlow1.Legendary) })
+        {
+            Prefab<ShopPackItem>(ShopPackPath(file), pack =>
+            {
+                Set(pack, "_id", id);
+                PackItem(pack, style, packStyles);
+            });
+        }
+        Prefab<ManagerPackItem>(ShopPackPath("ManagerPack"), pack => PackItem(pack, BoosterpackOpeningGlow1.Manager, packStyles));
+        // A starter pack on offer: both its picture and its button show the offer; the offer's window,
+        // which has a buy button of its own, shows it without its button and prices.
+        foreach (var file in new[] { "StarterPack1", "StarterPack2" })
+        {
+            Prefab<StarterPackItem>(ShopPackPath(file), pack =>
+            {
+                var button = Get<SelravexUIButton>(pack, "_bottomButton");
+                Click(Get<SelravexUIButton>(pack, "_packButton"), pack.OnInfoClick);
+                Click(button, pack.OnButtonClick);
+                Set(pack, "_disableForStarterPackWindow", new[] { button.gameObject, Get<Component>(pack, "_oldPriceText").gameObject, Get<Component>(pack, "_newPriceText").gameObject });
+            });
+        }
+        // A booster pack, bought in the store.
+        Prefab<BoosterPackItem>(PrefabNames.BoosterPackItem, item => Click(Get<SelravexUIButton>(item, "_button"), item.OnButtonClick));
+        Dialog<ShopPackWindow>(PrefabNames.ShopPackWindow, window =>
+            Set(Get<UIPackRewards>(window, "_rewardsContent"), "_playerTxtRarityStyle", RarityColours()));
+        Prefab<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow, window => PackOpenAnimationWindow(window, packStyles));
+        // A reward's window: a tap on it hurries its animation, its button closes it.
+        Popup<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow, window => Click(Child<SelravexUIButton>(window, "Background"), window.OnClick));
+        Prefab<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow, FootballerAnimationWindow);
+        Prefab<ContractInfoWindow>(PrefabNames.ContractInfoWindow, window =>
+        {
+            Set(window, "_contractsInfoStyle", RarityColours());
+            Click(Child<SelravexUIButton>(window, "Button"), window.OnButtonClick);
+        });
+        // The confirmation of a resource pack's purchase.
+        Prefab<ResourcesConfirmPopUp>(PrefabNames.ResourcesConfirmPopUp, popup =>
+        {
+            Click(Child<SelravexUIButton>(popup, "ConfirmButton"), popup.OnConfirmBtnClick);
+            Click(Child<SelravexUIButton>(popup, "CancelButton"), popup.OnCancelBtnClick);
+        });
+        // The missing amount of a resource for boosters: the right button exchanges, the left one closes.
+        Dialog<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
+        // Too few boosters: the offerwall's free boosters, or the shop's boosters by either buy button.
+        Prefab<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters, popup =>
+        {
+            Click(popup.freeBoosterBtn.transform, popup.OnFreeBoosterClick);
+            Click(popup.buyBtn.transform, popup.OnBuyBtnClick);
+            Click(popup.buyBtnFull.transform, popup.OnBuyBtnClick);
+        });
+        Prefab<StarterPacksWindow>(PrefabNames.StarterPacksWindow, StarterPacksWindow);
+        // An old user's gift, taken by its button.
+        Popup<GetGiftPopup>(PrefabNames.GetGiftPopup);
     }
 
     /// <summary>
@@ -153,6 +222,194 @@ public static class Prefabs
         return perk;
     }
 
+    /// <summary>
+    /// The team window's contracts page: a plate for each kind of contract, whose sign button signs a
+    /// player once there are contracts enough and whose info button tells about them.
+    /// </summary>
+    static void ContractPlates(TeamWindow window)
+    {
+        var page = Get<TabsMenu>(window, "_menu").Contents[1];
+        foreach (var type in new[] { ResourceType.RareContract, ResourceType.UniqueContract, ResourceType.LegendaryContract, ResourceType.SuperiorContract })
+        {
+            var plate = Child<ContractPlayerPlate>(page, type.ToString());
+            Set(plate, "_contractType", type);
+            Click(Get<WindowButton>(plate, "_signButton"), plate.OnButtonClick);
+            Click(Child<SelravexUIButton>(plate, "InfoButton"), plate.OnInfoClick);
+        }
+    }
+
+    /// <summary>The building's window: its button builds, or finishes the work for boosters.</summary>
+    static void BuildingButton(BuildingWindow window)
+    {
+        Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
+    }
+
+    /// <summary>
+    /// The shop: its four tabs, boosters, packs, resources and VIP, the first three pages being the
+    /// panels themselves. The packs' scrolled content holds the manager's pack first (the starter packs
+    /// on offer go in after it) and the three shop packs; the boosters' page the scrolled content that
+    /// the booster packs are put in, the offerwall's pack and the button to the VIP benefits; the
+    /// resources' carousel a page of three packs of each resource, whose selector brings it to the middle.
+    /// </summary>
+    static void ShopWindow(ShopWindow shop)
+    {
+        var menu = Get<TabsMenu>(shop, "_menu");
+        Tabs(menu, 4);
+        var boosters = Get<BoosterPacksPanel>(shop, "_boosterPacksPanel");
+        var packs = Get<ShopPacksPanel>(shop, "_shopPacksPanel");
+        var resources = Get<ResourcePacksPanel>(shop, "_resourcePacksPanel");
+        var panels = new Component[] { boosters, packs, resources };
+        for (int i = 0; i < panels.Length; i++)
+        {
+            var page = (RectTransform)panels[i].transform;
+            page.SetParent(menu.Contents[i].parent, false);
+            page.SetSiblingIndex(i);
+            page.anchoredPosition = menu.Contents[i].anchoredPosition;
+            UnityEngine.Object.DestroyImmediate(menu.Contents[i].gameObject);
+            menu.Contents[i] = page;
+        }
+
+        var scroll = Get<ScrollRect>(packs, "_scrollRect");
+        scroll.content = (RectTransform)Child<LayoutElement>(scroll, "Content").transform;
+        UnityEngine.Object.DestroyImmediate(Get<ManagerPackItem>(packs, "_managerPack").gameObject);
+        Set(packs, "_managerPack", Pack<ManagerPackItem>("ManagerPack", scroll.content));
+        foreach (var file in new[] { "ShopPackRare", "ShopPackUnique", "ShopPackLegendary" })
+        {
+            Get<List<ShopPackItem>>(packs, "_shopPacks").Add(Pack<ShopPackItem>(file, scroll.content));
+        }
+
+        scroll = Get<ScrollRect>(boosters, "_scrollRect");
+        scroll.content = Child<RectTransform>(scroll, "Content");
+        var tapjoy = Get<TapjoyPackItem>(boosters, "_tapjoyPack");
+        Click(tapjoy, tapjoy.OnButtonClick);
+        Click(Child<SelravexUIButton>(boosters, "BenefitsButton"), shop.OnBenefitsClick);
+
+        var carousel = Get<HorizontalLayoutGroup>(resources, "_contentGroup").transform;
+        resources.GetComponent<ScrollRect>().content = (RectTransform)carousel;
+        foreach (var field in new[] { "_proPacks", "_moneyPacks", "_xpPacks" })
+        {
+            var group = Get<ResourcePackGroup>(resources, field);
+            group.transform.SetParent(carousel, false);
+            for (int i = 0; i < 3; i++)
+            {
+                var item = Child<ResourcePackItem>(group, "Pack" + i);
+                Set(item, "_purchaseSound", ResourceNames.Click2Sound);
+                Click(Get<SelravexUIButton>(item, "_button"), item.OnButtonClick);
+                group.PackItems.Add(item);
+            }
+            var selector = group.Selector.GetComponent<Button>() ?? group.Selector.AddComponent<SelravexUIButton>();
+            UnityEventTools.AddObjectPersistentListener(selector.onClick, resources.OnSelectorClick, group);
+        }
+    }
+
+    /// <summary>The Resources path of a pack's prefab.</summary>
+    static string ShopPackPath(string file)
+    {
+        return _ways.GetPath(ResourceNames.ShopPackDir) + "/" + file;
+    }
+
+    /// <summary>A copy of a pack's prefab in a part of another prefab.</summary>
+    static T Pack<T>(string file, Transform parent) where T : Component
+    {
+        var pack = UnityEngine.Object.Instantiate(Resources.Load<T>(ShopPackPath(file)), parent);
+        pack.name = file;
+        return pack;
+    }
+
+    /// <summary>A pack of the shop's packs tab: its background's style, its buy button, and its picture, whose tap tells what it holds.</summary>
+    static void PackItem(BaseShopPackItem pack, BoosterpackOpeningGlow1 style, ColorStyle styles)
+    {
+        var background = Get<UIColorStyle>(pack, "_bgStyle");
+        background.colorStyle = styles;
+        background.UpdateStyle((int)style);
+        Click(Get<SelravexUIButton>(pack, "_button"), pack.OnButtonClick);
+        Click(Child<SelravexUIButton>(pack, "InfoButton"), pack.OnInfoClick);
+    }
+
+    /// <summary>The packs' styles, named as the pack opening's colours are.</summary>
+    static ColorStyle PackStyles()
+    {
+        var styles = ScriptableObject.CreateInstance<ColorStyle>();
+        foreach (var name in Enum.GetNames(typeof(BoosterpackOpeningGlow1)))
+        {
+            styles.stylesList.Add(new ColorStyle.ImageStyleHolder { name = name, color = Color.white });
+        }
+        return styles;
+    }
+
+    /// <summary>A colour for each of the players' rarities, as the rarity styles hold them.</summary>
+    static ColorStyle RarityColours()
+    {
+        var rarities = ScriptableObject.CreateInstance<ColorStyle>();
+        foreach (var rarity in Game.Parameters.PlayersProgress.Progress.RarePlayers)
+        {
+            rarities.stylesList.Add(new ColorStyle.ImageStyleHolder { name = rarity.Name, color = Color.white });
+        }
+        return rarities;
+    }
+
+    /// <summary>
+    /// The pack opening: the explosion's colours by the pack's style, and the cut zone across the pack,
+    /// measured from its left edge, whose drag cuts the pack open.
+    /// </summary>
+    static void PackOpenAnimationWindow(PackOpenAnimationWindow window, ColorStyle packStyles)
+    {
+        Set(window, "_explosionParticlesStyle", packStyles);
+        var cutZone = Get<RectTransform>(window, "_cutZone");
+        cutZone.pivot = new Vector2(0, 0.5f);
+        cutZone.sizeDelta = new Vector2(800, 200);
+        var trigger = cutZone.gameObject.AddComponent<EventTrigger>();
+        foreach (var (type, handler) in new (EventTriggerType, UnityAction<BaseEventData>)[] { (EventTriggerType.Drag, window.OnDragCutZone), (EventTriggerType.EndDrag, window.OnEndDrag) })
+        {
+            var entry = new EventTrigger.Entry { eventID = type };
+            UnityEventTools.AddPersistentListener(entry.callback, handler);
+            trigger.triggers.Add(entry);
+        }
+    }
+
+    /// <summary>
+    /// A new player's window: five talent stars, the two background patterns, the shirts' colours; its
+    /// button goes on buying, the other one opens the player's profile, a tap on it hurries its animation.
+    /// </summary>
+    static void FootballerAnimationWindow(FootballerAnimationWindow window)
+    {
+        var talent = Get<TalentAnimationItem>(window, "_talent");
+        var stars = new Selravex.UI.SelravexUIImage[5];
+        var animations = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            stars[i] = Child<CanvasGroup>(talent, "Star" + i).gameObject.AddComponent<Selravex.UI.SelravexUIImage>();
+            animations[i] = Child<RectTransform>(talent, "StarAnimation" + i).gameObject;
+        }
+        Set(talent, "_talentStars", stars);
+        Set(talent, "_animationItems", animations);
+        Set(window, "_patternSprites", new[] { Resources.Load<Sprite>("Pattern"), Resources.Load<Sprite>("PatternSuperior") });
+        Set(window, "_shirtStyle", Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty));
+        Click(window.RightButton, window.ContinueBuying);
+        Click(Get<SelravexUIButton>(window, "_profileButton"), window.OpenProfile);
+        Click(Child<SelravexUIButton>(window, "Background"), window.OnClick);
+    }
+
+    /// <summary>
+    /// The starter packs' offer: the arrows that page through the offers, a page dot that the window
+    /// copies for each offer, and its two contents that take turns sliding in, each with its buy button
+    /// and the special offers' particle colours.
+    /// </summary>
+    static void StarterPacksWindow(StarterPacksWindow window)
+    {
+        Click(Get<SelravexUIButton>(window, "_leftArrow"), window.OnLeftClick);
+        Click(Get<SelravexUIButton>(window, "_rightArrow"), window.OnRightClick);
+        Get<List<Animator>>(window, "_pageDots").Add(Child<Animator>(Get<GameObject>(window, "_paginator").transform, "Dot"));
+        var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
+        foreach (var field in new[] { "_mainContent", "_otherContent" })
+        {
+            var content = Get<StarterPacksWindowContent>(window, field);
+            Set(content, "_starterPacksWindow", window);
+            Set(content, "_particlesMinColor", specialOfferColors);
+            Click(Child<SelravexUIButton>(content, "BuyButton"), content.OnButtonClick);
+        }
+    }
+
     /// <summary>Registers what the prefab of a window or part holds, on its main component.</summary>
     static void Prefab<T>(PrefabNames name, Action<T> setup) where T : Component
     {
@@ -171,6 +428,16 @@ public static class Prefabs
         {
             Click(popup.RightButton, popup.RightButtonClick);
             setup?.Invoke(popup);
+        });
+    }
+
+    /// <summary>A dialog popup, its left button calling LeftButtonClick too, with what else its prefab holds.</summary>
+    static void Dialog<T>(PrefabNames name, Action<T> setup = null) where T : PopupDialogWindow
+    {
+        Popup<T>(name, dialog =>
+        {
+            Click(dialog.LeftButton, dialog.LeftButtonClick);
+            setup?.Invoke(dialog);
         });
     }
 

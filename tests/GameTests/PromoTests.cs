@@ -39,10 +39,10 @@ public class PromoTests
         Assert.True(banner.activeSelf);
         Assert.NotEqual(string.Empty, Prefabs.Get<Text>(banner.GetComponent<GiftBanner>(), "_timer").text);
 
-        banner.GetComponent<GiftBanner>().OnBannerClick();
+        TestGame.Tap(banner.GetComponent<GiftBanner>(), "OnBannerClick");
         TestGame.Require(() => Game.WindowsManager.GetCurrentPopup() is GetGiftPopup, "the gift's window");
         long boosters = Game.ClubInfo.Boosters, money = Game.ClubInfo.Money;
-        ((GetGiftPopup)Game.WindowsManager.GetCurrentPopup()).RightButtonClick();
+        TestGame.Tap(Game.WindowsManager.GetCurrentPopup(), "RightButtonClick");
         TestGame.Require(() => Game.ClubInfo.Boosters == boosters + 100, "the gift");
 
         Assert.Equal(money + 5000, Game.ClubInfo.Money);
@@ -62,20 +62,7 @@ public class PromoTests
         var banner = Hud<PromoBanner>("_promoBanner");
         Assert.Equal("promo_11_banner", Prefabs.Get<SelravexUIText>(banner, "_text").Alias);
 
-        var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
-        var prefab = Prefabs.Of<StarterPacksWindow>(PrefabNames.StarterPacksWindow);
-        if (Prefabs.Get<System.Collections.Generic.List<Animator>>(prefab, "_pageDots").Count == 0)
-        {
-            var dot = new GameObject("Dot").AddComponent<Animator>();
-            dot.transform.SetParent(Prefabs.Get<GameObject>(prefab, "_paginator").transform, false);
-            Prefabs.Get<System.Collections.Generic.List<Animator>>(prefab, "_pageDots").Add(dot);
-            foreach (var content in new[] { "_mainContent", "_otherContent" })
-            {
-                Prefabs.Set(Prefabs.Get<StarterPacksWindowContent>(prefab, content), "_starterPacksWindow", prefab);
-                Prefabs.Set(Prefabs.Get<StarterPacksWindowContent>(prefab, content), "_particlesMinColor", specialOfferColors);
-            }
-        }
-        banner.OnBannerClick();
+        TestGame.Tap(banner, "OnBannerClick");
         TestGame.Require(() => Game.WindowsManager.GetCurrentPopup() is StarterPacksWindow, "the starter packs' window");
         var window = (StarterPacksWindow)Game.WindowsManager.GetCurrentPopup();
         var shown = Prefabs.Get<StarterPacksWindowContent>(window, "_mainContent");
@@ -84,14 +71,14 @@ public class PromoTests
         Assert.Equal(1500.ToStringNumber(), Prefabs.Get<Text>(shown, "_xpRewardText").text);
 
         // The next offer slides in.
-        window.OnRightClick();
+        TestGame.Tap(window, "OnRightClick");
         window.SendMessage("OnChangeAnimationEnd");
         TestGame.RunFrames(2);
         shown = Prefabs.Get<StarterPacksWindowContent>(window, "_mainContent");
         Assert.Equal("promo_12_header", Prefabs.Get<SelravexUIText>(shown, "_headerText").Alias);
 
         long money = Game.ClubInfo.Money, boosters = Game.ClubInfo.Boosters;
-        shown.OnButtonClick();
+        TestGame.Tap(shown, "OnButtonClick");
         TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "purchase_error", "the refused purchase");
 
         Assert.Equal(money, Game.ClubInfo.Money);

@@ -10,7 +10,6 @@ public class PurchaseTests
     public PurchaseTests()
     {
         TestGame.Start();
-        ShopTests.WireShop();
     }
 
     [Fact]
@@ -19,8 +18,8 @@ public class PurchaseTests
         var item = BoosterPack();
         int ended = Ended().Count;
 
-        item.OnButtonClick();
-        TestGame.RunFrames(2);
+        TestGame.Tap(item, "OnButtonClick");
+        TestGame.RunFrames(1);
         Assert.Equal("purchase_error", TestGame.Popup.UiText.Alias);
         // The store refused it, so the server was never asked.
         Assert.Equal(ended, Ended().Count);
@@ -34,7 +33,7 @@ public class PurchaseTests
         // Only a test's own call makes the store take a payment; the server still refuses it.
         StandardPurchasingModule.Instance().SucceedNextPurchase(Prefabs.Get<InAppPackParam>(item, "_boosterPackParam").ProductId);
 
-        item.OnButtonClick();
+        TestGame.Tap(item, "OnButtonClick");
         TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "purchase_error", "the server's refusal");
         AssertNothingGranted();
         // The refusal ends the store's pending purchase, so the store stops delivering it.
@@ -42,11 +41,13 @@ public class PurchaseTests
         Assert.Empty(StandardPurchasingModule.Instance().PendingTransactions);
     }
 
-    /// <summary>The shop's first booster pack, for a club with 5 boosters.</summary>
+    /// <summary>The shop's first booster pack, for a club with 5 boosters, in the shop that the HUD's boosters counter opens.</summary>
     static BoosterPackItem BoosterPack()
     {
         BuildingTests.SetClub(c => c.ClubInfo.Boosters = 5);
-        var shop = TestGame.Open<ShopWindow>(PrefabNames.Shop, ShopTabType.Boosters);
+        TestGame.Tap("OnBoosterClick");
+        var shop = Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop);
+        Assert.Equal((int)ShopTabType.Boosters, Prefabs.Get<TabsMenu>(shop, "_menu").CurrentIndex);
         return shop.GetComponentsInChildren<BoosterPackItem>(true).First();
     }
 

@@ -5,6 +5,7 @@ using GameLogic;
 using selrizo;
 using Shop;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class ShopTests
@@ -12,7 +13,6 @@ public class ShopTests
     public ShopTests()
     {
         TestGame.Start();
-        WireShop();
     }
 
     [Fact]
@@ -24,17 +24,20 @@ public class ShopTests
             c.ClubInfo.Money = 0;
         });
         int players = Game.State.Team.PlayersCount;
-        var shop = TestGame.Open<ShopWindow>(PrefabNames.Shop, ShopTabType.Packs);
-        var item = shop.GetComponentsInChildren<ShopPackItem>(true).First(p => Prefabs.Get<int>(p, "_id") == 1);
+        var item = ShopPack(1);
 
-        item.OnButtonClick();
+        TestGame.Tap(item, "OnButtonClick");
         TestGame.Require(() => Game.State.Team.PlayersCount == players + 1, "the pack's player");
         Assert.Equal(100 - Game.Parameters.PacksParameters.GetShopPack(1).GetCurrentPrice(), Game.ClubInfo.Boosters);
         var opening = Game.WindowsManager.GetActiveWindow<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow);
-        Assert.IsType<ShopPackItem>(Prefabs.Get<BasePackItem>(opening, "_pack"));
+        var pack = Prefabs.Get<BasePackItem>(opening, "_pack");
+        Assert.IsType<ShopPackItem>(pack);
 
-        // The opening's last animation closes it; the queue then shows each resource and the player.
-        opening.Close();
+        // Cut across, the pack lets its picture fly off; the opening's last animation closes it, and the
+        // queue then shows each resource and the player.
+        CutOpen(opening);
+        Assert.Same(opening.transform, pack.Spine.transform.parent);
+        opening.SendMessage("OnLastAnimationComplete");
         TestGame.RunFrames(1);
         var shown = new List<string>();
         ResourcePackRewardWindow reward;
@@ -42,8 +45,7 @@ public class ShopTests
         {
             var value = Prefabs.Get<Selravex.UI.SelravexUIText>(reward, "_resourceValueText");
             shown.Add(value.Alias + " " + value.LastReplacement[0]);
-            reward.Close();
-            TestGame.RunFrames(1);
+            TestGame.Tap(reward, "RightButtonClick");
         }
         var stored = BuildingTests.StoredClub();
         Assert.Contains("Money_reward " + stored.ClubInfo.Money.ToStringNumber(), shown);
@@ -51,6 +53,11 @@ public class ShopTests
         var player = Game.State.Team.GetPlayer(stored.Kickers.Last().Id);
         var footballer = Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow);
         Assert.Equal(player.FirstName + " " + player.LastName, Prefabs.Get<Selravex.UI.SelravexUIText>(footballer, "_playerName").text);
+
+        // Its button goes back to the shop.
+        TestGame.Tap(footballer, "ContinueBuying");
+        Assert.Null(Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow));
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop));
         Game.WindowsManager.CloseWindows();
     }
 
@@ -85,13 +92,14 @@ public class ShopTests
             c.ClubInfo.Boosters = 100;
             c.ClubInfo.Money = 0;
         });
-        var shop = TestGame.Open<ShopWindow>(PrefabNames.Shop, ResourceType.Money);
+        // The money counter opens the shop on the money packs.
+        TestGame.Tap("OnMoneyClick");
+        var shop = Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop);
         var pack = Game.Parameters.ResourcePacksParameters.ResourcePacks.First(p => p.ResourceType == ResourceType.Money);
         var item = Prefabs.Get<ResourcePackGroup>(shop.GetComponentInChildren<ResourcePacksPanel>(true), "_moneyPacks").PackItems[0];
 
-        item.OnButtonClick();
-        TestGame.RunFrames(1);
-        Game.WindowsManager.GetActiveWindow<ResourcesConfirmPopUp>(PrefabNames.ResourcesConfirmPopUp).OnConfirmBtnClick();
+        TestGame.Tap(item, "OnButtonClick");
+        TestGame.Tap(Game.WindowsManager.GetActiveWindow<ResourcesConfirmPopUp>(PrefabNames.ResourcesConfirmPopUp), "OnConfirmBtnClick");
         TestGame.Require(() => Game.ClubInfo.Money > 0, "the pack's money");
         Assert.Equal(pack.GetCurrentAmount(), Game.ClubInfo.Money);
         Assert.Equal(100 - pack.Price, Game.ClubInfo.Boosters);
@@ -109,11 +117,11 @@ public class ShopTests
             c.ClubInfo.Boosters = 100;
         });
         var building = Game.State.BuildingsManager.GetBuildingByID(BuildingTests.Base);
-        BuildingTests.ClickBuilding(BuildingTests.Base).OnButtonClick();
-        TestGame.RunFrames(2);
+        TestGame.Tap(BuildingTests.ClickBuilding(BuildingTests.Base), "OnButtonClick");
+        TestGame.RunFrames(1);
         var exchange = Game.WindowsManager.GetActiveWindow<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
 
-        exchange.RightButtonClick();
+        TestGame.Tap(exchange, "RightButtonClick");
         TestGame.Require(() => building.BuildTimeLeft > 0, "the build after the exchange");
         // 500 money at the first league's rate of 0.02 boosters each.
         Assert.Equal(90, Game.ClubInfo.Boosters);
@@ -127,13 +135,27 @@ public class ShopTests
     {
         BuildingTests.SetClub(c => c.ClubInfo.RareContracts = 12);
         int players = Game.State.Team.PlayersCount;
-        var window = TestGame.Open<ContractInfoWindow>(PrefabNames.ContractInfoWindow, ResourceType.RareContract);
+        // The team window's contracts tab, the rare contracts' plate and its info.
+        TestGame.TapBottomMenu(PrefabNames.TeamWindow);
+        var team = Game.WindowsManager.GetActiveWindow<TeamWindow>(PrefabNames.TeamWindow);
+        TestGame.Tap(Prefabs.Get<TabsMenu>(team, "_menu").Buttons[1]);
+        var plate = team.GetComponentsInChildren<ContractPlayerPlate>(true).First(p => Prefabs.Get<ResourceType>(p, "_contractType") == ResourceType.RareContract);
+        TestGame.Tap(plate, "OnInfoClick");
+        var window = Game.WindowsManager.GetActiveWindow<ContractInfoWindow>(PrefabNames.ContractInfoWindow);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => Game.State.Team.PlayersCount == players + 1, "the signed player");
         Assert.Equal(2, Game.ClubInfo.RareContracts);
-        var signed = BuildingTests.StoredClub().Kickers.Last();
-        Assert.Equal(1, Game.State.Team.GetPlayer(signed.Id).RarityId);
+        var signed = Game.State.Team.GetPlayer(BuildingTests.StoredClub().Kickers.Last().Id);
+        Assert.Equal(1, signed.RarityId);
+        // The team window, still open, shows the player it has signed, whose profile is a tap away.
+        TestGame.RunFrames(1);
+        var footballer = Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow);
+        Assert.Equal(signed.FirstName + " " + signed.LastName, Prefabs.Get<Selravex.UI.SelravexUIText>(footballer, "_playerName").text);
+        TestGame.Tap(footballer, "OpenProfile");
+        var profile = Game.WindowsManager.GetActiveWindow<TeamPlayerProfileWindow>(PrefabNames.PlayerProfileWindow);
+        Assert.Same(signed, Prefabs.Get<Player>(profile, "_player"));
+        Game.WindowsManager.CloseWindows();
     }
 
     [Fact]
@@ -141,82 +163,49 @@ public class ShopTests
     {
         BuildingTests.SetClub(c => c.ClubInfo.Boosters = 10);
         int players = Game.State.Team.PlayersCount;
-        var window = TestGame.Open<ShopPackWindow>(PrefabNames.ShopPackWindow, Game.Parameters.PacksParameters.GetShopPack(1));
+        // The pack's picture tells what it holds, with a buy button.
+        TestGame.Tap(ShopPack(1), "OnInfoClick");
+        var window = Game.WindowsManager.GetActiveWindow<ShopPackWindow>(PrefabNames.ShopPackWindow);
 
-        window.RightButtonClick();
+        TestGame.Tap(window, "RightButtonClick");
         TestGame.RunFrames(5);
-        Assert.NotNull(Game.WindowsManager.GetActiveWindow<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters));
+        var offer = Game.WindowsManager.GetActiveWindow<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters);
+        Assert.NotNull(offer);
         Assert.False(window.BuyRequestSent);
         Assert.Equal(10, Game.ClubInfo.Boosters);
         Assert.Equal(players, Game.State.Team.PlayersCount);
+
+        // With no offerwall, its one buy button turns the shop to the booster packs.
+        TestGame.Tap(offer.buyBtnFull.transform);
+        var shop = Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop);
+        Assert.Equal((int)ShopTabType.Boosters, Prefabs.Get<TabsMenu>(shop, "_menu").CurrentIndex);
+        Assert.Null(Game.WindowsManager.GetActiveWindow<NotEnoughBoosters>(PrefabNames.NotEnoughBoosters));
         Game.WindowsManager.CloseWindows();
     }
 
-    /// <summary>
-    /// The shop's prefab as the editor saved it: its four tabs, the scrolled contents of the packs, the
-    /// three shop packs and three packs of each resource, each pack's style; the parts of the player's
-    /// window; and the rarity colours that the packs' rewards and the contracts read.
-    /// </summary>
-    internal static void WireShop()
+    /// <summary>The shop's pack of that id, in the shop that the HUD's shop button opens.</summary>
+    static ShopPackItem ShopPack(int id)
     {
-        var shop = Prefabs.Of<ShopWindow>(PrefabNames.Shop);
-        var menu = Prefabs.Get<TabsMenu>(shop, "_menu");
-        if (menu.Buttons.Length > 0)
-        {
-            return;
-        }
-        Prefabs.Tabs(menu, 4);
-        // A pack's background style names its colours in the opening window, the explosion's among them.
-        var packStyles = ScriptableObject.CreateInstance<ColorStyle>();
-        foreach (var name in System.Enum.GetNames(typeof(BoosterpackOpeningGlow1)))
-        {
-            packStyles.stylesList.Add(new ColorStyle.ImageStyleHolder { name = name, color = Color.white });
-        }
-        foreach (var pack in Game.Parameters.PacksParameters.ShopPacks)
-        {
-            var style = Prefabs.Get<UIColorStyle>(Game.AssetsManager.GetResource<ShopPackItem>(ResourceNames.ShopPackDir, pack.PrefabName), "_bgStyle");
-            style.colorStyle = packStyles;
-            style.UpdateStyle(pack.MaxRarity);
-        }
-        Prefabs.Set(Prefabs.Of<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow), "_explosionParticlesStyle", packStyles);
-        var packs = Prefabs.Get<ShopPacksPanel>(shop, "_shopPacksPanel");
-        var scroll = Prefabs.Get<UnityEngine.UI.ScrollRect>(packs, "_scrollRect");
-        scroll.content = Prefabs.Child<UnityEngine.UI.LayoutElement>(scroll, "Content").GetComponent<RectTransform>();
-        scroll = Prefabs.Get<UnityEngine.UI.ScrollRect>(Prefabs.Get<BoosterPacksPanel>(shop, "_boosterPacksPanel"), "_scrollRect");
-        scroll.content = Prefabs.Child<RectTransform>(scroll, "Content");
-        foreach (var pack in Game.Parameters.PacksParameters.ShopPacks)
-        {
-            var item = Prefabs.Child<ShopPackItem>(packs, pack.Name);
-            Prefabs.Set(item, "_id", pack.Id);
-            Prefabs.Get<List<ShopPackItem>>(packs, "_shopPacks").Add(item);
-        }
-        var resources = Prefabs.Get<ResourcePacksPanel>(shop, "_resourcePacksPanel");
-        var pages = Prefabs.Get<UnityEngine.UI.HorizontalLayoutGroup>(resources, "_contentGroup").transform;
-        resources.GetComponent<UnityEngine.UI.ScrollRect>().content = (RectTransform)pages;
-        foreach (var field in new[] { "_proPacks", "_moneyPacks", "_xpPacks" })
-        {
-            var group = Prefabs.Get<ResourcePackGroup>(resources, field);
-            group.transform.SetParent(pages, false);
-            for (int i = 0; i < 3; i++)
-            {
-                group.PackItems.Add(Prefabs.Child<ResourcePackItem>(group, "Pack" + i));
-            }
-        }
+        TestGame.Tap("OnShopClick");
+        var shop = Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop);
+        return shop.GetComponentsInChildren<ShopPackItem>(true).First(p => Prefabs.Get<int>(p, "_id") == id);
+    }
 
-        // The player's window: its five talent stars, its two background patterns, the shirt colours and
-        // the model's shirt and skin.
-        var footballer = Prefabs.Of<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow);
-        var talent = Prefabs.Get<TalentAnimationItem>(footballer, "_talent");
-        Prefabs.Set(talent, "_talentStars", Enumerable.Range(0, 5).Select(i => Prefabs.Child<CanvasGroup>(talent, "Star" + i).gameObject.AddComponent<Selravex.UI.SelravexUIImage>()).ToArray());
-        Prefabs.Set(talent, "_animationItems", Enumerable.Range(0, 5).Select(i => Prefabs.Child<RectTransform>(talent, "StarAnimation" + i).gameObject).ToArray());
-        Prefabs.Set(footballer, "_patternSprites", new[] { Resources.Load<Sprite>("Pattern"), Resources.Load<Sprite>("PatternSuperior") });
-        Prefabs.Set(footballer, "_shirtStyle", Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty));
-        var model = Prefabs.Get<SkinnedMeshRenderer>(Prefabs.Of<PlayerRenderer>(PrefabNames.InterfacePlayer), "_renderer");
-        model.materials = new[] { Resources.Load<Material>("PlayerShirt"), Resources.Load<Material>("PlayerSkin") };
-
-        var rarities = RarityColours();
-        Prefabs.Set(Prefabs.Get<UIPackRewards>(Prefabs.Of<ShopPackWindow>(PrefabNames.ShopPackWindow), "_rewardsContent"), "_playerTxtRarityStyle", rarities);
-        Prefabs.Set(Prefabs.Of<ContractInfoWindow>(PrefabNames.ContractInfoWindow), "_contractsInfoStyle", rarities);
+    /// <summary>Drags across the opening's cut zone, from just left of it to its right edge, and lets go.</summary>
+    static void CutOpen(PackOpenAnimationWindow opening)
+    {
+        var zone = Prefabs.Get<RectTransform>(opening, "_cutZone");
+        var drag = new PointerEventData(EventSystem.current);
+        foreach (float x in new[] { -10f, 10f, zone.sizeDelta.x / 2, zone.sizeDelta.x })
+        {
+            Vector2 position = zone.TransformPoint(new Vector3(x, 0));
+            drag.delta = position - drag.position;
+            drag.position = position;
+            ExecuteEvents.Execute(zone.gameObject, drag, ExecuteEvents.dragHandler);
+            TestGame.RunFrames(1);
+        }
+        ExecuteEvents.Execute(zone.gameObject, drag, ExecuteEvents.endDragHandler);
+        TestGame.RunFrames(1);
     }
 
     /// <summary>A colour for each of the players' rarities, as the rarity styles hold them.</summary>
