@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Builder;
+using Buildings;
 using Library11x11;
 using UIManager;
 using UnityEngine;
@@ -57,6 +58,138 @@ public static class Prefabs
         Prefab<SkipPopup>(PrefabNames.SkipPopup, popup => popup.LeftButton.gameObject.AddComponent<SoundPlayer>());
 
         Prefab<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
+
+        Prefab<QuestsWindow>(PrefabNames.QuestsWindow, QuestsWindow);
+        // A quest's row: its button takes a completed quest's reward, or leads to where the quest is done;
+        // its reward box shows up to three rewards.
+        Prefab<TaskRow>(PrefabNames.TaskRow, row =>
+        {
+            Click(Get<SelravexUIButton>(row, "_button"), row.OnButtonClick);
+            var rewards = Get<RewardBox>(row, "_rewardBox");
+            Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+        });
+        // The manager pack's window: its right button leads to the day's quests or opens the pack.
+        Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
+        Prefab<Shop.ShopWindow>(PrefabNames.Shop, ManagerPackItem);
+        // The manager pack as its opening shows it: its background in the packs' colours of the manager's.
+        Prefab<Shop.ManagerPackItem>(_ways.GetPath(ResourceNames.ShopPackDir) + "/ManagerPack", pack =>
+        {
+            var colours = ScriptableObject.CreateInstance<ColorStyle>();
+            foreach (string name in Enum.GetNames(typeof(BoosterpackOpeningGlow1)))
+            {
+                colours.stylesList.Add(new ColorStyle.ImageStyleHolder { name = name, color = Color.white });
+            }
+            var background = Get<UIColorStyle>(pack, "_bgStyle");
+            background.colorStyle = colours;
+            background.UpdateStyle((int)BoosterpackOpeningGlow1.Manager);
+        });
+        // The sign-in choice: Facebook or a guest's account.
+        Prefab<LoginTypeWindow>(PrefabNames.LoginTypeWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "FacebookButton"), window.OnFBClick);
+            Click(Child<SelravexUIButton>(window, "GuestButton"), window.OnGuestClick);
+        });
+        // The language choice: a box for each language, the choice confirmed or cancelled.
+        Prefab<LanguageWindow>(PrefabNames.LanguageWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "OkButton"), window.OkClick);
+            Click(Child<SelravexUIButton>(window, "CancelButton"), window.CancelClick);
+        });
+        Prefab<LanguageBox>(PrefabNames.LanguageBox, box => Click(box, box.OnClick));
+
+        // A building's window: its button builds, upgrades, boosts or leads, with a sound of refusal, to the
+        // building needed first.
+        Prefab<BuildingWindow>(PrefabNames.BuildingWindow, window =>
+        {
+            Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
+            Click(Get<SelravexUIButton>(window, "_closeButton"), window.OnCloseClick);
+            Set(window, "_conditionSound", ResourceNames.NopeSound);
+        });
+        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered.
+        Prefab<ResourceBubble>(PrefabNames.ResourceBubble, bubble =>
+        {
+            bubble.gameObject.AddComponent<Animator>();
+            Click(Get<RectTransform>(bubble, "_bg"), bubble.OnPointerClick);
+        });
+        // The missing money offered for boosters: the left button declines.
+        Dialog<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
+        // Every builder busy: the right button hires another.
+        Prefab<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow, window =>
+        {
+            Click(window.RightButton, window.OnHireClick);
+            Click(window.LeftButton, window.LeftButtonClick);
+        });
+        // The buildings an upgrade needs first: each leads to its building.
+        Popup<BuildDependenciesWindow>(PrefabNames.BuildDependenciesWindow, window =>
+        {
+            foreach (var field in new[] { "_dependency1", "_dependency2" })
+            {
+                var dependency = Get<BuildDependency>(window, field);
+                UnityEventTools.AddObjectPersistentListener(Get<SelravexUIButton>(dependency, "_button").onClick, window.OnBuildingClick, dependency);
+            }
+        });
+
+        // The leagues' window goes round the leagues both ways.
+        Prefab<PvpLeague.PvpLeagueInfoWindow>(PrefabNames.PvpLeagueInfoWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "PrevButton"), window.OnPrevClick);
+            Click(Child<SelravexUIButton>(window, "NextButton"), window.OnNextClick);
+        });
+        Prefab<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow, LeagueInfoButton);
+    }
+
+    /// <summary>
+    /// The quests window: two tabs over the daily quests' and the achievements' panels, each tab the
+    /// panel's own button; each panel's pack button collects the pack that its quests count towards.
+    /// </summary>
+    static void QuestsWindow(QuestsWindow window)
+    {
+        var panels = new QuestsPanel[] { Get<DailyQuestsPanel>(window, "_dailyTasksPanel"), Get<AchievementsQuestsPanel>(window, "_achievementsPanel") };
+        Set(panels[1], "_questType", QuestPanelType.Achievement);
+        Click(Get<SelravexUIButton>(panels[0], "_packButton"), ((DailyQuestsPanel)panels[0]).GetPackClick);
+        Click(Get<SelravexUIButton>(panels[1], "_packButton"), ((AchievementsQuestsPanel)panels[1]).GetPackClick);
+
+        var menu = Get<TabsMenu>(window, "_menu");
+        var group = menu.gameObject.AddComponent<ToggleGroup>();
+        var pages = Get<RectTransform>(Get<ScrollMenuTransitionController>(menu, "_scrollTransitionController"), "_panel");
+        menu.transform.SetAsFirstSibling();
+        menu.Buttons = new MenuTabButton[2];
+        menu.Contents = new RectTransform[2];
+        for (int i = 0; i < 2; i++)
+        {
+            menu.Buttons[i] = Get<MenuTabButton>(panels[i], "_menuButton");
+            menu.Buttons[i].transform.SetParent(menu.transform, false);
+            menu.Buttons[i].transform.SetSiblingIndex(i);
+            menu.Buttons[i].Toggle.group = group;
+            Set(menu.Buttons[i], "_index", i);
+            UnityEventTools.AddPersistentListener(Get<MenuTabButton.MenuTabEvent>(menu.Buttons[i], "_onTabSelected"), menu.OnSelectTab);
+            menu.Contents[i] = panels[i].GetComponent<RectTransform>();
+            menu.Contents[i].SetParent(pages, false);
+            menu.Contents[i].anchoredPosition = new Vector2(i * 100, 0);
+        }
+    }
+
+    /// <summary>
+    /// The manager pack among the shop's packs: its button collects the pack, or shows the quests it
+    /// still needs; its info button opens the pack's window. The badge of the quests' count or the time
+    /// to the next pack is a part of its own, hidden while the pack can be collected.
+    /// </summary>
+    static void ManagerPackItem(Shop.ShopWindow shop)
+    {
+        var item = Get<Shop.ManagerPackItem>(Get<Shop.ShopPacksPanel>(shop, "_shopPacksPanel"), "_managerPack");
+        Click(Get<SelravexUIButton>(item, "_button"), item.OnButtonClick);
+        Click(Child<SelravexUIButton>(item, "InfoButton"), item.OnInfoClick);
+        var badge = Child<RectTransform>(item, "TimeBadge");
+        foreach (var field in new[] { "_timeBadgeImage", "_timeToStartText", "_timerValueText", "_counterText" })
+        {
+            Get<Component>(item, field).transform.SetParent(badge, false);
+        }
+    }
+
+    /// <summary>The league window's button that opens the leagues' window.</summary>
+    static void LeagueInfoButton(PvpLeagueWindow window)
+    {
+        Click(Child<SelravexUIButton>(window, "LeagueInfoButton"), window.LeagueInfoOnClick);
     }
 
     /// <summary>
@@ -170,6 +303,16 @@ public static class Prefabs
         Prefab<T>(name, popup =>
         {
             Click(popup.RightButton, popup.RightButtonClick);
+            setup?.Invoke(popup);
+        });
+    }
+
+    /// <summary>A dialog popup, its right button calling RightButtonClick and its left LeftButtonClick.</summary>
+    static void Dialog<T>(PrefabNames name, Action<T> setup = null) where T : PopupDialogWindow
+    {
+        Popup<T>(name, popup =>
+        {
+            Click(popup.LeftButton, popup.LeftButtonClick);
             setup?.Invoke(popup);
         });
     }

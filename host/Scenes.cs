@@ -112,7 +112,8 @@ public static class Scenes
             Assign(promoBanner, "_raysMinColor", specialOfferColors);
 
             // The main menu that the HUD's menu button opens: a button for each of its windows, named
-            // as OnButtonClick tells them apart.
+            // as OnButtonClick tells them apart. It is the canvas's, the only one in the scene.
+            Object.DestroyImmediate(Field<MainMenu>(hud, "_mainMenu").gameObject);
             var mainMenu = Child<MainMenu>("MainMenu", canvas);
             Assign(hud, "_mainMenu", mainMenu);
             var menuButtons = new List<SelravexUIButton>();
@@ -123,6 +124,9 @@ public static class Scenes
                 menuButtons.Add(button);
             }
             Assign(mainMenu, "_buttons", menuButtons.ToArray());
+            // Above its buttons the menu shows the manager's level and VIP rank, each with a bar of its points.
+            Child<ManagerLevelBar>("ManagerLevelBar", mainMenu.gameObject);
+            Child<VipRankBar>("VipRankBar", mainMenu.gameObject);
 
             // The bottom menu: the bar's toggles in one group, each window button with its window; the
             // tournaments button of its own kind, which opens the schedule during a PvP tournament.

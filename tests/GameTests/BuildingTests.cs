@@ -4,7 +4,6 @@ using Buildings;
 using GameLogic;
 using selrizo;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 using Building = GameLogic.Building;
 
@@ -31,12 +30,12 @@ public class BuildingTests
         var window = ClickBuilding(Base);
         var building = Game.State.BuildingsManager.GetBuildingByID(Base);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => building.BuildTimeLeft > 0, "the build's end time");
         Assert.Equal(5000 - building.GetNextLevelUpgrade().Price, Game.ClubInfo.Money);
         Assert.Equal(0, Game.State.BuildingsManager.BuildingSlots);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => building.Level == 1, "the level change");
         Assert.True(building.BuildTimeLeft <= 0);
         Assert.Equal(1, Game.State.BuildingsManager.BuildingSlots);
@@ -51,19 +50,19 @@ public class BuildingTests
         var window = ClickBuilding(ShoppingComplex);
         var complex = (Complex)Game.State.BuildingsManager.GetBuildingByID(ShoppingComplex);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => complex.BuildTimeLeft > 0, "the complex's end time");
         // Within the free cooldown the boost costs nothing.
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => complex.Level == 1, "the complex's level change");
         var part = complex.GetNextComplexPart();
         Assert.Equal(0, part.Level);
         Assert.Equal(500, complex.TotalCapacity);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => part.BuildTimeLeft > 0, "the part's end time");
         Assert.Equal(2000 - 500 - 400, Game.ClubInfo.Money);
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => part.Level == 1, "the part's level change");
         Assert.Equal(1000, complex.TotalCapacity);
         Assert.Equal(200, complex.TotalGrowth);
@@ -84,7 +83,7 @@ public class BuildingTests
         // The bubble shows from the next second's tick, the stock being past its share of the capacity.
         TestGame.Require(() => bubble.gameObject.activeSelf, "the money bubble");
 
-        bubble.OnPointerClick();
+        TestGame.Tap(bubble, "OnPointerClick");
         TestGame.Require(() => Game.ClubInfo.Money > 100, "the collected money");
         Assert.InRange(Game.ClubInfo.Money, 500, 501);
         Assert.Equal(0, ((Complex)Game.State.BuildingsManager.GetBuildingByID(ShoppingComplex)).AvailableResourceInt);
@@ -103,17 +102,17 @@ public class BuildingTests
         var buttonText = Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_buttonText");
         Assert.Equal("build_restriction_action", buttonText.Alias);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         Assert.Equal(Stadium, window.BuildingId);
         Assert.Equal(1, Game.State.BuildingsManager.BuildingSlots);
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => window.Building.BuildTimeLeft > 0, "the stadium's build");
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => window.Building.Level == 1, "the stadium's level change");
 
         window = ClickBuilding(Office);
         Assert.Equal("build_price", buttonText.Alias);
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => window.Building.BuildTimeLeft > 0, "the office's upgrade");
         Assert.Equal(10000 - 1000 - 4000, Game.ClubInfo.Money);
         Game.WindowsManager.CloseWindows();
@@ -125,22 +124,26 @@ public class BuildingTests
         SetClub(c => c.ClubInfo.Money = 1000);
         var window = ClickBuilding(Base);
 
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.RunFrames(2);
         var exchange = Game.WindowsManager.GetActiveWindow<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
         Assert.Equal("exchange_currency_info", exchange.UiText.Alias);
         Assert.Equal("500", exchange.UiText.LastReplacement[1]);
         Assert.Empty(StoredClub().Buildings);
-        exchange.LeftButtonClick();
+        TestGame.Tap(exchange.LeftButton);
 
         window = ClickBuilding(Office);
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.Require(() => Game.State.BuildingsManager.BuildingSlots == 0, "the office's build");
         window = ClickBuilding(Stadium);
-        window.OnButtonClick();
+        TestGame.Tap(window, "OnButtonClick");
         TestGame.RunFrames(2);
-        Assert.NotNull(Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow));
+        var busy = Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow);
+        Assert.NotNull(busy);
         Assert.Equal(0, Game.State.BuildingsManager.GetBuildingByID(Stadium).Level);
+        // Hiring another builder is not offered yet: the button only closes the popup.
+        TestGame.Tap(busy, "OnHireClick");
+        Assert.Null(Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow));
         Game.WindowsManager.CloseWindows();
     }
 
@@ -165,20 +168,13 @@ public class BuildingTests
     }
 
     /// <summary>
-    /// Clicks the building in the city, as the player does, and returns the window it opens; an open
+    /// Taps the building in the city, as the player does, and returns the window it opens; an open
     /// window changes to it when its change animation fades.
     /// </summary>
     internal static BuildingWindow ClickBuilding(int id)
     {
         var open = Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
-        foreach (var view in UnityEngine.Object.FindObjectsOfType<BuildingWorldView>())
-        {
-            if (view.BuildingId == id)
-            {
-                view.OnPointerClick(new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left });
-            }
-        }
-        TestGame.RunFrames(1);
+        TestGame.Tap(UnityEngine.Object.FindObjectsOfType<BuildingWorldView>().First(view => view.BuildingId == id));
         if (open != null)
         {
             open.OnChangeAnimationFadeReached();

@@ -8,64 +8,24 @@ using Xunit;
 
 public class QuestTests
 {
-    static readonly System.Collections.Generic.HashSet<TabsMenu> WiredMenus = new System.Collections.Generic.HashSet<TabsMenu>();
-
     public QuestTests()
     {
         TestGame.Start();
     }
 
-    /// <summary>The quests window's prefab as the editor saved it: the two tabs over the daily and achievement panels.</summary>
-    static void WireQuestsWindow()
-    {
-        var prefab = Prefabs.Of<QuestsWindow>(PrefabNames.QuestsWindow);
-        var menu = Prefabs.Get<TabsMenu>(prefab, "_menu");
-        if (menu.Buttons.Length == 0)
-        {
-            var panels = new[] { Prefabs.Get<QuestsPanel>(prefab, "_dailyTasksPanel"), Prefabs.Get<QuestsPanel>(prefab, "_achievementsPanel") };
-            Prefabs.Set(panels[1], "_questType", QuestPanelType.Achievement);
-            var group = menu.gameObject.AddComponent<ToggleGroup>();
-            var pages = Prefabs.Get<RectTransform>(Prefabs.Get<ScrollMenuTransitionController>(menu, "_scrollTransitionController"), "_panel");
-            menu.transform.SetAsFirstSibling();
-            menu.Buttons = new MenuTabButton[2];
-            menu.Contents = new RectTransform[2];
-            for (int i = 0; i < 2; i++)
-            {
-                menu.Buttons[i] = Prefabs.Get<MenuTabButton>(panels[i], "_menuButton");
-                menu.Buttons[i].transform.SetParent(menu.transform, false);
-                menu.Buttons[i].transform.SetSiblingIndex(i);
-                menu.Buttons[i].Toggle.group = group;
-                Prefabs.Set(menu.Buttons[i], "_index", i);
-                menu.Contents[i] = panels[i].GetComponent<RectTransform>();
-                menu.Contents[i].SetParent(pages, false);
-                menu.Contents[i].anchoredPosition = new Vector2(i * 100, 0);
-            }
-        }
-    }
-
-    /// <summary>Opens the quests window as the bottom menu's button does and plays the new rows' animations to their end.</summary>
+    /// <summary>Opens the quests window by the bottom menu's button and plays the new rows' animations to their end.</summary>
     public static QuestsWindow OpenQuests()
     {
-        WireQuestsWindow();
-        var window = TestGame.Open<QuestsWindow>(PrefabNames.QuestsWindow, 0);
-        // The tabs' event, which the prefab wires to the menu, and which fired for the first tab as the window opened.
-        var menu = Prefabs.Get<TabsMenu>(window, "_menu");
-        if (WiredMenus.Add(menu))
-        {
-            foreach (var button in menu.Buttons)
-            {
-                Prefabs.Get<MenuTabButton.MenuTabEvent>(button, "_onTabSelected").AddListener(menu.OnSelectTab);
-            }
-            menu.OnSelectTab(menu.CurrentIndex);
-        }
+        TestGame.TapBottomMenu(PrefabNames.QuestsWindow);
+        var window = Game.WindowsManager.GetActiveWindow<QuestsWindow>(PrefabNames.QuestsWindow);
         PlayNewRows(window);
         return window;
     }
 
-    /// <summary>Shows a tab as its toggle does, once the pages have slid.</summary>
+    /// <summary>Shows a tab by a tap on it, once the pages have slid.</summary>
     static void ShowTab(QuestsWindow window, int index)
     {
-        Prefabs.Get<TabsMenu>(window, "_menu").Buttons[index].Toggle.isOn = true;
+        TestGame.Tap(Prefabs.Get<TabsMenu>(window, "_menu").Buttons[index]);
         TestGame.RunFrames(40);
         PlayNewRows(window);
     }
@@ -103,7 +63,8 @@ public class QuestTests
         var window = OpenQuests();
         var row = Row(window, 2);
         Assert.Equal("quest_2_title", Prefabs.Get<SelravexUIText>(row, "_headerLabel").Alias);
-        Assert.Equal("0 / 3", Progress(row));
+        // The row's bar moves from what the quest's row showed last, in this run of the game, to the quest's progress.
+        TestGame.Require(() => Progress(row) == "0 / 3", "the quest's progress, none yet");
         Assert.Equal("quest_go_to_destination", Prefabs.Get<SelravexUIText>(row, "_buttonText").Alias);
 
         // The server counts the money the club collects; its push fills the row.
@@ -113,7 +74,7 @@ public class QuestTests
         TestGame.Require(() => Progress(row) == "3 / 3" && Prefabs.Get<SelravexUIText>(row, "_buttonText").Alias == "get_reward", "the completed quest");
 
         long money = Game.ClubInfo.Money, managerXp = Game.ClubInfo.ManagerXp;
-        row.OnButtonClick();
+        TestGame.Tap(row, "OnButtonClick");
         TestGame.Require(() => Game.State.Quests.DailyQuestsRewardedCount == 1, "the quest's reward");
         // The row goes once its animation ends.
         row.SendMessage("OnPressToCompletedFinish");
@@ -132,10 +93,22 @@ public class QuestTests
         QuestHandlers.Advance(Stored, "STADIUM", 1);
         TestGame.Require(() => Game.State.Quests.ActiveQuests.Find(q => q.Id == 21).Completed, "the achievement");
         long boosters = Game.ClubInfo.Boosters;
-        Game.State.Quests.CollectQuestReward(Game.State.Quests.ActiveQuests.Find(q => q.Id == 21));
+        TestGame.Tap(Row(window, 21), "OnButtonClick");
         TestGame.Require(() => Game.State.Quests.AchievementsRewardedCount == 1, "the achievement's reward");
         Assert.Equal(boosters + 10, Game.ClubInfo.Boosters);
         Assert.Equal("Achievements: 1/3", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_achievementsPanel"), "_packProgressTxt").text);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void AnUnfinishedQuestLeadsToWhereItIsDone()
+    {
+        var window = OpenQuests();
+        TestGame.Tap(Row(window, 2), "OnButtonClick");
+
+        // The money is collected at the shopping complex, whose window opens in place of the quests.
+        Assert.Null(Game.WindowsManager.GetActiveWindow<QuestsWindow>(PrefabNames.QuestsWindow));
+        Assert.Equal(3, Game.WindowsManager.GetActiveWindow<Buildings.BuildingWindow>(PrefabNames.BuildingWindow).BuildingId);
         Game.WindowsManager.CloseWindows();
     }
 
@@ -144,12 +117,12 @@ public class QuestTests
     {
         TestGame.Restart(newAccount: true);
         TestGame.GenerateTeam("Pack Club");
-        WireQuestsWindow();
 
         // With quests left the pack shows them, and its button leads to them.
-        var pack = TestGame.Open<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
+        TestGame.Tap("OnShopClick");
+        var pack = ManagerPackInfo();
         Assert.Equal("Quests: 0/6", Prefabs.Get<Text>(pack, "_infoText").text);
-        pack.RightButtonClick();
+        TestGame.Tap(pack.RightButton);
         TestGame.RunFrames(2);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<QuestsWindow>(PrefabNames.QuestsWindow));
         Game.WindowsManager.CloseWindows();
@@ -159,33 +132,58 @@ public class QuestTests
             QuestHandlers.Advance(Stored, target, 3);
         }
         TestGame.Require(() => Game.State.Quests.ActiveQuests.Count(q => q.Type == selrizo.QuestType.Daily && q.Completed) == 6, "the day's quests done");
-        foreach (var quest in Game.State.Quests.ActiveQuests.FindAll(q => q.Type == selrizo.QuestType.Daily))
+        var quests = OpenQuests();
+        for (int paid = 1; paid <= 6; paid++)
         {
-            Game.State.Quests.CollectQuestReward(quest);
+            var row = quests.GetComponentsInChildren<TaskRow>().First(r => r.Quest.Type == selrizo.QuestType.Daily);
+            TestGame.Tap(row, "OnButtonClick");
+            TestGame.Require(() => Game.State.Quests.DailyQuestsRewardedCount == paid, "a quest's reward");
+            row.SendMessage("OnPressToCompletedFinish");
+            TestGame.RunFrames(2);
         }
-        TestGame.Require(() => Game.State.Quests.DailyQuestsRewardedCount == 6, "the day's quests paid");
 
-        pack = TestGame.Open<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
+        // The daily quests' pack leads to the shop's packs.
+        TestGame.Tap(Prefabs.Get<QuestsPanel>(quests, "_dailyTasksPanel"), "GetPackClick");
+        pack = ManagerPackInfo();
         Assert.Equal("manager_pack_collect", Prefabs.Get<SelravexUIText>(pack, "_infoText").Alias);
         long money = Game.ClubInfo.Money, boosters = Game.ClubInfo.Boosters;
-        pack.RightButtonClick();
+        TestGame.Tap(pack.RightButton);
         TestGame.Require(() => Game.ClubInfo.Money > money, "the manager pack");
 
         // The pack of manager level 1: 300-600 money and 5-10 boosters among the rest.
         Assert.InRange(Game.ClubInfo.Money - money, 300, 600);
         Assert.InRange(Game.ClubInfo.Boosters - boosters, 5, 10);
         Assert.True(Stored.Data.DetailedProfile.Quests.DailyWithdraw);
-        pack = TestGame.Open<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
+        pack = ManagerPackInfo();
         Assert.Equal("manager_pack_next_time", Prefabs.Get<SelravexUIText>(pack, "_infoText").Alias);
         Assert.False(pack.RightButton.ButtonEnabled);
+        // What the collection queued to show next (the pack's opening, its rewards) goes with the windows.
+        Game.WindowsQueue.Clear();
         Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>The manager pack's window, opened by the info button of the pack among the open shop's packs.</summary>
+    static Shop.ManagerPackWindow ManagerPackInfo()
+    {
+        var shop = Game.WindowsManager.GetActiveWindow<Shop.ShopWindow>(PrefabNames.Shop);
+        TestGame.Tap(shop.GetComponentInChildren<Shop.ManagerPackItem>(true), "OnInfoClick");
+        return Game.WindowsManager.GetActiveWindow<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
     }
 
     [Fact]
     public void TheFacebookQuestsStayOpenWhenTheSignInAnswersNotLoggedIn()
     {
-        var window = TestGame.Open<LoginTypeWindow>(PrefabNames.LoginTypeWindow);
-        window.OnFBClick();
+        // The achievements list both Facebook quests.
+        var quests = OpenQuests();
+        ShowTab(quests, 1);
+        Assert.NotNull(Row(quests, 140));
+        Assert.NotNull(Row(quests, 141));
+        Game.WindowsManager.CloseWindows();
+
+        // Nothing in the client opens the sign-in choice, no control and no code, so the test opens it.
+        var window = Game.WindowsManager.OpenWindow<LoginTypeWindow>(PrefabNames.LoginTypeWindow);
+        TestGame.RunFrames(1);
+        TestGame.Tap(window, "OnFBClick");
         TestGame.RunFrames(5);
         Game.State.Quests.CheckFBPageLike();
         TestGame.RunFrames(5);

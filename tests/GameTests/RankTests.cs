@@ -27,13 +27,11 @@ public class RankTests
         TestGame.Restart();
     }
 
-    /// <summary>A bar of a window's prefab, as it shows once started.</summary>
-    static T Bar<T>() where T : BaseRankBar
+    /// <summary>The main menu, opened by the HUD's menu button.</summary>
+    static MainMenu OpenMainMenu()
     {
-        var bar = new GameObject(typeof(T).Name).AddComponent<T>();
-        bar.transform.SetParent(Object.FindObjectOfType<CanvasHolder>().transform, false);
-        TestGame.RunFrames(1);
-        return bar;
+        TestGame.Tap("OnMainMenuClick");
+        return Object.FindObjectOfType<MainMenu>();
     }
 
     static string Text(Component part, string field)
@@ -46,26 +44,30 @@ public class RankTests
     {
         LogInWith(league: 2, elo: 450, vipPoints: 600, vipLevel: 2, managerLevel: 3, managerXp: 120);
 
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        TestGame.TapBottomMenu(PrefabNames.PvpLeagueWindow);
+        var league = Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
         Assert.Equal("upper_league_2", Prefabs.Get<SelravexUIText>(league, "_leagueInfoText").Alias);
         Assert.Equal("<color=orange>450</color> / 900", Text(league, "_points"));
-        Game.WindowsManager.CloseWindows();
 
         // The leagues' window starts at the club's and goes round them all.
-        var leagues = TestGame.Open<PvpLeagueInfoWindow>(PrefabNames.PvpLeagueInfoWindow);
+        TestGame.Tap(league, "LeagueInfoOnClick");
+        var leagues = Game.WindowsManager.GetActiveWindow<PvpLeagueInfoWindow>(PrefabNames.PvpLeagueInfoWindow);
         Assert.Equal("league_2", Prefabs.Get<SelravexUIText>(leagues, "_leagueName").Alias);
         Assert.Equal("400+", Text(leagues, "_leagueRatingText"));
-        leagues.OnPrevClick();
-        leagues.OnPrevClick();
+        TestGame.Tap(leagues, "OnPrevClick");
+        TestGame.Tap(leagues, "OnPrevClick");
         Assert.Equal("tutorial_league", Prefabs.Get<SelravexUIText>(leagues, "_leagueRatingText").Alias);
-        leagues.OnPrevClick();
+        TestGame.Tap(leagues, "OnPrevClick");
         Assert.Equal("league_5", Prefabs.Get<SelravexUIText>(leagues, "_leagueName").Alias);
+        TestGame.Tap(leagues, "OnNextClick");
+        Assert.Equal("league_0", Prefabs.Get<SelravexUIText>(leagues, "_leagueName").Alias);
         Game.WindowsManager.CloseWindows();
 
-        var vip = Bar<VipRankBar>();
+        var menu = OpenMainMenu();
+        var vip = menu.GetComponentInChildren<VipRankBar>();
         Assert.Equal("VIP 2", Text(vip, "_rankLabel"));
         Assert.Equal("600 / 1500", Text(vip, "_rankScoresLabel"));
-        var level = Bar<ManagerLevelBar>();
+        var level = menu.GetComponentInChildren<ManagerLevelBar>();
         Assert.Equal("3", Text(level, "_rankLabel"));
         Assert.Equal("120 / 500", Text(level, "_rankScoresLabel"));
         Assert.Equal(0.24f, Prefabs.Get<SelravexUIImage>(level, "_bar").fillAmount, 3);
@@ -76,10 +78,11 @@ public class RankTests
     {
         LogInWith(league: 5, elo: 2600, vipPoints: 0, vipLevel: 0, managerLevel: 1, managerXp: 0);
 
-        var league = TestGame.Open<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
+        TestGame.TapBottomMenu(PrefabNames.PvpLeagueWindow);
+        var league = Game.WindowsManager.GetActiveWindow<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow);
         Assert.Equal("upper_league_5", Prefabs.Get<SelravexUIText>(league, "_leagueInfoText").Alias);
         Assert.Equal("<color=orange>2600</color>", Text(league, "_points"));
         Game.WindowsManager.CloseWindows();
-        Assert.Equal("VIP 0", Text(Bar<VipRankBar>(), "_rankLabel"));
+        Assert.Equal("VIP 0", Text(OpenMainMenu().GetComponentInChildren<VipRankBar>(), "_rankLabel"));
     }
 }

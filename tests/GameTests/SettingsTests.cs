@@ -12,9 +12,11 @@ public class SettingsTests
         TestGame.Start();
     }
 
+    /// <summary>Opens the settings by the main menu's button.</summary>
     static SettingsWindow OpenSettings()
     {
-        return TestGame.Open<SettingsWindow>(PrefabNames.SettingsWindow);
+        TestGame.TapMainMenu("MenuSettings");
+        return Game.WindowsManager.GetActiveWindow<SettingsWindow>(PrefabNames.SettingsWindow);
     }
 
     static SelravexUIToggle Toggle(SettingsWindow window, string field)
@@ -41,9 +43,9 @@ public class SettingsTests
             Assert.True(Toggle(window, "_soundToggle").isOn);
             Assert.Contains("push_3_day", ScheduledOnPause());
 
-            Toggle(window, "_soundToggle").isOn = false;
-            Toggle(window, "_musicToggle").isOn = false;
-            Toggle(window, "_notificationsToggle").isOn = false;
+            TestGame.Tap(Toggle(window, "_soundToggle"));
+            TestGame.Tap(Toggle(window, "_musicToggle"));
+            TestGame.Tap(Toggle(window, "_notificationsToggle"));
 
             var sources = Game.SoundManager.GetComponents<AudioSource>();
             Assert.True(sources[0].mute);
@@ -61,9 +63,14 @@ public class SettingsTests
         }
         finally
         {
-            Toggle(window, "_soundToggle").isOn = true;
-            Toggle(window, "_musicToggle").isOn = true;
-            Toggle(window, "_notificationsToggle").isOn = true;
+            // Switched on again for the tests after this one.
+            foreach (var field in new[] { "_soundToggle", "_musicToggle", "_notificationsToggle" })
+            {
+                if (!Toggle(window, field).isOn)
+                {
+                    TestGame.Tap(Toggle(window, field));
+                }
+            }
             Game.WindowsManager.CloseWindows();
         }
         Assert.False(Game.SoundManager.GetComponents<AudioSource>()[0].mute);
@@ -79,28 +86,28 @@ public class SettingsTests
         try
         {
             var settings = OpenSettings();
-            Prefabs.Get<SelravexUIButton>(settings, "_languageButton").onClick.Invoke();
-            TestGame.RunFrames(1);
+            TestGame.Tap(Prefabs.Get<SelravexUIButton>(settings, "_languageButton"));
             var languages = (LanguageWindow)Game.WindowsManager.GetCurrentPopup();
             var boxes = languages.GetComponentsInChildren<LanguageBox>();
             Assert.Equal(10, boxes.Length);
 
             // A choice cancelled changes nothing.
-            boxes.First(b => b.Language == SystemLanguage.Russian).OnClick();
-            languages.CancelClick();
-            TestGame.RunFrames(1);
+            TestGame.Tap(boxes.First(b => b.Language == SystemLanguage.Russian), "OnClick");
+            TestGame.Tap(languages, "CancelClick");
             Assert.Equal(SystemLanguage.English, Localization.Language);
 
-            Prefabs.Get<SelravexUIButton>(settings, "_languageButton").onClick.Invoke();
-            TestGame.RunFrames(1);
+            TestGame.Tap(Prefabs.Get<SelravexUIButton>(settings, "_languageButton"));
             languages = (LanguageWindow)Game.WindowsManager.GetCurrentPopup();
             Assert.True(languages.GetComponentsInChildren<LanguageBox>().First(b => b.Language == SystemLanguage.English).IconCheckIsActive);
-            languages.GetComponentsInChildren<LanguageBox>().First(b => b.Language == SystemLanguage.German).OnClick();
-            languages.OkClick();
-            TestGame.RunFrames(1);
+            TestGame.Tap(languages.GetComponentsInChildren<LanguageBox>().First(b => b.Language == SystemLanguage.German), "OnClick");
+            TestGame.Tap(languages, "OkClick");
 
             Assert.Equal(SystemLanguage.German, Localization.Language);
             Assert.Equal((int)SystemLanguage.German, PlayerPrefs.GetInt("Language"));
+            // The menu's button closed the quests, which show the new language when opened again.
+            Game.WindowsManager.CloseWindows();
+            quests = QuestTests.OpenQuests();
+            progress = Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(quests, "_dailyTasksPanel"), "_packProgressTxt");
             Assert.Equal(english.Replace("Daily quests: ", "Tägliche Aufgaben: "), progress.text);
         }
         finally
