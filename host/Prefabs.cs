@@ -100,8 +100,6 @@ public static class Prefabs
         Popup<MatchRewardsWindow>(PrefabNames.MatchRewardsWindow, MatchRewardsWindow);
         Popup<LeagueChangeWindow>(PrefabNames.LeagueChangeWindow, LeagueChangeWindow);
 
-        Prefab<BuildingWindow>(PrefabNames.BuildingWindow, BuildingButton);
-
         Prefab<ShopWindow>(PrefabNames.Shop, ShopWindow);
         // The shop's packs, each a prefab of its own that the shop holds and the pack opening shows,
         // its background in the opening's style of the pack.
@@ -114,7 +112,11 @@ public static class Prefabs
                 PackItem(pack, style, packStyles);
             });
         }
-        Prefab<ManagerPackItem>(ShopPackPath("ManagerPack"), pack => PackItem(pack, BoosterpackOpeningGlow1.Manager, packStyles));
+        Prefab<ManagerPackItem>(ShopPackPath("ManagerPack"), pack =>
+        {
+            PackItem(pack, BoosterpackOpeningGlow1.Manager, packStyles);
+            ManagerPackBadge(pack);
+        });
         // A starter pack on offer: both its picture and its button show the offer; the offer's window,
         // which has a buy button of its own, shows it without its button and prices.
         foreach (var file in new[] { "StarterPack1", "StarterPack2" })
@@ -158,6 +160,68 @@ public static class Prefabs
         Prefab<StarterPacksWindow>(PrefabNames.StarterPacksWindow, StarterPacksWindow);
         // An old user's gift, taken by its button.
         Popup<GetGiftPopup>(PrefabNames.GetGiftPopup);
+
+        Prefab<QuestsWindow>(PrefabNames.QuestsWindow, QuestsWindow);
+        // A quest's row: its button takes a completed quest's reward, or leads to where the quest is done;
+        // its reward box shows up to three rewards.
+        Prefab<TaskRow>(PrefabNames.TaskRow, row =>
+        {
+            Click(Get<SelravexUIButton>(row, "_button"), row.OnButtonClick);
+            var rewards = Get<RewardBox>(row, "_rewardBox");
+            Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+        });
+        // The manager pack's window: its right button leads to the day's quests or opens the pack.
+        Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
+        // The sign-in choice: Facebook or a guest's account.
+        Prefab<LoginTypeWindow>(PrefabNames.LoginTypeWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "FacebookButton"), window.OnFBClick);
+            Click(Child<SelravexUIButton>(window, "GuestButton"), window.OnGuestClick);
+        });
+        // The language choice: a box for each language, the choice confirmed or cancelled.
+        Prefab<LanguageWindow>(PrefabNames.LanguageWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "OkButton"), window.OkClick);
+            Click(Child<SelravexUIButton>(window, "CancelButton"), window.CancelClick);
+        });
+        Prefab<LanguageBox>(PrefabNames.LanguageBox, box => Click(box, box.OnClick));
+
+        // A building's window: its button builds, upgrades, boosts or leads, with a sound of refusal, to the
+        // building needed first.
+        Prefab<BuildingWindow>(PrefabNames.BuildingWindow, window =>
+        {
+            Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
+            Click(Get<SelravexUIButton>(window, "_closeButton"), window.OnCloseClick);
+            Set(window, "_conditionSound", ResourceNames.NopeSound);
+        });
+        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered.
+        Prefab<ResourceBubble>(PrefabNames.ResourceBubble, bubble =>
+        {
+            bubble.gameObject.AddComponent<Animator>();
+            Click(Get<RectTransform>(bubble, "_bg"), bubble.OnPointerClick);
+        });
+        // Every builder busy: the right button hires another.
+        Prefab<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow, window =>
+        {
+            Click(window.RightButton, window.OnHireClick);
+            Click(window.LeftButton, window.LeftButtonClick);
+        });
+        // The buildings an upgrade needs first: each leads to its building.
+        Popup<BuildDependenciesWindow>(PrefabNames.BuildDependenciesWindow, window =>
+        {
+            foreach (var field in new[] { "_dependency1", "_dependency2" })
+            {
+                var dependency = Get<BuildDependency>(window, field);
+                UnityEventTools.AddObjectPersistentListener(Get<SelravexUIButton>(dependency, "_button").onClick, window.OnBuildingClick, dependency);
+            }
+        });
+
+        // The leagues' window goes round the leagues both ways.
+        Prefab<PvpLeague.PvpLeagueInfoWindow>(PrefabNames.PvpLeagueInfoWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "PrevButton"), window.OnPrevClick);
+            Click(Child<SelravexUIButton>(window, "NextButton"), window.OnNextClick);
+        });
     }
 
     /// <summary>The builder's close button: before a match it leaves the match.</summary>
@@ -342,6 +406,50 @@ public static class Prefabs
     }
 
     /// <summary>
+    /// The quests window: two tabs over the daily quests' and the achievements' panels, each tab the
+    /// panel's own button; each panel's pack button collects the pack that its quests count towards.
+    /// </summary>
+    static void QuestsWindow(QuestsWindow window)
+    {
+        var panels = new QuestsPanel[] { Get<DailyQuestsPanel>(window, "_dailyTasksPanel"), Get<AchievementsQuestsPanel>(window, "_achievementsPanel") };
+        Set(panels[1], "_questType", QuestPanelType.Achievement);
+        Click(Get<SelravexUIButton>(panels[0], "_packButton"), ((DailyQuestsPanel)panels[0]).GetPackClick);
+        Click(Get<SelravexUIButton>(panels[1], "_packButton"), ((AchievementsQuestsPanel)panels[1]).GetPackClick);
+
+        var menu = Get<TabsMenu>(window, "_menu");
+        var group = menu.gameObject.AddComponent<ToggleGroup>();
+        var pages = Get<RectTransform>(Get<ScrollMenuTransitionController>(menu, "_scrollTransitionController"), "_panel");
+        menu.transform.SetAsFirstSibling();
+        menu.Buttons = new MenuTabButton[2];
+        menu.Contents = new RectTransform[2];
+        for (int i = 0; i < 2; i++)
+        {
+            menu.Buttons[i] = Get<MenuTabButton>(panels[i], "_menuButton");
+            menu.Buttons[i].transform.SetParent(menu.transform, false);
+            menu.Buttons[i].transform.SetSiblingIndex(i);
+            menu.Buttons[i].Toggle.group = group;
+            Set(menu.Buttons[i], "_index", i);
+            UnityEventTools.AddPersistentListener(Get<MenuTabButton.MenuTabEvent>(menu.Buttons[i], "_onTabSelected"), menu.OnSelectTab);
+            menu.Contents[i] = panels[i].GetComponent<RectTransform>();
+            menu.Contents[i].SetParent(pages, false);
+            menu.Contents[i].anchoredPosition = new Vector2(i * 100, 0);
+        }
+    }
+
+    /// <summary>
+    /// The manager pack's badge of the quests' count or the time to the next pack: a part of its own,
+    /// hidden while the pack can be collected.
+    /// </summary>
+    static void ManagerPackBadge(ManagerPackItem item)
+    {
+        var badge = Child<RectTransform>(item, "TimeBadge");
+        foreach (var field in new[] { "_timeBadgeImage", "_timeToStartText", "_timerValueText", "_counterText" })
+        {
+            Get<Component>(item, field).transform.SetParent(badge, false);
+        }
+    }
+
+    /// <summary>
     /// The team builder: its three tabs, a pitch cell for each position of a formation (three places in
     /// the central ones) that tells the builder of a player put on, taken off or swapped, the set pieces'
     /// slots, the squad list's filter shared with the builder, and the tactic labels' colour pair.
@@ -449,12 +557,6 @@ public static class Prefabs
             Click(Get<WindowButton>(plate, "_signButton"), plate.OnButtonClick);
             Click(Child<SelravexUIButton>(plate, "InfoButton"), plate.OnInfoClick);
         }
-    }
-
-    /// <summary>The building's window: its button builds, or finishes the work for boosters.</summary>
-    static void BuildingButton(BuildingWindow window)
-    {
-        Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
     }
 
     /// <summary>
