@@ -4,6 +4,8 @@ using GameLogic;
 using Library11x11;
 using selrizo;
 using UIManager;
+using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class PlayerProfileTests
@@ -42,13 +44,21 @@ public class PlayerProfileTests
         TestGame.Restart();
     }
 
-    /// <summary>A squad player's profile, as a tap on his cell in the team window opens it.</summary>
+    /// <summary>A squad player's profile, as a tap on his cell in the team window, opened by the bottom menu, opens it.</summary>
     static TeamPlayerProfileWindow OpenProfile(Player player)
     {
-        var team = TestGame.Open<TeamWindow>(PrefabNames.TeamWindow);
-        var cell = Prefabs.Get<TeamPanel>(team, "_teamPanel").GetPlayerCellById(player.PlayerId);
-        TeamBuilderTests.Click(cell);
+        TestGame.TapBottomMenu(PrefabNames.TeamWindow);
+        var team = Game.WindowsManager.GetActiveWindow<TeamWindow>(PrefabNames.TeamWindow);
+        TestGame.Tap(Prefabs.Get<TeamPanel>(team, "_teamPanel").GetPlayerCellById(player.PlayerId));
         return Game.WindowsManager.GetActiveWindow<TeamPlayerProfileWindow>(PrefabNames.PlayerProfileWindow);
+    }
+
+    /// <summary>Types the text into the focused field and ends the edit, as the keyboard's done key does.</summary>
+    static void Type(Selravex.UI.SelravexUIInput input, string text)
+    {
+        input.text = text;
+        ExecuteEvents.Execute(input.gameObject, new BaseEventData(EventSystem.current), ExecuteEvents.submitHandler);
+        TestGame.RunFrames(1);
     }
 
     static Player FieldPlayer()
@@ -65,7 +75,7 @@ public class PlayerProfileTests
         var profile = OpenProfile(player);
         var panel = profile.GetComponent<PlayerProfileWindowData>().TrainingPanel;
 
-        panel.OnTrainButtonClick();
+        TestGame.Tap(panel, "OnTrainButtonClick");
         TestGame.Require(() => player.IsOnTraining, "the training");
         Assert.Equal(1000 - cost, Game.ClubInfo.Xp);
         Assert.Equal(0, Game.State.Team.TrainingSlots);
@@ -73,7 +83,7 @@ public class PlayerProfileTests
         Assert.True(boost > 0);
 
         // The train button now finishes the training for boosters.
-        panel.OnTrainButtonClick();
+        TestGame.Tap(panel, "OnTrainButtonClick");
         TestGame.Require(() => player.IsTrainingComplete, "the level change");
         Assert.Equal(level + 1, player.Level);
         Assert.Equal(100 - boost, Game.ClubInfo.Boosters);
@@ -82,8 +92,8 @@ public class PlayerProfileTests
         var skill = Prefabs.Get<PlayerSkillItem[]>(panel, "_skillItems")[0];
         var skillType = Prefabs.Get<Library11x11.Skill>(skill, "_skill");
         int before = player.getSkill(skillType);
-        TeamBuilderTests.Click(Prefabs.Get<SelravexUIButton>(skill, "_buttonAdd"));
-        panel.OnSaveButtonClick();
+        TestGame.Tap(skill, "OnPlusClick");
+        TestGame.Tap(panel, "OnSaveButtonClick");
         TestGame.Require(() => StoredKicker(player.PlayerId).SkillPoints == 0, "the spent skill point");
         Assert.Equal(before + 1, player.getSkill(skillType));
         Assert.Equal(level + 1, StoredKicker(player.PlayerId).Level);
@@ -109,7 +119,7 @@ public class PlayerProfileTests
         });
         player = FieldPlayer();
         var profile = OpenProfile(player);
-        profile.SelectMasterClass();
+        TestGame.Tap(profile, "SelectMasterClass");
         return profile;
     }
 
@@ -123,24 +133,23 @@ public class PlayerProfileTests
         var panel = Prefabs.Get<MCPanel>(data.MasterClassPanel, panelName);
         long proPoints = Game.ClubInfo.ProPoints, boosters = Game.ClubInfo.Boosters;
 
-        panel.OnStartClick();
+        TestGame.Tap(panel, "OnStartClick");
         TestGame.Require(() => player.IsOnMasterClass, "the master class");
         Assert.True(Game.ClubInfo.ProPoints < proPoints);
         Assert.Equal(Stored.ClubInfo.ProPoints, Game.ClubInfo.ProPoints);
         Assert.Equal(0, Game.State.Team.MasterClassSlots);
 
-        profile.SelectTraining();
-        data.TrainingPanel.OnTrainButtonClick();
+        TestGame.Tap(profile, "SelectTraining");
+        TestGame.Tap(data.TrainingPanel, "OnTrainButtonClick");
         var skip = (SkipPopup)Game.WindowsManager.GetCurrentPopup();
-        TeamBuilderTests.Click(skip.RightButton);
+        TestGame.Tap(skip.RightButton);
         TestGame.Require(() => !player.IsOnMasterClass, "the master class's end");
         Assert.True(Game.ClubInfo.Boosters < boosters);
         Assert.Equal(Stored.ClubInfo.Boosters, Game.ClubInfo.Boosters);
         Assert.Equal(1, Game.State.Team.MasterClassSlots);
 
-        profile.SelectMasterClass();
-        panel.OnCompleteClick();
-        TestGame.RunFrames(1);
+        TestGame.Tap(profile, "SelectMasterClass");
+        TestGame.Tap(panel, "OnCompleteClick");
     }
 
     [Fact]
@@ -153,7 +162,9 @@ public class PlayerProfileTests
         TestGame.Require(() => !player.IsMasterClassRewardPending, "the completed master class");
         Assert.Equal(talent + 1, player.Talent);
         Assert.Equal(talent + 1, StoredKicker(player.PlayerId).Talent);
-        Assert.NotNull(Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow));
+        var window = Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow);
+        TestGame.Tap(window, "RightButtonClick");
+        Assert.False(window.IsActive);
         Game.WindowsManager.CloseWindows();
     }
 
@@ -166,8 +177,17 @@ public class PlayerProfileTests
         StartBoostAndComplete(profile, player, "_perkPanel");
         ChoosePerkWindow choice = null;
         TestGame.Require(() => (choice = Game.WindowsManager.GetActiveWindow<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow)) != null, "the perks to choose from");
-        var chosen = Prefabs.Get<PerkCard>(choice, "_selectedPerkCard").PerkType;
-        choice.RightButtonClick();
+        // The middle card is chosen; a tap on a card that the building locks keeps it, one on another
+        // open card chooses that card's perk.
+        var cards = Prefabs.Get<System.Collections.Generic.List<PerkCard>>(choice, "_perkCards").Where(c => c.gameObject.activeSelf).ToList();
+        var selected = Prefabs.Get<PerkCard>(choice, "_selectedPerkCard");
+        TestGame.Tap(cards.First(c => !c.GetComponent<UnityEngine.UI.Toggle>().interactable));
+        Assert.Same(selected, Prefabs.Get<PerkCard>(choice, "_selectedPerkCard"));
+        var other = cards.First(c => c != selected && c.GetComponent<UnityEngine.UI.Toggle>().interactable);
+        TestGame.Tap(other);
+        Assert.Same(other, Prefabs.Get<PerkCard>(choice, "_selectedPerkCard"));
+        var chosen = other.PerkType;
+        TestGame.Tap(choice, "RightButtonClick");
         TestGame.Require(() => !player.IsMasterClassRewardPending, "the completed master class");
         Assert.Equal(perks + 1, player.PerksCount);
         Assert.NotNull(player.GetPerk(chosen));
@@ -182,11 +202,44 @@ public class PlayerProfileTests
 
         StartBoostAndComplete(profile, player, "_positionPanel");
         var choice = Game.WindowsManager.GetActiveWindow<ChoosePositionWindow>(PrefabNames.ChoosePositionWinow);
-        var chosen = Prefabs.Get<Positions>(choice, "_chosen");
-        choice.RightButtonClick();
+        // The last position open to him is tapped, then the confirm button.
+        var emblem = Prefabs.Get<System.Collections.Generic.List<PositionEmblem>>(choice, "_positionEmblems")
+            .Last(e => e.gameObject.activeSelf && e.Position != player.Position && !Prefabs.Get<GameObject>(e, "_lockGO").activeSelf);
+        TestGame.Tap(emblem, "OnClick");
+        var chosen = emblem.Position;
+        Assert.Equal(chosen, Prefabs.Get<Positions>(choice, "_chosen"));
+        TestGame.Tap(choice, "RightButtonClick");
         TestGame.Require(() => !player.IsMasterClassRewardPending, "the completed master class");
         Assert.Equal(chosen, player.CombinationPosition);
         Assert.Equal((selrizo.Position)chosen, StoredKicker(player.PlayerId).Combination);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void AMasterClassThatTheBaseLocksLeadsToTheBuilding()
+    {
+        // A new club has no base, which locks every master class.
+        var player = FieldPlayer();
+        var profile = OpenProfile(player);
+        TestGame.Tap(profile, "SelectMasterClass");
+        var panel = Prefabs.Get<MCPanel>(profile.GetComponent<PlayerProfileWindowData>().MasterClassPanel, "_talentPanel");
+        var building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.MaxTalent);
+
+        // The lock names the building; the popup's later button closes it and nothing starts.
+        TestGame.Tap(panel, "OnLockedButtonClick");
+        var popup = (SkipPopup)Game.WindowsManager.GetCurrentPopup();
+        Assert.Equal("building_required", popup.PopupHeader.Alias);
+        TestGame.Tap(popup, "LeftButtonClick");
+        Assert.False(popup.IsActive);
+        Assert.True(profile.IsActive);
+        Assert.False(player.IsOnMasterClass);
+
+        // Its other button leaves the profile for the building's window.
+        TestGame.Tap(panel, "OnLockedButtonClick");
+        TestGame.Tap(((SkipPopup)Game.WindowsManager.GetCurrentPopup()).RightButton);
+        Assert.False(profile.IsActive);
+        Assert.Equal(building.Id, Game.WindowsManager.GetActiveWindow<Buildings.BuildingWindow>(PrefabNames.BuildingWindow).BuildingId);
+        Assert.Null(Stored.Kickers.First(k => k.Id == player.PlayerId).MasterClass);
         Game.WindowsManager.CloseWindows();
     }
 
@@ -207,9 +260,9 @@ public class PlayerProfileTests
         var profile = OpenProfile(player);
 
         // The injury panel's button opens the heal window, whose button heals.
-        Prefabs.Get<InjuryInfo>(profile.GetComponent<PlayerProfileWindowData>(), "InjuryInfo").OnHealClick();
+        TestGame.Tap(Prefabs.Get<SelravexUIButton>(profile.GetComponent<PlayerProfileWindowData>().InjuryInfo, "_healButton"));
         var heal = Game.WindowsManager.GetActiveWindow<HealPlayerWindow>(PrefabNames.HealPlayerWindow);
-        heal.RightButtonClick();
+        TestGame.Tap(heal, "RightButtonClick");
         TestGame.Require(() => !player.IsInjured, "the healed player");
         Assert.Equal(InjuryType.None, StoredKicker(id).Injury);
         Assert.Equal(50 - medkits, Game.ClubInfo.Medkit.Count);
@@ -239,9 +292,9 @@ public class PlayerProfileTests
         int squad = Game.State.Team.PlayersCount;
         var profile = OpenProfile(player);
 
-        TeamBuilderTests.Click(profile.GetComponent<PlayerProfileWindowData>().SellButton);
+        TestGame.Tap(profile.GetComponent<PlayerProfileWindowData>().SellButton);
         var confirm = (SellPlayerPopup)Game.WindowsManager.GetCurrentPopup();
-        TeamBuilderTests.Click(confirm.RightButton);
+        TestGame.Tap(confirm.RightButton);
         TestGame.Require(() => Game.State.Team.PlayersCount == squad - 1, "the sale");
         Assert.Null(Game.State.Team.GetPlayer(player.PlayerId));
         Assert.DoesNotContain(Stored.Kickers, k => k.Id == player.PlayerId);
@@ -260,14 +313,15 @@ public class PlayerProfileTests
         var profile = OpenProfile(player);
         var input = profile.GetComponent<PlayerProfileWindowData>().PlayerNumberInput;
 
-        // A number off the shirts' range is put back.
-        input.text = "100";
-        profile.OnInputEndEdit(input.text);
+        // A number off the shirts' range, typed into the tapped field, is put back.
+        TestGame.Tap(input);
+        Type(input, "100");
         Assert.Equal(old.ToString(), input.text);
+        Assert.Equal(old, StoredKicker(player.PlayerId).Number);
 
-        profile.OnChangeNumberClick();
-        input.text = number.ToString();
-        profile.OnInputEndEdit(input.text);
+        // The number button opens the field for the new number.
+        TestGame.Tap(profile, "OnChangeNumberClick");
+        Type(input, number.ToString());
         TestGame.Require(() => player.Number == number, "the new number");
         Assert.Equal(old, wearer.Number);
         Assert.Equal(number, StoredKicker(player.PlayerId).Number);
@@ -276,21 +330,36 @@ public class PlayerProfileTests
         Game.WindowsManager.CloseWindows();
     }
 
+    /// <summary>The rename window, as the change-name button of the manager's profile opens it.</summary>
+    static TeamRenameWindow Rename(ManagerInfo.ManagerInfoWindow manager)
+    {
+        TestGame.Tap(manager, "OnChangeNameClick");
+        return Game.WindowsManager.GetActiveWindow<TeamRenameWindow>(PrefabNames.TeamRenameWindow);
+    }
+
     [Fact]
     public void TheTeamIsRenamedFreeTheFirstTimeAndThenForBoosters()
     {
         Club(c => { c.ClubInfo.NicknameCount = 0; c.ClubInfo.Boosters = 0; });
-        var rename = TestGame.Open<TeamRenameWindow>(PrefabNames.TeamRenameWindow);
+        // The HUD's club name opens the manager's profile.
+        TestGame.Tap("OnTeamInfoClick");
+        ManagerInfo.ManagerInfoWindow manager = null;
+        TestGame.Require(() => (manager = Game.WindowsManager.GetActiveWindow<ManagerInfo.ManagerInfoWindow>(PrefabNames.ManagerInfo)) != null, "the manager's profile");
+        var rename = Rename(manager);
+        Assert.False(Prefabs.Get<GameObject>(rename, "_prise").activeSelf);
         Prefabs.Get<Selravex.UI.SelravexUIInput>(rename, "_newNameInput").text = "Harbour Lions";
-        rename.OnSaveClick();
+        TestGame.Tap(Prefabs.Get<GameObject>(rename, "_save").transform);
         TestGame.Require(() => Game.State.Team.Name == "Harbour Lions", "the new name");
         Assert.Equal("Harbour Lions", Stored.DisplayName);
         Assert.Equal(1, Game.ClubInfo.NicknameCount);
+        Assert.False(rename.IsActive);
+        Assert.Equal("Harbour Lions", Prefabs.Get<Selravex.UI.SelravexUIText>(manager, "_managerTeamName").text);
 
         // The next one costs boosters, which the club lacks.
-        rename = TestGame.Open<TeamRenameWindow>(PrefabNames.TeamRenameWindow);
+        rename = Rename(manager);
+        Assert.False(Prefabs.Get<GameObject>(rename, "_save").activeSelf);
         Prefabs.Get<Selravex.UI.SelravexUIInput>(rename, "_newNameInput").text = "Harbour Kings";
-        rename.OnSaveClick();
+        TestGame.Tap(Prefabs.Get<GameObject>(rename, "_prise").transform);
         TestGame.RunFrames(5);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.NotEnoughBoosters));
         Assert.Equal("Harbour Lions", Game.State.Team.Name);
@@ -307,7 +376,7 @@ public class PlayerProfileTests
         var panel = profile.GetComponent<PlayerProfileWindowData>().TrainingPanel;
 
         // Without the experience the exchange offers it.
-        panel.OnTrainButtonClick();
+        TestGame.Tap(panel, "OnTrainButtonClick");
         TestGame.RunFrames(5);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.ExchangeCurrency));
         Assert.False(player.IsOnTraining);
@@ -318,9 +387,9 @@ public class PlayerProfileTests
         Club(c => c.ClubInfo.Xp = 1000);
         player = Game.State.Team.GetPlayer(player.PlayerId);
         panel = OpenProfile(player).GetComponent<PlayerProfileWindowData>().TrainingPanel;
-        panel.OnTrainButtonClick();
+        TestGame.Tap(panel, "OnTrainButtonClick");
         TestGame.Require(() => player.IsOnTraining, "the training");
-        panel.OnTrainButtonClick();
+        TestGame.Tap(panel, "OnTrainButtonClick");
         TestGame.RunFrames(5);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.NotEnoughBoosters));
         Assert.True(player.IsOnTraining);
@@ -337,8 +406,8 @@ public class PlayerProfileTests
             id = kicker.Id;
         });
         profile = OpenProfile(Game.State.Team.GetPlayer(id));
-        Prefabs.Get<InjuryInfo>(profile.GetComponent<PlayerProfileWindowData>(), "InjuryInfo").OnHealClick();
-        Game.WindowsManager.GetActiveWindow<HealPlayerWindow>(PrefabNames.HealPlayerWindow).RightButtonClick();
+        TestGame.Tap(Prefabs.Get<SelravexUIButton>(profile.GetComponent<PlayerProfileWindowData>().InjuryInfo, "_healButton"));
+        TestGame.Tap(Game.WindowsManager.GetActiveWindow<HealPlayerWindow>(PrefabNames.HealPlayerWindow), "RightButtonClick");
         TestGame.RunFrames(5);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.NotEnoughBoosters));
         Assert.True(Game.State.Team.GetPlayer(id).IsInjured);
@@ -352,7 +421,7 @@ public class PlayerProfileTests
         var keepers = Stored.Kickers.Where(k => k.Position == selrizo.Position.Gk).Skip(1).ToList();
         Club(c => keepers.ForEach(k => k.Position = selrizo.Position.Cd));
         var profile = OpenProfile(Game.State.Team.TeamList.First(p => p.Position == Positions.GK));
-        TeamBuilderTests.Click(profile.GetComponent<PlayerProfileWindowData>().SellButton);
+        TestGame.Tap(profile.GetComponent<PlayerProfileWindowData>().SellButton);
         Assert.Equal("gk_count_low", TestGame.Popup.UiText.Alias);
         Game.WindowsManager.CloseWindows();
 
@@ -366,7 +435,7 @@ public class PlayerProfileTests
             c.ClubInfo.TeamBuilderFormation = c.ClubInfo.Formation.Clone();
         });
         profile = OpenProfile(FieldPlayer());
-        TeamBuilderTests.Click(profile.GetComponent<PlayerProfileWindowData>().SellButton);
+        TestGame.Tap(profile.GetComponent<PlayerProfileWindowData>().SellButton);
         Assert.Equal("players_count_low", TestGame.Popup.UiText.Alias);
         TestGame.RunFrames(5);
         Assert.Equal(15, Stored.Kickers.Count);

@@ -13,20 +13,24 @@ public class TeamBuilderTests
         TestGame.Start();
     }
 
-    /// <summary>The builder as the team window's formation button opens it.</summary>
+    /// <summary>The builder as the formation button of the team window, opened by the bottom menu, opens it.</summary>
     static TeamBuilder OpenBuilder()
     {
-        var team = TestGame.Open<TeamWindow>(PrefabNames.TeamWindow);
-        team.OnFormationClick();
-        TestGame.RunFrames(1);
+        TestGame.TapBottomMenu(PrefabNames.TeamWindow);
+        return FormationButton();
+    }
+
+    /// <summary>The open team window's formation button: the builder.</summary>
+    static TeamBuilder FormationButton()
+    {
+        TestGame.Tap(Game.WindowsManager.GetActiveWindow<TeamWindow>(PrefabNames.TeamWindow), "OnFormationClick");
         return Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
     }
 
     /// <summary>A tap on a button or toggle, and a frame for what follows.</summary>
     internal static void Click(Component button)
     {
-        ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-        TestGame.RunFrames(1);
+        TestGame.Tap(button);
     }
 
     /// <summary>Drags from one object and drops it on another, as a finger does.</summary>
@@ -45,6 +49,21 @@ public class TeamBuilderTests
     {
         var tabs = Prefabs.Get<System.Collections.Generic.List<BuilderTabButton>>(Prefabs.Get<TeamBuilderToggles>(builder, "_toggles"), "_builderTabButtons");
         Click(tabs.First(t => t.TabType == type).Toggle);
+    }
+
+    /// <summary>The attack slider moved to the value, and the finger lifted from it.</summary>
+    static void Slide(BuilderTactics tactics, float value)
+    {
+        var slider = Prefabs.Get<UnityEngine.UI.Slider>(tactics, "_generalTacticSlider");
+        slider.value = value;
+        ExecuteEvents.Execute(slider.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerUpHandler);
+        TestGame.RunFrames(1);
+    }
+
+    /// <summary>The OK button of the popup on top.</summary>
+    static void ClosePopup()
+    {
+        Click(TestGame.Popup.RightButton);
     }
 
     static System.Collections.Generic.List<TeamBuilderAvatarPlayerCell> Avatars(TeamBuilder builder)
@@ -75,10 +94,10 @@ public class TeamBuilderTests
 
         SelectTab(builder, BuilderTabType.Tactics);
         var tactics = Prefabs.Get<BuilderTactics>(builder, "_tactics");
-        tactics.OnGeneralTacticChange(70);
-        tactics.OnGeneralTacticPointerUp(null);
-        tactics.OnSelectGameStyle(GameStyle.SHOOT);
-        tactics.OnPressingChange(true);
+        Slide(tactics, 70);
+        Click(Prefabs.Get<System.Collections.Generic.List<GameStyleTacticToggle>>(tactics, "_gameStyleToggles").First(t => t.GameStyle == GameStyle.SHOOT));
+        Assert.False(formation.Strategy.Pressing);
+        TestGame.Tap(tactics, "OnPressingChange");
 
         // The roles tab opens on the free kicks; its penalty button switches to the shooters.
         SelectTab(builder, BuilderTabType.Roles);
@@ -86,7 +105,9 @@ public class TeamBuilderTests
         Click(best);
         Assert.Single(formation.Roles.FreeKickLeft);
         Assert.Single(formation.Roles.FreeKickRight);
-        Prefabs.Get<BuilderRoles>(builder, "_roles").SetRoleType(FootballerRole.Penalty);
+        var roles = Prefabs.Get<BuilderRoles>(builder, "_roles");
+        Click(roles.GetComponentsInChildren<RoleTabButton>(true).First(t => Prefabs.Get<FootballerRole>(t, "_roleType") == FootballerRole.Penalty));
+        Assert.Equal(FootballerRole.Penalty, builder.CurrentRoleType);
         Click(best);
         Assert.Equal(5, formation.Roles.PenaltyShooters.Count);
         Assert.DoesNotContain(formation.Roles.PenaltyShooters, id => Game.State.Team.GetPlayer(id).Position == Positions.GK);
@@ -97,15 +118,21 @@ public class TeamBuilderTests
         Assert.Equal(formation.FormationData, stored.Formation);
         Assert.Equal(formation.FormationData, stored.TeamBuilderFormation);
         Assert.Equal(70, stored.Formation.Strategy.GeneralTactic);
+        Assert.Equal((int)GameStyle.SHOOT, stored.Formation.Strategy.PlayStyle);
         Assert.True(stored.Formation.Strategy.Pressing);
         Assert.Equal("saved", save.Label.Alias);
         Assert.False(save.ButtonEnabled);
 
-        builder.OnCloseButtonClick();
-        builder = OpenBuilder();
+        // Closed, the builder gives way to the team window, whose formation button opens it again on
+        // the saved line-up and tactics.
+        TestGame.Tap(builder, "OnCloseButtonClick");
+        builder = FormationButton();
         Assert.Equal(stored.Formation, builder.CurrentFormation.FormationData);
         Assert.Equal(11, Avatars(builder).Count);
-        builder.OnCloseButtonClick();
+        tactics = Prefabs.Get<BuilderTactics>(builder, "_tactics");
+        Assert.Equal(70, Prefabs.Get<UnityEngine.UI.Slider>(tactics, "_generalTacticSlider").value);
+        Assert.Equal(GameStyle.SHOOT, Prefabs.Get<System.Collections.Generic.List<GameStyleTacticToggle>>(tactics, "_gameStyleToggles").Single(t => t.Toggle.isOn).GameStyle);
+        TestGame.Tap(builder, "OnCloseButtonClick");
         Game.WindowsManager.CloseWindows();
     }
 
@@ -129,32 +156,42 @@ public class TeamBuilderTests
         Assert.Equal("10 / 11", save.Label.text);
         Click(save);
         Assert.Equal("not_full_txt", TestGame.Popup.UiText.Alias);
-        TestGame.Popup.Close();
+        ClosePopup();
 
         // Without the goalkeeper that is the complaint, before the count.
         Drag(Avatars(builder).First(a => a.Player.Position == Positions.GK).gameObject, squadList);
         Click(save);
         Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
-        TestGame.Popup.Close();
+        ClosePopup();
+
+        // A goalkeeper dragged onto a field player's place is refused, and told why.
+        var keeper = Game.State.Team.TeamList.First(p => p.Position == Positions.GK && !formation.PlayersOnField.ContainsKey(p.PlayerId));
+        var place = Prefabs.Get<BuilderFieldFormation>(builder, "_fieldFormation")._cells.OfType<AvatarDropCellField>().First(c => c.CellPosition != Positions.GK && c.CheckAvatarLimit());
+        Drag(panel.GetCell(keeper.PlayerId).gameObject, place.gameObject);
+        Assert.Equal("goalkeeper_on_field", TestGame.Popup.UiText.Alias);
+        ClosePopup();
+        Assert.Equal(9, formation.PlayersOnField.Count);
+        Assert.False(formation.PlayersOnField.ContainsKey(keeper.PlayerId));
 
         // The last free place is kept for a goalkeeper; once he is in, the pitch is full.
         Click(toField(false));
         Assert.Equal(10, formation.PlayersOnField.Count);
         Click(toField(false));
         Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
-        TestGame.Popup.Close();
+        ClosePopup();
         Assert.Equal(10, formation.PlayersOnField.Count);
         Click(toField(true));
         Assert.True(formation.IsValidPlayersOnField);
         Click(toField(false));
         Assert.Equal("many_footballers_on_field", TestGame.Popup.UiText.Alias);
-        TestGame.Popup.Close();
+        ClosePopup();
+        Assert.Null(TestGame.Popup);
         Assert.Equal(11, formation.PlayersOnField.Count);
 
         // Nothing of it was saved.
         TestGame.RunFrames(5);
         Assert.Equal(saved, TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation);
-        builder.OnCloseButtonClick();
+        TestGame.Tap(builder, "OnCloseButtonClick");
         Game.WindowsManager.CloseWindows();
     }
 
@@ -186,10 +223,13 @@ public class TeamBuilderTests
 
         // On the tactics tab it undoes the tactics.
         SelectTab(builder, BuilderTabType.Tactics);
-        Prefabs.Get<BuilderTactics>(builder, "_tactics").OnPressingChange(!halfTime.Strategy.Pressing);
+        var tactics = Prefabs.Get<BuilderTactics>(builder, "_tactics");
+        TestGame.Tap(tactics, "OnPressingChange");
+        Assert.NotEqual(halfTime.Strategy.Pressing, formation.Strategy.Pressing);
         Assert.True(cancel.ButtonEnabled);
         Click(cancel);
         Assert.Equal(halfTime.Strategy, formation.Strategy);
+        Assert.Equal(halfTime.Strategy.Pressing, Prefabs.Get<UnityEngine.UI.Toggle>(tactics, "_pressingToggle").isOn);
         Assert.False(cancel.ButtonEnabled);
 
         // The match goes on with the half-time line-up.

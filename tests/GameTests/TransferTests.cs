@@ -35,15 +35,28 @@ public class TransferTests
     /// <summary>The market window as the bottom menu's transfer button opens it, once its list is in.</summary>
     static TransferWindow OpenMarket()
     {
-        var window = TestGame.Open<TransferWindow>(PrefabNames.TransferWindow, 0);
+        var window = Market();
         TestGame.Require(() => Game.State.Transfer.Players.Count == 3, "the market's players");
         return window;
     }
 
+    /// <summary>The market window as the bottom menu's transfer button opens it.</summary>
+    static TransferWindow Market()
+    {
+        TestGame.TapBottomMenu(PrefabNames.TransferWindow);
+        return Game.WindowsManager.GetActiveWindow<TransferWindow>(PrefabNames.TransferWindow);
+    }
+
+    /// <summary>The buy button on the player's card in the market.</summary>
     static void Buy(TransferWindow window, TransferSlot slot)
     {
-        var cell = Prefabs.Get<TransferBuyPanel>(window, "_buyPanel").GetPlayerCellById(slot.PlayerId);
-        TeamBuilderTests.Click(cell.GetComponent<PlayerCellData>().Button);
+        TestGame.Tap(Card(window, slot).GetComponent<PlayerCellData>().Button);
+    }
+
+    /// <summary>The player's card in the market's buy list.</summary>
+    static PlayerCell Card(TransferWindow window, TransferSlot slot)
+    {
+        return Prefabs.Get<TransferBuyPanel>(window, "_buyPanel").GetPlayerCellById(slot.PlayerId);
     }
 
     [Fact]
@@ -72,6 +85,17 @@ public class TransferTests
         Assert.Equal(slot.PriceType == ResourceType.Money ? money - slot.Price : money, Game.ClubInfo.Money);
         Assert.Equal(slot.PriceType == ResourceType.Boosters ? boosters - slot.Price : boosters, Game.ClubInfo.Boosters);
         Assert.Equal(Stored.ClubInfo.Money, Game.ClubInfo.Money);
+
+        // A tap on another card opens the player's profile, whose buy button buys him; the profile closes.
+        slot = Game.State.Transfer.Players[0];
+        TestGame.Tap(Card(window, slot));
+        var profile = Game.WindowsManager.GetActiveWindow<BuyPlayerProfileWindow>(PrefabNames.PlayerProfileWindow);
+        TestGame.Tap(profile, "OnBuyClick");
+        TestGame.Require(() => Game.State.Team.PlayersCount == squad + 2, "the player bought from his profile");
+        Assert.Equal(slot.FullName, Game.State.Team.TeamList.Last().FullName);
+        Assert.DoesNotContain(Stored.Transfer.Kickers, k => k.Id == slot.Id);
+        Assert.False(profile.IsActive);
+        Assert.Null(buyPanel.GetPlayerCellById(slot.PlayerId));
         Game.WindowsManager.CloseWindows();
     }
 
@@ -87,14 +111,16 @@ public class TransferTests
             c.Transfer.Kickers[0].PriceType = ResourceType.Money;
             c.Transfer.Kickers[1].PriceType = ResourceType.Boosters;
         });
-        window = TestGame.Open<TransferWindow>(PrefabNames.TransferWindow, 0);
+        window = Market();
         var inMoney = Game.State.Transfer.Players.First(p => p.PriceType == ResourceType.Money);
         var inBoosters = Game.State.Transfer.Players.First(p => p.PriceType == ResourceType.Boosters);
         int squad = Game.State.Team.PlayersCount;
 
         Buy(window, inMoney);
-        Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.ExchangeCurrency));
-        Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.ExchangeCurrency).Close();
+        var exchange = Game.WindowsManager.GetActiveWindow<ExchangeCurrency>(PrefabNames.ExchangeCurrency);
+        Assert.NotNull(exchange);
+        TestGame.Tap(exchange, "LeftButtonClick");
+        Assert.False(exchange.IsActive);
         Buy(window, inBoosters);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<Window>(PrefabNames.NotEnoughBoosters));
         Game.WindowsManager.CloseWindows();
@@ -113,7 +139,7 @@ public class TransferTests
             }
         });
         squad = Game.State.Team.PlayersCount;
-        window = TestGame.Open<TransferWindow>(PrefabNames.TransferWindow, 0);
+        window = Market();
         Buy(window, Game.State.Transfer.Players[0]);
         Assert.Contains(Game.TooltipsController.GetComponentsInChildren<InfoTooltip>(), t => Prefabs.Get<Selravex.UI.SelravexUIText>(t, "_label").Alias == "limit_text");
 
