@@ -46,6 +46,8 @@ public static class Prefabs
 
         // The squad's, the market's and the opponents' player cards, each its cell component on one prefab.
         Prefab<PlayerCellPoolComponent>(PrefabNames.PlayerCell, PlayerCellShirt);
+        // A perk's icon on a player's card: a tap on a locked one sounds the refusal.
+        Prefab<PerkItem>(PrefabNames.PerkItem, item => Click(item, item.OnClick));
 
         Prefab<TeamBuilder>(PrefabNames.TeamBuilder, TeamBuilder);
         // The squad list's cell is dragged out to the pitch; the pitch's avatars are dragged and dropped on.

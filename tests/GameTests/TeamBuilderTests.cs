@@ -134,6 +134,14 @@ public class TeamBuilderTests
         Assert.Equal(GameStyle.SHOOT, Prefabs.Get<System.Collections.Generic.List<GameStyleTacticToggle>>(tactics, "_gameStyleToggles").Single(t => t.Toggle.isOn).GameStyle);
         TestGame.Tap(builder, "OnCloseButtonClick");
         Game.WindowsManager.CloseWindows();
+
+        // A new login still has them.
+        TestGame.Restart();
+        builder = OpenBuilder();
+        Assert.Equal(stored.Formation, builder.CurrentFormation.FormationData);
+        Assert.Equal(11, Avatars(builder).Count);
+        TestGame.Tap(builder, "OnCloseButtonClick");
+        Game.WindowsManager.CloseWindows();
     }
 
     [Fact]
