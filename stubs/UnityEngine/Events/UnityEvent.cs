@@ -81,7 +81,7 @@ namespace UnityEngine.Events
             if (index >= 0) _listeners.RemoveAt(index);
         }
 
-        /// <summary>The listeners at the moment of the call; a listener added or removed meanwhile counts from the next call.</summary>
+        /// <summary>The listeners at the moment of the call, taken before the persistent calls run; a listener added or removed meanwhile counts from the next call.</summary>
         protected Delegate[] Listeners
         {
             get { return _listeners.ToArray(); }
@@ -146,8 +146,9 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(Type.EmptyTypes);
-            foreach (Delegate d in Listeners) ((UnityAction)d)();
+            foreach (Delegate d in listeners) ((UnityAction)d)();
         }
     }
 
@@ -159,8 +160,9 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(new[] { typeof(T0) }, arg0);
-            foreach (Delegate d in Listeners) ((UnityAction<T0>)d)(arg0);
+            foreach (Delegate d in listeners) ((UnityAction<T0>)d)(arg0);
         }
     }
 
@@ -172,8 +174,9 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(new[] { typeof(T0), typeof(T1) }, arg0, arg1);
-            foreach (Delegate d in Listeners) ((UnityAction<T0, T1>)d)(arg0, arg1);
+            foreach (Delegate d in listeners) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
 
