@@ -1,7 +1,8 @@
 // Unity stand-in: UnityEvent and its generic forms. An event holds the persistent calls that the editor
 // saves with a scene or prefab (a target part, its method and the argument the editor gives), which are
 // serialized with the object, so that Instantiate points them at the copy's own parts; and the runtime
-// listeners that code adds, which are not serialized. Invoke runs the persistent calls first.
+// listeners that code adds, which are not serialized. Invoke runs the persistent calls first, then the
+// listeners there were when it began (a call that removes them does not stop them), as Unity does.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -146,8 +147,9 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(Type.EmptyTypes);
-            foreach (Delegate d in Listeners) ((UnityAction)d)();
+            foreach (Delegate d in listeners) ((UnityAction)d)();
         }
     }
 
@@ -159,8 +161,9 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(new[] { typeof(T0) }, arg0);
-            foreach (Delegate d in Listeners) ((UnityAction<T0>)d)(arg0);
+            foreach (Delegate d in listeners) ((UnityAction<T0>)d)(arg0);
         }
     }
 
@@ -172,8 +175,9 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            Delegate[] listeners = Listeners;
             InvokePersistent(new[] { typeof(T0), typeof(T1) }, arg0, arg1);
-            foreach (Delegate d in Listeners) ((UnityAction<T0, T1>)d)(arg0, arg1);
+            foreach (Delegate d in listeners) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
 
