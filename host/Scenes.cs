@@ -111,10 +111,9 @@ public static class Scenes
             Assign(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
             Assign(promoBanner, "_raysMinColor", specialOfferColors);
 
-            // The main menu that the HUD's menu button opens: a button for each of its windows, named
-            // as OnButtonClick tells them apart.
-            var mainMenu = Child<MainMenu>("MainMenu", canvas);
-            Assign(hud, "_mainMenu", mainMenu);
+            // The main menu that the HUD's menu button opens (the HUD's own, the one main menu of the
+            // scene): a button for each of its windows, named as OnButtonClick tells them apart.
+            var mainMenu = Field<MainMenu>(hud, "_mainMenu");
             var menuButtons = new List<SelravexUIButton>();
             foreach (string name in new[] { "MenuProfile", "MenuSettings", "MenuSupport", "MenuWiki", "MenuRating" })
             {
