@@ -8,6 +8,11 @@ using System.Collections.Generic;
 using System.Reflection;
 using Builder;
 using Library11x11;
+using ManagerInfo;
+using MatchCentre;
+using Selravex.UI;
+using Tournament;
+using UI;
 using UIManager;
 using UnityEngine;
 using UnityEngine.Events;
@@ -57,6 +62,28 @@ public static class Prefabs
         Prefab<SkipPopup>(PrefabNames.SkipPopup, popup => popup.LeftButton.gameObject.AddComponent<SoundPlayer>());
 
         Prefab<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
+
+        // The match centre, each PvP tournament's card opening its schedule, and the two schedules.
+        Prefab<MatchCentreWindow>(PrefabNames.MatchCentre, MatchCentre);
+        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card => Click(card, card.OnClick));
+        Prefab<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow, WorldTournamentSchedule);
+        Prefab<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow, PvPTournamentSchedule);
+        // Each tier's cup: the model that the schedule's rotator turns.
+        foreach (string cup in new[] { "PvPCup1_1", "PvPCup1_2", "PvPCup2_1" })
+        {
+            Prefab<PvPTourCupData>(_ways.GetPath(ResourceNames.TourCups) + "/" + cup, data => Child<MeshRenderer>(data, "Cup"));
+        }
+
+        // The top 100, each manager's row opening that manager's profile.
+        Prefab<Top100Window>(PrefabNames.Top100Window, Top100);
+        Prefab<TopPlayerElement>(PrefabNames.TopPlayerElement, row => Click(row, row.OnClick));
+        Prefab<ManagerInfoWindow>(PrefabNames.ManagerInfo, ManagerInfo);
+        // A player card of a squad list wears the club's shirt.
+        Prefab<PlayerCellData>(PrefabNames.PlayerCell, data => data.PlayerShirt = Child<ShirtItem>(data, "Shirt"));
+
+        // The buttons of the popups that a match and its builder show.
+        Prefab<Animations.MatchRewardsWindow>(PrefabNames.MatchRewardsWindow, MatchRewardsButton);
+        Dialog<PopupDialogWindow>(PrefabNames.PopupDialogWindow);
     }
 
     /// <summary>
@@ -146,6 +173,104 @@ public static class Prefabs
         }
     }
 
+    /// <summary>
+    /// The match centre: the world tour's card opens its country's schedule, the lock takes the
+    /// manager to the building that opens the centre, the place of a tournament still to come tells
+    /// so, and the trophies button shows the hall of fame.
+    /// </summary>
+    static void MatchCentre(MatchCentreWindow window)
+    {
+        var worldTour = Get<WorldTourCard>(window, "_worldTourCard");
+        Click(worldTour, worldTour.OnClick);
+        Click(Get<GameObject>(window, "_lock").transform, window.OnLockClick);
+        Click(Child<SelravexUIButton>(Get<LayoutElement>(window, "_contentLayoutElement"), "ComingSoon"), window.OnEmptyTournamentClick);
+        Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+    }
+
+    /// <summary>The world tour's schedule: its medal turns on its image; its state and info buttons.</summary>
+    static void WorldTournamentSchedule(WorldTournamentScheduleWindow window)
+    {
+        Get<RawImage>(Get<WorldTournamentMedal>(window, "_medal"), "_image").gameObject.AddComponent<ObjectRotation>();
+        Schedule(window, "_stateTimerClock", "_stateTimerLock");
+        Click(Get<SelravexUIButton>(window, "_stateBtn"), window.OnStateBtnClick);
+        Click(Child<SelravexUIButton>(window, "InfoButton"), window.OnInfoClick);
+    }
+
+    /// <summary>A PvP tournament's schedule: its state, info and back buttons.</summary>
+    static void PvPTournamentSchedule(PvPTournamentScheduleWindow window)
+    {
+        Schedule(window, "_stateTimerClock");
+        Click(Get<SelravexUIButton>(window, "_stateBtn"), window.OnStateBtnClick);
+        Click(Child<SelravexUIButton>(window, "InfoButton"), window.OnInfoClick);
+        Click(Get<SelravexUIButton>(window, "_backBtn"), window.Back);
+    }
+
+    /// <summary>
+    /// A schedule's stage items, one for each stage of the largest bracket, and the state's timer in a
+    /// box of its own with its icons, which the window hides together.
+    /// </summary>
+    static void Schedule(Window window, params string[] timerIcons)
+    {
+        var box = Child<RectTransform>(window, "Timer");
+        Get<SelravexUIText>(window, "_stateTimer").transform.SetParent(box, false);
+        foreach (string icon in timerIcons)
+        {
+            Get<GameObject>(window, icon).transform.SetParent(box, false);
+        }
+        var stages = Get<List<TournamentStageItem>>(window, "_stageItems");
+        for (int i = 0; i < 4; i++)
+        {
+            stages.Add(Child<TournamentStageItem>(window, "Stage" + i));
+        }
+    }
+
+    /// <summary>
+    /// The top 100: the global and the local board's toggles in one group, the global one on, each
+    /// telling the list of a change; the club's own row opens its profile as the others' rows do.
+    /// </summary>
+    static void Top100(Top100Window window)
+    {
+        var top = Get<Top100Players>(window, "_top100Players");
+        var group = top.gameObject.AddComponent<ToggleGroup>();
+        Get<SelravexUIToggle>(top, "_globalToggle").isOn = true;
+        foreach (string name in new[] { "_globalToggle", "_localToggle" })
+        {
+            var toggle = Get<SelravexUIToggle>(top, name);
+            toggle.group = group;
+            UnityEventTools.AddVoidPersistentListener(toggle.onValueChanged, top.OnToggleChange);
+        }
+        var self = Get<TopSelfPlayerElement>(top, "_playerElement");
+        Click(self, self.OnClick);
+    }
+
+    /// <summary>
+    /// A manager's profile: the profile and line-up tabs, each selecting its panel; the buttons that
+    /// rename the club, change its shirt and show its trophies.
+    /// </summary>
+    static void ManagerInfo(ManagerInfoWindow window)
+    {
+        var bar = Child<ToggleGroup>(window, "Tabs");
+        var tabs = Get<List<ManagerInfoTabButton>>(window, "_tabButtons");
+        foreach (ManagerInfoTabType type in new[] { ManagerInfoTabType.Profile, ManagerInfoTabType.Lineup })
+        {
+            var toggle = Child<SelravexUIToggle>(bar, type.ToString());
+            toggle.group = bar;
+            var tab = toggle.gameObject.AddComponent<ManagerInfoTabButton>();
+            Set(tab, "_tabType", type);
+            UnityEventTools.AddPersistentListener(tab.OnTabSelected, window.OnSelectTab);
+            tabs.Add(tab);
+        }
+        Click(Get<GameObject>(window, "_changeNameObj").transform, window.OnChangeNameClick);
+        Click(Get<GameObject>(window, "_changeShirtObj").transform, window.OnChangeFormClick);
+        Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+    }
+
+    /// <summary>The match's rewards close by their button.</summary>
+    static void MatchRewardsButton(Animations.MatchRewardsWindow window)
+    {
+        Click(window.RightButton, window.RightButtonClick);
+    }
+
     /// <summary>A perk's background is coloured by its level.</summary>
     static Perk Perk(Perk perk)
     {
@@ -170,6 +295,16 @@ public static class Prefabs
         Prefab<T>(name, popup =>
         {
             Click(popup.RightButton, popup.RightButtonClick);
+            setup?.Invoke(popup);
+        });
+    }
+
+    /// <summary>A dialog popup, its right and left buttons calling RightButtonClick and LeftButtonClick.</summary>
+    static void Dialog<T>(PrefabNames name, Action<T> setup = null) where T : PopupDialogWindow
+    {
+        Popup<T>(name, popup =>
+        {
+            Click(popup.LeftButton, popup.LeftButtonClick);
             setup?.Invoke(popup);
         });
     }

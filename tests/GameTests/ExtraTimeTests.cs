@@ -18,7 +18,6 @@ public class ExtraTimeTests
     {
         TestGame.Start();
         MatchScene.Prepare();
-        WorldTournamentTests.WireSchedules();
     }
 
     [Fact]
@@ -47,7 +46,7 @@ public class ExtraTimeTests
                 skills.Athleticism = 10;
             }
         });
-        WorldTournamentTests.OpenSchedule().OnStateBtnClick();
+        TestGame.Tap(WorldTournamentTests.OpenSchedule(), "OnStateBtnClick");
         TestGame.Require(() => Game.WindowsManager.GetActiveWindow(PrefabNames.TeamBuilder) != null && !Game.Preloader.IsShowed, "the builder before the match");
         Assert.Equal(Library11x11.MatchType.PLAYOFF, Game.State.Match.TypeMatch);
         WorldTournamentTests.PlayFromBuilder();
@@ -71,7 +70,7 @@ public class ExtraTimeTests
         Assert.Equal(won ? PlayerMatchResult.Victory : PlayerMatchResult.Defeat, Game.State.Match.LastMatchInfo.Result);
         var rewards = MatchScene.Rewards();
         Assert.Equal(won ? "win" : "lose", rewards.PopupHeader.Alias);
-        rewards.RightButtonClick();
+        TestGame.Tap(rewards.RightButton);
         TestGame.Require(() => TestGame.InMain() && Schedule != null, "the schedule after the match");
         Assert.Equal(won ? TournamentPlayerStatus.InGame : TournamentPlayerStatus.Lose, Game.State.WorldTournamentManager.CurrentPlayerStatus);
         Game.WindowsManager.CloseWindows();

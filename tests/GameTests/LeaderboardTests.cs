@@ -28,7 +28,8 @@ public class LeaderboardTests
         club.ClubInfo.CountryId = 2;
         TestGame.Restart();
 
-        var window = TestGame.Open<Top100Window>(PrefabNames.Top100Window);
+        TestGame.TapMainMenu("MenuRating");
+        var window = Game.WindowsManager.GetActiveWindow<Top100Window>(PrefabNames.Top100Window);
         var top = MatchCentreTests.Field<Top100Players>(window, "_top100Players");
         var rows = MatchCentreTests.Field<List<TopPlayerElement>>(top, "_topPlayerElements");
         TestGame.Require(() => rows.Count > 0, "the leaderboards");
@@ -38,54 +39,53 @@ public class LeaderboardTests
         Assert.Equal("80000", Text(MatchCentreTests.Field<TopSelfPlayerElement>(top, "_playerElement"), "_elo"));
 
         // The local board holds the managers of the club's country only.
-        MatchCentreTests.Field<SelravexUIToggle>(top, "_globalToggle").isOn = false;
-        top.OnToggleChange();
+        TestGame.Tap(MatchCentreTests.Field<SelravexUIToggle>(top, "_localToggle"));
         Assert.Equal("Leaders", Text(rows[0], "_name"));
         Assert.DoesNotContain(rows, r => Text(r, "_name") == rivalClub.DisplayName);
 
-        MatchCentreTests.Field<SelravexUIToggle>(top, "_globalToggle").isOn = true;
-        top.OnToggleChange();
-        WireProfile();
-        rows[0].OnClick();
-        TestGame.Require(() => Game.WindowsManager.GetActiveWindow(PrefabNames.ManagerInfo) != null, "the manager's profile");
-
-        var profile = Game.WindowsManager.GetActiveWindow<ManagerInfoWindow>(PrefabNames.ManagerInfo);
+        TestGame.Tap(MatchCentreTests.Field<SelravexUIToggle>(top, "_globalToggle"));
+        Assert.Equal(rivalClub.DisplayName, Text(rows[0], "_name"));
+        TestGame.Tap(rows[0], "OnClick");
+        var profile = Profile();
         Assert.Equal(rivalClub.DisplayName, Text(profile, "_managerTeamName"));
         Assert.Equal("<b>ID</b> " + rival.Id, Text(profile, "_idText"));
         Assert.Equal("minutes_ago", MatchCentreTests.Field<SelravexUIText>(profile, "_onlineStateText").Alias);
         Assert.Equal("90000", Text(profile, "_ratingValueText").Replace(" ", ""));
+        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_changeNameObj").activeSelf);
+
+        // The line-up tab shows the manager's squad in place of the profile.
+        TestGame.Tap(MatchCentreTests.Field<List<ManagerInfoTabButton>>(profile, "_tabButtons")[1]);
+        Assert.True(MatchCentreTests.Field<GameObject>(profile, "_teamPanel").activeSelf);
+        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_profilePanel").activeSelf);
         Assert.Equal(rivalClub.Kickers.Count, MatchCentreTests.Field<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
         Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void TheClubsNameInTheHudOpensTheManagersOwnProfileWhoseButtonRenamesTheClub()
+    {
+        TestGame.Tap("OnTeamInfoClick");
+        var profile = Profile();
+        Assert.Equal(Game.DetailedProfile.DisplayName, Text(profile, "_managerTeamName"));
+        Assert.Equal("<b>ID</b> " + Game.DetailedProfile.ProfileId, Text(profile, "_idText"));
+        Assert.True(MatchCentreTests.Field<GameObject>(profile, "_profilePanel").activeSelf);
+        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_teamPanel").activeSelf);
+        Assert.Equal(Game.State.Team.PlayersCount, MatchCentreTests.Field<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
+
+        TestGame.Tap(profile, "OnChangeNameClick");
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<TeamRenameWindow>(PrefabNames.TeamRenameWindow));
+        Game.WindowsManager.CloseWindows();
+    }
+
+    /// <summary>The manager's profile, once the server has sent it.</summary>
+    static ManagerInfoWindow Profile()
+    {
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow(PrefabNames.ManagerInfo) != null, "the manager's profile");
+        return Game.WindowsManager.GetActiveWindow<ManagerInfoWindow>(PrefabNames.ManagerInfo);
     }
 
     static string Text(Component owner, string field)
     {
         return MatchCentreTests.Field<SelravexUIText>(owner, field).text;
-    }
-
-    /// <summary>
-    /// The manager's profile as its prefab holds it: the profile and line-up tabs, and the shirt on the
-    /// squad's player cards.
-    /// </summary>
-    static void WireProfile()
-    {
-        var tabs = MatchCentreTests.Field<List<ManagerInfoTabButton>>(Game.AssetsManager.GetPrefab<ManagerInfoWindow>(PrefabNames.ManagerInfo), "_tabButtons");
-        if (tabs.Count == 0)
-        {
-            for (int i = 0; i < 2; i++)
-            {
-                var tab = new GameObject("Tab" + i);
-                tab.AddComponent<SelravexUIToggle>();
-                tabs.Add(tab.AddComponent<ManagerInfoTabButton>());
-            }
-        }
-        var cell = Game.AssetsManager.GetPrefab<PlayerCellPoolComponent>(PrefabNames.PlayerCell).gameObject;
-        var data = cell.GetComponent<PlayerCellData>() ?? cell.AddComponent<PlayerCellData>();
-        if (data.PlayerShirt == null)
-        {
-            var shirt = new GameObject("Shirt");
-            shirt.transform.SetParent(cell.transform, false);
-            data.PlayerShirt = shirt.AddComponent<ShirtItem>();
-        }
     }
 }

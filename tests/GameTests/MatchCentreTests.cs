@@ -18,7 +18,8 @@ public class MatchCentreTests
     {
         SetClub(3);
 
-        var window = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        var window = Window;
 
         Assert.False(Field<GameObject>(window, "_lock").activeSelf);
         var card = Field<WorldTourCard>(window, "_worldTourCard");
@@ -28,20 +29,53 @@ public class MatchCentreTests
         var cards = window.GetComponentsInChildren<PvPTourCard>();
         Assert.Equal(new long[] { 1, 2 }, cards.Select(c => c.EventID).OrderBy(id => id));
         Assert.All(cards, c => Assert.Equal("tournament_tier", Field<SelravexUIText>(c, "_stateLbl").Alias));
+
+        // The place of a tournament still to come says so.
+        TestGame.Tap(window, "OnEmptyTournamentClick");
+        Assert.Equal("coming_soon_tournament", TestGame.Popup.UiText.Alias);
         Game.WindowsManager.CloseWindows();
     }
 
     [Fact]
-    public void BelowTheStadiumsLevelTheMatchCentreIsLocked()
+    public void BelowTheStadiumsLevelTheMatchCentreIsLockedAndItsLockLeadsToTheStadium()
     {
         SetClub(1);
 
-        var window = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        var window = Window;
 
         Assert.True(Field<GameObject>(window, "_lock").activeSelf);
         Assert.Equal(0, Field<CanvasGroup>(window, "_unlocked").alpha);
         Assert.All(window.GetComponentsInChildren<PvPTourCard>(), c => Assert.Equal("pvp_tour_lock_desc", Field<SelravexUIText>(c, "_stateLbl").Alias));
+
+        TestGame.Tap(window, "OnLockClick");
+        Assert.Null(Window);
+        Assert.Equal(Stadium, Game.WindowsManager.GetActiveWindow<Buildings.BuildingWindow>(PrefabNames.BuildingWindow).Building.Id);
+        Assert.Equal(Stadium, Game.CameraShifter.FocusTarget.BuildingId);
         Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void BeforeTheTournamentsStadiumLevelATournamentsCardPointsToTheStadium()
+    {
+        SetClub(2);
+
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        Assert.False(Field<GameObject>(Window, "_lock").activeSelf);
+        TestGame.Tap(Window.GetComponentsInChildren<PvPTourCard>().First(), "OnClick");
+        var popup = TestGame.Popup;
+        Assert.Equal("building_required", popup.PopupHeader.Alias);
+        Assert.Null(Game.WindowsManager.GetActiveWindow(PrefabNames.TournamentScheduleWindow));
+
+        TestGame.Tap(popup.RightButton);
+        Assert.Null(Window);
+        Assert.Null(TestGame.Popup);
+        Assert.Equal(Stadium, Game.CameraShifter.FocusTarget.BuildingId);
+    }
+
+    static MatchCentreWindow Window
+    {
+        get { return Game.WindowsManager.GetActiveWindow<MatchCentreWindow>(PrefabNames.MatchCentre); }
     }
 
     /// <summary>

@@ -16,8 +16,6 @@ public class PvpTournamentTests
     {
         TestGame.Start();
         MatchScene.Prepare();
-        WorldTournamentTests.WireSchedules();
-        WireCups();
         // No bracket of an earlier test still waits for managers.
         TournamentHandlers.StartWaiting(TestGame.Server);
     }
@@ -39,7 +37,7 @@ public class PvpTournamentTests
         Assert.Equal("free_attempt", StateText(window));
         Assert.Equal("join", StateButton(window));
 
-        window.OnStateBtnClick();
+        TestGame.Tap(window, "OnStateBtnClick");
         TestGame.Require(() => Manager.IsInTournament, "the joined tournament");
         Assert.Equal("searching_for_opponents", StateText(window));
         Assert.False(Manager.IsParticipantsReady());
@@ -64,12 +62,21 @@ public class PvpTournamentTests
         int prize = Manager.CurrentTournamentTierParam.Stages[0].Rounds[2].Rewards.First(r => r.ResourceType == selrizo.ResourceType.Money).Amount;
         Assert.Equal(money + prize, Game.ClubInfo.Money);
 
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards().RightButton);
         TestGame.Require(() => TestGame.InMain() && Schedule != null, "the schedule after the round");
         Assert.Equal(1, Manager.PlayerLastStage);
         Assert.True(Manager.GetStageRewarded(2));
         Assert.All(Enumerable.Range(3, 4).Select(Manager.GetPair), p => Assert.Equal(selrizo.MatchState.Finished, p.MatchState));
         Assert.NotNull(Manager.PlayerOpponent.TeamInfo);
+
+        // Left by its back button, the schedule is what the bottom menu's button opens while the club
+        // is in the tournament.
+        TestGame.Tap(Schedule, "Back");
+        Assert.Null(Schedule);
+        Assert.True(Manager.IsInTournament);
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        Assert.NotNull(Schedule);
+        Assert.Null(Game.WindowsManager.GetActiveWindow(PrefabNames.MatchCentre));
         Game.WindowsManager.CloseWindows();
     }
 
@@ -77,12 +84,11 @@ public class PvpTournamentTests
     public void AnOpponentWhoIsNotThereGivesTheClubATechnicalWin()
     {
         WorldTournamentTests.NewClub("Absentees", null);
-        OpenSchedule(FourClubs).OnStateBtnClick();
+        TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
         TestGame.Require(() => Manager.IsInTournament, "the first manager's tournament");
         Game.WindowsManager.CloseWindows();
         WorldTournamentTests.NewClub("Attendees", null);
-        var window = OpenSchedule(FourClubs);
-        window.OnStateBtnClick();
+        TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
         TestGame.Require(() => Manager.IsInTournament, "the second manager's tournament");
         Assert.Equal("Absentees", Manager.PlayerOpponent.TeamInfo.DisplayName);
 
@@ -119,15 +125,14 @@ public class PvpTournamentTests
         Assert.Equal("free_attempt_tomorrow", StateText(window));
         Assert.Equal("pvp_tournament_skip_btn", StateButton(window));
 
-        window.OnStateBtnClick();
-        TestGame.RunFrames(2);
+        TestGame.Tap(window, "OnStateBtnClick");
+        TestGame.RunFrames(1);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow(PrefabNames.NotEnoughBoosters));
         Assert.False(Manager.IsInTournament);
         Game.WindowsManager.CloseWindows();
 
         MatchCentreTests.SetClub(3, c => c.ClubInfo.Boosters = price);
-        window = OpenSchedule(FourClubs);
-        window.OnStateBtnClick();
+        TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
         TestGame.Require(() => Manager.IsInTournament, "the paid entry");
         Assert.Equal(0, Game.State.GetResourceCount(selrizo.ResourceType.Boosters));
         Assert.Equal(0, BuildingTests.StoredClub().ClubInfo.Boosters);
@@ -145,11 +150,12 @@ public class PvpTournamentTests
         get { return Game.WindowsManager.GetActiveWindow<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow); }
     }
 
-    /// <summary>The match centre's card of the event: its tournament's schedule at the club's tier.</summary>
+    /// <summary>The bottom menu's tournaments button and the match centre's card of the event: its tournament's schedule at the club's tier.</summary>
     static PvPTournamentScheduleWindow OpenSchedule(int eventId)
     {
-        var centre = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
-        centre.GetComponentsInChildren<PvPTourCard>().First(c => c.EventID == eventId).OnClick();
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        var centre = Game.WindowsManager.GetActiveWindow<MatchCentreWindow>(PrefabNames.MatchCentre);
+        TestGame.Tap(centre.GetComponentsInChildren<PvPTourCard>().First(c => c.EventID == eventId), "OnClick");
         TestGame.Require(() => Schedule != null, "the tournament's schedule");
         return Schedule;
     }
@@ -162,18 +168,5 @@ public class PvpTournamentTests
     static string StateButton(Component window)
     {
         return MatchCentreTests.Field<SelravexUIText>(window, "_stateBtnText").Alias;
-    }
-
-    /// <summary>The tournaments' cups as their prefabs hold them: the model that the schedule's rotator turns.</summary>
-    static void WireCups()
-    {
-        foreach (var tier in Game.Parameters.PvPTournamentParameters.Tournaments.SelectMany(t => t.Tiers))
-        {
-            var cup = Game.AssetsManager.GetResource<PvPTourCupData>(ResourceNames.TourCups, tier.Cup);
-            if (cup.GetComponentInChildren<MeshRenderer>() == null)
-            {
-                Prefabs.Child<MeshRenderer>(cup, "Cup");
-            }
-        }
     }
 }

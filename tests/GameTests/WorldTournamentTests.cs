@@ -1,10 +1,8 @@
-using System.Collections.Generic;
 using System.Linq;
 using MatchCentre;
 using Selravex.UI;
 using Tournament;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class WorldTournamentTests
@@ -13,7 +11,6 @@ public class WorldTournamentTests
     {
         TestGame.Start();
         MatchScene.Prepare();
-        WireSchedules();
     }
 
     [Fact]
@@ -50,7 +47,7 @@ public class WorldTournamentTests
         Assert.Equal("continue", StateButton(window));
 
         // Its button joins the next country's bracket and closes the window.
-        window.OnStateBtnClick();
+        TestGame.Tap(window, "OnStateBtnClick");
         TestGame.Require(() => Schedule == null && !Game.Preloader.IsShowed, "the next country joined");
         Assert.Equal("country_es", Manager.CurrentCountryParam.alias);
         Assert.Equal(TournamentPlayerStatus.InGame, Manager.CurrentPlayerStatus);
@@ -74,8 +71,8 @@ public class WorldTournamentTests
         Assert.True(MatchCentreTests.Field<WorldTournamentRecomendedInfo>(window, "_recomendedInfo").gameObject.activeSelf);
         Assert.Equal("pvp_tournament_skip_btn", StateButton(window));
 
-        window.OnStateBtnClick();
-        TestGame.RunFrames(2);
+        TestGame.Tap(window, "OnStateBtnClick");
+        TestGame.RunFrames(1);
         Assert.NotNull(Game.WindowsManager.GetActiveWindow(PrefabNames.NotEnoughBoosters));
         Game.WindowsManager.CloseWindows();
 
@@ -83,7 +80,7 @@ public class WorldTournamentTests
         MatchCentreTests.SetClub(2, c => c.ClubInfo.Boosters = 30);
         Assert.Equal(TournamentPlayerStatus.Lose, Manager.CurrentPlayerStatus);
         window = OpenSchedule();
-        window.OnStateBtnClick();
+        TestGame.Tap(window, "OnStateBtnClick");
         TestGame.Require(() => Manager.CurrentPlayerStatus == TournamentPlayerStatus.InGame, "the new bracket");
         Assert.Equal("country_gb", Manager.CurrentCountryParam.alias);
         Assert.True(Manager.CooldownTime < 0);
@@ -100,11 +97,12 @@ public class WorldTournamentTests
         MatchCentreTests.SetClub(3, setup);
     }
 
-    /// <summary>The match centre's world tour card: its country's schedule.</summary>
+    /// <summary>The bottom menu's tournaments button and the match centre's world tour card: its country's schedule.</summary>
     internal static WorldTournamentScheduleWindow OpenSchedule()
     {
-        var centre = TestGame.Open<MatchCentreWindow>(PrefabNames.MatchCentre);
-        MatchCentreTests.Field<WorldTourCard>(centre, "_worldTourCard").OnClick();
+        TestGame.TapBottomMenu(PrefabNames.MatchCentre);
+        var centre = Game.WindowsManager.GetActiveWindow<MatchCentreWindow>(PrefabNames.MatchCentre);
+        TestGame.Tap(MatchCentreTests.Field<WorldTourCard>(centre, "_worldTourCard"), "OnClick");
         TestGame.Require(() => Schedule != null, "the world tour's schedule");
         return Schedule;
     }
@@ -112,7 +110,7 @@ public class WorldTournamentTests
     /// <summary>The schedule's start button: the builder, and the match played through to its rewards.</summary>
     static void PlayMatch(WorldTournamentScheduleWindow window)
     {
-        window.OnStateBtnClick();
+        TestGame.Tap(window, "OnStateBtnClick");
         TestGame.Require(() => Game.WindowsManager.GetActiveWindow(PrefabNames.TeamBuilder) != null && !Game.Preloader.IsShowed, "the builder before the match");
         Assert.Equal(GameLogic.MatchType.PvEWorldTour, Game.State.Match.Type);
         PlayFromBuilder();
@@ -122,7 +120,7 @@ public class WorldTournamentTests
     /// <summary>The rewards' button: Main, with the match centre and the schedule back.</summary>
     static WorldTournamentScheduleWindow AfterRewards()
     {
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards().RightButton);
         TestGame.Require(() => TestGame.InMain() && Schedule != null, "the schedule after the match");
         return Schedule;
     }
@@ -170,15 +168,13 @@ public class WorldTournamentTests
         var time = Game.State.Match.NextTimeNumber;
         if (builder.BuilderType == Builder.BuilderType.BeforeMatch)
         {
-            MatchScene.Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+            TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
         }
-        MatchScene.Click(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
+        TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
         var warning = Game.WindowsManager.GetActiveWindow<UIManager.PopupDialogWindow>(PrefabNames.PopupDialogWindow);
         if (warning != null && warning.UiText.Alias == "non_optimal_composition")
         {
-            // The button's click: the builder's listener, and the popup's own, as its prefab wires it.
-            warning.RightButton.onClick.Invoke();
-            warning.RightButtonClick();
+            TestGame.Tap(warning.RightButton);
         }
         TestGame.Require(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Scenes.Viewer && Game.State.Match.TimeRecords.Any(t => t.TimeNumber == time), "the generated " + time);
     }
@@ -191,32 +187,6 @@ public class WorldTournamentTests
             kicker.Level = level;
             var skills = kicker.Skill;
             skills.OneOnOne = skills.Reaction = skills.GkTechnical = skills.Positioning = skills.Shooting = skills.Passing = skills.Dribbling = skills.Tackling = skills.Athleticism = skill;
-        }
-    }
-
-    /// <summary>
-    /// The schedule windows as their prefabs hold them: one stage item for each stage of the largest
-    /// bracket, the state's timer in a box of its own, the world tour's medal turning on its image.
-    /// </summary>
-    internal static void WireSchedules()
-    {
-        var medal = Prefabs.Get<RawImage>(Prefabs.Get<WorldTournamentMedal>(Prefabs.Of<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow), "_medal"), "_image");
-        if (medal.GetComponent<ObjectRotation>() == null)
-        {
-            medal.gameObject.AddComponent<ObjectRotation>();
-        }
-        foreach (UIManager.Window window in new UIManager.Window[] { Prefabs.Of<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow), Prefabs.Of<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow) })
-        {
-            var timer = Prefabs.Get<SelravexUIText>(window, "_stateTimer");
-            if (timer.transform.parent == window.transform)
-            {
-                timer.transform.SetParent(Prefabs.Child<RectTransform>(window, "Timer"), false);
-            }
-            var stages = Prefabs.Get<List<TournamentStageItem>>(window, "_stageItems");
-            while (stages.Count < 4)
-            {
-                stages.Add(Prefabs.Child<TournamentStageItem>(window, "Stage" + stages.Count));
-            }
         }
     }
 }
