@@ -11,10 +11,14 @@ using Animations;
 using Builder;
 using Buildings;
 using Library11x11;
+using ManagerInfo;
+using MatchCentre;
 using Promo;
 using Selravex.UI;
 using selrizo;
 using Shop;
+using Tournament;
+using UI;
 using UIManager;
 using UnityEngine;
 using UnityEngine.Events;
@@ -92,12 +96,6 @@ public static class Prefabs
         // An injured player's healing for medkits.
         Dialog<HealPlayerWindow>(PrefabNames.HealPlayerWindow);
 
-        // The manager's profile, which the HUD's club name opens: what the club's rename needs of it.
-        Prefab<ManagerInfo.ManagerInfoWindow>(PrefabNames.ManagerInfo, window =>
-        {
-            ManagerInfoTabs(window);
-            ManagerInfoChangeNameButton(window);
-        });
 
         // The club's new name: the save button of the free first rename, the priced one of the later
         // ones, and the cancel button.
@@ -254,6 +252,25 @@ public static class Prefabs
             Click(Child<SelravexUIButton>(window, "PrevButton"), window.OnPrevClick);
             Click(Child<SelravexUIButton>(window, "NextButton"), window.OnNextClick);
         });
+
+        // The match centre, each PvP tournament's card opening its schedule, and the two schedules.
+        Prefab<MatchCentreWindow>(PrefabNames.MatchCentre, MatchCentre);
+        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card => Click(card, card.OnClick));
+        Prefab<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow, WorldTournamentSchedule);
+        Prefab<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow, PvPTournamentSchedule);
+        // Each tier's cup: the model that the schedule's rotator turns.
+        foreach (string cup in new[] { "PvPCup1_1", "PvPCup1_2", "PvPCup2_1" })
+        {
+            Prefab<PvPTourCupData>(_ways.GetPath(ResourceNames.TourCups) + "/" + cup, data => Child<MeshRenderer>(data, "Cup"));
+        }
+
+        // The top 100, each manager's row opening that manager's profile.
+        Prefab<Top100Window>(PrefabNames.Top100Window, Top100);
+        Prefab<TopPlayerElement>(PrefabNames.TopPlayerElement, row => Click(row, row.OnClick));
+        Prefab<ManagerInfoWindow>(PrefabNames.ManagerInfo, ManagerInfo);
+
+        // The popup that asks, by its two buttons.
+        Dialog<PopupDialogWindow>(PrefabNames.PopupDialogWindow);
     }
 
     /// <summary>
@@ -673,25 +690,96 @@ public static class Prefabs
         data.PlayerShirt = Child<ShirtItem>(cell, "Shirt");
     }
 
-    /// <summary>The manager's profile's tabs, the profile's and the line-up's, each showing its panel.</summary>
-    static void ManagerInfoTabs(ManagerInfo.ManagerInfoWindow window)
+    /// <summary>
+    /// The match centre: the world tour's card opens its country's schedule, the lock takes the
+    /// manager to the building that opens the centre, the place of a tournament still to come tells
+    /// so, and the trophies button shows the hall of fame.
+    /// </summary>
+    static void MatchCentre(MatchCentreWindow window)
     {
-        var group = Child<ToggleGroup>(window, "Tabs");
-        var tabs = Get<List<ManagerInfo.ManagerInfoTabButton>>(window, "_tabButtons");
-        foreach (ManagerInfo.ManagerInfoTabType type in new[] { ManagerInfo.ManagerInfoTabType.Profile, ManagerInfo.ManagerInfoTabType.Lineup })
+        var worldTour = Get<WorldTourCard>(window, "_worldTourCard");
+        Click(worldTour, worldTour.OnClick);
+        Click(Get<GameObject>(window, "_lock").transform, window.OnLockClick);
+        Click(Child<SelravexUIButton>(Get<LayoutElement>(window, "_contentLayoutElement"), "ComingSoon"), window.OnEmptyTournamentClick);
+        Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+    }
+
+    /// <summary>The world tour's schedule: its medal turns on its image; its state and info buttons.</summary>
+    static void WorldTournamentSchedule(WorldTournamentScheduleWindow window)
+    {
+        Get<RawImage>(Get<WorldTournamentMedal>(window, "_medal"), "_image").gameObject.AddComponent<ObjectRotation>();
+        Schedule(window, "_stateTimerClock", "_stateTimerLock");
+        Click(Get<SelravexUIButton>(window, "_stateBtn"), window.OnStateBtnClick);
+        Click(Child<SelravexUIButton>(window, "InfoButton"), window.OnInfoClick);
+    }
+
+    /// <summary>A PvP tournament's schedule: its state, info and back buttons.</summary>
+    static void PvPTournamentSchedule(PvPTournamentScheduleWindow window)
+    {
+        Schedule(window, "_stateTimerClock");
+        Click(Get<SelravexUIButton>(window, "_stateBtn"), window.OnStateBtnClick);
+        Click(Child<SelravexUIButton>(window, "InfoButton"), window.OnInfoClick);
+        Click(Get<SelravexUIButton>(window, "_backBtn"), window.Back);
+    }
+
+    /// <summary>
+    /// A schedule's stage items, one for each stage of the largest bracket, and the state's timer in a
+    /// box of its own with its icons, which the window hides together.
+    /// </summary>
+    static void Schedule(Window window, params string[] timerIcons)
+    {
+        var box = Child<RectTransform>(window, "Timer");
+        Get<SelravexUIText>(window, "_stateTimer").transform.SetParent(box, false);
+        foreach (string icon in timerIcons)
         {
-            var tab = Child<ManagerInfo.ManagerInfoTabButton>(group, type.ToString());
-            Set(tab, "_tabType", type);
-            UnityEventTools.AddPersistentListener(tab.OnTabSelected, window.OnSelectTab);
-            tab.Toggle.group = group;
-            tabs.Add(tab);
+            Get<GameObject>(window, icon).transform.SetParent(box, false);
+        }
+        var stages = Get<List<TournamentStageItem>>(window, "_stageItems");
+        for (int i = 0; i < 4; i++)
+        {
+            stages.Add(Child<TournamentStageItem>(window, "Stage" + i));
         }
     }
 
-    /// <summary>The manager's own profile's button that renames the club.</summary>
-    static void ManagerInfoChangeNameButton(ManagerInfo.ManagerInfoWindow window)
+    /// <summary>
+    /// The top 100: the global and the local board's toggles in one group, the global one on, each
+    /// telling the list of a change; the club's own row opens its profile as the others' rows do.
+    /// </summary>
+    static void Top100(Top100Window window)
     {
+        var top = Get<Top100Players>(window, "_top100Players");
+        var group = top.gameObject.AddComponent<ToggleGroup>();
+        Get<SelravexUIToggle>(top, "_globalToggle").isOn = true;
+        foreach (string name in new[] { "_globalToggle", "_localToggle" })
+        {
+            var toggle = Get<SelravexUIToggle>(top, name);
+            toggle.group = group;
+            UnityEventTools.AddVoidPersistentListener(toggle.onValueChanged, top.OnToggleChange);
+        }
+        var self = Get<TopSelfPlayerElement>(top, "_playerElement");
+        Click(self, self.OnClick);
+    }
+
+    /// <summary>
+    /// A manager's profile: the profile and line-up tabs, each selecting its panel; the buttons that
+    /// rename the club, change its shirt and show its trophies.
+    /// </summary>
+    static void ManagerInfo(ManagerInfoWindow window)
+    {
+        var bar = Child<ToggleGroup>(window, "Tabs");
+        var tabs = Get<List<ManagerInfoTabButton>>(window, "_tabButtons");
+        foreach (ManagerInfoTabType type in new[] { ManagerInfoTabType.Profile, ManagerInfoTabType.Lineup })
+        {
+            var toggle = Child<SelravexUIToggle>(bar, type.ToString());
+            toggle.group = bar;
+            var tab = toggle.gameObject.AddComponent<ManagerInfoTabButton>();
+            Set(tab, "_tabType", type);
+            UnityEventTools.AddPersistentListener(tab.OnTabSelected, window.OnSelectTab);
+            tabs.Add(tab);
+        }
         Click(Get<GameObject>(window, "_changeNameObj").transform, window.OnChangeNameClick);
+        Click(Get<GameObject>(window, "_changeShirtObj").transform, window.OnChangeFormClick);
+        Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
     }
 
     /// <summary>A perk's background is coloured by its level.</summary>

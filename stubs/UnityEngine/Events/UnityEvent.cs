@@ -1,7 +1,8 @@
 // Unity stand-in: UnityEvent and its generic forms. An event holds the persistent calls that the editor
 // saves with a scene or prefab (a target part, its method and the argument the editor gives), which are
 // serialized with the object, so that Instantiate points them at the copy's own parts; and the runtime
-// listeners that code adds, which are not serialized. Invoke runs the persistent calls first.
+// listeners that code adds, which are not serialized. Invoke runs the persistent calls first, then the
+// listeners there were when it began (a call that removes them does not stop them), as Unity does.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
