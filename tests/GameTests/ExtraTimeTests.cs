@@ -17,7 +17,6 @@ public class ExtraTimeTests
     public ExtraTimeTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     [Fact]

@@ -30,34 +30,34 @@ public class LeaderboardTests
 
         TestGame.TapMainMenu("MenuRating");
         var window = Game.WindowsManager.GetActiveWindow<Top100Window>(PrefabNames.Top100Window);
-        var top = MatchCentreTests.Field<Top100Players>(window, "_top100Players");
-        var rows = MatchCentreTests.Field<List<TopPlayerElement>>(top, "_topPlayerElements");
+        var top = Prefabs.Get<Top100Players>(window, "_top100Players");
+        var rows = Prefabs.Get<List<TopPlayerElement>>(top, "_topPlayerElements");
         TestGame.Require(() => rows.Count > 0, "the leaderboards");
 
         Assert.Equal(new[] { rivalClub.DisplayName, "Leaders" }, rows.Take(2).Select(r => Text(r, "_name")));
         Assert.Equal(new[] { "1", "2" }, rows.Take(2).Select(r => Text(r, "_pos")));
-        Assert.Equal("80000", Text(MatchCentreTests.Field<TopSelfPlayerElement>(top, "_playerElement"), "_elo"));
+        Assert.Equal("80000", Text(Prefabs.Get<TopSelfPlayerElement>(top, "_playerElement"), "_elo"));
 
         // The local board holds the managers of the club's country only.
-        TestGame.Tap(MatchCentreTests.Field<SelravexUIToggle>(top, "_localToggle"));
+        TestGame.Tap(Prefabs.Get<SelravexUIToggle>(top, "_localToggle"));
         Assert.Equal("Leaders", Text(rows[0], "_name"));
         Assert.DoesNotContain(rows, r => Text(r, "_name") == rivalClub.DisplayName);
 
-        TestGame.Tap(MatchCentreTests.Field<SelravexUIToggle>(top, "_globalToggle"));
+        TestGame.Tap(Prefabs.Get<SelravexUIToggle>(top, "_globalToggle"));
         Assert.Equal(rivalClub.DisplayName, Text(rows[0], "_name"));
         TestGame.Tap(rows[0], "OnClick");
         var profile = Profile();
         Assert.Equal(rivalClub.DisplayName, Text(profile, "_managerTeamName"));
         Assert.Equal("<b>ID</b> " + rival.Id, Text(profile, "_idText"));
-        Assert.Equal("minutes_ago", MatchCentreTests.Field<SelravexUIText>(profile, "_onlineStateText").Alias);
+        Assert.Equal("minutes_ago", Prefabs.Get<SelravexUIText>(profile, "_onlineStateText").Alias);
         Assert.Equal("90000", Text(profile, "_ratingValueText").Replace(" ", ""));
-        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_changeNameObj").activeSelf);
+        Assert.False(Prefabs.Get<GameObject>(profile, "_changeNameObj").activeSelf);
 
         // The line-up tab shows the manager's squad in place of the profile.
-        TestGame.Tap(MatchCentreTests.Field<List<ManagerInfoTabButton>>(profile, "_tabButtons")[1]);
-        Assert.True(MatchCentreTests.Field<GameObject>(profile, "_teamPanel").activeSelf);
-        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_profilePanel").activeSelf);
-        Assert.Equal(rivalClub.Kickers.Count, MatchCentreTests.Field<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
+        TestGame.Tap(Prefabs.Get<List<ManagerInfoTabButton>>(profile, "_tabButtons")[1]);
+        Assert.True(Prefabs.Get<GameObject>(profile, "_teamPanel").activeSelf);
+        Assert.False(Prefabs.Get<GameObject>(profile, "_profilePanel").activeSelf);
+        Assert.Equal(rivalClub.Kickers.Count, Prefabs.Get<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
         Game.WindowsManager.CloseWindows();
     }
 
@@ -68,9 +68,9 @@ public class LeaderboardTests
         var profile = Profile();
         Assert.Equal(Game.DetailedProfile.DisplayName, Text(profile, "_managerTeamName"));
         Assert.Equal("<b>ID</b> " + Game.DetailedProfile.ProfileId, Text(profile, "_idText"));
-        Assert.True(MatchCentreTests.Field<GameObject>(profile, "_profilePanel").activeSelf);
-        Assert.False(MatchCentreTests.Field<GameObject>(profile, "_teamPanel").activeSelf);
-        Assert.Equal(Game.State.Team.PlayersCount, MatchCentreTests.Field<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
+        Assert.True(Prefabs.Get<GameObject>(profile, "_profilePanel").activeSelf);
+        Assert.False(Prefabs.Get<GameObject>(profile, "_teamPanel").activeSelf);
+        Assert.Equal(Game.State.Team.PlayersCount, Prefabs.Get<List<PlayerCellPoolComponent>>(profile, "_cells").Count);
 
         TestGame.Tap(profile, "OnChangeNameClick");
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<TeamRenameWindow>(PrefabNames.TeamRenameWindow));
@@ -86,6 +86,6 @@ public class LeaderboardTests
 
     static string Text(Component owner, string field)
     {
-        return MatchCentreTests.Field<SelravexUIText>(owner, field).text;
+        return Prefabs.Get<SelravexUIText>(owner, field).text;
     }
 }

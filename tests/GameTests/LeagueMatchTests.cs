@@ -164,11 +164,6 @@ public class LeagueMatchTests
 /// </summary>
 static class MatchScene
 {
-    /// <summary>Nothing to prepare any more: the program's prefabs and the viewer's scene hold the match's wiring.</summary>
-    public static void Prepare()
-    {
-    }
-
     /// <summary>
     /// The club in the league with the rating, as the server keeps them; the client logs in again to
     /// learn them when they differ from what it shows, or when restart is set.
@@ -182,11 +177,6 @@ static class MatchScene
         {
             TestGame.Restart();
         }
-    }
-
-    public static void Click(Component button)
-    {
-        TestGame.Tap(button);
     }
 
     public static PvpLeagueWindow League
@@ -214,7 +204,7 @@ static class MatchScene
     /// <summary>The opponent's button: the match is set up and the builder opens before it.</summary>
     public static void Choose(ChooseOpponentWindow choose, int index)
     {
-        Click(Prefabs.Get<List<SelravexUIButton>>(choose, "_chooseButtons")[index]);
+        TestGame.Tap(Prefabs.Get<List<SelravexUIButton>>(choose, "_chooseButtons")[index]);
         TestGame.Require(() => Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder) != null && !Game.Preloader.IsShowed, "the builder before the match");
     }
 
@@ -225,9 +215,9 @@ static class MatchScene
         var time = Game.State.Match.NextTimeNumber;
         if (builder.BuilderType == BuilderType.BeforeMatch)
         {
-            Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+            TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
         }
-        Click(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
+        TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
         TestGame.Require(() => SceneManager.GetActiveScene().name == Scenes.Viewer && Game.State.Match.TimeRecords.Any(t => t.TimeNumber == time), "the generated " + time);
     }
 

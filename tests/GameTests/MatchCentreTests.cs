@@ -21,14 +21,14 @@ public class MatchCentreTests
         TestGame.TapBottomMenu(PrefabNames.MatchCentre);
         var window = Window;
 
-        Assert.False(Field<GameObject>(window, "_lock").activeSelf);
-        var card = Field<WorldTourCard>(window, "_worldTourCard");
-        Assert.Equal("wt_zone_europe", Field<SelravexUIText>(card, "_zoneText").Alias);
-        Assert.Equal("country_gb", Field<SelravexUIText>(card, "_countryText").Alias);
-        Assert.Equal("tour_stage_1", Field<SelravexUIText>(card, "_currentStage").Alias);
+        Assert.False(Prefabs.Get<GameObject>(window, "_lock").activeSelf);
+        var card = Prefabs.Get<WorldTourCard>(window, "_worldTourCard");
+        Assert.Equal("wt_zone_europe", Prefabs.Get<SelravexUIText>(card, "_zoneText").Alias);
+        Assert.Equal("country_gb", Prefabs.Get<SelravexUIText>(card, "_countryText").Alias);
+        Assert.Equal("tour_stage_1", Prefabs.Get<SelravexUIText>(card, "_currentStage").Alias);
         var cards = window.GetComponentsInChildren<PvPTourCard>();
         Assert.Equal(new long[] { 1, 2 }, cards.Select(c => c.EventID).OrderBy(id => id));
-        Assert.All(cards, c => Assert.Equal("tournament_tier", Field<SelravexUIText>(c, "_stateLbl").Alias));
+        Assert.All(cards, c => Assert.Equal("tournament_tier", Prefabs.Get<SelravexUIText>(c, "_stateLbl").Alias));
 
         // The place of a tournament still to come says so.
         TestGame.Tap(window, "OnEmptyTournamentClick");
@@ -44,9 +44,9 @@ public class MatchCentreTests
         TestGame.TapBottomMenu(PrefabNames.MatchCentre);
         var window = Window;
 
-        Assert.True(Field<GameObject>(window, "_lock").activeSelf);
-        Assert.Equal(0, Field<CanvasGroup>(window, "_unlocked").alpha);
-        Assert.All(window.GetComponentsInChildren<PvPTourCard>(), c => Assert.Equal("pvp_tour_lock_desc", Field<SelravexUIText>(c, "_stateLbl").Alias));
+        Assert.True(Prefabs.Get<GameObject>(window, "_lock").activeSelf);
+        Assert.Equal(0, Prefabs.Get<CanvasGroup>(window, "_unlocked").alpha);
+        Assert.All(window.GetComponentsInChildren<PvPTourCard>(), c => Assert.Equal("pvp_tour_lock_desc", Prefabs.Get<SelravexUIText>(c, "_stateLbl").Alias));
 
         TestGame.Tap(window, "OnLockClick");
         Assert.Null(Window);
@@ -61,7 +61,7 @@ public class MatchCentreTests
         SetClub(2);
 
         TestGame.TapBottomMenu(PrefabNames.MatchCentre);
-        Assert.False(Field<GameObject>(Window, "_lock").activeSelf);
+        Assert.False(Prefabs.Get<GameObject>(Window, "_lock").activeSelf);
         TestGame.Tap(Window.GetComponentsInChildren<PvPTourCard>().First(), "OnClick");
         var popup = TestGame.Popup;
         Assert.Equal("building_required", popup.PopupHeader.Alias);
@@ -97,18 +97,5 @@ public class MatchCentreTests
             }
         });
         TestGame.Require(() => Game.State.WorldTournamentManager.CurrentTournamentParam != null, "the world tour pushed after the profile");
-    }
-
-    internal static T Field<T>(object owner, string name)
-    {
-        for (var type = owner.GetType(); type != null; type = type.BaseType)
-        {
-            var field = type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
-            if (field != null)
-            {
-                return (T)field.GetValue(owner);
-            }
-        }
-        throw new System.MissingFieldException(name);
     }
 }

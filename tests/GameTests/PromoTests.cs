@@ -85,7 +85,7 @@ public class PromoTests
         Assert.Equal(boosters, Game.ClubInfo.Boosters);
         Assert.Equal(2, Game.State.PromoManager.StarterPackPromos.Count);
         // The offer is back once the error is read.
-        TestGame.Popup.RightButtonClick();
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
         TestGame.RunFrames(2);
         Assert.Same(window, Game.WindowsManager.GetCurrentPopup());
         Game.WindowsManager.CloseWindows();

@@ -15,7 +15,6 @@ public class PvpTournamentTests
     public PvpTournamentTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
         // No bracket of an earlier test still waits for managers.
         TournamentHandlers.StartWaiting(TestGame.Server);
     }
@@ -33,7 +32,7 @@ public class PvpTournamentTests
             }
         });
         var window = OpenSchedule(EightClubs);
-        Assert.Equal("pvp_tour_1", MatchCentreTests.Field<SelravexUIText>(window, "_title").Alias);
+        Assert.Equal("pvp_tour_1", Prefabs.Get<SelravexUIText>(window, "_title").Alias);
         Assert.Equal("free_attempt", StateText(window));
         Assert.Equal("join", StateButton(window));
 
@@ -49,7 +48,7 @@ public class PvpTournamentTests
         TestGame.Require(() => Manager.IsParticipantsReady(), "the full bracket");
         var opponent = Manager.PlayerOpponent.TeamInfo;
         Assert.Equal(2, Manager.PlayerLastStage);
-        Assert.Equal(opponent.DisplayName, MatchCentreTests.Field<SelravexUIText>(MatchCentreTests.Field<TournamentOpponentInfoBox>(window, "_opponentInfo"), "_name").text);
+        Assert.Equal(opponent.DisplayName, Prefabs.Get<SelravexUIText>(Prefabs.Get<TournamentOpponentInfoBox>(window, "_opponentInfo"), "_name").text);
         Assert.Equal("start_match_timer", StateButton(window));
 
         // The builder opens by itself as the round's time comes near.
@@ -162,11 +161,11 @@ public class PvpTournamentTests
 
     static string StateText(Component window)
     {
-        return MatchCentreTests.Field<SelravexUIText>(window, "_stateText").Alias;
+        return Prefabs.Get<SelravexUIText>(window, "_stateText").Alias;
     }
 
     static string StateButton(Component window)
     {
-        return MatchCentreTests.Field<SelravexUIText>(window, "_stateBtnText").Alias;
+        return Prefabs.Get<SelravexUIText>(window, "_stateBtnText").Alias;
     }
 }

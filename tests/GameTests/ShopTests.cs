@@ -73,7 +73,7 @@ public class ShopTests
         int players = Game.State.Team.PlayersCount;
         var quests = QuestTests.OpenQuests();
 
-        Prefabs.Get<AchievementsQuestsPanel>(quests, "_achievementsPanel").GetPackClick();
+        TestGame.Tap(Prefabs.Get<AchievementsQuestsPanel>(quests, "_achievementsPanel"), "GetPackClick");
         TestGame.Require(() => Game.State.Team.PlayersCount == players + 1, "the free pack's player");
         Assert.Equal(0, Game.ClubInfo.Boosters);
         Assert.Equal(1, Game.State.Quests.ShopPackRewardIndex);
@@ -206,16 +206,5 @@ public class ShopTests
         }
         ExecuteEvents.Execute(zone.gameObject, drag, ExecuteEvents.endDragHandler);
         TestGame.RunFrames(1);
-    }
-
-    /// <summary>A colour for each of the players' rarities, as the rarity styles hold them.</summary>
-    internal static ColorStyle RarityColours()
-    {
-        var rarities = ScriptableObject.CreateInstance<ColorStyle>();
-        foreach (var rarity in Game.Parameters.PlayersProgress.Progress.RarePlayers)
-        {
-            rarities.stylesList.Add(new ColorStyle.ImageStyleHolder { name = rarity.Name, color = Color.white });
-        }
-        return rarities;
     }
 }

@@ -73,7 +73,7 @@ public class StartTests
         }
 
         // Its button starts the game over.
-        TestGame.Popup.RightButtonClick();
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
         TestGame.Require(TestGame.InMain, "the Main scene after the retry");
     }
 
@@ -84,7 +84,7 @@ public class StartTests
 
         TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "login_another_session", "the kick popup");
         Assert.False(Game.SFS11X11Connection.IsConnected);
-        TestGame.Popup.RightButtonClick();
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
         TestGame.Require(TestGame.InMain, "the Main scene after the kick");
     }
 
@@ -105,7 +105,7 @@ public class StartTests
         }
 
         TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "ping_error", "the ping error");
-        TestGame.Popup.RightButtonClick();
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
         TestGame.Require(TestGame.InMain, "the Main scene after the lost connection");
     }
 }

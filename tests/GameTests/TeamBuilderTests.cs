@@ -27,12 +27,6 @@ public class TeamBuilderTests
         return Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder);
     }
 
-    /// <summary>A tap on a button or toggle, and a frame for what follows.</summary>
-    internal static void Click(Component button)
-    {
-        TestGame.Tap(button);
-    }
-
     /// <summary>Drags from one object and drops it on another, as a finger does.</summary>
     static void Drag(GameObject from, GameObject onto)
     {
@@ -48,7 +42,7 @@ public class TeamBuilderTests
     static void SelectTab(TeamBuilder builder, BuilderTabType type)
     {
         var tabs = Prefabs.Get<System.Collections.Generic.List<BuilderTabButton>>(Prefabs.Get<TeamBuilderToggles>(builder, "_toggles"), "_builderTabButtons");
-        Click(tabs.First(t => t.TabType == type).Toggle);
+        TestGame.Tap(tabs.First(t => t.TabType == type).Toggle);
     }
 
     /// <summary>The attack slider moved to the value, and the finger lifted from it.</summary>
@@ -63,7 +57,7 @@ public class TeamBuilderTests
     /// <summary>The OK button of the popup on top.</summary>
     static void ClosePopup()
     {
-        Click(TestGame.Popup.RightButton);
+        TestGame.Tap(TestGame.Popup.RightButton);
     }
 
     static System.Collections.Generic.List<TeamBuilderAvatarPlayerCell> Avatars(TeamBuilder builder)
@@ -79,7 +73,7 @@ public class TeamBuilderTests
         var best = Prefabs.Get<WindowButton>(builder, "_btnFirst");
         var save = Prefabs.Get<WindowButton>(builder, "_btnSecond");
 
-        Click(best);
+        TestGame.Tap(best);
         Assert.True(formation.IsValidPlayersOnField);
         Assert.Equal(11, Avatars(builder).Count);
         Assert.Equal("save", save.Label.Alias);
@@ -95,24 +89,24 @@ public class TeamBuilderTests
         SelectTab(builder, BuilderTabType.Tactics);
         var tactics = Prefabs.Get<BuilderTactics>(builder, "_tactics");
         Slide(tactics, 70);
-        Click(Prefabs.Get<System.Collections.Generic.List<GameStyleTacticToggle>>(tactics, "_gameStyleToggles").First(t => t.GameStyle == GameStyle.SHOOT));
+        TestGame.Tap(Prefabs.Get<System.Collections.Generic.List<GameStyleTacticToggle>>(tactics, "_gameStyleToggles").First(t => t.GameStyle == GameStyle.SHOOT));
         Assert.False(formation.Strategy.Pressing);
         TestGame.Tap(tactics, "OnPressingChange");
 
         // The roles tab opens on the free kicks; its penalty button switches to the shooters.
         SelectTab(builder, BuilderTabType.Roles);
         Assert.Equal(BuilderTabType.Roles, builder.CurrentTabType);
-        Click(best);
+        TestGame.Tap(best);
         Assert.Single(formation.Roles.FreeKickLeft);
         Assert.Single(formation.Roles.FreeKickRight);
         var roles = Prefabs.Get<BuilderRoles>(builder, "_roles");
-        Click(roles.GetComponentsInChildren<RoleTabButton>(true).First(t => Prefabs.Get<FootballerRole>(t, "_roleType") == FootballerRole.Penalty));
+        TestGame.Tap(roles.GetComponentsInChildren<RoleTabButton>(true).First(t => Prefabs.Get<FootballerRole>(t, "_roleType") == FootballerRole.Penalty));
         Assert.Equal(FootballerRole.Penalty, builder.CurrentRoleType);
-        Click(best);
+        TestGame.Tap(best);
         Assert.Equal(5, formation.Roles.PenaltyShooters.Count);
         Assert.DoesNotContain(formation.Roles.PenaltyShooters, id => Game.State.Team.GetPlayer(id).Position == Positions.GK);
 
-        Click(save);
+        TestGame.Tap(save);
         TestGame.Require(() => TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation.PlayersOnField.ContainsKey(substitute.PlayerId), "the saved formation");
         var stored = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo;
         Assert.Equal(formation.FormationData, stored.Formation);
@@ -151,7 +145,7 @@ public class TeamBuilderTests
         var formation = builder.CurrentFormation;
         var panel = Prefabs.Get<TeamPanel>(builder, "_teamPanel");
         var save = Prefabs.Get<WindowButton>(builder, "_btnSecond");
-        Click(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
+        TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnFirst"));
         var saved = TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation.Clone();
         var squadList = panel.GetCell(Game.State.Team.TeamList.First(p => !formation.PlayersOnField.ContainsKey(p.PlayerId)).PlayerId).gameObject;
         // The "to the field" button of a player on the bench.
@@ -162,13 +156,13 @@ public class TeamBuilderTests
         Drag(Avatars(builder).First(a => a.Player.Position != Positions.GK).gameObject, squadList);
         Assert.Equal(10, formation.PlayersOnField.Count);
         Assert.Equal("10 / 11", save.Label.text);
-        Click(save);
+        TestGame.Tap(save);
         Assert.Equal("not_full_txt", TestGame.Popup.UiText.Alias);
         ClosePopup();
 
         // Without the goalkeeper that is the complaint, before the count.
         Drag(Avatars(builder).First(a => a.Player.Position == Positions.GK).gameObject, squadList);
-        Click(save);
+        TestGame.Tap(save);
         Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
         ClosePopup();
 
@@ -182,15 +176,15 @@ public class TeamBuilderTests
         Assert.False(formation.PlayersOnField.ContainsKey(keeper.PlayerId));
 
         // The last free place is kept for a goalkeeper; once he is in, the pitch is full.
-        Click(toField(false));
+        TestGame.Tap(toField(false));
         Assert.Equal(10, formation.PlayersOnField.Count);
-        Click(toField(false));
+        TestGame.Tap(toField(false));
         Assert.Equal("gk_empty_txt", TestGame.Popup.UiText.Alias);
         ClosePopup();
         Assert.Equal(10, formation.PlayersOnField.Count);
-        Click(toField(true));
+        TestGame.Tap(toField(true));
         Assert.True(formation.IsValidPlayersOnField);
-        Click(toField(false));
+        TestGame.Tap(toField(false));
         Assert.Equal("many_footballers_on_field", TestGame.Popup.UiText.Alias);
         ClosePopup();
         Assert.Null(TestGame.Popup);
@@ -207,7 +201,6 @@ public class TeamBuilderTests
     public void AtHalfTimeCancelUndoesTheChangesOfTheOpenTab()
     {
         // A league match to its half-time, where the match opens the builder.
-        MatchScene.Prepare();
         MatchScene.InLeague(0, 0);
         MatchScene.Choose(MatchScene.FindBots(), 0);
         MatchScene.StartFromBuilder();
@@ -224,7 +217,7 @@ public class TeamBuilderTests
         Drag(Prefabs.Get<TeamPanel>(builder, "_teamPanel").GetCell(substitute.PlayerId).gameObject, Avatars(builder).First(a => a.Player.Position != Positions.GK).gameObject);
         Assert.True(formation.PlayersOnField.ContainsKey(substitute.PlayerId));
         Assert.True(cancel.ButtonEnabled);
-        Click(cancel);
+        TestGame.Tap(cancel);
         Assert.Equal(halfTime.PlayersOnField, formation.PlayersOnField);
         Assert.Equal(11, Avatars(builder).Count);
         Assert.False(cancel.ButtonEnabled);
@@ -235,7 +228,7 @@ public class TeamBuilderTests
         TestGame.Tap(tactics, "OnPressingChange");
         Assert.NotEqual(halfTime.Strategy.Pressing, formation.Strategy.Pressing);
         Assert.True(cancel.ButtonEnabled);
-        Click(cancel);
+        TestGame.Tap(cancel);
         Assert.Equal(halfTime.Strategy, formation.Strategy);
         Assert.Equal(halfTime.Strategy.Pressing, Prefabs.Get<UnityEngine.UI.Toggle>(tactics, "_pressingToggle").isOn);
         Assert.False(cancel.ButtonEnabled);
@@ -245,7 +238,7 @@ public class TeamBuilderTests
         Assert.Equal(halfTime.PlayersOnField, Game.State.Team.HalfTimeFormation.PlayersOnField);
         MatchScene.PlayPeriod();
         MatchScene.Continue();
-        MatchScene.Rewards().RightButtonClick();
+        TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
         TestGame.Require(TestGame.InMain, "Main after the match");
         Game.WindowsManager.CloseWindows();
     }

@@ -110,14 +110,6 @@ public static class TestGame
         return SceneManager.GetActiveScene().name == Scenes.Main && Game.Profile != null && !Game.Preloader.IsShowed;
     }
 
-    /// <summary>Opens a window as its button does and runs a frame, so that it has started.</summary>
-    public static T Open<T>(PrefabNames name, params object[] args) where T : Window
-    {
-        var window = Game.WindowsManager.OpenWindow<T>(name, args.Length == 0 ? null : args);
-        RunFrames(1);
-        return window;
-    }
-
     /// <summary>A tap on a control (a button, a toggle, a bottom menu button), and a frame for what follows.</summary>
     public static void Tap(Component control)
     {

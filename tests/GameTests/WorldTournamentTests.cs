@@ -10,7 +10,6 @@ public class WorldTournamentTests
     public WorldTournamentTests()
     {
         TestGame.Start();
-        MatchScene.Prepare();
     }
 
     [Fact]
@@ -18,12 +17,12 @@ public class WorldTournamentTests
     {
         NewClub("Tourists", c => Squad(c, 60, 99));
         var window = OpenSchedule();
-        Assert.Equal("country_gb", MatchCentreTests.Field<SelravexUIText>(window, "_title").Alias);
+        Assert.Equal("country_gb", Prefabs.Get<SelravexUIText>(window, "_title").Alias);
         Assert.Equal(TournamentPlayerStatus.InGame, Manager.CurrentPlayerStatus);
         Assert.Equal(1, Manager.PlayerLastStage);
         var opponent = Manager.PlayerOpponent.TeamInfo;
         Assert.True(opponent.ProfileId < 0);
-        Assert.Equal(opponent.DisplayName, MatchCentreTests.Field<SelravexUIText>(MatchCentreTests.Field<TournamentOpponentInfoBox>(window, "_opponentInfo"), "_name").text);
+        Assert.Equal(opponent.DisplayName, Prefabs.Get<SelravexUIText>(Prefabs.Get<TournamentOpponentInfoBox>(window, "_opponentInfo"), "_name").text);
         Assert.Equal("start", StateButton(window));
 
         // The club far stronger than the country's teams wins the semi-final, and its round's reward.
@@ -43,7 +42,7 @@ public class WorldTournamentTests
         window = AfterRewards();
         Assert.Equal(TournamentPlayerStatus.Win, Manager.CurrentPlayerStatus);
         Assert.Equal(1, Manager.WonTournamentsCount);
-        Assert.Equal("you_win", MatchCentreTests.Field<SelravexUIText>(window, "_stateText").Alias);
+        Assert.Equal("you_win", Prefabs.Get<SelravexUIText>(window, "_stateText").Alias);
         Assert.Equal("continue", StateButton(window));
 
         // Its button joins the next country's bracket and closes the window.
@@ -68,7 +67,7 @@ public class WorldTournamentTests
         var window = AfterRewards();
         Assert.Equal(TournamentPlayerStatus.Lose, Manager.CurrentPlayerStatus);
         Assert.True(Manager.CooldownTime > Game.Parameters.WorldTourParameters.Options.CooldownMT * 60 - 60);
-        Assert.True(MatchCentreTests.Field<WorldTournamentRecomendedInfo>(window, "_recomendedInfo").gameObject.activeSelf);
+        Assert.True(Prefabs.Get<WorldTournamentRecomendedInfo>(window, "_recomendedInfo").gameObject.activeSelf);
         Assert.Equal("pvp_tournament_skip_btn", StateButton(window));
 
         TestGame.Tap(window, "OnStateBtnClick");
@@ -102,7 +101,7 @@ public class WorldTournamentTests
     {
         TestGame.TapBottomMenu(PrefabNames.MatchCentre);
         var centre = Game.WindowsManager.GetActiveWindow<MatchCentreWindow>(PrefabNames.MatchCentre);
-        TestGame.Tap(MatchCentreTests.Field<WorldTourCard>(centre, "_worldTourCard"), "OnClick");
+        TestGame.Tap(Prefabs.Get<WorldTourCard>(centre, "_worldTourCard"), "OnClick");
         TestGame.Require(() => Schedule != null, "the world tour's schedule");
         return Schedule;
     }
@@ -127,7 +126,7 @@ public class WorldTournamentTests
 
     static string StateButton(Component window)
     {
-        return MatchCentreTests.Field<SelravexUIText>(window, "_stateBtnText").Alias;
+        return Prefabs.Get<SelravexUIText>(window, "_stateBtnText").Alias;
     }
 
     static WorldTournamentManager Manager
