@@ -202,12 +202,6 @@ public static class Prefabs
         });
         // The manager pack's window: its right button leads to the day's quests or opens the pack.
         Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
-        // The sign-in choice: Facebook or a guest's account.
-        Prefab<LoginTypeWindow>(PrefabNames.LoginTypeWindow, window =>
-        {
-            Click(Child<SelravexUIButton>(window, "FacebookButton"), window.OnFBClick);
-            Click(Child<SelravexUIButton>(window, "GuestButton"), window.OnGuestClick);
-        });
         // The language choice: a box for each language, the choice confirmed or cancelled.
         Prefab<LanguageWindow>(PrefabNames.LanguageWindow, window =>
         {

@@ -180,16 +180,8 @@ public class QuestTests
         Assert.NotNull(Row(quests, 141));
         Game.WindowsManager.CloseWindows();
 
-        // Nothing in the client opens the sign-in choice, no control and no code, so the test opens it.
-        var window = Game.WindowsManager.OpenWindow<LoginTypeWindow>(PrefabNames.LoginTypeWindow);
-        TestGame.RunFrames(1);
-        TestGame.Tap(window, "OnFBClick");
-        TestGame.RunFrames(5);
-        Game.State.Quests.CheckFBPageLike();
-        TestGame.RunFrames(5);
-
-        // The window stays for another choice; neither quest asks the server, which would complete it.
-        Assert.True(window.IsActive);
+        // The quests checked the sign-in and the page's like as they loaded: neither asked the server,
+        // which would complete it.
         Assert.True(Game.NetworkChecker.CheckConnect);
         foreach (int id in new[] { 140, 141 })
         {
@@ -197,6 +189,5 @@ public class QuestTests
             Assert.False(Stored.Data.DetailedProfile.Quests.Quests_.First(q => q.Id == id).Complete);
         }
         Assert.False(PlayerPrefs.HasKey("facebook_login"));
-        Game.WindowsManager.CloseWindows();
     }
 }
