@@ -38,6 +38,32 @@ public class StartTests
     }
 
     [Fact]
+    public void EachButtonOfMainOpensItsWindow()
+    {
+        foreach (var window in new[] { PrefabNames.TeamWindow, PrefabNames.TransferWindow, PrefabNames.QuestsWindow, PrefabNames.MatchCentre, PrefabNames.PvpLeagueWindow })
+        {
+            TestGame.TapBottomMenu(window);
+            TestGame.Require(() => Game.WindowsManager.GetActiveWindow(window) != null, window + " from the bottom menu");
+            Game.WindowsManager.CloseWindows();
+            TestGame.RunFrames(1);
+        }
+        foreach (var (window, button) in new[] { (PrefabNames.ManagerInfo, "MenuProfile"), (PrefabNames.SettingsWindow, "MenuSettings"), (PrefabNames.Top100Window, "MenuRating") })
+        {
+            TestGame.TapMainMenu(button);
+            TestGame.Require(() => Game.WindowsManager.GetActiveWindow(window) != null && !Game.Preloader.IsShowed, window + " from the main menu");
+            Game.WindowsManager.CloseWindows();
+            TestGame.RunFrames(1);
+        }
+        foreach (var (window, handler) in new[] { (PrefabNames.ManagerInfo, "OnTeamInfoClick"), (PrefabNames.Shop, "OnMoneyClick"), (PrefabNames.Shop, "OnExpClick"), (PrefabNames.Shop, "OnProClick"), (PrefabNames.Shop, "OnBoosterClick"), (PrefabNames.Shop, "OnShopClick") })
+        {
+            TestGame.Tap(handler);
+            TestGame.Require(() => Game.WindowsManager.GetActiveWindow(window) != null && !Game.Preloader.IsShowed, window + " from the HUD's " + handler);
+            Game.WindowsManager.CloseWindows();
+            TestGame.RunFrames(1);
+        }
+    }
+
+    [Fact]
     public void AnEmptyTeamNameIsRefused()
     {
         TestGame.Restart(newAccount: true);
