@@ -1,5 +1,6 @@
 // Unity stand-in: the application as a Linux player; its data folders are beside the running program.
 using System;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -47,7 +48,22 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static bool runInBackground { get; set; }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
+
+        /// <summary>
+        /// The language of the machine's culture, as Unity names it: English where the culture names none,
+        /// as the device-locale plug-in answers, and Unknown for a language that Unity does not name.
+        /// </summary>
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                string language = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
+                if (string.IsNullOrEmpty(language) || language == "iv") return SystemLanguage.English;
+                SystemLanguage named;
+                // The language's English name, its first word: "Norwegian Bokmål" is Norwegian.
+                return Enum.TryParse(CultureInfo.GetCultureInfo(language).EnglishName.Split(' ')[0], out named) ? named : SystemLanguage.Unknown;
+            }
+        }
 
         public static void Quit()
         {
