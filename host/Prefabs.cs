@@ -57,6 +57,9 @@ public static class Prefabs
         Prefab<SkipPopup>(PrefabNames.SkipPopup, popup => popup.LeftButton.gameObject.AddComponent<SoundPlayer>());
 
         Prefab<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
+
+        Prefab<Animations.MatchRewardsWindow>(PrefabNames.MatchRewardsWindow, MatchRewardsPacks);
+        Prefab<PvpLeagueWindow>(PrefabNames.PvpLeagueWindow, SponsorPackSlots);
     }
 
     /// <summary>
@@ -143,6 +146,32 @@ public static class Prefabs
         for (int i = 0; i < 5; i++)
         {
             perks.Add(Perk(Child<Perk>(window, "Perk" + i)));
+        }
+    }
+
+    /// <summary>The match rewards' sponsor pack and shop pack: their particles' colours, one for each rarity.</summary>
+    static void MatchRewardsPacks(Animations.MatchRewardsWindow window)
+    {
+        var rarities = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
+        foreach (Component pack in new Component[] { Get<Animations.AnimationSponsorPackRewardItem>(window, "_sponsorPackReward"), Get<Animations.AnimationShopPackRewardItem>(window, "_shopPackReward") })
+        {
+            Set(pack, "_lightingColorStyle", rarities);
+            Set(pack, "_bokehColorStyle", rarities);
+        }
+    }
+
+    /// <summary>
+    /// The league window's four sponsor pack slots, each with the empty place shown while it holds no
+    /// pack; a slot's button starts its pack's opening, or collects the opened pack.
+    /// </summary>
+    static void SponsorPackSlots(PvpLeagueWindow window)
+    {
+        for (int i = 0; i < 4; i++)
+        {
+            var slot = Child<UISponsorPack>(window, "SponsorPack" + i);
+            Click(Get<SelravexUIButton>(slot, "_sign"), slot.SignOnClick);
+            Get<List<UISponsorPack>>(window, "_uiSponsorPacks").Add(slot);
+            Get<List<GameObject>>(window, "_emptyPacks").Add(Child<RectTransform>(window, "EmptyPack" + i).gameObject);
         }
     }
 

@@ -65,6 +65,11 @@ namespace GameServer
         }
 
         public CommandTable Commands { get; private set; }
+        /// <summary>The settings it runs with; the old version's logins are read at each login.</summary>
+        public ServerSettings Settings
+        {
+            get { return _settings; }
+        }
         /// <summary>Where the server reports what it does; null keeps it quiet.</summary>
         public Action<string> Log { get; set; }
 

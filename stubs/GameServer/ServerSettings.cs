@@ -1,5 +1,6 @@
 // Game server stand-in: its settings, read from GameServer.json beside the program.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 
@@ -15,6 +16,8 @@ namespace GameServer
         public int PushResendMilliseconds { get; set; } = 5000;
         /// <summary>The client's ServerCMDs asset; a relative path is taken from the program's folder.</summary>
         public string ServerCMDs { get; set; } = "Resources/ScriptableObjects/ServerCMDs.json";
+        /// <summary>The logins of the game's old version, whose profiles are linked to the old user's gift.</summary>
+        public List<string> OldUserLogins { get; set; } = new List<string>();
 
         public static ServerSettings Load(string path)
         {

@@ -4,7 +4,8 @@
 // is up the level rises, the builder is free again and BuildingLevelChange / ComplexUpgradeLevelChange is
 // pushed. "boost_building" and "boost_complex_part" end the work at once for boosters (Club.BoostCost).
 // A complex gathers its resource by the growth and up to the capacity of its parts' levels;
-// "get_building_resource" hands the whole units gathered to the club.
+// "get_building_resource" hands the whole units gathered to the club. A level or a part built, and a
+// collection, count towards the quests of the building and of the resource.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -140,6 +141,7 @@ namespace GameServer.Handlers
             Gather(building);
             int amount = (int)Math.Floor(building.AvailableResource);
             building.AvailableResource -= amount;
+            QuestHandlers.Advance(profile, "COLLECT_" + type.ToString().ToUpperInvariant(), 1);
             return Club.Add(detailed.ClubInfo, type, amount);
         }
 
@@ -163,6 +165,7 @@ namespace GameServer.Handlers
             building.Level++;
             building.BuildFinishTime = 0;
             detailed.FreeBuildingSlots++;
+            QuestHandlers.Advance(profile, QuestTarget(building.Id), 1);
             profile.Push(BuildingLevelChangeCmd, new BuildingLevelChange { Id = building.Id, Level = building.Level, ResourceUpdate = boosters, FreeBuildingSlots = detailed.FreeBuildingSlots });
         }
 
@@ -173,6 +176,7 @@ namespace GameServer.Handlers
             part.Level = level;
             part.BuildFinishTime = 0;
             detailed.FreeBuildingSlots++;
+            QuestHandlers.Advance(profile, QuestTarget(building.Id), 1);
             profile.Push(ComplexPartLevelChangeCmd, new ComplexUpgradeLevelChange { Id = part.Id, BuildingId = building.Id, Level = level, ResourceUpdate = boosters, FreeBuildingSlots = detailed.FreeBuildingSlots });
         }
 
@@ -264,6 +268,17 @@ namespace GameServer.Handlers
                 throw Error(BuildErrorCode.UnknownBuilding);
             }
             return complex;
+        }
+
+        /// <summary>
+        /// The building's target in the quest table: its name in the building table without "building_",
+        /// in capitals (building_pro_complex is PRO_COMPLEX), as the client's targets focus the buildings;
+        /// only the medical centre's quests name it MED_COMPLEX.
+        /// </summary>
+        static string QuestTarget(int id)
+        {
+            string target = TableOf(id).Name.Substring("building_".Length).ToUpperInvariant();
+            return target == "MED_CENTRE" ? "MED_COMPLEX" : target;
         }
 
         static ResourceType ResourceOf(Tables.Complex complex)

@@ -1,7 +1,7 @@
-// Game server stand-in: the gift of the players of the game's old version. A profile that the old version's
-// records name (Link) is an old user: its AncientMember is linked and its gift waits for it for three days,
-// pushed as "old_user_gift_event". "get_old_user_gift" hands the gift over within that time, 100 boosters and
-// 5000 money, and closes it.
+// Game server stand-in: the gift of the players of the game's old version. A login that the settings name
+// among the old version's (OldUserLogins) is an old user from its first get_profile on (Link): its
+// AncientMember is linked and its gift waits for it for three days, pushed as "old_user_gift_event".
+// "get_old_user_gift" hands the gift over within that time, 100 boosters and 5000 money, and closes it.
 using System;
 using Google.Protobuf.WellKnownTypes;
 using selrizo;

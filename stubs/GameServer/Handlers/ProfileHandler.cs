@@ -1,7 +1,8 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
 // this session (with its match to restore, if any), the day's quests and the promos on offer renewed, the
-// club's world tour pushed after it. A new account gets an empty club: no players, buildings or resources,
-// every part of the profile present and blank, in the country of its device (none), with one builder.
+// club's world tour pushed after it; a login of the old version is linked to its gift. A new account gets
+// an empty club: no players, buildings or resources, every part of the profile present and blank, in the
+// country of its device (none), with one builder.
 using System;
 using selrizo;
 
@@ -18,6 +19,10 @@ namespace GameServer.Handlers
                 data.DetailedProfile = NewClub(profile.Id);
             }
             QuestHandlers.Renew(data.DetailedProfile.Quests);
+            if (!data.DetailedProfile.AncientMember.Linked && profile.Server.Settings.OldUserLogins.Contains(profile.Login))
+            {
+                GiftHandlers.Link(profile);
+            }
             data.LoginNotifications = new LoginNotifications
             {
                 ServerTimestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(),

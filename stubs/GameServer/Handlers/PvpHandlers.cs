@@ -8,8 +8,9 @@
 // period's deadline. "pvp_match_finish" ends the match from the score that the client reported: the
 // injuries and red cards the client reported go to the stored squad (a disqualification served in this
 // match is lifted), and a league match moves the rating by the Elo rule (a win also gives the league's
-// Money and XP, up to MaxWinRewards wins a day) and the league with it (MinPoints). Other match types
-// set up their opponent and finish through Register.
+// Money and XP, up to MaxWinRewards wins a day, and a sponsor pack into a free slot) and the league with
+// it (MinPoints); it counts for the league matches' quests. Other match types set up their opponent and
+// finish through Register.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -378,7 +379,9 @@ namespace GameServer.Handlers
 
             if (match.Type == MatchType.PvpLeague)
             {
-                FinishLeague(club, detailed, Outcome(own, other), match.OpponentElo, finish);
+                double outcome = Outcome(own, other);
+                FinishLeague(club, detailed, outcome, match.OpponentElo, finish);
+                QuestHandlers.LeagueMatch(profile, outcome == 1);
             }
             else
             {
@@ -421,6 +424,7 @@ namespace GameServer.Handlers
             if (outcome == 1)
             {
                 pvpLeague.WinCount++;
+                finish.SponsorPacks = SponsorPackHandlers.Win(detailed, pvpLeague.LeagueLevel);
                 long day = Club.Now / 86400000L;
                 if (club.RewardDay != day)
                 {

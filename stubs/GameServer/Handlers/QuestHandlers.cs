@@ -3,7 +3,12 @@
 // counter; the goal and the reward are the server's own: a quest with a counter is done at 3, one without
 // at 1; a daily quest pays 200 money and 10 manager XP, an achievement 10 boosters. A new club gets every
 // quest of the table; the daily ones start again, cleared, when the day (UTC) is over, at the next profile.
-// Progress that the handlers count (Advance) completes a quest at its goal and is pushed as "quest_change".
+// The handlers count one towards the open quests whose target names what the club did (Advance): a league
+// match played (PVP; the first win's achievement only for a won one), a complex's gathered money or
+// experience collected (COLLECT_MONEY, COLLECT_XP), a training (TEAM), a player bought on the market
+// (TRANSFER), a sponsor pack's rewards taken (SPONSOR_PACKS), a shop pack bought (SHOP_PACKS), a player
+// signed with contracts (TEAM_CONTRACTS), a building's level or a complex part's built (the building's
+// target, such as STADIUM). A quest completes at its goal, and the change is pushed as "quest_change".
 // "quest_reward" pays a completed quest and closes it; "collect_manager_pack" pays the manager pack of the
 // club's level (packs.json) once every daily quest of the day is paid; "facebook_login" and
 // "facebook_like", sent once the club's manager signs in to Facebook or likes the game's page there,
@@ -107,6 +112,15 @@ namespace GameServer.Handlers
         public static void Advance(Profile profile, string target, long amount)
         {
             Advance(profile, Table.Value.Where(q => q.Target == target).Select(q => q.Id).ToList(), amount);
+        }
+
+        /// <summary>
+        /// Counts a league match played towards the PVP quests: the day's matches, and the first win's
+        /// achievement when the match is won.
+        /// </summary>
+        public static void LeagueMatch(Profile profile, bool won)
+        {
+            Advance(profile, Table.Value.Where(q => q.Target == "PVP" && (won || q.QuestType == "Daily")).Select(q => q.Id).ToList(), 1);
         }
 
         static void Advance(Profile profile, List<int> ids, long amount)

@@ -4,8 +4,9 @@
 // achievements are rewarded. A pack brings resources drawn from its league's ranges and a player of one of
 // its rarities. "buy_resource_pack" sells a resource pack, its amount scaled by the league's rate as the
 // client shows it; "get_contracted_player" signs a player of a contract's rarity for its cap of contracts;
-// "exchange_boosters" buys a missing amount of a resource for boosters at the league's rate. A club at the
-// transfer limit gets no new player.
+// "exchange_boosters" buys a missing amount of a resource for boosters at the league's rate. A new player
+// plays one of the positions of a new club's squad (TeamHandler); a club at the transfer limit gets none.
+// A pack bought and a player signed with contracts count for their quests.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +27,7 @@ namespace GameServer.Handlers
             var reward = pack.RewardFor(Club.League(detailed));
             CheckRoom(detailed);
             var price = Club.Pay(detailed.ClubInfo, ResourceType.Boosters, reward.PackPrice, CommonError.NotEnoughBoosters);
+            QuestHandlers.Advance(profile, "SHOP_PACKS", 1);
             return Open(detailed, pack, price);
         }
 
@@ -78,6 +80,7 @@ namespace GameServer.Handlers
                 throw new CommandError(Server.BadRequest, "Fewer than " + cap + " " + type);
             }
             CheckRoom(detailed);
+            QuestHandlers.Advance(profile, "TEAM_CONTRACTS", 1);
             return new ContractedKicker { ResourceUpdate = Club.Add(detailed.ClubInfo, type, -cap), Kicker = NewKicker(detailed, rarity.Id) };
         }
 
@@ -97,7 +100,7 @@ namespace GameServer.Handlers
         }
 
         /// <summary>What a shop pack brings: its price paid, if any, the resources of its league's ranges and a player.</summary>
-        static ShopPack Open(DetailedProfile detailed, Tables.Pack pack, ResourceUpdate price)
+        internal static ShopPack Open(DetailedProfile detailed, Tables.Pack pack, ResourceUpdate price)
         {
             var reward = pack.RewardFor(Club.League(detailed));
             var updates = new ResourceUpdateList();
@@ -131,14 +134,16 @@ namespace GameServer.Handlers
             }
         }
 
-        /// <summary>A new player of the rarity, with a talent of the league's range, who joins the club.</summary>
+        /// <summary>
+        /// A new player of the rarity, at one of a squad's positions, with a talent of the league's range,
+        /// who joins the club.
+        /// </summary>
         static Kicker NewKicker(DetailedProfile detailed, int rarity)
         {
             var options = Tables.Generation;
             int league = Math.Min(Club.League(detailed), options.LeagueMinTalents.Count - 1);
-            var positions = System.Enum.GetValues(typeof(Position)).Cast<Position>().Where(p => p != Position.UndefinedPosition).ToArray();
             int id = detailed.Kickers.Count == 0 ? 1 : detailed.Kickers.Max(k => k.Id) + 1;
-            var kicker = TeamHandler.NewKicker(id, positions[Random.Next(positions.Length)],
+            var kicker = TeamHandler.NewKicker(id, TeamHandler.SquadPositions[Random.Next(TeamHandler.SquadPositions.Length)],
                 Random.Next(options.LeagueMinTalents[league], options.LeagueMaxTalents[league] + 1), rarity, detailed.ClubInfo.CountryId, Random);
             detailed.Kickers.Add(kicker);
             return kicker.Clone();
@@ -152,7 +157,7 @@ namespace GameServer.Handlers
             }
         }
 
-        static Tables.Pack ShopPackOf(int id)
+        internal static Tables.Pack ShopPackOf(int id)
         {
             var pack = Tables.PackTable.ShopPacks.FirstOrDefault(p => p.Id == id);
             if (pack == null)

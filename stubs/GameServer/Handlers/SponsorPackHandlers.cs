@@ -3,7 +3,9 @@
 // opening, to end after the pack's timer by the server's clock; "sponsor_pack_collect" hands over an
 // opened pack's rewards, drawn from its league's ranges, and frees its slot; "sponsor_pack_boost" does so at
 // once for boosters (Club.BoostCost of the time left, or of the whole timer for a pack not yet opening).
-// Each answers the packs left.
+// Each answers the packs left; a pack's rewards taken count for the sponsor packs' quest. A won league
+// match brings a pack of the table (Win) into the first free one of the league window's four slots.
+using System;
 using System.Linq;
 using Google.Protobuf.WellKnownTypes;
 using selrizo;
@@ -12,6 +14,30 @@ namespace GameServer.Handlers
 {
     public static class SponsorPackHandlers
     {
+        /// <summary>The league window's slots, as many as its prefab shows.</summary>
+        const int Slots = 4;
+
+        static readonly Random Random = new Random();
+
+        /// <summary>
+        /// Puts a pack of the table, of one of its types and of the league's rewards, into the club's
+        /// first free slot; the club's packs then, or null when every slot holds one.
+        /// </summary>
+        public static SponsorPacksUpdate Win(DetailedProfile detailed, int league)
+        {
+            int slot = Enumerable.Range(0, Slots).FirstOrDefault(i => detailed.SponsorPacks.All(p => p.IndexInPlayerPacksList != i), -1);
+            if (slot < 0)
+            {
+                return null;
+            }
+            var packs = Tables.PackTable.SponsorPacks;
+            var pack = packs[Random.Next(packs.Count)];
+            detailed.SponsorPacks.Add(new SponsorPack { IndexInPlayerPacksList = slot, PackId = pack.Id, LeagueId = league, Type = Random.Next(pack.Type.Count) });
+            var update = new SponsorPacksUpdate();
+            update.Packs.Add(detailed.SponsorPacks);
+            return update;
+        }
+
         [Command("sponsor_pack_open")]
         static SponsorPacksUpdate Open(Int32Value request, Profile profile)
         {
@@ -36,6 +62,7 @@ namespace GameServer.Handlers
             {
                 throw new CommandError(Server.BadRequest, "The pack is not open yet");
             }
+            QuestHandlers.Advance(profile, "SPONSOR_PACKS", 1);
             return Rewards(detailed, pack, 0);
         }
 
@@ -49,6 +76,7 @@ namespace GameServer.Handlers
             {
                 throw new CommandError((int)CommonError.NotEnoughBoosters, "Not enough boosters");
             }
+            QuestHandlers.Advance(profile, "SPONSOR_PACKS", 1);
             return Rewards(detailed, pack, cost);
         }
 

@@ -1,9 +1,10 @@
 // Game server stand-in: the squad's commands, by the client's tables (SquadTables).
 // "update_formation" keeps the line-ups that the team builder saves (the pre-match one and the builder's
 // own), each of the club's own players only.
-// "training" takes the level's experience and a training slot; when the level's training time is up,
-// or at once for boosters ("boost_training"), the player rises a level with the level's skill points and
-// "kicker_lvl_change" is pushed; "update_kicker" takes the skills he spent them on.
+// "training" takes the level's experience and a training slot (a training, for the quests); when the
+// level's training time is up, or at once for boosters ("boost_training"), the player rises a level with
+// the level's skill points and "kicker_lvl_change" is pushed; "update_kicker" takes the skills he spent
+// them on.
 // "mc_start" takes a master class's pro points and a master class slot; when its time is up, or at once
 // for boosters ("mc_boost"), the slot is free and "mc_time_end" is pushed. "mc_result" offers the perks
 // (of his position, new ones while his rarity allows more, and his own to raise) that a perk master class
@@ -82,6 +83,7 @@ namespace GameServer.Handlers
             detailed.FreeTrainingSlots--;
             long end = Club.Now + threshold.TrainingTime * 1000L;
             kicker.TrainingEndDate = end;
+            QuestHandlers.Advance(profile, "TEAM", 1);
             profile.At(end, () =>
             {
                 if (kicker.TrainingEndDate == end)

@@ -44,6 +44,7 @@ namespace GameServer.Handlers
         public class Building
         {
             public int Id { get; set; }
+            public string Name { get; set; }
             public string Type { get; set; }
             public List<Upgrade> Upgrades { get; set; }
         }
@@ -80,6 +81,8 @@ namespace GameServer.Handlers
             public int MinRarity { get; set; }
             public int MaxRarity { get; set; }
             public int Timer { get; set; }
+            /// <summary>A sponsor pack's looks, one of which each pack given has.</summary>
+            public List<string> Type { get; set; }
             public List<Reward> Rewards { get; set; }
 
             /// <summary>The reward row of the league; leagues past the table take its last row.</summary>

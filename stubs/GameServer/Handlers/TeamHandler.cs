@@ -11,7 +11,7 @@ namespace GameServer.Handlers
 {
     public static class TeamHandler
     {
-        static readonly Position[] SquadPositions =
+        internal static readonly Position[] SquadPositions =
         {
             Position.Gk, Position.Ld, Position.Cd, Position.Cd, Position.Rd, Position.Lm, Position.Cm, Position.Cm,
             Position.Rm, Position.Cf, Position.Cf, Position.Gk, Position.Cd, Position.Dm, Position.Am, Position.Cf

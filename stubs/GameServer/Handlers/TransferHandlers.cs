@@ -3,7 +3,8 @@
 // position, a talent in the league's range and the rarity of one of the players-generation table's
 // templates, common and rare ones priced in money, the rarer in boosters; the market is pushed as
 // "transfer_change" too, where the client reads it, and again with a new draw when its time is up.
-// "purchase_transfer" sells a market player to a club with room in its squad, for his price.
+// "purchase_transfer" sells a market player to a club with room in its squad, for his price (a transfer,
+// for the quests).
 using System;
 using System.Linq;
 using Google.Protobuf.WellKnownTypes;
@@ -59,6 +60,7 @@ namespace GameServer.Handlers
             kicker.Id = detailed.Kickers.Select(k => k.Id).DefaultIfEmpty(0).Max() + 1;
             kicker.Number = Enumerable.Range(1, 99).First(n => detailed.Kickers.All(k => k.Number != n));
             detailed.Kickers.Add(kicker);
+            QuestHandlers.Advance(profile, "TRANSFER", 1);
             return new PurchaseKicker { Id = slot.Id, Kicker = kicker.Clone(), ResourceUpdate = paid };
         }
 

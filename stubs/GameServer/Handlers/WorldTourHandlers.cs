@@ -4,9 +4,10 @@
 // country's Top11 plus one of its TeamTop11Summand each. A won final takes the club to the next country
 // when it joins again; a lost match ends the bracket, and a new one for the same country opens once
 // the cooldown (CooldownMT minutes) is over, or at once for SkipCooldownCost boosters. The round's
-// rewards are given the first time the club wins a match of that stage in the country. The client gets
-// the state as "world_tournament_schedule" after each get_profile and each played match, and as the
-// answer to "world_tournament_join".
+// rewards are given the first time the club wins a match of that stage in the country, a ShopPack prize
+// (its Amount names the shop pack) as a bought pack is given. The client gets the state as
+// "world_tournament_schedule" after each get_profile and each played match, and as the answer to
+// "world_tournament_join".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -144,9 +145,16 @@ namespace GameServer.Handlers
                 tour.MaxStageReached = match.Stage;
                 var round = Tours.Countries[tour.Country].Rounds.First(r => r.Round == match.Stage);
                 finish.ResourceUpdates = finish.ResourceUpdates ?? new ResourceUpdateList();
-                foreach (var reward in round.Rewards.Where(r => r.Type != "ShopPack"))
+                foreach (var reward in round.Rewards)
                 {
-                    finish.ResourceUpdates.ResourceUpdates.Add(Club.Add(profile.Data.DetailedProfile.ClubInfo, (ResourceType)System.Enum.Parse(typeof(ResourceType), reward.Type), reward.Amount));
+                    if (reward.Type == "ShopPack")
+                    {
+                        finish.ShopPackReward = ShopHandlers.Open(profile.Data.DetailedProfile, ShopHandlers.ShopPackOf(reward.Amount), null);
+                    }
+                    else
+                    {
+                        finish.ResourceUpdates.ResourceUpdates.Add(Club.Add(profile.Data.DetailedProfile.ClubInfo, (ResourceType)System.Enum.Parse(typeof(ResourceType), reward.Type), reward.Amount));
+                    }
                 }
             }
             PushSchedule(profile);
