@@ -389,6 +389,7 @@ public static class Prefabs
     static void MatchRewardsWindow(MatchRewardsWindow window)
     {
         AnimationWindow(window);
+        MatchRewardsPacks(window);
         foreach (var (field, resource) in new[] { ("_moneyReward", selrizo.ResourceType.Money), ("_xpReward", selrizo.ResourceType.Xp), ("_pvpRatingReward", selrizo.ResourceType.Elo), ("_proReward", selrizo.ResourceType.ProPoints), ("_boosterReward", selrizo.ResourceType.Boosters) })
         {
             Set(Get<AnimationResourceRewardItem>(window, field), "_resType", resource);
@@ -774,6 +775,17 @@ public static class Prefabs
         Click(Get<GameObject>(window, "_changeNameObj").transform, window.OnChangeNameClick);
         Click(Get<GameObject>(window, "_changeShirtObj").transform, window.OnChangeFormClick);
         Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+    }
+
+    /// <summary>The match rewards' sponsor pack and shop pack: their particles' colours, one for each rarity.</summary>
+    static void MatchRewardsPacks(Animations.MatchRewardsWindow window)
+    {
+        var rarities = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
+        foreach (Component pack in new Component[] { Get<Animations.AnimationSponsorPackRewardItem>(window, "_sponsorPackReward"), Get<Animations.AnimationShopPackRewardItem>(window, "_shopPackReward") })
+        {
+            Set(pack, "_lightingColorStyle", rarities);
+            Set(pack, "_bokehColorStyle", rarities);
+        }
     }
 
     /// <summary>A perk's background is coloured by its level.</summary>

@@ -1,4 +1,3 @@
-using GameServer.Handlers;
 using Promo;
 using Selravex.UI;
 using UnityEngine;
@@ -25,14 +24,15 @@ public class PromoTests
     [Fact]
     public void AnOldUsersGiftWaitsOnItsBannerAndIsTakenOnce()
     {
-        TestGame.Restart(newAccount: true);
-        TestGame.GenerateTeam("Gift Club");
-        var banner = Hud<GameObject>("_giftBanner");
-        Assert.False(banner.activeSelf);
+        Assert.False(Hud<GameObject>("_giftBanner").activeSelf);
+        Assert.False(Game.State.OldUserGiftManager.IsOldUser);
 
-        // The server finds the club's manager among the old version's players.
-        GiftHandlers.Link(Stored);
-        TestGame.Require(() => Game.State.OldUserGiftManager.IsOldUser, "the old user's gift");
+        // The server's settings name the club's login among the old version's: its next login brings the gift.
+        TestGame.Server.Settings.OldUserLogins.Add(TestGame.Login);
+        TestGame.Restart();
+        TestGame.Server.Settings.OldUserLogins.Remove(TestGame.Login);
+        Assert.True(Game.State.OldUserGiftManager.IsOldUser);
+        var banner = Hud<GameObject>("_giftBanner");
         // The HUD shows its banners on the main screen.
         Game.WindowsManager.CloseWindows();
         TestGame.RunFrames(1);

@@ -1,5 +1,4 @@
 using System.Linq;
-using GameServer.Handlers;
 using Selravex.UI;
 using UIManager;
 using UnityEngine;
@@ -8,6 +7,9 @@ using Xunit;
 
 public class QuestTests
 {
+    const int Stadium = 1;
+    const int ShoppingComplex = 3;
+
     public QuestTests()
     {
         TestGame.Start();
@@ -56,22 +58,38 @@ public class QuestTests
     }
 
     [Fact]
-    public void ADailyQuestShowsItsProgressAndPaysItsRewardWhenTaken()
+    public void ADailyQuestCountsWhatTheClubDoesAndPaysItsRewardWhenTaken()
     {
-        TestGame.Restart(newAccount: true);
-        TestGame.GenerateTeam("Quest Club");
+        // The shopping complex holds 400 money; two of the money quest's three collections are done. The
+        // club has the money and boosters to build a stadium.
+        BuildingTests.SetClub(c =>
+        {
+            c.ClubInfo.Money = 5000;
+            c.ClubInfo.Boosters = 10;
+            c.Buildings.Add(new selrizo.Building { Id = ShoppingComplex, Level = 1, AvailableResource = 400 });
+            c.Quests.Quests_.First(q => q.Id == 2).CurrentProgress = 2;
+        });
         var window = OpenQuests();
         var row = Row(window, 2);
         Assert.Equal("quest_2_title", Prefabs.Get<SelravexUIText>(row, "_headerLabel").Alias);
         // The row's bar moves from what the quest's row showed last, in this run of the game, to the quest's progress.
-        TestGame.Require(() => Progress(row) == "0 / 3", "the quest's progress, none yet");
+        TestGame.Require(() => Progress(row) == "2 / 3", "the quest's progress");
         Assert.Equal("quest_go_to_destination", Prefabs.Get<SelravexUIText>(row, "_buttonText").Alias);
+        Game.WindowsManager.CloseWindows();
 
-        // The server counts the money the club collects; its push fills the row.
-        QuestHandlers.Advance(Stored, "COLLECT_MONEY", 1);
-        TestGame.Require(() => Progress(row) == "1 / 3", "the quest's progress");
-        QuestHandlers.Advance(Stored, "COLLECT_MONEY", 2);
-        TestGame.Require(() => Progress(row) == "3 / 3" && Prefabs.Get<SelravexUIText>(row, "_buttonText").Alias == "get_reward", "the completed quest");
+        // The complex's bubble collects the money; then a league match is played to its rewards.
+        var bubble = Game.BuildingPanelsHolder.GetComponentsInChildren<ResourceBubble>(true).First(b => b.ResourceType == selrizo.ResourceType.Money);
+        TestGame.Require(() => bubble.gameObject.activeSelf, "the money bubble");
+        TestGame.Tap(bubble, "OnPointerClick");
+        MatchScene.PlayLeagueMatch();
+        TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
+        TestGame.Require(TestGame.InMain, "Main after the match");
+        Game.WindowsManager.CloseWindows();
+
+        // The day's league matches count the match; the money quest is done.
+        window = OpenQuests();
+        row = Row(window, 2);
+        TestGame.Require(() => Progress(Row(window, 1)) == "1 / 3" && Progress(row) == "3 / 3" && Prefabs.Get<SelravexUIText>(row, "_buttonText").Alias == "get_reward", "the quests' progress");
 
         long money = Game.ClubInfo.Money, managerXp = Game.ClubInfo.ManagerXp;
         TestGame.Tap(row, "OnButtonClick");
@@ -86,12 +104,19 @@ public class QuestTests
         Assert.DoesNotContain(Game.State.Quests.ActiveQuests, q => q.Id == 2);
         Assert.Equal("Daily quests: 1/6", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_dailyTasksPanel"), "_packProgressTxt").text);
         Assert.Contains(2, Stored.Data.DetailedProfile.Quests.ClosedQuests);
+        Game.WindowsManager.CloseWindows();
 
-        // An achievement counts towards the achievements' pack.
+        // The stadium built, and its work boosted within the free cooldown, completes its achievement,
+        // which counts towards the achievements' pack.
+        var stadium = BuildingTests.ClickBuilding(Stadium);
+        TestGame.Tap(stadium, "OnButtonClick");
+        TestGame.Require(() => Game.State.BuildingsManager.GetBuildingByID(Stadium).BuildTimeLeft > 0, "the stadium's build");
+        TestGame.Tap(stadium, "OnButtonClick");
+        TestGame.Require(() => Game.State.Quests.ActiveQuests.Find(q => q.Id == 21).Completed, "the achievement");
+        Game.WindowsManager.CloseWindows();
+        window = OpenQuests();
         ShowTab(window, 1);
         Assert.Contains(Row(window, 21), Prefabs.Get<QuestsPanel>(window, "_achievementsPanel").GetComponentsInChildren<TaskRow>());
-        QuestHandlers.Advance(Stored, "STADIUM", 1);
-        TestGame.Require(() => Game.State.Quests.ActiveQuests.Find(q => q.Id == 21).Completed, "the achievement");
         long boosters = Game.ClubInfo.Boosters;
         TestGame.Tap(Row(window, 21), "OnButtonClick");
         TestGame.Require(() => Game.State.Quests.AchievementsRewardedCount == 1, "the achievement's reward");
@@ -115,8 +140,15 @@ public class QuestTests
     [Fact]
     public void TheManagerPackIsCollectedOnceEveryDailyQuestIsPaid()
     {
-        TestGame.Restart(newAccount: true);
-        TestGame.GenerateTeam("Pack Club");
+        // The day's quests are done, none of them paid yet.
+        BuildingTests.SetClub(c =>
+        {
+            foreach (var quest in c.Quests.Quests_.Where(q => q.Type == selrizo.QuestType.Daily))
+            {
+                quest.CurrentProgress = quest.TotalProgress;
+                quest.Complete = true;
+            }
+        });
 
         // With quests left the pack shows them, and its button leads to them.
         TestGame.Tap("OnShopClick");
@@ -127,11 +159,6 @@ public class QuestTests
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<QuestsWindow>(PrefabNames.QuestsWindow));
         Game.WindowsManager.CloseWindows();
 
-        foreach (var target in new[] { "PVP", "COLLECT_MONEY", "COLLECT_XP", "TEAM", "TRANSFER", "SPONSOR_PACKS" })
-        {
-            QuestHandlers.Advance(Stored, target, 3);
-        }
-        TestGame.Require(() => Game.State.Quests.ActiveQuests.Count(q => q.Type == selrizo.QuestType.Daily && q.Completed) == 6, "the day's quests done");
         var quests = OpenQuests();
         for (int paid = 1; paid <= 6; paid++)
         {
