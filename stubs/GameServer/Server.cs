@@ -1,7 +1,8 @@
 // Game server stand-in: listens on the host and port of its settings, logs clients in to the zone (one
 // in-memory Profile per login), and answers each extension command through the handler registered for
-// its name ([Command] methods of this assembly, or Handle at run time). A command with no handler that the
-// ServerCMDs asset lists gets an empty reply of its reply class.
+// its name ([Command] methods of this assembly, or Handle at run time). A command with no handler is refused
+// (BadRequest), but for those of ServerCMDs whose handlers are still to come (Unanswered), which get an
+// empty reply of their reply class.
 // In a test: var server = new Server(new ServerSettings { Port = 0 }); server.Start(); ... server.Port ...
 // server.Stop().
 using System;
@@ -27,6 +28,12 @@ namespace GameServer
         public const string DeviceIdParam = "deviceId";
         /// <summary>The login parameter that carries the client's common.AuthType, as an int.</summary>
         public const string AuthTypeParam = "authType";
+
+        /// <summary>
+        /// The commands that the client sends and the stand-in has no handler for yet: each gets an empty
+        /// reply of its reply class, so that the flows that send it go on.
+        /// </summary>
+        static readonly string[] Unanswered = { "pvp_send_formation", "pvp_message", "update_common_info" };
 
         class Handler
         {
@@ -65,6 +72,11 @@ namespace GameServer
         }
 
         public CommandTable Commands { get; private set; }
+        /// <summary>The settings that the server was started with.</summary>
+        public ServerSettings Settings
+        {
+            get { return _settings; }
+        }
         /// <summary>Where the server reports what it does; null keeps it quiet.</summary>
         public Action<string> Log { get; set; }
 
@@ -273,15 +285,15 @@ namespace GameServer
             }
 
             Handler handler;
-            if (!_handlers.TryGetValue(cmd, out handler) && !Commands.Contains(cmd))
+            if (!_handlers.TryGetValue(cmd, out handler))
             {
-                WriteLog("unknown command " + cmd);
-                session.Reply(cmd, BadRequest, "Unknown command " + cmd, null);
-                return;
-            }
-            if (handler == null)
-            {
-                session.Reply(cmd, Ok, string.Empty, null);
+                if (Unanswered.Contains(cmd))
+                {
+                    session.Reply(cmd, Ok, string.Empty, null);
+                    return;
+                }
+                WriteLog("no handler for " + cmd);
+                session.Reply(cmd, BadRequest, "No handler for " + cmd, null);
                 return;
             }
             // What the handler pushes to its caller follows the reply.

@@ -210,6 +210,19 @@ namespace GameServer.Handlers
             building.AvailableResource = Math.Min(capacity, building.AvailableResource + growth * (now - since) / 3600000f);
         }
 
+        /// <summary>Fills the club's complexes of that resource up to their parts' capacity, as the tutorial does.</summary>
+        internal static void Fill(DetailedProfile detailed, ResourceType type)
+        {
+            foreach (var complex in Tables.Complexes.Where(c => ResourceOf(c) == type))
+            {
+                var building = Stored(detailed, complex.BuildingId);
+                Gather(building);
+                building.AvailableResource = complex.UpgradesList
+                    .Select(p => p.Upgrades.FirstOrDefault(u => u.Level == StoredPart(building, p.Id).Level))
+                    .Sum(u => u == null ? 0 : u.CapacityBonus);
+            }
+        }
+
         /// <summary>The parts still to build on the complex's level.</summary>
         static IEnumerable<Tables.IdLevel> PartsToBuild(selrizo.Building building)
         {

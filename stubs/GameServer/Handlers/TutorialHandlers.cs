@@ -1,7 +1,9 @@
 // Game server stand-in: the tutorial. "update_tutorial_progress" records a finished chain of the client's
-// tutorial (TutorialSteps) in the profile, where the next login finds it; "pvp_league_start_tutorial_match"
-// sets up the first league match against a team of the server of the lowest talent and level, played as
-// any other match (PvpHandlers).
+// tutorial (TutorialSteps) in the profile, where the next login finds it; "log_tutorial_step" writes the
+// step that a tutorial state names to the server's log; "fill_tutorial_building_resources" fills the money
+// and experience complexes, as the client fills its own; "pvp_league_start_tutorial_match" sets up the
+// first league match against a team of the server of the lowest talent and level, played as any other
+// match (PvpHandlers).
 using Google.Protobuf.WellKnownTypes;
 using selrizo;
 using MatchType = selrizo.MatchType;
@@ -18,6 +20,21 @@ namespace GameServer.Handlers
             {
                 tutorials.Add(chain.Value);
             }
+            return new Empty();
+        }
+
+        [Command("log_tutorial_step")]
+        static Empty LogStep(StringValue step, Profile profile)
+        {
+            profile.Server.WriteLog("tutorial step " + profile.Login + ": " + step.Value);
+            return new Empty();
+        }
+
+        [Command("fill_tutorial_building_resources")]
+        static Empty FillBuildingResources(Empty request, Profile profile)
+        {
+            BuildingHandlers.Fill(profile.Data.DetailedProfile, ResourceType.Money);
+            BuildingHandlers.Fill(profile.Data.DetailedProfile, ResourceType.Xp);
             return new Empty();
         }
 
