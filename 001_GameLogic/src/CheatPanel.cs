@@ -13,6 +13,12 @@ public class CheatPanel : MonoBehaviour
 
     private void Awake()
     {
+        // The panel is kept across scenes, and each load of its scene brings another: the newest
+        // takes over, so that one kept from a login that got no profile does not stay on screen.
+        if (Game.CheatPanel != null && Game.CheatPanel != this)
+        {
+            Destroy(Game.CheatPanel.gameObject);
+        }
         Game.CheatPanel = this;
     }
 

@@ -74,6 +74,12 @@ namespace GameServer
             _work.Add(new KeyValuePair<long, Action>(time, work));
         }
 
+        /// <summary>Drops the timed work not yet run, as when the club it was for is gone.</summary>
+        public void ClearWork()
+        {
+            _work.Clear();
+        }
+
         internal void RunDueWork(long now)
         {
             var due = _work.FindAll(w => w.Key <= now);

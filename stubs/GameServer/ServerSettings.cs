@@ -1,5 +1,6 @@
 // Game server stand-in: its settings, read from GameServer.json beside the program.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 
@@ -11,6 +12,8 @@ namespace GameServer
         /// <summary>0 takes a free port; Server.Port tells which.</summary>
         public int Port { get; set; } = 9933;
         public string Zone { get; set; } = "selrizo-lobby";
+        /// <summary>The testers' logins, whose accounts may cheat: the client shows them its cheat panel.</summary>
+        public List<string> CheatLogins { get; set; } = new List<string>();
         /// <summary>An unconfirmed push is sent again after this long.</summary>
         public int PushResendMilliseconds { get; set; } = 5000;
         /// <summary>The client's ServerCMDs asset; a relative path is taken from the program's folder.</summary>

@@ -24,6 +24,7 @@ namespace GameServer.Handlers
                 PromoNotification = PromoHandlers.Offers(profile),
                 PvpMatchIdToRestore = RestoreHandlers.MatchToRestore(profile)
             };
+            data.DetailedProfile.Permissions = DebugHandlers.Permissions(profile);
             WorldTourHandlers.PushSchedule(profile);
             return data;
         }
@@ -34,7 +35,7 @@ namespace GameServer.Handlers
             return new Formation { Strategy = new Strategy { GeneralTactic = 50, PassStyle = 300, PlayStyle = 600 }, Roles = new TeamRoles() };
         }
 
-        static DetailedProfile NewClub(long profileId)
+        internal static DetailedProfile NewClub(long profileId)
         {
             return new DetailedProfile
             {
