@@ -1,5 +1,6 @@
 // Unity stand-in: the application as a Linux player; its data folders are beside the running program.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -61,6 +62,10 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Debug.Log("OpenURL: " + url);
+            OpenedURLs.Add(url);
         }
+
+        /// <summary>Stand-in only: the addresses that OpenURL was given, in order; no browser opens them.</summary>
+        public static List<string> OpenedURLs { get; } = new List<string>();
     }
 }

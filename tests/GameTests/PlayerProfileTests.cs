@@ -102,10 +102,10 @@ public class PlayerProfileTests
     }
 
     /// <summary>
-    /// A club with pro points and boosters and its base at level 1, which opens the master classes;
-    /// a field player's profile on its master class tab.
+    /// A club with pro points and boosters and its base at level 1, which opens the master classes,
+    /// and what more the test gives it; a field player's profile on its master class tab.
     /// </summary>
-    static TeamPlayerProfileWindow MasterClassTab(out Player player)
+    static TeamPlayerProfileWindow MasterClassTab(out Player player, Action<DetailedProfile> more = null)
     {
         Club(c =>
         {
@@ -116,6 +116,7 @@ public class PlayerProfileTests
                 c.Buildings.Add(new selrizo.Building { Id = 6 });
             }
             c.Buildings.First(b => b.Id == 6).Level = 1;
+            more?.Invoke(c);
         });
         player = FieldPlayer();
         var profile = OpenProfile(player);
@@ -124,19 +125,20 @@ public class PlayerProfileTests
     }
 
     /// <summary>
-    /// Starts the panel's master class, then ends it with boosters as the training tab's button
-    /// offers; back on the master class tab, the panel's complete button is pressed.
+    /// Starts the panel's master class, paid in pro points or the resource given, then ends it with
+    /// boosters as the training tab's button offers; back on the master class tab, the panel's complete
+    /// button is pressed.
     /// </summary>
-    static void StartBoostAndComplete(TeamPlayerProfileWindow profile, Player player, string panelName)
+    static void StartBoostAndComplete(TeamPlayerProfileWindow profile, Player player, string panelName, ResourceType price = ResourceType.ProPoints)
     {
         var data = profile.GetComponent<PlayerProfileWindowData>();
         var panel = Prefabs.Get<MCPanel>(data.MasterClassPanel, panelName);
-        long proPoints = Game.ClubInfo.ProPoints, boosters = Game.ClubInfo.Boosters;
+        long paid = Game.State.GetResourceCount(price), boosters = Game.ClubInfo.Boosters;
 
         TestGame.Tap(panel, "OnStartClick");
         TestGame.Require(() => player.IsOnMasterClass, "the master class");
-        Assert.True(Game.ClubInfo.ProPoints < proPoints);
-        Assert.Equal(Stored.ClubInfo.ProPoints, Game.ClubInfo.ProPoints);
+        Assert.True(Game.State.GetResourceCount(price) < paid);
+        Assert.Equal(GameServer.Handlers.Club.Count(Stored.ClubInfo, price), Game.State.GetResourceCount(price));
         Assert.Equal(0, Game.State.Team.MasterClassSlots);
 
         TestGame.Tap(profile, "SelectTraining");
@@ -163,6 +165,34 @@ public class PlayerProfileTests
         Assert.Equal(talent + 1, player.Talent);
         Assert.Equal(talent + 1, StoredKicker(player.PlayerId).Talent);
         var window = Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow);
+        TestGame.Tap(window, "RightButtonClick");
+        Assert.False(window.IsActive);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void ARarityMasterClassTakesContractsAndRaisesTheRarity()
+    {
+        // Common players, and the rare contracts that raise one.
+        var profile = MasterClassTab(out var player, c =>
+        {
+            c.ClubInfo.RareContracts = 20;
+            foreach (var kicker in c.Kickers)
+            {
+                kicker.Rarity = 0;
+            }
+        });
+        int price = Game.Parameters.MasterClassParameters.GetTrainPrice(MasterClassType.RarityTraining, player);
+
+        StartBoostAndComplete(profile, player, "_rarityPanel", ResourceType.RareContract);
+        TestGame.Require(() => !player.IsMasterClassRewardPending, "the completed master class");
+        Assert.Equal(1, player.RarityId);
+        Assert.Equal(1, StoredKicker(player.PlayerId).Rarity);
+        Assert.Equal(20 - price, Game.ClubInfo.RareContracts);
+        Assert.Equal(20 - price, Stored.ClubInfo.RareContracts);
+        // The window tells the rarity gained; its button closes it.
+        var window = Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow);
+        Assert.Equal(1, Prefabs.Get<RarityItem>(window, "_rarityItem").Rarity);
         TestGame.Tap(window, "RightButtonClick");
         Assert.False(window.IsActive);
         Game.WindowsManager.CloseWindows();

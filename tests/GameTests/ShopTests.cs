@@ -183,6 +183,27 @@ public class ShopTests
         Game.WindowsManager.CloseWindows();
     }
 
+    [Fact]
+    public void TheBenefitsButtonTurnsTheShopToTheVipPage()
+    {
+        // The HUD's boosters counter opens the shop on the booster packs, whose page has the button.
+        TestGame.Tap("OnBoosterClick");
+        var shop = Game.WindowsManager.GetActiveWindow<ShopWindow>(PrefabNames.Shop);
+        var menu = Prefabs.Get<TabsMenu>(shop, "_menu");
+        Assert.Equal((int)ShopTabType.Boosters, menu.CurrentIndex);
+        var panel = Prefabs.Get<RectTransform>(Prefabs.Get<ScrollMenuTransitionController>(menu, "_scrollTransitionController"), "_panel");
+        var page = menu.Contents[(int)ShopTabType.Boosters];
+        float shown = page.anchoredPosition.x + panel.anchoredPosition.x;
+
+        TestGame.Tap(menu.Contents[(int)ShopTabType.Boosters], "OnBenefitsClick");
+        var vip = menu.Contents[(int)ShopTabType.Vip];
+        TestGame.Require(() => vip.anchoredPosition.x + panel.anchoredPosition.x == shown, "the VIP page in view");
+        Assert.Equal((int)ShopTabType.Vip, menu.CurrentIndex);
+        Assert.True(menu.Buttons[(int)ShopTabType.Vip].Toggle.isOn);
+        Assert.False(menu.Buttons[(int)ShopTabType.Boosters].Toggle.isOn);
+        Game.WindowsManager.CloseWindows();
+    }
+
     /// <summary>The shop's pack of that id, in the shop that the HUD's shop button opens.</summary>
     static ShopPackItem ShopPack(int id)
     {

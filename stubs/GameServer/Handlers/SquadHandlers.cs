@@ -7,8 +7,8 @@
 // "mc_start" takes a master class's pro points and a master class slot; when its time is up, or at once
 // for boosters ("mc_boost"), the slot is free and "mc_time_end" is pushed. "mc_result" offers the perks
 // (of his position, new ones while his rarity allows more, and his own to raise) that a perk master class
-// lets him choose from; "mc_complete" gives the chosen perk, the chosen combination position or the next
-// talent.
+// lets him choose from; "mc_complete" gives the chosen perk, the chosen combination position, the next
+// talent or the next rarity (a rarity master class is paid in contracts instead of pro points).
 // "heal_kicker_injury" heals for medkits, the missing ones paid in boosters; "sell_kicker" gives the
 // rarity's contracts and the talent's pro points; "purchase_nickname" renames the club (free the first
 // time); "change_kicker_number" gives a player a shirt number, swapped with whoever wore it.
@@ -148,7 +148,7 @@ namespace GameServer.Handlers
             }
             Available(detailed, kicker, request.Type);
 
-            var proPoints = Club.Pay(detailed.ClubInfo, ResourceType.ProPoints, SquadTables.MasterClassPrice(request.Type, kicker), CommonError.UndefinedCommonError);
+            var price = Club.Pay(detailed.ClubInfo, SquadTables.MasterClassResource(request.Type, kicker), SquadTables.MasterClassPrice(request.Type, kicker), CommonError.UndefinedCommonError);
             detailed.FreeMasterClassSlots--;
             long end = Club.Now + SquadTables.MasterClassTime(request.Type, kicker) * 1000L;
             kicker.MasterClass = new MasterClass { MasterClassType = request.Type, MasterClassEndDate = end };
@@ -160,7 +160,7 @@ namespace GameServer.Handlers
                     EndMasterClassTime(profile, kicker, null);
                 }
             });
-            return new MasterClassStartResponse { KickerId = kicker.Id, Type = request.Type, EndTime = end, ResourceUpdate = proPoints, FreeMasterClassSlots = detailed.FreeMasterClassSlots };
+            return new MasterClassStartResponse { KickerId = kicker.Id, Type = request.Type, EndTime = end, ResourceUpdate = price, FreeMasterClassSlots = detailed.FreeMasterClassSlots };
         }
 
         [Command("mc_boost")]
@@ -250,6 +250,9 @@ namespace GameServer.Handlers
                     break;
                 case MasterClassType.TalentTraining:
                     kicker.Talent++;
+                    break;
+                case MasterClassType.RarityTraining:
+                    kicker.Rarity = SquadTables.RarityRow(kicker).NewRarity;
                     break;
             }
             kicker.MasterClass = null;
@@ -435,6 +438,16 @@ namespace GameServer.Handlers
                     if (SquadTables.BuildingBonus(detailed, "ChoicePerkCount") == 0)
                     {
                         throw new CommandError((int)CommonError.NotEnoughBuildingLevel, "No perk choice yet");
+                    }
+                    break;
+                case MasterClassType.RarityTraining:
+                    if (kicker.Rarity >= limits.BestRarity || SquadTables.RarityRow(kicker) == null)
+                    {
+                        throw Error(TrainingError.ReachedMaxRarity);
+                    }
+                    if (kicker.Rarity >= SquadTables.BuildingBonus(detailed, "MaxRarity"))
+                    {
+                        throw new CommandError((int)CommonError.NotEnoughBuildingLevel, "Rarity capped by the buildings");
                     }
                     break;
                 default:

@@ -100,6 +100,7 @@ namespace GameServer.Handlers
         {
             public int MaxPerks { get; set; }
             public int MaxPerkLevel { get; set; }
+            public int BestRarity { get; set; }
         }
 
         public class PlayersProgress
@@ -117,8 +118,13 @@ namespace GameServer.Handlers
         {
             public int Talent { get; set; } = -1;
             public int Perks { get; set; } = -1;
+            public int Rarity { get; set; } = -1;
             public int Time { get; set; }
             public float Price { get; set; }
+            /// <summary>A rarity master class's contracts: their rarity, how many, and the rarity it gives.</summary>
+            public int ContractRarity { get; set; }
+            public int NeedContractCount { get; set; }
+            public int NewRarity { get; set; }
         }
 
         public class TrainingParam
@@ -145,6 +151,7 @@ namespace GameServer.Handlers
             public TrainingParam PositionTraining { get; set; }
             public TrainingParam PerkTraining { get; set; }
             public TrainingParam TalentTraining { get; set; }
+            public TrainingParam RarityTraining { get; set; }
         }
 
         public class TalentPrice
@@ -166,6 +173,7 @@ namespace GameServer.Handlers
                     case MasterClassType.PositionTraining: return Trainings.PositionTraining;
                     case MasterClassType.PerkTraining: return Trainings.PerkTraining;
                     case MasterClassType.TalentTraining: return Trainings.TalentTraining;
+                    case MasterClassType.RarityTraining: return Trainings.RarityTraining;
                     default: throw new CommandError(Server.BadRequest, "No master class " + type);
                 }
             }
@@ -274,10 +282,35 @@ namespace GameServer.Handlers
             return RoundDown(threshold.Experience * (float)Math.Pow(Players.Progress.TrainDiscountForTalent, kicker.Talent - 1), 3);
         }
 
-        /// <summary>The pro points a master class costs the player, as the client prices it.</summary>
+        /// <summary>The rarity master class's row for the player's rarity; null past the rows.</summary>
+        public static Training RarityRow(Kicker kicker)
+        {
+            return MasterClass.Trainings.RarityTraining.Training.FirstOrDefault(t => t.Rarity == kicker.Rarity);
+        }
+
+        /// <summary>What a master class is paid in: the contracts of the rarity row for a rarity one, else pro points.</summary>
+        public static ResourceType MasterClassResource(MasterClassType type, Kicker kicker)
+        {
+            if (type != MasterClassType.RarityTraining)
+            {
+                return ResourceType.ProPoints;
+            }
+            var resource = Players.Progress.RarePlayers.First(r => r.Id == RarityRow(kicker).ContractRarity).Resource;
+            return (ResourceType)Enum.Parse(typeof(ResourceType), resource);
+        }
+
+        /// <summary>
+        /// What a master class costs the player, as the client prices it: a rarity one the row's contracts
+        /// less those that the player's sale gives, the others in pro points.
+        /// </summary>
         public static int MasterClassPrice(MasterClassType type, Kicker kicker)
         {
             var param = MasterClass.Of(type);
+            if (type == MasterClassType.RarityTraining)
+            {
+                int sale = Players.SellPrice.Contracts.First(c => c.RarityGive == kicker.Rarity).Amount;
+                return (int)Math.Floor(RarityRow(kicker).NeedContractCount - sale * param.PriceCoeff);
+            }
             int perksLevel = kicker.Perks.Sum(p => p.Level);
             float price;
             switch (type)
@@ -298,6 +331,10 @@ namespace GameServer.Handlers
         /// <summary>The seconds a master class takes the player.</summary>
         public static int MasterClassTime(MasterClassType type, Kicker kicker)
         {
+            if (type == MasterClassType.RarityTraining)
+            {
+                return RarityRow(kicker).Time;
+            }
             int key = type == MasterClassType.PerkTraining ? kicker.Perks.Sum(p => p.Level) : kicker.Talent;
             return MasterClass.Of(type).Row(key).Time;
         }
