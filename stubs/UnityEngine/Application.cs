@@ -1,5 +1,6 @@
 // Unity stand-in: the application as a Linux player; its data folders are beside the running program.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 
@@ -77,6 +78,10 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Debug.Log("OpenURL: " + url);
+            OpenedURLs.Add(url);
         }
+
+        /// <summary>Stand-in only: the addresses that OpenURL was given, in order; no browser opens them.</summary>
+        public static List<string> OpenedURLs { get; } = new List<string>();
     }
 }
