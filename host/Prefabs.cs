@@ -10,6 +10,7 @@ using System.Reflection;
 using Animations;
 using Builder;
 using Buildings;
+using ChangeForm;
 using Library11x11;
 using ManagerInfo;
 using MatchCentre;
@@ -262,6 +263,9 @@ public static class Prefabs
         Prefab<Top100Window>(PrefabNames.Top100Window, Top100);
         Prefab<TopPlayerElement>(PrefabNames.TopPlayerElement, row => Click(row, row.OnClick));
         Prefab<ManagerInfoWindow>(PrefabNames.ManagerInfo, ManagerInfo);
+        // The club's kit, its style and colours chosen, then confirmed by the dialog's right button.
+        Prefab<ChangeFormWindow>(PrefabNames.ChangeFormWindow, ChangeFormWindow);
+        Dialog<ChangeFormConfirmWindow>(PrefabNames.ChangeFormConfirmWindow);
 
         // The popup that asks, by its two buttons.
         Dialog<PopupDialogWindow>(PrefabNames.PopupDialogWindow);
@@ -774,6 +778,35 @@ public static class Prefabs
         Click(Get<GameObject>(window, "_changeNameObj").transform, window.OnChangeNameClick);
         Click(Get<GameObject>(window, "_changeShirtObj").transform, window.OnChangeFormClick);
         Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+    }
+
+    /// <summary>
+    /// The kit's editor: a tab for the style and one for each colour in one group, the style's on; a
+    /// button for each style in the styles' panel and for each colour in the colours' panel; the
+    /// preview in the shirts' palette.
+    /// </summary>
+    static void ChangeFormWindow(ChangeFormWindow window)
+    {
+        var bar = Child<ToggleGroup>(window, "Tabs");
+        var tabs = Get<List<SelravexUIToggle>>(window, "_menuTabs");
+        foreach (ChangeFormMenuType menu in Enum.GetValues(typeof(ChangeFormMenuType)))
+        {
+            var tab = Child<SelravexUIToggle>(bar, menu.ToString());
+            tab.isOn = menu == ChangeFormMenuType.FormStyle;
+            tab.group = bar;
+            tabs.Add(tab);
+        }
+        var styles = Get<GameObject>(window, "_stylesPanel").transform;
+        for (var style = FormStyle.K_332; style < FormStyle.TOTAL_COUNT; style++)
+        {
+            Get<List<SelravexUIButton>>(window, "_styleButtons").Add(Child<SelravexUIButton>(styles, style.ToString()));
+        }
+        var colors = Get<GameObject>(window, "_colorsPanel").transform;
+        for (var color = FormColor.Black; color < FormColor.TOTAL_COUNT; color++)
+        {
+            Get<List<SelravexUIButton>>(window, "_colorButtons").Add(Child<SelravexUIButton>(colors, color.ToString()));
+        }
+        Set(Get<ShirtItem>(window, "_preview"), "_shirtStyle", Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty));
     }
 
     /// <summary>A perk's background is coloured by its level.</summary>

@@ -188,7 +188,25 @@ public static class Scenes
         EngineLoop.RegisterScene(HallOfFame, () =>
         {
             var canvas = Root("Canvas");
-            Child<HallofFame3dController>("HallOfFame", canvas);
+            var hall = Child<HallofFame3dController>("HallOfFame", canvas);
+            // The hall's shelves side by side, a place for each tournament's cup; the container of the
+            // cups' models, one for each tier's cup and named as its Cup, and of an empty shelf for
+            // each place that no won cup takes.
+            var places = Field<List<GameObject>>(hall, "_cupsPlaceHolder");
+            var container = Field<Transform>(hall, "_cupContainer").gameObject;
+            foreach (var tournament in Game.Parameters.PvPTournamentParameters.Tournaments)
+            {
+                var place = Child<Transform>("CupPlace" + places.Count, hall.gameObject);
+                place.localPosition = new Vector3(2f * places.Count, 0f, 0f);
+                places.Add(place.gameObject);
+                Child<Transform>("EmptyShelf", container);
+                foreach (var tier in tournament.Tiers)
+                {
+                    Child<HallCup3d>(tier.Cup, container);
+                }
+            }
+            // The back button goes back to Main.
+            Prefabs.Click(Child<SelravexUIButton>("BackButton", canvas), hall.BackClick);
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
         });

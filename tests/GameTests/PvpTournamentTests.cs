@@ -150,7 +150,7 @@ public class PvpTournamentTests
     }
 
     /// <summary>The bottom menu's tournaments button and the match centre's card of the event: its tournament's schedule at the club's tier.</summary>
-    static PvPTournamentScheduleWindow OpenSchedule(int eventId)
+    internal static PvPTournamentScheduleWindow OpenSchedule(int eventId)
     {
         TestGame.TapBottomMenu(PrefabNames.MatchCentre);
         var centre = Game.WindowsManager.GetActiveWindow<MatchCentreWindow>(PrefabNames.MatchCentre);
