@@ -75,7 +75,7 @@ public class StartTests
 
         Assert.Equal("command_name_empty", TestGame.Popup.UiText.Alias);
         Assert.Equal(0, Game.State.Team.PlayersCount);
-        Assert.Equal(0, TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.Kickers.Count);
+        Assert.Empty(TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.Kickers);
         Game.WindowsManager.CloseWindows();
     }
 
