@@ -163,19 +163,44 @@ public static class Scenes
             Assign(viewer, "_uiController", matchUi);
             Field<GameObject>(Field<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
             // The HUD's controls: the teams' names open their managers' profiles, a tap on the blank
-            // pitch shows or hides the player bar, the skip button ends the period on screen; the bar's
-            // pause button holds its pause and play icons.
+            // pitch (behind the HUD's other parts) shows or hides the player bar, the skip button ends the
+            // period on screen; the bar's pause button holds its pause and play icons.
             Prefabs.Click(Field<Text>(matchUi, "_playerName"), matchUi.OnPlayerTeamClick);
             Prefabs.Click(Field<Text>(matchUi, "_opponentName"), matchUi.OnOpponentTeamClick);
-            Prefabs.Click(Child<SelravexUIButton>("BlankSpace", matchUi.gameObject), matchUi.OnBlankSpaceClick);
+            var pitch = Child<SelravexUIButton>("BlankSpace", matchUi.gameObject);
+            pitch.transform.SetAsFirstSibling();
+            Prefabs.Click(pitch, matchUi.OnBlankSpaceClick);
             Prefabs.Click(Field<GameObject>(matchUi, "_skipButton").transform, matchUi.ViewerPlayer.OnSkipClick);
             var pause = Child<SelravexUIButton>("PauseButton", Field<GameObject>(matchUi.ViewerPlayer, "_panel"));
             Field<GameObject>(matchUi.ViewerPlayer, "_pauseIcon").transform.SetParent(pause.transform, false);
             Field<GameObject>(matchUi.ViewerPlayer, "_playIcon").transform.SetParent(pause.transform, false);
             Prefabs.Click(pause, matchUi.ViewerPlayer.OnPauseClick);
-            // The tournaments' quick messages: the loudspeaker's toggle opens its panel.
+            // The tournaments' quick messages: the loudspeaker's toggle opens its panel, whose buttons send
+            // the emoji messages (ids 1 to 9, as SmileMatchMessage names their clips) and whose blank space
+            // behind closes it, as the HUD's settings toggle does when it opens. The club's and the
+            // opponent's messages show in a column each, a text message's place and an emoji's.
             var loudspeaker = Field<GameObject>(matchUi, "_loudspeaker").AddComponent<LoudspeakerController>();
             UnityEventTools.AddPersistentListener(Field<SelravexUIToggle>(loudspeaker, "_toggle").onValueChanged, loudspeaker.OnLoudspeakerClick);
+            var panel = Field<Animator>(loudspeaker, "_panelAnimator").gameObject;
+            Prefabs.Click(Child<SelravexUIButton>("BlankSpace", panel), loudspeaker.OnBlankSpaceClick);
+            for (int message = 1; message <= 9; message++)
+            {
+                UnityEventTools.AddIntPersistentListener(Child<SelravexUIButton>("Message" + message, panel).onClick, loudspeaker.OnMessageClick, message);
+            }
+            UnityEventTools.AddPersistentListener(Field<GameObject>(matchUi, "_settings").AddComponent<SelravexUIToggle>().onValueChanged, loudspeaker.OnSettingsClick);
+            foreach (var side in new[] { "_playerMessagesController", "_opponentMessagesController" })
+            {
+                var messages = Field<MatchMessagesController>(loudspeaker, side);
+                var column = Field<VerticalLayoutGroup>(messages, "_verticalLayoutGroup").gameObject;
+                Object.DestroyImmediate(Field<MatchMessage>(messages, "_textMessage").gameObject);
+                Object.DestroyImmediate(Field<MatchMessage>(messages, "_smileMessage").gameObject);
+                var text = Child<TextMatchMessage>("TextMessage", column);
+                text.gameObject.AddComponent<Animator>();
+                var smile = Child<SmileMatchMessage>("SmileMessage", column);
+                smile.gameObject.AddComponent<Animator>();
+                Assign(messages, "_textMessage", text);
+                Assign(messages, "_smileMessage", smile);
+            }
             // The 2D and the 3D view each look through a camera.
             Field<CameraManager>(viewer, "_camera2d").gameObject.AddComponent<Camera>();
             Field<CameraManager>(viewer, "_camera3d").gameObject.AddComponent<Camera>();

@@ -67,23 +67,33 @@ namespace GameServer
         /// <summary>
         /// Runs work once the server's clock (milliseconds since 1970, UTC) reaches time: the end of
         /// timed work such as a build. It runs on the server's timer, under the lock that handlers run
-        /// under, online or not.
+        /// under, online or not. It may be armed from outside that lock too (a test's start of a bracket).
         /// </summary>
         public void At(long time, Action work)
         {
-            _work.Add(new KeyValuePair<long, Action>(time, work));
+            lock (_work)
+            {
+                _work.Add(new KeyValuePair<long, Action>(time, work));
+            }
         }
 
         /// <summary>Drops the timed work not yet run, as when the club it was for is gone.</summary>
         public void ClearWork()
         {
-            _work.Clear();
+            lock (_work)
+            {
+                _work.Clear();
+            }
         }
 
         internal void RunDueWork(long now)
         {
-            var due = _work.FindAll(w => w.Key <= now);
-            _work.RemoveAll(w => w.Key <= now);
+            List<KeyValuePair<long, Action>> due;
+            lock (_work)
+            {
+                due = _work.FindAll(w => w.Key <= now);
+                _work.RemoveAll(w => w.Key <= now);
+            }
             foreach (var work in due)
             {
                 work.Value();

@@ -33,7 +33,7 @@ namespace GameServer
         /// The commands that the client sends and the stand-in has no handler for yet: each gets an empty
         /// reply of its reply class, so that the flows that send it go on.
         /// </summary>
-        static readonly string[] Unanswered = { "pvp_send_formation", "pvp_message", "update_common_info" };
+        static readonly string[] Unanswered = { "update_common_info" };
 
         class Handler
         {

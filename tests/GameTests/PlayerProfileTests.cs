@@ -10,6 +10,8 @@ using Xunit;
 
 public class PlayerProfileTests
 {
+    const int MedicalCentre = 5;
+
     public PlayerProfileTests()
     {
         TestGame.Start();
@@ -298,6 +300,57 @@ public class PlayerProfileTests
         Assert.Equal(50 - medkits, Game.ClubInfo.Medkit.Count);
         Assert.Equal(50 - medkits, Stored.ClubInfo.Medkit.Count);
         Assert.False(heal.IsActive);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void AnInjuredPlayerPlaysAgainWhenHisInjuryTimeIsUp()
+    {
+        int id = 0;
+        Club(c =>
+        {
+            var kicker = c.Kickers.First(k => k.Position != selrizo.Position.Gk);
+            kicker.Injury = InjuryType.Heavy;
+            kicker.InjuryUpdateTime = GameServer.Handlers.Club.Now + 3000;
+            id = kicker.Id;
+        });
+        var player = Game.State.Team.GetPlayer(id);
+        CanBeOnFieldProblem problem;
+        Assert.False(player.CanBeOnField(out problem));
+        var profile = OpenProfile(player);
+        var injury = profile.GetComponent<PlayerProfileWindowData>().InjuryInfo;
+        TestGame.Tap(Prefabs.Get<SelravexUIButton>(injury, "_healButton"));
+        var heal = Game.WindowsManager.GetActiveWindow<HealPlayerWindow>(PrefabNames.HealPlayerWindow);
+        Assert.True(heal.IsActive);
+
+        // The heal window and the profile's injury panel follow the server's word.
+        TestGame.Require(() => !player.IsInjured, "the end of the injury");
+        Assert.True(player.CanBeOnField(out problem));
+        Assert.False(heal.IsActive);
+        Assert.False(injury.gameObject.activeSelf);
+        Assert.Equal(InjuryType.None, StoredKicker(id).Injury);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
+    public void TheMedicalCentreRefillsTheMedkitsByItsGrowthEveryHour()
+    {
+        // The medical centre at level 1: its first aid room gives a medkit an hour, five at most.
+        long refill = 0;
+        Club(c =>
+        {
+            c.Buildings.Add(new selrizo.Building { Id = MedicalCentre, Level = 1 });
+            c.ClubInfo.Medkit.Count = 0;
+            refill = c.ClubInfo.Medkit.NextUpdateTime = GameServer.Handlers.Club.Now + 2000;
+        });
+        var window = BuildingTests.ClickBuilding(MedicalCentre);
+        var medkits = Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_bonus1Value");
+        Assert.Equal("0 <color=#969697>/ 5</color>", medkits.text);
+
+        TestGame.Require(() => Game.ClubInfo.Medkit.Count == 1, "the refill");
+        Assert.Equal("1 <color=#969697>/ 5</color>", medkits.text);
+        Assert.Equal(refill + 3600 * 1000L, Game.ClubInfo.Medkit.NextUpdateTime);
+        Assert.Equal(1, Stored.ClubInfo.Medkit.Count);
         Game.WindowsManager.CloseWindows();
     }
 

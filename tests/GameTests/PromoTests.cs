@@ -1,3 +1,4 @@
+using GameServer.Handlers;
 using Promo;
 using Selravex.UI;
 using UnityEngine;
@@ -51,6 +52,45 @@ public class PromoTests
         Game.WindowsManager.CloseWindows();
         TestGame.RunFrames(2);
         Assert.False(banner.activeSelf);
+    }
+
+    [Fact]
+    public void ANewLeaguesStarterPackIsOfferedFromTheMatchThatReachesItUntilItsTimeIsUp()
+    {
+        // A point short of the second league: the training league's won match takes the club there.
+        MatchScene.InLeague(0, 399, restart: true);
+        Assert.Equal(new[] { 11 }, Game.State.PromoManager.StarterPackPromos.ConvertAll(p => p.PackID));
+        int changes = 0;
+        System.Action<object> onChange = arg => changes++;
+        Game.ServerEventSystem.Add(ServerEvent.PromoChange, onChange);
+        // The new offer lasts seconds here instead of days.
+        PromoHandlers.OfferTime = System.TimeSpan.FromSeconds(8);
+        try
+        {
+            MatchScene.PlayLeagueMatch();
+            Assert.Equal(2, Game.State.LeagueManager.CurrentLeague);
+            TestGame.Require(() => changes == 1, "the new league's offer");
+            Assert.Equal(new[] { 11, 12 }, Game.State.PromoManager.StarterPackPromos.ConvertAll(p => p.PackID));
+
+            // The league window that Main opens again shows the new league's offer.
+            TestGame.Tap(MatchScene.Rewards(), "RightButtonClick");
+            TestGame.Tap(Game.WindowsManager.GetActiveWindow<Animations.LeagueChangeWindow>(PrefabNames.LeagueChangeWindow), "RightButtonClick");
+            TestGame.Require(() => TestGame.InMain() && Game.WindowsManager.GetCurrentPopup() is StarterPacksWindow, "the new league's offer shown");
+            var shown = Prefabs.Get<StarterPacksWindowContent>(Game.WindowsManager.GetCurrentPopup(), "_mainContent");
+            Assert.Equal("promo_12_header", Prefabs.Get<SelravexUIText>(shown, "_headerText").Alias);
+            Game.WindowsManager.CloseWindows();
+
+            TestGame.Require(() => changes == 2, "the end of the offer");
+            Assert.Equal(new[] { 11 }, Game.State.PromoManager.StarterPackPromos.ConvertAll(p => p.PackID));
+            Assert.Equal("promo_11_banner", Prefabs.Get<SelravexUIText>(Hud<PromoBanner>("_promoBanner"), "_text").Alias);
+        }
+        finally
+        {
+            PromoHandlers.OfferTime = System.TimeSpan.FromDays(3);
+            Game.ServerEventSystem.Remove(ServerEvent.PromoChange, onChange);
+        }
+        Game.WindowsQueue.Clear();
+        Game.WindowsManager.CloseWindows();
     }
 
     [Fact]

@@ -2,8 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 using Animations;
 using GameServer.Handlers;
+using Google.Protobuf;
+using Google.Protobuf.WellKnownTypes;
 using MatchCentre;
 using Selravex.UI;
+using Sfs2X;
+using Sfs2X.Core;
+using Sfs2X.Entities.Data;
+using Sfs2X.Requests;
+using Sfs2X.Util;
 using Tournament;
 using UnityEngine;
 using Xunit;
@@ -139,6 +146,173 @@ public class PvpTournamentTests
         Game.WindowsManager.CloseWindows();
     }
 
+    [Fact]
+    public void TheBuildersOfTwoManagersShowEachTheOthersLineUp()
+    {
+        using (var rival = new Rival("Rivals", FourClubs))
+        {
+            var match = Meet(rival, "Hosts");
+
+            // The builder's best line-up goes to the rival as it changes, and the rival's comes to the builder.
+            TestGame.Tap(Prefabs.Get<WindowButton>(Builder, "_btnFirst"));
+            TestGame.Require(() => rival.Pushed<selrizo.PvPTimeInfo>("pvp_receive_formation_event") != null, "the line-up at the rival's");
+            Assert.Equal(Builder.CurrentFormation.PlayersOnField.Keys.OrderBy(id => id), rival.Pushed<selrizo.PvPTimeInfo>("pvp_receive_formation_event").Formation.PlayersOnField.Keys.OrderBy(id => id));
+            var lineUp = RivalLineUp();
+            rival.Send<Empty>("pvp_send_formation", new selrizo.PvPTimeInfo { MatchId = match.MatchId, State = selrizo.PvPState.LineUp, Formation = lineUp });
+            TestGame.Require(() => Game.State.Match.OpponentTeam.HalfTimeFormation.PlayersOnField.Count == 11, "the rival's line-up");
+            Assert.Equal(lineUp.PlayersOnField.Keys.OrderBy(id => id), Game.State.Match.OpponentTeam.HalfTimeFormation.PlayersOnField.Keys.OrderBy(id => id));
+            Game.WindowsManager.CloseWindows();
+        }
+    }
+
+    [Fact]
+    public void TheLoudspeakersQuickMessagesGoToTheOtherManager()
+    {
+        using (var rival = new Rival("Rivals", FourClubs))
+        {
+            var match = Meet(rival, "Hosts");
+
+            // The first period starts once both have sent their line-ups, and its viewing once both have it.
+            TestGame.Tap(Prefabs.Get<WindowButton>(Builder, "_btnFirst"));
+            TestGame.Tap(Prefabs.Get<WindowButton>(Builder, "_btnSecond"));
+            TestGame.Require(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Scenes.Viewer, "the match's scene");
+            rival.Send<Empty>("start_pvp_time", new selrizo.PvPTimeInfo { MatchId = match.MatchId, State = selrizo.PvPState.FirstTime, Formation = RivalLineUp() });
+            TestGame.Require(() => Game.State.Match.TimeRecords.Any(), "the generated first period");
+            rival.Send<Empty>("pvp_ready_to_view_time", new selrizo.PvPTimeView { MatchId = match.MatchId, State = selrizo.PvPState.FirstTime });
+            MatchScene.WatchPreTimeInfo();
+            var loudspeaker = Object.FindObjectOfType<MatchUiController>().GetComponentInChildren<LoudspeakerController>(true);
+            TestGame.Require(() => loudspeaker.gameObject.activeInHierarchy, "the loudspeaker on the HUD");
+
+            // Its toggle opens the panel, an emoji's button sends it: shown on the club's side and the rival's.
+            TestGame.Tap(loudspeaker, "OnLoudspeakerClick");
+            var toggle = Prefabs.Get<SelravexUIToggle>(loudspeaker, "_toggle");
+            Assert.True(toggle.isOn);
+            TestGame.Tap(Prefabs.Get<Animator>(loudspeaker, "_panelAnimator").transform.Find("Message3"));
+            Assert.False(toggle.isOn);
+            Assert.True(Shown(loudspeaker, "_playerMessagesController"));
+            TestGame.Require(() => rival.Pushed<Int32Value>("pvp_message_event") != null, "the message at the rival's");
+            Assert.Equal(3, rival.Pushed<Int32Value>("pvp_message_event").Value);
+            Assert.False(Shown(loudspeaker, "_opponentMessagesController"));
+            rival.Send<Empty>("pvp_message", new selrizo.PvpMessage { OpponentId = Game.Profile.DetailedProfile.ProfileId, MessageId = 7 });
+            TestGame.Require(() => Shown(loudspeaker, "_opponentMessagesController"), "the rival's message");
+
+            // The panel's blank space closes it, as the HUD's settings toggle does when it opens.
+            TestGame.Tap(loudspeaker, "OnLoudspeakerClick");
+            TestGame.Tap(loudspeaker, "OnBlankSpaceClick");
+            Assert.False(toggle.isOn);
+            TestGame.Tap(loudspeaker, "OnLoudspeakerClick");
+            TestGame.Tap("OnSettingsClick");
+            Assert.False(toggle.isOn);
+            Game.WindowsManager.CloseWindows();
+        }
+    }
+
+    [Fact]
+    public void AManagerWhoFieldsNoLineUpByTheStartLosesTechnicallyToTheOneWhoDid()
+    {
+        TournamentHandlers.MatchStartSeconds = 2;
+        try
+        {
+            using (var rival = new Rival("Latecomers", FourClubs))
+            {
+                WorldTournamentTests.NewClub("Punctuals", null);
+                TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
+                TestGame.Require(() => Manager.IsInTournament, "the joined tournament");
+                long money = Game.ClubInfo.Money;
+                TournamentHandlers.StartWaiting(TestGame.Server);
+
+                // The builder starts the club's match by itself at its start; the rival never sends his line-up.
+                TestGame.Require(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == Scenes.Viewer, "the match's scene");
+                MatchScene.Rewards();
+                var info = Game.State.Match.LastMatchInfo;
+                Assert.Equal(GameLogic.MatchResultType.TechWin, info.ResultType);
+                Assert.Equal(GameLogic.PlayerMatchResult.Victory, info.Result);
+                int prize = Manager.CurrentTournamentTierParam.Stages[0].Rounds[1].Rewards.First(r => r.ResourceType == selrizo.ResourceType.Money).Amount;
+                Assert.Equal(money + prize, Game.ClubInfo.Money);
+                TestGame.Require(() => rival.Pushed<selrizo.MatchFinish>("pvp_tech_loss") != null, "the rival's technical loss");
+                TestGame.Require(() => Manager.PlayerLastStage == 0, "the final");
+                Assert.Null(PvpHandlers.MatchOf(TestGame.Server.FindProfile(TestGame.Login)));
+                Game.WindowsManager.CloseWindows();
+            }
+        }
+        finally
+        {
+            TournamentHandlers.MatchStartSeconds = null;
+        }
+    }
+
+    [Fact]
+    public void AClubThatCannotFieldALineUpByTheStartLosesItsMatchTechnically()
+    {
+        // Six of the sixteen players out for a day: the ten left are one short of a line-up.
+        WorldTournamentTests.NewClub("Shorthanded", c =>
+        {
+            foreach (var kicker in c.Kickers.Skip(10))
+            {
+                kicker.Injury = selrizo.InjuryType.Heavy;
+                kicker.InjuryUpdateTime = System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeMilliseconds();
+            }
+        });
+        TournamentHandlers.MatchStartSeconds = 2;
+        try
+        {
+            TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
+            TestGame.Require(() => Manager.IsInTournament, "the joined tournament");
+            TournamentHandlers.StartWaiting(TestGame.Server);
+            TestGame.Require(() => Builder != null, "the builder before the round");
+
+            // At its start the builder closes behind the loading screen, until the server's word.
+            TestGame.Require(() => Builder == null && Game.Preloader.IsShowed, "the loading screen");
+            MatchScene.Rewards();
+            Assert.False(Game.Preloader.IsShowed);
+            var info = Game.State.Match.LastMatchInfo;
+            Assert.Equal(GameLogic.MatchResultType.TechLoss, info.ResultType);
+            Assert.Equal(GameLogic.PlayerMatchResult.Defeat, info.Result);
+            TestGame.Require(() => Manager.CurrentPlayerStatus == TournamentPlayerStatus.Lose, "the club out of the bracket");
+            Game.WindowsManager.CloseWindows();
+        }
+        finally
+        {
+            TournamentHandlers.MatchStartSeconds = null;
+        }
+    }
+
+    /// <summary>
+    /// A new club that joins the tournament after the rival and meets him in the first round: the
+    /// bracket's start, the builder that opens by itself, and the rival's side of the match set up.
+    /// </summary>
+    static selrizo.PvPTimeOrder Meet(Rival rival, string club)
+    {
+        WorldTournamentTests.NewClub(club, null);
+        TestGame.Tap(OpenSchedule(FourClubs), "OnStateBtnClick");
+        TestGame.Require(() => Manager.IsInTournament, "the joined tournament");
+        TournamentHandlers.StartWaiting(TestGame.Server);
+        TestGame.Require(() => Builder != null && !Game.Preloader.IsShowed, "the builder before the round");
+        Assert.Equal(rival.Name, Game.State.Match.OpponentTeam.Name);
+        Assert.False(Game.State.Match.PlayWithBot);
+        var match = rival.Send<selrizo.PvPTimeOrder>("start_match", new selrizo.StartMatchRequest { MatchType = selrizo.MatchType.PvpTournament, OpponentId = Game.Profile.DetailedProfile.ProfileId });
+        Assert.Equal(Game.State.Match.CurrentMatchId, match.MatchId);
+        return match;
+    }
+
+    static Builder.TeamBuilder Builder
+    {
+        get { return Game.WindowsManager.GetActiveWindow<Builder.TeamBuilder>(PrefabNames.TeamBuilder); }
+    }
+
+    /// <summary>A 4-4-2 of the rival's first eleven, as the server's teams line up theirs.</summary>
+    static selrizo.Formation RivalLineUp()
+    {
+        return PvpHandlers.Bot(1, 1).Formation;
+    }
+
+    /// <summary>True while the side's column shows its emoji message.</summary>
+    static bool Shown(LoudspeakerController loudspeaker, string side)
+    {
+        var smile = Prefabs.Get<MatchMessage>(Prefabs.Get<MatchMessagesController>(loudspeaker, side), "_smileMessage");
+        return smile.gameObject.activeSelf && smile.GetComponent<Animator>().GetBool("on");
+    }
+
     static PvPTournamentManager Manager
     {
         get { return Game.State.PvPTournamentManager; }
@@ -167,5 +341,93 @@ public class PvpTournamentTests
     static string StateButton(Component window)
     {
         return Prefabs.Get<SelravexUIText>(window, "_stateBtnText").Alias;
+    }
+
+    /// <summary>
+    /// Another manager, on a device of his own: a bare client of the game server that logs in to a new
+    /// club, joins the event's tournament, sends what his game would, and keeps what the server pushes
+    /// to him (confirming each, as the game does).
+    /// </summary>
+    sealed class Rival : System.IDisposable
+    {
+        readonly SmartFox _connection = new SmartFox { ThreadSafeMode = false };
+        readonly Dictionary<string, byte[]> _pushes = new Dictionary<string, byte[]>();
+        readonly Dictionary<string, SFSObject> _replies = new Dictionary<string, SFSObject>();
+        volatile bool _loggedIn;
+
+        public Rival(string name, int eventId)
+        {
+            Name = name;
+            var device = new SFSObject();
+            device.PutUtfString(GameServer.Server.DeviceIdParam, System.Guid.NewGuid().ToString());
+            _connection.AddEventListener(SFSEvent.CONNECTION, e => _connection.Send(new LoginRequest(string.Empty, string.Empty, "selrizo-lobby", device)));
+            _connection.AddEventListener(SFSEvent.LOGIN, e => _loggedIn = true);
+            _connection.AddEventListener(SFSEvent.EXTENSION_RESPONSE, Receive);
+            _connection.Connect("127.0.0.1", TestGame.Server.Port);
+            TestGame.Require(() => _loggedIn, "the rival's login");
+            Send<selrizo.Profile>("get_profile", new selrizo.AccountRequest());
+            Send<selrizo.InitialTeam>("generate_team", new selrizo.GenerateTeamRequest { DisplayName = name });
+            Send<selrizo.TournamentJoinResponse>("pvp_tournaments_join", new Int32Value { Value = eventId });
+        }
+
+        public string Name { get; private set; }
+
+        /// <summary>Sends the command and waits for its reply.</summary>
+        public T Send<T>(string cmd, IMessage request) where T : IMessage<T>, new()
+        {
+            lock (_replies)
+            {
+                _replies.Remove(cmd);
+            }
+            _connection.Send(new ExtensionRequest(cmd, Body(request)));
+            TestGame.Require(() => { lock (_replies) return _replies.ContainsKey(cmd); }, "the reply to the rival's " + cmd);
+            SFSObject reply;
+            lock (_replies)
+            {
+                reply = _replies[cmd];
+            }
+            Assert.Equal(GameServer.Server.Ok, reply.GetInt("c"));
+            return new MessageParser<T>(() => new T()).ParseFrom(reply.GetByteArray("b").Bytes);
+        }
+
+        /// <summary>The last push of that command, or null if none came.</summary>
+        public T Pushed<T>(string cmd) where T : class, IMessage<T>, new()
+        {
+            lock (_pushes)
+            {
+                byte[] body;
+                return _pushes.TryGetValue(cmd, out body) ? new MessageParser<T>(() => new T()).ParseFrom(body) : null;
+            }
+        }
+
+        public void Dispose()
+        {
+            _connection.Disconnect();
+        }
+
+        void Receive(BaseEvent e)
+        {
+            var parameters = (SFSObject)e.Params["params"];
+            if (parameters.ContainsKey("ack"))
+            {
+                _connection.Send(new ExtensionRequest(GameServer.Server.ConfirmDelivery, Body(new Int64Value { Value = parameters.GetLong("ack") })));
+                lock (_pushes)
+                {
+                    _pushes[(string)e.Params["cmd"]] = parameters.GetByteArray("b").Bytes;
+                }
+                return;
+            }
+            lock (_replies)
+            {
+                _replies[(string)e.Params["cmd"]] = parameters;
+            }
+        }
+
+        static SFSObject Body(IMessage message)
+        {
+            var parameters = new SFSObject();
+            parameters.PutByteArray("b", new ByteArray(message.ToByteArray()));
+            return parameters;
+        }
     }
 }

@@ -126,6 +126,49 @@ public class QuestTests
     }
 
     [Fact]
+    public void TheDaysEndWhileTheManagerIsLoggedInReplacesTheDailyQuests()
+    {
+        // The day ends in three seconds: its first quest is paid, its money quest two collections on.
+        BuildingTests.SetClub(c =>
+        {
+            var quests = c.Quests;
+            quests.DailyUpdateTime = GameServer.Handlers.Club.Now + 3000;
+            var paid = quests.Quests_.First(q => q.Id == 1);
+            paid.CurrentProgress = paid.TotalProgress;
+            paid.Complete = true;
+            paid.Show = false;
+            quests.ClosedQuests.Add(1);
+            quests.DailyCurrent = 1;
+            quests.Quests_.First(q => q.Id == 2).CurrentProgress = 2;
+        });
+        selrizo.Int32List hidden = null;
+        System.Action<object> onHide = arg => hidden = (selrizo.Int32List)arg;
+        Game.ServerEventSystem.Add(ServerEvent.QuestHide, onHide);
+        try
+        {
+            var window = OpenQuests();
+            Assert.Null(Row(window, 1));
+            TestGame.Require(() => Progress(Row(window, 2)) == "2 / 3", "the money quest's progress");
+            Assert.Equal("Daily quests: 1/6", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_dailyTasksPanel"), "_packProgressTxt").text);
+
+            // The day's quests still shown are hidden, and the new day's come in their places.
+            TestGame.Require(() => hidden != null && Game.State.Quests.DailyQuestsRewardedCount == 0, "the new day's quests");
+            Assert.Equal(new[] { 2, 3, 4, 5, 6 }, hidden.Values);
+            PlayNewRows(window);
+            Assert.NotNull(Row(window, 1));
+            TestGame.Require(() => Progress(Row(window, 2)) == "0 / 3", "the new money quest");
+            Assert.Equal("Daily quests: 0/6", Prefabs.Get<Text>(Prefabs.Get<QuestsPanel>(window, "_dailyTasksPanel"), "_packProgressTxt").text);
+            Assert.True(Game.State.Quests.DailyQuestsTimeLeft > 0);
+            Assert.True(Stored.Data.DetailedProfile.Quests.Quests_.First(q => q.Id == 1).Show);
+            Game.WindowsManager.CloseWindows();
+        }
+        finally
+        {
+            Game.ServerEventSystem.Remove(ServerEvent.QuestHide, onHide);
+        }
+    }
+
+    [Fact]
     public void AnUnfinishedQuestLeadsToWhereItIsDone()
     {
         var window = OpenQuests();

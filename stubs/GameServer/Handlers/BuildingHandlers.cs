@@ -5,7 +5,9 @@
 // pushed. "boost_building" and "boost_complex_part" end the work at once for boosters (Club.BoostCost).
 // A complex gathers its resource by the growth and up to the capacity of its parts' levels;
 // "get_building_resource" hands the whole units gathered to the club. A level or a part built, and a
-// collection, count towards the quests of the building and of the resource.
+// collection, count towards the quests of the building and of the resource. The complex of the medkits
+// (the medical centre), once built, refills the club's medkits every hour by its parts' growth, up to
+// their capacity, and "medkit_refill_event" tells the next refill's time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,6 +21,9 @@ namespace GameServer.Handlers
     {
         const string BuildingLevelChangeCmd = "building_level_change";
         const string ComplexPartLevelChangeCmd = "complex_part_level_change";
+        const string MedkitRefillCmd = "medkit_refill_event";
+        /// <summary>How often the medkits refill: an hour, the unit of the tables' growth.</summary>
+        const long RefillPeriod = 3600000L;
 
         /// <summary>When each complex's stored amount was last brought up to date, by building.</summary>
         static readonly Dictionary<selrizo.Building, long> _gatheredAt = new Dictionary<selrizo.Building, long>();
@@ -167,6 +172,10 @@ namespace GameServer.Handlers
             detailed.FreeBuildingSlots++;
             QuestHandlers.Advance(profile, QuestTarget(building.Id), 1);
             profile.Push(BuildingLevelChangeCmd, new BuildingLevelChange { Id = building.Id, Level = building.Level, ResourceUpdate = boosters, FreeBuildingSlots = detailed.FreeBuildingSlots });
+            if (building.Id == MedicalCentre.BuildingId && building.Level == 1)
+            {
+                RefillMedkits(profile);
+            }
         }
 
         static void FinishPart(Profile profile, selrizo.Building building, ComplexUpgrade part, int level, ResourceUpdate boosters)
@@ -201,7 +210,16 @@ namespace GameServer.Handlers
             {
                 return;
             }
-            int growth = 0, capacity = 0;
+            int growth, capacity;
+            Bonuses(complex, building, out growth, out capacity);
+            building.AvailableResource = Math.Min(capacity, building.AvailableResource + growth * (now - since) / 3600000f);
+        }
+
+        /// <summary>The growth (per hour) and the capacity of the complex's parts at their levels.</summary>
+        static void Bonuses(Tables.Complex complex, selrizo.Building building, out int growth, out int capacity)
+        {
+            growth = 0;
+            capacity = 0;
             foreach (var partTable in complex.UpgradesList)
             {
                 var upgrade = partTable.Upgrades.FirstOrDefault(u => u.Level == StoredPart(building, partTable.Id).Level);
@@ -211,7 +229,40 @@ namespace GameServer.Handlers
                     capacity += upgrade.CapacityBonus;
                 }
             }
-            building.AvailableResource = Math.Min(capacity, building.AvailableResource + growth * (now - since) / 3600000f);
+        }
+
+        /// <summary>
+        /// Arms the club's next medkit refill, once its medical centre is built: at the medkits' update
+        /// time (an hour on when none is set yet) the centre's growth is added to the medkits, up to its
+        /// capacity, the next refill is set an hour later and armed, and "medkit_refill_event" is pushed.
+        /// </summary>
+        internal static void RefillMedkits(Profile profile)
+        {
+            var detailed = profile.Data.DetailedProfile;
+            var medkit = detailed.ClubInfo.Medkit;
+            if (MedicalCentreOf(detailed) == null)
+            {
+                return;
+            }
+            if (medkit.NextUpdateTime == 0)
+            {
+                medkit.NextUpdateTime = Club.Now + RefillPeriod;
+            }
+            long time = medkit.NextUpdateTime;
+            profile.At(time, () =>
+            {
+                var building = MedicalCentreOf(detailed);
+                if (medkit.NextUpdateTime != time || building == null)
+                {
+                    return;
+                }
+                int growth, capacity;
+                Bonuses(MedicalCentre, building, out growth, out capacity);
+                var medkits = Club.Add(detailed.ClubInfo, ResourceType.Medkit, Math.Max(0, Math.Min(growth, capacity - medkit.Count)));
+                medkit.NextUpdateTime = time + RefillPeriod;
+                profile.Push(MedkitRefillCmd, new MedkitRefill { NextUpdateTime = medkit.NextUpdateTime, ResourceUpdate = medkits });
+                RefillMedkits(profile);
+            });
         }
 
         /// <summary>Fills the club's complexes of that resource up to their parts' capacity, as the tutorial does.</summary>
@@ -225,6 +276,19 @@ namespace GameServer.Handlers
                     .Select(p => p.Upgrades.FirstOrDefault(u => u.Level == StoredPart(building, p.Id).Level))
                     .Sum(u => u == null ? 0 : u.CapacityBonus);
             }
+        }
+
+        /// <summary>The complex whose resource is the medkits.</summary>
+        static Tables.Complex MedicalCentre
+        {
+            get { return Tables.Complexes.First(c => ResourceOf(c) == ResourceType.Medkit); }
+        }
+
+        /// <summary>The club's medical centre, or null until it is built.</summary>
+        static selrizo.Building MedicalCentreOf(DetailedProfile detailed)
+        {
+            var building = detailed.Buildings.FirstOrDefault(b => b.Id == MedicalCentre.BuildingId);
+            return building == null || building.Level == 0 ? null : building;
         }
 
         /// <summary>The parts still to build on the complex's level.</summary>

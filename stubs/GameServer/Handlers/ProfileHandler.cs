@@ -1,9 +1,12 @@
 // Game server stand-in: "get_profile" answers the caller's stored profile with the login notifications of
 // this session (with its match to restore, if any), the day's quests and the promos on offer renewed, the
-// club's world tour pushed after it; a login of the old version is linked to its gift. A new account gets
-// an empty club: no players, buildings or resources, every part of the profile present and blank, in the
-// country of its device (none), with one builder.
+// club's world tour pushed after it; a login of the old version is linked to its gift. The club's timed
+// events are armed by its stored times: its players' injuries end, its daily quests renew, its medkits
+// refill (armed again at every login, each runs once). A new account gets an empty club: no players,
+// buildings or resources, every part of the profile present and blank, in the country of its device
+// (none), with one builder.
 using System;
+using System.Linq;
 using selrizo;
 
 namespace GameServer.Handlers
@@ -19,6 +22,12 @@ namespace GameServer.Handlers
                 data.DetailedProfile = NewClub(profile.Id);
             }
             QuestHandlers.Renew(data.DetailedProfile.Quests);
+            QuestHandlers.RenewAt(profile);
+            foreach (var kicker in data.DetailedProfile.Kickers.Where(k => k.Injury != InjuryType.None))
+            {
+                SquadHandlers.HealAt(profile, kicker);
+            }
+            BuildingHandlers.RefillMedkits(profile);
             if (!data.DetailedProfile.AncientMember.Linked && profile.Server.Settings.OldUserLogins.Contains(profile.Login))
             {
                 GiftHandlers.Link(profile);

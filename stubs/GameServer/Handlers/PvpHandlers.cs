@@ -10,7 +10,11 @@
 // match is lifted), and a league match moves the rating by the Elo rule (a win also gives the league's
 // Money and XP, up to MaxWinRewards wins a day, and a sponsor pack into a free slot) and the league with
 // it (MinPoints); it counts for the league matches' quests. Other match types set up their opponent and
-// finish through Register.
+// finish through Register. Against another manager (a tournament's) the two managers share the match: the
+// first to start it is the home team, a period starts once both have sent their formations for it, and
+// its viewing once both have generated it; the line-up that the builder sends ("pvp_send_formation") and
+// the loudspeaker's quick messages ("pvp_message") go to the other as "pvp_receive_formation_event" and
+// "pvp_message_event".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +32,8 @@ namespace GameServer.Handlers
     {
         const string PvpTable = "Resources/Parameters/pvp.json";
         const int BotsOffered = 3;
+        const string ReadyCmd = "pvp_league_ready_event";
+        const string StartViewCmd = "pvp_start_view_event";
         /// <summary>The Elo rule's factor: the most a match moves the rating.</summary>
         const int EloFactor = 32;
         /// <summary>How long an injury takes to heal: the server's own rule, as the client's tables give no time.</summary>
@@ -82,8 +88,20 @@ namespace GameServer.Handlers
             public long Id;
             public MatchType Type;
             public Team Opponent;
+            /// <summary>The opponent's manager, or null for a team of the server.</summary>
+            public Profile Rival;
             public int OpponentElo;
+            /// <summary>When the match starts, in milliseconds since 1970 (UTC).</summary>
+            public long KickOff;
+            /// <summary>The match as it was set up: its teams, the home one first.</summary>
+            public PvPTimeOrder Order;
             public long Seed;
+            /// <summary>True once the club has sent its line-up for a period, the first one first.</summary>
+            public bool Fielded;
+            /// <summary>Against a manager: the club's formation for the period still waiting for the rival's.</summary>
+            public PvPTimeInfo Ready;
+            /// <summary>Against a manager: the club has generated the period and waits for the rival to view it.</summary>
+            public bool Viewing;
             public PvPTimeResult LastResult;
             public bool Final;
             public HashSet<int> DisqualifiedBefore = new HashSet<int>();
@@ -104,6 +122,7 @@ namespace GameServer.Handlers
         {
             public Func<Profile, long, Team> Opponent;
             public Action<Profile, TeamScore, TeamScore, MatchFinish> Finish;
+            public Func<Profile, long> KickOff;
         }
 
         static readonly ConditionalWeakTable<Profile, ClubState> _clubs = new ConditionalWeakTable<Profile, ClubState>();
@@ -120,14 +139,15 @@ namespace GameServer.Handlers
 
         /// <summary>
         /// How a match type other than the league's gets its opponent (from the opponent id the client
-        /// sends; a negative profile id makes the server play its side) and what its finish adds (given
-        /// the club's score and the opponent's).
+        /// sends; a negative profile id makes the server play its side, a manager's plays his own), what
+        /// its finish adds (given the club's score and the opponent's), and when its match starts (null:
+        /// the pvp table's TimeoutBeforeMatchStartInSec after it is set up).
         /// </summary>
-        public static void Register(MatchType type, Func<Profile, long, Team> opponent, Action<Profile, TeamScore, TeamScore, MatchFinish> finish)
+        public static void Register(MatchType type, Func<Profile, long, Team> opponent, Action<Profile, TeamScore, TeamScore, MatchFinish> finish, Func<Profile, long> kickOff = null)
         {
             lock (_rules)
             {
-                _rules[type] = new Rules { Opponent = opponent, Finish = finish };
+                _rules[type] = new Rules { Opponent = opponent, Finish = finish, KickOff = kickOff };
             }
         }
 
@@ -135,6 +155,12 @@ namespace GameServer.Handlers
         public static PvpMatch MatchOf(Profile profile)
         {
             return _clubs.GetOrCreateValue(profile).Match;
+        }
+
+        /// <summary>Ends the club's match without its finish, as a technical result does.</summary>
+        public static void Drop(Profile profile)
+        {
+            _clubs.GetOrCreateValue(profile).Match = null;
         }
 
         /// <summary>For a test's own call: the bots and the periods' seeds drawn from here on repeat with the seed.</summary>
@@ -218,6 +244,7 @@ namespace GameServer.Handlers
             long opponentId = request.OpponentId ?? 0;
             Team opponent;
             int opponentElo = 0;
+            long kickOff = 0;
             if (request.MatchType == MatchType.PvpLeague)
             {
                 var offered = club.Offered.FirstOrDefault(b => b.Id == opponentId);
@@ -240,8 +267,12 @@ namespace GameServer.Handlers
                 {
                     throw new CommandError(Server.BadRequest, "No " + request.MatchType + " match against " + opponentId);
                 }
+                if (rules.KickOff != null)
+                {
+                    kickOff = rules.KickOff(profile);
+                }
             }
-            return Start(profile, request.MatchType, opponent, opponentElo);
+            return Start(profile, request.MatchType, opponent, opponentElo, kickOff);
         }
 
         /// <summary>The club as a match's first (home) team: its squad and saved formation.</summary>
@@ -260,33 +291,51 @@ namespace GameServer.Handlers
             return home;
         }
 
-        /// <summary>Sets a match of the club up against the opponent's team; the club is the first (home) team.</summary>
-        public static PvPTimeOrder Start(Profile profile, MatchType type, Team opponent, int opponentElo)
+        /// <summary>
+        /// Sets a match of the club up against the opponent's team, starting at kickOff (0: the pvp
+        /// table's timeout from now); the club is the first (home) team, but against a manager who has set
+        /// the match up already, whose match it joins. Asked again before its first period, the match
+        /// set up is the answer.
+        /// </summary>
+        public static PvPTimeOrder Start(Profile profile, MatchType type, Team opponent, int opponentElo, long kickOff = 0)
         {
             var club = _clubs.GetOrCreateValue(profile);
             var detailed = profile.Data.DetailedProfile;
+            if (club.Match != null && club.Match.Type == type && club.Match.Opponent.ProfileId == opponent.ProfileId && !club.Match.Fielded)
+            {
+                return club.Match.Order;
+            }
+            var rival = opponent.ProfileId > 0 ? Managers.Find(profile.Server, opponent.ProfileId) : null;
+            var joined = rival == null ? null : MatchOf(rival);
+            if (joined != null && (joined.Rival != profile || joined.Type != type))
+            {
+                joined = null;
+            }
             club.Match = new PvpMatch
             {
-                Id = Interlocked.Increment(ref _lastMatchId),
+                Id = joined != null ? joined.Id : Interlocked.Increment(ref _lastMatchId),
                 Type = type,
                 Opponent = opponent,
+                Rival = rival,
                 OpponentElo = opponentElo,
-                Seed = NewSeed()
+                KickOff = joined != null ? joined.KickOff : kickOff > 0 ? kickOff : Club.Now + Pvp.TimeoutBeforeMatchStartInSec * 1000L,
+                Seed = joined != null ? joined.Seed : NewSeed()
             };
             club.Match.DisqualifiedBefore.UnionWith(detailed.Kickers.Where(k => (k.Disqual & (int)type) != 0).Select(k => k.Id));
             club.Offered.Clear();
             club.Bots.Clear();
 
             var home = Home(profile);
-            return new PvPTimeOrder
+            club.Match.Order = new PvPTimeOrder
             {
                 MatchId = club.Match.Id,
                 State = PvPState.LineUp,
-                TimeoutEnd = Club.Now + Pvp.TimeoutBeforeMatchStartInSec * 1000L,
-                First = home,
-                Second = opponent,
+                TimeoutEnd = club.Match.KickOff,
+                First = joined != null ? opponent : home,
+                Second = joined != null ? home : opponent,
                 TimeSeed = club.Match.Seed
             };
+            return club.Match.Order;
         }
 
         [Command("pvp_league_leave_bot_match")]
@@ -296,21 +345,65 @@ namespace GameServer.Handlers
             return new Empty();
         }
 
-        /// <summary>The club's formation for the period: the bot answers with its own and the period's seed.</summary>
+        /// <summary>
+        /// The club's formation for the period: the bot answers with its own and the period's seed; a
+        /// manager's match starts the period once the rival has sent his, each told the other's.
+        /// </summary>
         [Command("start_pvp_time")]
         static Empty StartTime(PvPTimeInfo request, Profile profile)
         {
             var match = Current(profile, request.MatchId);
+            match.Fielded = true;
+            if (match.Rival != null)
+            {
+                match.Ready = request;
+                var rival = RivalMatch(match);
+                if (rival != null && rival.Ready != null && rival.Ready.State == request.State)
+                {
+                    match.Seed = rival.Seed = NewSeed();
+                    profile.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = rival.Ready.Formation, TimeSeed = match.Seed });
+                    match.Rival.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = request.Formation, TimeSeed = match.Seed });
+                    match.Ready = rival.Ready = null;
+                }
+                return new Empty();
+            }
             if (request.BotFormation != null)
             {
                 match.Opponent.Formation = request.BotFormation;
             }
             match.Seed = NewSeed();
-            profile.Push("pvp_league_ready_event", new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = match.Opponent.Formation, TimeSeed = match.Seed });
+            profile.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = match.Opponent.Formation, TimeSeed = match.Seed });
             return new Empty();
         }
 
-        /// <summary>The period's result as the client generated it: injuries and red cards go to the squad, and viewing starts.</summary>
+        /// <summary>The builder's line-up before the match, which a manager opponent sees as it changes.</summary>
+        [Command("pvp_send_formation")]
+        static Empty SendFormation(PvPTimeInfo request, Profile profile)
+        {
+            var match = Current(profile, request.MatchId);
+            if (match.Rival != null)
+            {
+                match.Rival.Push("pvp_receive_formation_event", new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = request.Formation });
+            }
+            return new Empty();
+        }
+
+        /// <summary>A quick message of the loudspeaker, shown to the manager it is sent to if he is the club's opponent.</summary>
+        [Command("pvp_message")]
+        static Empty Message(selrizo.PvpMessage request, Profile profile)
+        {
+            var match = MatchOf(profile);
+            if (match != null && match.Rival != null && match.Rival.Id == request.OpponentId)
+            {
+                match.Rival.Push("pvp_message_event", new Int32Value { Value = request.MessageId });
+            }
+            return new Empty();
+        }
+
+        /// <summary>
+        /// The period's result as the client generated it: injuries and red cards go to the squad, and
+        /// viewing starts (against a manager, once both have generated the period).
+        /// </summary>
         [Command("pvp_ready_to_view_time")]
         static Empty ReadyToView(PvPTimeView request, Profile profile)
         {
@@ -330,13 +423,25 @@ namespace GameServer.Handlers
                     kicker.Injury = update.Injury;
                     kicker.InjuryUpdateTime = Club.Now + (long)(update.Injury == InjuryType.Heavy ? HeavyInjury : LightInjury).TotalMilliseconds;
                     match.Injuries[kicker.Id] = new InjuryKicker { KickerId = kicker.Id, Injury = kicker.Injury, InjuryUpdateTime = kicker.InjuryUpdateTime };
+                    SquadHandlers.HealAt(profile, kicker);
                 }
                 if ((update.Disqual & (int)match.Type) != 0)
                 {
                     match.SentOff.Add(kicker.Id);
                 }
             }
-            profile.Push("pvp_start_view_event", new common.Timestamp { Value = Club.Now });
+            if (match.Rival != null)
+            {
+                match.Viewing = true;
+                var rival = RivalMatch(match);
+                if (rival == null || !rival.Viewing)
+                {
+                    return new Empty();
+                }
+                rival.Viewing = match.Viewing = false;
+                match.Rival.Push(StartViewCmd, new common.Timestamp { Value = Club.Now });
+            }
+            profile.Push(StartViewCmd, new common.Timestamp { Value = Club.Now });
             return new Empty();
         }
 
@@ -382,6 +487,10 @@ namespace GameServer.Handlers
                 double outcome = Outcome(own, other);
                 FinishLeague(club, detailed, outcome, match.OpponentElo, finish);
                 QuestHandlers.LeagueMatch(profile, outcome == 1);
+                if (finish.League != null)
+                {
+                    PromoHandlers.LeagueChanged(profile);
+                }
             }
             else
             {
@@ -450,6 +559,13 @@ namespace GameServer.Handlers
                 pvpLeague.LeagueLevel = newLeague;
                 finish.League = newLeague;
             }
+        }
+
+        /// <summary>The rival manager's side of the same match, once he has set it up.</summary>
+        static PvpMatch RivalMatch(PvpMatch match)
+        {
+            var rival = MatchOf(match.Rival);
+            return rival != null && rival.Id == match.Id ? rival : null;
         }
 
         static PvpMatch Current(Profile profile, long matchId)

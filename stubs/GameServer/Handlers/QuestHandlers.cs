@@ -2,7 +2,8 @@
 // each quest, whether it is a daily one or an achievement, what it counts (its target) and whether it has a
 // counter; the goal and the reward are the server's own: a quest with a counter is done at 3, one without
 // at 1; a daily quest pays 200 money and 10 manager XP, an achievement 10 boosters. A new club gets every
-// quest of the table; the daily ones start again, cleared, when the day (UTC) is over, at the next profile.
+// quest of the table; the daily ones start again, cleared, when the day (UTC) is over: at the next profile,
+// or at once while the manager is logged in, the old ones hidden ("quest_hide") and the new pushed.
 // The handlers count one towards the open quests whose target names what the club did (Advance): a league
 // match played (PVP; the first win's achievement only for a won one), a complex's gathered money or
 // experience collected (COLLECT_MONEY, COLLECT_XP), a training (TEAM), a player bought on the market
@@ -25,6 +26,7 @@ namespace GameServer.Handlers
     public static class QuestHandlers
     {
         const string QuestChangeCmd = "quest_change";
+        const string QuestHideCmd = "quest_hide";
         const int Goal = 3;
         const int FacebookLoginQuest = 140;
         const int FacebookLikeQuest = 141;
@@ -103,6 +105,32 @@ namespace GameServer.Handlers
             quests.DailyTotal = daily.Count;
             quests.DailyWithdraw = false;
             quests.DailyUpdateTime = (now / 86400000 + 1) * 86400000;
+        }
+
+        /// <summary>
+        /// Arms the renewal of the club's daily quests at the end of their day: the daily quests still
+        /// shown are hidden, and the new day's quests are pushed with the day's counts.
+        /// </summary>
+        internal static void RenewAt(Profile profile)
+        {
+            var quests = profile.Data.DetailedProfile.Quests;
+            long end = quests.DailyUpdateTime;
+            profile.At(end, () =>
+            {
+                if (quests.DailyUpdateTime != end)
+                {
+                    return;
+                }
+                var hidden = new Int32List();
+                hidden.Values.AddRange(quests.Quests_.Where(q => q.Type == QuestType.Daily && q.Show).Select(q => q.Id));
+                Renew(quests);
+                profile.Push(QuestHideCmd, hidden);
+                var change = quests.Clone();
+                change.Quests_.Clear();
+                change.Quests_.AddRange(quests.Quests_.Where(q => q.Type == QuestType.Daily).Select(q => q.Clone()));
+                profile.Push(QuestChangeCmd, change);
+                RenewAt(profile);
+            });
         }
 
         /// <summary>

@@ -10,9 +10,10 @@
 // (of his position, new ones while his rarity allows more, and his own to raise) that a perk master class
 // lets him choose from; "mc_complete" gives the chosen perk, the chosen combination position, the next
 // talent or the next rarity (a rarity master class is paid in contracts instead of pro points).
-// "heal_kicker_injury" heals for medkits, the missing ones paid in boosters; "sell_kicker" gives the
-// rarity's contracts and the talent's pro points; "purchase_nickname" renames the club (free the first
-// time); "change_kicker_number" gives a player a shirt number, swapped with whoever wore it.
+// "heal_kicker_injury" heals for medkits, the missing ones paid in boosters; an injury not healed ends when
+// its time is up, and "update_injury" is pushed. "sell_kicker" gives the rarity's contracts and the
+// talent's pro points; "purchase_nickname" renames the club (free the first time); "change_kicker_number"
+// gives a player a shirt number, swapped with whoever wore it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +29,7 @@ namespace GameServer.Handlers
     {
         const string KickerLvlChangeCmd = "kicker_lvl_change";
         const string McTimeEndCmd = "mc_time_end";
+        const string UpdateInjuryCmd = "update_injury";
 
         /// <summary>The perks offered to each profile's players at the end of a perk master class.</summary>
         static readonly Dictionary<(long, int), MasterClassResult> _offers = new Dictionary<(long, int), MasterClassResult>();
@@ -286,6 +288,24 @@ namespace GameServer.Handlers
             kicker.Injury = InjuryType.None;
             kicker.InjuryUpdateTime = 0;
             return response;
+        }
+
+        /// <summary>
+        /// Arms the end of the player's injury: when its time is up he is fit again, unless he was healed
+        /// or hurt anew before, and "update_injury" is pushed.
+        /// </summary>
+        internal static void HealAt(Profile profile, Kicker kicker)
+        {
+            long end = kicker.InjuryUpdateTime;
+            profile.At(end, () =>
+            {
+                if (kicker.Injury != InjuryType.None && kicker.InjuryUpdateTime == end && profile.Data.DetailedProfile.Kickers.Contains(kicker))
+                {
+                    kicker.Injury = InjuryType.None;
+                    kicker.InjuryUpdateTime = 0;
+                    profile.Push(UpdateInjuryCmd, new InjuryKicker { KickerId = kicker.Id, Injury = InjuryType.None });
+                }
+            });
         }
 
         [Command("sell_kicker")]

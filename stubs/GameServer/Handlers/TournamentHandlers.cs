@@ -7,9 +7,12 @@
 // and its managers get "pvp_tournament_start"; a club's power there is its pro 11, as in the match. The server's teams play each other at once; a manager
 // who is offline when a match of his is set loses it by a technical result, and a manager who meets
 // him wins it so ("auto_tech_win", with the round's rewards). The club's matches against the server's
-// teams are played through the match flow (PvpHandlers.Register); each result moves the bracket on, sets
-// the next match TimeoutBeforeNextTime seconds ahead and goes to its managers as "pvp_tournament_change".
-// A won match gives the round's rewards, a won final the tier (WonTournament).
+// teams and against the other managers are played through the match flow (PvpHandlers.Register), starting
+// at their set time; each result moves the bracket on, sets the next match TimeoutBeforeNextTime seconds
+// ahead and goes to its managers as "pvp_tournament_change". A manager who has fielded no line-up
+// LineUpGraceSeconds after his match's start loses it by a technical result ("pvp_tech_loss"), and a
+// manager who met him having fielded his wins it so ("pvp_tech_win", with the round's rewards). A won
+// match gives the round's rewards, a won final the tier (WonTournament).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -26,6 +29,8 @@ namespace GameServer.Handlers
     {
         /// <summary>How long a bracket waits for managers before the server's teams fill it.</summary>
         const int SearchSeconds = 60;
+        /// <summary>How long after its start a match waits for its managers' line-ups, their clocks and the network being what they are.</summary>
+        const int LineUpGraceSeconds = 3;
         const string DateFormat = "yyyy-MM-dd HH:mm:ss";
 
         public class Reward
@@ -116,13 +121,19 @@ namespace GameServer.Handlers
 
         static TournamentHandlers()
         {
-            PvpHandlers.Register(MatchType.PvpTournament, Opponent, Finish);
+            PvpHandlers.Register(MatchType.PvpTournament, Opponent, Finish, KickOff);
         }
 
         static Table Tours
         {
             get { return Tables.Load<Table>("pvp_tournaments"); }
         }
+
+        /// <summary>
+        /// Seconds from a bracket's start to its first round's matches: the table's TimeoutBeforeMatchStart,
+        /// unless a test sets a shorter time for itself (null restores the table's).
+        /// </summary>
+        public static int? MatchStartSeconds { get; set; }
 
         [Command("pvp_tournaments_join")]
         static TournamentJoinResponse Join(Int32Value eventId, Profile profile)
@@ -240,7 +251,8 @@ namespace GameServer.Handlers
             }
             foreach (var match in cup.Bracket.FirstRound)
             {
-                match.StartTime = Club.Now + Tours.Options.TimeoutBeforeMatchStart * 1000L;
+                match.StartTime = Club.Now + (MatchStartSeconds ?? Tours.Options.TimeoutBeforeMatchStart) * 1000L;
+                AwaitLineUps(cup, match);
             }
             Push(cup, "pvp_tournament_start");
             if (Settle(cup))
@@ -266,8 +278,28 @@ namespace GameServer.Handlers
                 return null;
             }
             var match = cup.Bracket.Current(profile.Id);
+            if (match == null || Bracket.Opponent(match, profile.Id).ProfileId != opponentId)
+            {
+                return null;
+            }
             Team team;
-            return match != null && Bracket.Opponent(match, profile.Id).ProfileId == opponentId && cup.Bracket.Bots.TryGetValue(opponentId, out team) ? team : null;
+            if (cup.Bracket.Bots.TryGetValue(opponentId, out team))
+            {
+                return team;
+            }
+            var manager = cup.Managers.FirstOrDefault(m => m.Id == opponentId);
+            return manager == null ? null : PvpHandlers.Home(manager);
+        }
+
+        /// <summary>When the club's match still to play starts.</summary>
+        static long KickOff(Profile profile)
+        {
+            lock (_sync)
+            {
+                Cup cup;
+                var match = _entries.TryGetValue(profile, out cup) ? cup.Bracket.Current(profile.Id) : null;
+                return match == null ? 0 : match.StartTime;
+            }
         }
 
         /// <summary>Records the club's played match, gives a won one's rewards, and moves the bracket on.</summary>
@@ -279,6 +311,10 @@ namespace GameServer.Handlers
             }
         }
 
+        /// <summary>
+        /// The match between the club and its opponent is decided by the score, unless the opponent's
+        /// manager has recorded it already; the club gets its result.
+        /// </summary>
         static void Record(Profile profile, TeamScore club, TeamScore opponent, MatchFinish finish)
         {
             Cup cup;
@@ -286,16 +322,73 @@ namespace GameServer.Handlers
             {
                 return;
             }
-            var match = cup.Bracket.Current(profile.Id);
+            var match = cup.Bracket.Matches.FirstOrDefault(m => Bracket.Side(m, profile.Id).ProfileId == profile.Id && Bracket.Opponent(m, profile.Id).ProfileId == opponent.ProfileId);
             if (match == null)
             {
                 return;
             }
-            bool first = match.Team1.ProfileId == profile.Id;
-            Decide(cup, match, () => cup.Bracket.Finish(match, first ? club : opponent, first ? opponent : club));
+            if (match.State != MatchState.Finished)
+            {
+                bool first = match.Team1.ProfileId == profile.Id;
+                Decide(cup, match, () => cup.Bracket.Finish(match, first ? club : opponent, first ? opponent : club));
+            }
             Result(cup, profile, match, finish);
             Settle(cup);
             Push(cup, "pvp_tournament_change");
+        }
+
+        /// <summary>Arms the technical results of the match's managers who field no line-up in time.</summary>
+        static void AwaitLineUps(Cup cup, TournamentMatch match)
+        {
+            var manager = cup.Managers.FirstOrDefault(m => m.Id == match.Team1.ProfileId || m.Id == match.Team2.ProfileId);
+            if (manager != null)
+            {
+                manager.At(match.StartTime + LineUpGraceSeconds * 1000L, () =>
+                {
+                    lock (_sync)
+                    {
+                        TechResults(cup, match);
+                    }
+                });
+            }
+        }
+
+        /// <summary>
+        /// A match not played yet whose managers have not all fielded a line-up: each who has not loses
+        /// it, and the other side wins it (the first team if neither fielded one); its managers are told,
+        /// with their results, and their matches end.
+        /// </summary>
+        static void TechResults(Cup cup, TournamentMatch match)
+        {
+            if (match.State == MatchState.Finished)
+            {
+                return;
+            }
+            var managers = cup.Managers.Where(m => m.Id == match.Team1.ProfileId || m.Id == match.Team2.ProfileId).ToList();
+            var absent = managers.Where(m => !Fielded(m, Bracket.Opponent(match, m.Id).ProfileId)).ToList();
+            if (absent.Count == 0)
+            {
+                return;
+            }
+            bool firstAbsent = absent.Any(m => m.Id == match.Team1.ProfileId), secondAbsent = absent.Any(m => m.Id == match.Team2.ProfileId);
+            long winnerId = firstAbsent && !secondAbsent ? match.Team2.ProfileId : match.Team1.ProfileId;
+            Decide(cup, match, () => cup.Bracket.TechWin(match, winnerId));
+            foreach (var manager in managers)
+            {
+                var finish = new MatchFinish { ResourceUpdates = new ResourceUpdateList() };
+                Result(cup, manager, match, finish);
+                PvpHandlers.Drop(manager);
+                manager.Push(manager.Id == winnerId ? "pvp_tech_win" : "pvp_tech_loss", finish);
+            }
+            Settle(cup);
+            Push(cup, "pvp_tournament_change");
+        }
+
+        /// <summary>True once the manager has sent his line-up for his match against the opponent.</summary>
+        static bool Fielded(Profile manager, long opponentId)
+        {
+            var match = PvpHandlers.MatchOf(manager);
+            return match != null && match.Opponent.ProfileId == opponentId && match.Fielded;
         }
 
         /// <summary>
@@ -342,6 +435,7 @@ namespace GameServer.Handlers
             if (next != null && next.Team1.ProfileId != 0 && next.Team2.ProfileId != 0)
             {
                 next.StartTime = Club.Now + Tours.Options.TimeoutBeforeNextTime * 1000L;
+                AwaitLineUps(cup, next);
             }
         }
 
