@@ -97,7 +97,6 @@ public static class Prefabs
         // An injured player's healing for medkits.
         Dialog<HealPlayerWindow>(PrefabNames.HealPlayerWindow);
 
-
         // The club's new name: the save button of the free first rename, the priced one of the later
         // ones, and the cancel button.
         Prefab<TeamRenameWindow>(PrefabNames.TeamRenameWindow, window =>
@@ -415,8 +414,9 @@ public static class Prefabs
     {
         AnimationWindow(window);
         window.gameObject.AddComponent<SoundOnEnablePlayer>();
-        Set(window, "_particlesLightingStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
-        Set(window, "_particlesBokehStyle", Colours(Game.Parameters.LeaguesParameters.Leagues.Count));
+        var leagues = Colours(Game.Parameters.LeaguesParameters.Leagues.Count);
+        Set(window, "_particlesLightingStyle", leagues);
+        Set(window, "_particlesBokehStyle", leagues);
     }
 
     /// <summary>A tap anywhere on an animated window hurries its animation.</summary>
@@ -1061,7 +1061,8 @@ public static class Prefabs
         return (T)Find(owner.GetType(), field).GetValue(owner);
     }
 
-    static void Set(object owner, string field, object value)
+    /// <summary>Sets a serialized field of a part: an inspector value, a reference to another part or to an asset.</summary>
+    internal static void Set(object owner, string field, object value)
     {
         Find(owner.GetType(), field).SetValue(owner, value);
     }

@@ -92,28 +92,28 @@ public static class Scenes
             Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
             var hud = Child<MainHUD>("MainHUD", canvas);
             // The HUD's controls: the menu button, the club's name, each resource's counter and the shop.
-            Prefabs.Click(Field<Animator>(hud, "_menuButtonAnimator"), hud.OnMainMenuClick);
-            Prefabs.Click(Field<SelravexUIText>(hud, "_teamNameText"), hud.OnTeamInfoClick);
-            Prefabs.Click(Field<MainHUDResource>(hud, "_moneyRes"), hud.OnMoneyClick);
-            Prefabs.Click(Field<MainHUDResource>(hud, "_expRes"), hud.OnExpClick);
-            Prefabs.Click(Field<MainHUDResource>(hud, "_proPointsRes"), hud.OnProClick);
-            Prefabs.Click(Field<MainHUDResource>(hud, "_boostersRes"), hud.OnBoosterClick);
+            Prefabs.Click(Prefabs.Get<Animator>(hud, "_menuButtonAnimator"), hud.OnMainMenuClick);
+            Prefabs.Click(Prefabs.Get<SelravexUIText>(hud, "_teamNameText"), hud.OnTeamInfoClick);
+            Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_moneyRes"), hud.OnMoneyClick);
+            Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_expRes"), hud.OnExpClick);
+            Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_proPointsRes"), hud.OnProClick);
+            Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_boostersRes"), hud.OnBoosterClick);
             Prefabs.Click(Child<SelravexUIButton>("ShopButton", hud.gameObject), hud.OnShopClick);
             // The HUD's banners: the beta test's and the gift's scripts on their objects, each opening
             // its window; the promo banner's particle palettes.
-            var betaTestBanner = Field<GameObject>(hud, "_betaTestBanner").AddComponent<BetaTestBanner>();
+            var betaTestBanner = Prefabs.Get<GameObject>(hud, "_betaTestBanner").AddComponent<BetaTestBanner>();
             Prefabs.Click(betaTestBanner, betaTestBanner.OnBannerClick);
-            var giftBanner = Field<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
+            var giftBanner = Prefabs.Get<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
             Prefabs.Click(giftBanner, giftBanner.OnBannerClick);
-            var promoBanner = Field<Promo.PromoBanner>(hud, "_promoBanner");
+            var promoBanner = Prefabs.Get<Promo.PromoBanner>(hud, "_promoBanner");
             Prefabs.Click(promoBanner, promoBanner.OnBannerClick);
             var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
-            Assign(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
-            Assign(promoBanner, "_raysMinColor", specialOfferColors);
+            Prefabs.Set(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
+            Prefabs.Set(promoBanner, "_raysMinColor", specialOfferColors);
 
             // The main menu that the HUD's menu button opens (the HUD's own, the one main menu of the
             // scene): a button for each of its windows, named as OnButtonClick tells them apart.
-            var mainMenu = Field<MainMenu>(hud, "_mainMenu");
+            var mainMenu = Prefabs.Get<MainMenu>(hud, "_mainMenu");
             var menuButtons = new List<SelravexUIButton>();
             foreach (string name in new[] { "MenuProfile", "MenuSettings", "MenuSupport", "MenuWiki", "MenuRating" })
             {
@@ -121,7 +121,7 @@ public static class Scenes
                 UnityEventTools.AddObjectPersistentListener(button.onClick, mainMenu.OnButtonClick, button.gameObject);
                 menuButtons.Add(button);
             }
-            Assign(mainMenu, "_buttons", menuButtons.ToArray());
+            Prefabs.Set(mainMenu, "_buttons", menuButtons.ToArray());
             // Above its buttons the menu shows the manager's level and VIP rank, each with a bar of its points.
             Child<ManagerLevelBar>("ManagerLevelBar", mainMenu.gameObject);
             Child<VipRankBar>("VipRankBar", mainMenu.gameObject);
@@ -129,12 +129,12 @@ public static class Scenes
             // The bottom menu: the bar's toggles in one group, each window button with its window; the
             // tournaments button of its own kind, which opens the schedule during a PvP tournament.
             var bottomMenu = Child<MainBottomMenu>("MainBottomMenu", canvas);
-            Assign(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
+            Prefabs.Set(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
             var bottomGroup = bottomMenu.gameObject.AddComponent<ToggleGroup>();
-            Field<MainBottomMenuButton>(bottomMenu, "_homeButton").Toggle.group = bottomGroup;
+            Prefabs.Get<MainBottomMenuButton>(bottomMenu, "_homeButton").Toggle.group = bottomGroup;
             foreach (var (field, window) in new[] { ("_teamButton", PrefabNames.TeamWindow), ("_transferButton", PrefabNames.TransferWindow), ("_tasksButton", PrefabNames.QuestsWindow), ("_tournamentsButton", PrefabNames.MatchCentre), ("_playMatchButton", PrefabNames.PvpLeagueWindow) })
             {
-                var button = Field<MainBottomMenuWindowButton>(bottomMenu, field);
+                var button = Prefabs.Get<MainBottomMenuWindowButton>(bottomMenu, field);
                 JsonUtility.FromJsonOverwrite("{\"_windowName\":" + (int)window + "}", button);
                 button.Toggle.group = bottomGroup;
             }
@@ -154,58 +154,58 @@ public static class Scenes
             var viewer = Child<Viewer.ViewerController>("Viewer", canvas);
             // The viewer's data assets: the clips the 3D post-processor fits to the frames, and the
             // default timings of the events on screen.
-            Assign(viewer, "_animationsList", Resources.Load<AnimationsListCreator>("ScriptableObjects/AnimationsList"));
-            Assign(viewer, "_eventTimings", ScriptableObject.CreateInstance<ViewerTimings>());
+            Prefabs.Set(viewer, "_animationsList", Resources.Load<AnimationsListCreator>("ScriptableObjects/AnimationsList"));
+            Prefabs.Set(viewer, "_eventTimings", ScriptableObject.CreateInstance<ViewerTimings>());
             // The match HUD is a part of the canvas of its own; its timeline marks the events with
             // copies of an event item.
-            Object.DestroyImmediate(Field<MatchUiController>(viewer, "_uiController").gameObject);
+            Object.DestroyImmediate(Prefabs.Get<MatchUiController>(viewer, "_uiController").gameObject);
             var matchUi = Child<MatchUiController>("MatchUI", canvas);
-            Assign(viewer, "_uiController", matchUi);
-            Field<GameObject>(Field<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
+            Prefabs.Set(viewer, "_uiController", matchUi);
+            Prefabs.Get<GameObject>(Prefabs.Get<Viewer.UI.TimelineController>(matchUi.ViewerPlayer, "_timeline"), "_timelineEventItem").AddComponent<Viewer.UI.TimelineEventItem>();
             // The HUD's controls: the teams' names open their managers' profiles, a tap on the blank
             // pitch (behind the HUD's other parts) shows or hides the player bar, the skip button ends the
             // period on screen; the bar's pause button holds its pause and play icons.
-            Prefabs.Click(Field<Text>(matchUi, "_playerName"), matchUi.OnPlayerTeamClick);
-            Prefabs.Click(Field<Text>(matchUi, "_opponentName"), matchUi.OnOpponentTeamClick);
+            Prefabs.Click(Prefabs.Get<Text>(matchUi, "_playerName"), matchUi.OnPlayerTeamClick);
+            Prefabs.Click(Prefabs.Get<Text>(matchUi, "_opponentName"), matchUi.OnOpponentTeamClick);
             var pitch = Child<SelravexUIButton>("BlankSpace", matchUi.gameObject);
             pitch.transform.SetAsFirstSibling();
             Prefabs.Click(pitch, matchUi.OnBlankSpaceClick);
-            Prefabs.Click(Field<GameObject>(matchUi, "_skipButton").transform, matchUi.ViewerPlayer.OnSkipClick);
-            var pause = Child<SelravexUIButton>("PauseButton", Field<GameObject>(matchUi.ViewerPlayer, "_panel"));
-            Field<GameObject>(matchUi.ViewerPlayer, "_pauseIcon").transform.SetParent(pause.transform, false);
-            Field<GameObject>(matchUi.ViewerPlayer, "_playIcon").transform.SetParent(pause.transform, false);
+            Prefabs.Click(Prefabs.Get<GameObject>(matchUi, "_skipButton").transform, matchUi.ViewerPlayer.OnSkipClick);
+            var pause = Child<SelravexUIButton>("PauseButton", Prefabs.Get<GameObject>(matchUi.ViewerPlayer, "_panel"));
+            Prefabs.Get<GameObject>(matchUi.ViewerPlayer, "_pauseIcon").transform.SetParent(pause.transform, false);
+            Prefabs.Get<GameObject>(matchUi.ViewerPlayer, "_playIcon").transform.SetParent(pause.transform, false);
             Prefabs.Click(pause, matchUi.ViewerPlayer.OnPauseClick);
             // The tournaments' quick messages: the loudspeaker's toggle opens its panel, whose buttons send
             // the emoji messages (ids 1 to 9, as SmileMatchMessage names their clips) and whose blank space
             // behind closes it, as the HUD's settings toggle does when it opens. The club's and the
             // opponent's messages show in a column each, a text message's place and an emoji's.
-            var loudspeaker = Field<GameObject>(matchUi, "_loudspeaker").AddComponent<LoudspeakerController>();
-            UnityEventTools.AddPersistentListener(Field<SelravexUIToggle>(loudspeaker, "_toggle").onValueChanged, loudspeaker.OnLoudspeakerClick);
-            var panel = Field<Animator>(loudspeaker, "_panelAnimator").gameObject;
+            var loudspeaker = Prefabs.Get<GameObject>(matchUi, "_loudspeaker").AddComponent<LoudspeakerController>();
+            UnityEventTools.AddPersistentListener(Prefabs.Get<SelravexUIToggle>(loudspeaker, "_toggle").onValueChanged, loudspeaker.OnLoudspeakerClick);
+            var panel = Prefabs.Get<Animator>(loudspeaker, "_panelAnimator").gameObject;
             Prefabs.Click(Child<SelravexUIButton>("BlankSpace", panel), loudspeaker.OnBlankSpaceClick);
             for (int message = 1; message <= 9; message++)
             {
                 UnityEventTools.AddIntPersistentListener(Child<SelravexUIButton>("Message" + message, panel).onClick, loudspeaker.OnMessageClick, message);
             }
-            UnityEventTools.AddPersistentListener(Field<GameObject>(matchUi, "_settings").AddComponent<SelravexUIToggle>().onValueChanged, loudspeaker.OnSettingsClick);
+            UnityEventTools.AddPersistentListener(Prefabs.Get<GameObject>(matchUi, "_settings").AddComponent<SelravexUIToggle>().onValueChanged, loudspeaker.OnSettingsClick);
             foreach (var side in new[] { "_playerMessagesController", "_opponentMessagesController" })
             {
-                var messages = Field<MatchMessagesController>(loudspeaker, side);
-                var column = Field<VerticalLayoutGroup>(messages, "_verticalLayoutGroup").gameObject;
-                Object.DestroyImmediate(Field<MatchMessage>(messages, "_textMessage").gameObject);
-                Object.DestroyImmediate(Field<MatchMessage>(messages, "_smileMessage").gameObject);
+                var messages = Prefabs.Get<MatchMessagesController>(loudspeaker, side);
+                var column = Prefabs.Get<VerticalLayoutGroup>(messages, "_verticalLayoutGroup").gameObject;
+                Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_textMessage").gameObject);
+                Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_smileMessage").gameObject);
                 var text = Child<TextMatchMessage>("TextMessage", column);
                 text.gameObject.AddComponent<Animator>();
                 var smile = Child<SmileMatchMessage>("SmileMessage", column);
                 smile.gameObject.AddComponent<Animator>();
-                Assign(messages, "_textMessage", text);
-                Assign(messages, "_smileMessage", smile);
+                Prefabs.Set(messages, "_textMessage", text);
+                Prefabs.Set(messages, "_smileMessage", smile);
             }
             // The 2D and the 3D view each look through a camera.
-            Field<CameraManager>(viewer, "_camera2d").gameObject.AddComponent<Camera>();
-            Field<CameraManager>(viewer, "_camera3d").gameObject.AddComponent<Camera>();
+            Prefabs.Get<CameraManager>(viewer, "_camera2d").gameObject.AddComponent<Camera>();
+            Prefabs.Get<CameraManager>(viewer, "_camera3d").gameObject.AddComponent<Camera>();
             // The screen fade darkens an image on its object.
-            Field<FadeInFadeOutController>(viewer, "_fadeController").gameObject.AddComponent<UnityEngine.UI.Image>();
+            Prefabs.Get<FadeInFadeOutController>(viewer, "_fadeController").gameObject.AddComponent<UnityEngine.UI.Image>();
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
         });
@@ -217,8 +217,8 @@ public static class Scenes
             // The hall's shelves side by side, a place for each tournament's cup; the container of the
             // cups' models, one for each tier's cup and named as its Cup, and of an empty shelf for
             // each place that no won cup takes.
-            var places = Field<List<GameObject>>(hall, "_cupsPlaceHolder");
-            var container = Field<Transform>(hall, "_cupContainer").gameObject;
+            var places = Prefabs.Get<List<GameObject>>(hall, "_cupsPlaceHolder");
+            var container = Prefabs.Get<Transform>(hall, "_cupContainer").gameObject;
             foreach (var tournament in Game.Parameters.PvPTournamentParameters.Tournaments)
             {
                 var place = Child<Transform>("CupPlace" + places.Count, hall.gameObject);
@@ -243,23 +243,6 @@ public static class Scenes
         var root = new GameObject(name);
         root.SetActive(false);
         return root;
-    }
-
-    /// <summary>A serialized field of a part, as the scene holds it.</summary>
-    static T Field<T>(Component part, string name)
-    {
-        return (T)FieldInfo(part, name).GetValue(part);
-    }
-
-    /// <summary>Sets a part's reference to an asset or to another part, as the scene does.</summary>
-    static void Assign(Component part, string name, object value)
-    {
-        FieldInfo(part, name).SetValue(part, value);
-    }
-
-    static System.Reflection.FieldInfo FieldInfo(Component part, string name)
-    {
-        return part.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
     }
 
     static T Child<T>(string name, GameObject parent) where T : Component
