@@ -35,6 +35,9 @@ public static class Prefabs
 
     static Ways _ways;
 
+    /// <summary>The positions on the pitch, each with its place in the builder and its emblem in the position's choice.</summary>
+    static readonly Positions[] PitchPositions = { Positions.GK, Positions.LD, Positions.CD, Positions.RD, Positions.LWD, Positions.DM, Positions.RWD, Positions.LM, Positions.CM, Positions.RM, Positions.LW, Positions.AM, Positions.RW, Positions.LF, Positions.CF, Positions.RF };
+
     public static void Register()
     {
         _ways = Resources.Load<Ways>("ScriptableObjects/Ways");
@@ -521,7 +524,7 @@ public static class Prefabs
         }
 
         var field = Get<BuilderFieldFormation>(builder, "_fieldFormation");
-        foreach (Positions position in new[] { Positions.GK, Positions.LD, Positions.CD, Positions.RD, Positions.LWD, Positions.DM, Positions.RWD, Positions.LM, Positions.CM, Positions.RM, Positions.LW, Positions.AM, Positions.RW, Positions.LF, Positions.CF, Positions.RF })
+        foreach (Positions position in PitchPositions)
         {
             var cell = position == Positions.GK ? Child<AvatarDropCellFieldGK>(field, "GK") : Child<AvatarDropCellField>(field, position.ToString());
             cell.CellPosition = position;
@@ -673,7 +676,7 @@ public static class Prefabs
     static void ChoosePositionWindow(ChoosePositionWindow window)
     {
         var emblems = Get<List<PositionEmblem>>(window, "_positionEmblems");
-        foreach (Positions position in new[] { Positions.GK, Positions.LD, Positions.CD, Positions.RD, Positions.LWD, Positions.DM, Positions.RWD, Positions.LM, Positions.CM, Positions.RM, Positions.LW, Positions.AM, Positions.RW, Positions.LF, Positions.CF, Positions.RF })
+        foreach (Positions position in PitchPositions)
         {
             var emblem = Child<PositionEmblem>(window, position.ToString());
             emblem.Position = position;
@@ -682,7 +685,7 @@ public static class Prefabs
         }
     }
 
-    /// <summary>The shirt that an opponent's player card shows.</summary>
+    /// <summary>The shirt that a player card shows.</summary>
     static void PlayerCellShirt(PlayerCellPoolComponent cell)
     {
         var data = cell.GetComponent<PlayerCellData>() ?? cell.gameObject.AddComponent<PlayerCellData>();
