@@ -57,6 +57,7 @@ public static class Scenes
         EngineLoop.RegisterScene(Login, () =>
         {
             var canvas = Root("Canvas");
+            canvas.AddComponent<Canvas>();
             Child<LoginController>("Login", canvas);
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
@@ -89,6 +90,7 @@ public static class Scenes
             }
 
             var canvas = Root("Canvas");
+            canvas.AddComponent<Canvas>();
             Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
             var hud = Child<MainHUD>("MainHUD", canvas);
             // The HUD's controls: the menu button, the club's name, each resource's counter and the shop.
@@ -213,6 +215,7 @@ public static class Scenes
         EngineLoop.RegisterScene(HallOfFame, () =>
         {
             var canvas = Root("Canvas");
+            canvas.AddComponent<Canvas>();
             var hall = Child<HallofFame3dController>("HallOfFame", canvas);
             // The hall's shelves side by side, a place for each tournament's cup; the container of the
             // cups' models, one for each tier's cup and named as its Cup, and of an empty shelf for

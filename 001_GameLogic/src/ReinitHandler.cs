@@ -34,8 +34,8 @@ public class ReinitHandler : MonoBehaviour
         {
             Game.SFS11X11Connection.Disconnect();
         }
-        Game.OnReinit();
         Game.SceneLoader.LoadScene(LOGIN_SCENE);
+        Game.OnReinit();
     }
 
     private void OnApplicationPause(bool pause)

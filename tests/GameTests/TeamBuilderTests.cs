@@ -139,6 +139,41 @@ public class TeamBuilderTests
     }
 
     [Fact]
+    public void TheBuilderOpensWithoutAnErrorAndAnErrorPopupOverItLogsInAnew()
+    {
+        // The game logs only a tester's messages: the test listens to the log while the builder opens.
+        var errors = new System.Collections.Generic.List<string>();
+        Application.LogCallback listen = (message, stackTrace, type) =>
+        {
+            if (type == LogType.Exception || type == LogType.Error)
+            {
+                errors.Add(message);
+            }
+        };
+        bool logEnabled = Debug.unityLogger.logEnabled;
+        Debug.unityLogger.logEnabled = true;
+        Application.logMessageReceived += listen;
+        try
+        {
+            OpenBuilder();
+            TestGame.RunFrames(1);
+        }
+        finally
+        {
+            Application.logMessageReceived -= listen;
+            Debug.unityLogger.logEnabled = logEnabled;
+        }
+        Assert.Empty(errors);
+
+        // A kick's popup over the open builder: its button closes the builder and logs in anew.
+        TestGame.Server.Kick(TestGame.Server.FindProfile(TestGame.Login), common.KickReason.AnotherSessionLogin);
+        TestGame.Require(() => TestGame.Popup != null && TestGame.Popup.UiText.Alias == "login_another_session", "the kick popup");
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
+        TestGame.Require(TestGame.InMain, "the Main scene after the kick");
+        Assert.Null(Game.WindowsManager.GetActiveWindow(PrefabNames.TeamBuilder));
+    }
+
+    [Fact]
     public void TheBuilderWantsAGoalkeeperAndElevenPlayers()
     {
         var builder = OpenBuilder();
