@@ -91,7 +91,7 @@ public static class Prefabs
 
         // What a master class's end offers: a perk, the talent gained, a combination position.
         Dialog<ChoosePerkWindow>(PrefabNames.ChoosePerkWindow, ChoosePerkWindow);
-        Popup<TalentWindow>(PrefabNames.TalentWindow);
+        Popup<TalentWindow>(PrefabNames.TalentWindow, TalentWindow);
         Dialog<ChoosePositionWindow>(PrefabNames.ChoosePositionWinow, ChoosePositionWindow);
 
         // The popup that tells something, closed by its button.
@@ -669,6 +669,27 @@ public static class Prefabs
         for (int i = 0; i < 5; i++)
         {
             perks.Add(Perk(Child<Perk>(window, "Perk" + i)));
+        }
+    }
+
+    /// <summary>
+    /// The talent gained: five stars in their container, each with a state for no round of talent and
+    /// one for each of its three rounds, every state with its animator.
+    /// </summary>
+    static void TalentWindow(TalentWindow window)
+    {
+        var container = Get<GameObject>(window, "_talentStarsContainer").transform;
+        var stars = Get<List<TalentStar>>(window, "_talentStars");
+        for (int i = 0; i < 5; i++)
+        {
+            var star = Child<TalentStar>(container, "Star" + i);
+            for (int state = 0; state < 4; state++)
+            {
+                var animator = Child<Animator>(star, "State" + state);
+                Get<List<GameObject>>(star, "_gameObjectStates").Add(animator.gameObject);
+                Get<List<Animator>>(star, "_animators").Add(animator);
+            }
+            stars.Add(star);
         }
     }
 

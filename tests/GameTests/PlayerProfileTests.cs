@@ -159,14 +159,29 @@ public class PlayerProfileTests
     [Fact]
     public void ATalentMasterClassIsStartedBoostedAndCompleted()
     {
-        var profile = MasterClassTab(out var player);
-        int talent = player.Talent;
+        // Players of talent 5, whom the base at level 2 lets reach 7.
+        var profile = MasterClassTab(out var player, c =>
+        {
+            c.ClubInfo.Boosters = 1000;
+            c.Buildings.First(b => b.Id == 6).Level = 2;
+            foreach (var kicker in c.Kickers)
+            {
+                kicker.Talent = 5;
+            }
+        });
 
         StartBoostAndComplete(profile, player, "_talentPanel");
         TestGame.Require(() => !player.IsMasterClassRewardPending, "the completed master class");
-        Assert.Equal(talent + 1, player.Talent);
-        Assert.Equal(talent + 1, StoredKicker(player.PlayerId).Talent);
+        Assert.Equal(6, player.Talent);
+        Assert.Equal(6, StoredKicker(player.PlayerId).Talent);
+        // The window shows talent 6, the first star in its second round and the others in the first,
+        // and the pro point that the new round brings.
         var window = Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow);
+        var stars = Prefabs.Get<System.Collections.Generic.List<TalentStar>>(window, "_talentStars");
+        Assert.Equal(new[] { 2, 1, 1, 1, 1 }, stars.Select(s => Prefabs.Get<System.Collections.Generic.List<GameObject>>(s, "_gameObjectStates").FindIndex(state => state.activeSelf)));
+        var pro = Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_proPointsText");
+        Assert.True(pro.gameObject.activeSelf);
+        Assert.Equal("mc_talent_upgrade_top11", pro.Alias);
         TestGame.Tap(window, "RightButtonClick");
         Assert.False(window.IsActive);
         Game.WindowsManager.CloseWindows();
