@@ -203,6 +203,8 @@ public static class Prefabs
             var rewards = Get<RewardBox>(row, "_rewardBox");
             Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
         });
+        // The manager's new level: its button may ask for a rating; a tap on it hurries its animation.
+        Popup<ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow, AnimationWindow);
         // The manager pack's window: its right button leads to the day's quests or opens the pack.
         Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
         // The language choice: a box for each language, the choice confirmed or cancelled.

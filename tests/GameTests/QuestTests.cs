@@ -126,6 +126,36 @@ public class QuestTests
     }
 
     [Fact]
+    public void AQuestsRewardThatRaisesTheManagersLevelShowsItAndAsksForARating()
+    {
+        // The manager five points short of level 3; the money quest done.
+        BuildingTests.SetClub(c =>
+        {
+            c.ClubInfo.ManagerLevel = 2;
+            c.ClubInfo.ManagerXp = 245;
+            var quest = c.Quests.Quests_.First(q => q.Id == 2);
+            quest.CurrentProgress = quest.TotalProgress;
+            quest.Complete = true;
+        });
+        TestGame.Tap(Row(OpenQuests(), 2), "OnButtonClick");
+        Animations.ManagerLevelUpAnimationWindow levelUp = null;
+        TestGame.Require(() => (levelUp = Game.WindowsManager.GetActiveWindow<Animations.ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow)) != null, "the new level");
+        Assert.Equal("3", Prefabs.Get<SelravexUIText>(levelUp, "_levelText").text);
+
+        // Its button asks for a rating at the manager's first level 3; a no, then the support's offer,
+        // shows the FAQ.
+        int shown = Helpshift.HelpshiftSdk.GetInstance().FaqShownCount;
+        TestGame.Tap(levelUp, "RightButtonClick");
+        Assert.False(levelUp.IsActive);
+        Assert.Equal("rating_wind_base", TestGame.Popup.UiText.Alias);
+        TestGame.Tap(TestGame.Popup, "LeftButtonClick");
+        Assert.Equal("rating_wind_no", TestGame.Popup.UiText.Alias);
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
+        Assert.Equal(shown + 1, Helpshift.HelpshiftSdk.GetInstance().FaqShownCount);
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
     public void TheDaysEndWhileTheManagerIsLoggedInReplacesTheDailyQuests()
     {
         // The day ends in three seconds: its first quest is paid, its money quest two collections on.
