@@ -193,6 +193,8 @@ public static class Prefabs
         Prefab<StarterPacksWindow>(PrefabNames.StarterPacksWindow, StarterPacksWindow);
         // An old user's gift, taken by its button.
         Popup<GetGiftPopup>(PrefabNames.GetGiftPopup);
+        // The beta test's popup: its support button shows the FAQ, the others open the game's pages.
+        Prefab<BetaTestPopup>(PrefabNames.BetaTestPopup, BetaTestPopup);
 
         Prefab<QuestsWindow>(PrefabNames.QuestsWindow, QuestsWindow);
         // A quest's row: its button takes a completed quest's reward, or leads to where the quest is done;
@@ -1003,6 +1005,15 @@ public static class Prefabs
         Click(window.RightButton, window.ContinueBuying);
         Click(Get<SelravexUIButton>(window, "_profileButton"), window.OpenProfile);
         Click(Child<SelravexUIButton>(window, "Background"), window.OnClick);
+    }
+
+    /// <summary>The beta test's popup: the support button and the Telegram, VK and Facebook buttons.</summary>
+    static void BetaTestPopup(BetaTestPopup popup)
+    {
+        Click(Child<SelravexUIButton>(popup, "SupportButton"), popup.OpenHelpShift);
+        Click(Child<SelravexUIButton>(popup, "TelegramButton"), popup.OnTelegramClick);
+        Click(Child<SelravexUIButton>(popup, "VKButton"), popup.OnVKClick);
+        Click(Child<SelravexUIButton>(popup, "FacebookButton"), popup.OnFacebookClick);
     }
 
     /// <summary>
