@@ -750,8 +750,9 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// A schedule's stage items, one for each stage of the largest bracket, and the state's timer in a
-    /// box of its own with its icons, which the window hides together.
+    /// A schedule's stage items, one for each stage of the largest bracket, each with a reward box of up
+    /// to three prizes, and the state's timer in a box of its own with its icons, which the window hides
+    /// together.
     /// </summary>
     static void Schedule(Window window, params string[] timerIcons)
     {
@@ -764,7 +765,10 @@ public static class Prefabs
         var stages = Get<List<TournamentStageItem>>(window, "_stageItems");
         for (int i = 0; i < 4; i++)
         {
-            stages.Add(Child<TournamentStageItem>(window, "Stage" + i));
+            var stage = Child<TournamentStageItem>(window, "Stage" + i);
+            var rewards = Get<RewardBox>(stage, "_reward");
+            Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+            stages.Add(stage);
         }
     }
 

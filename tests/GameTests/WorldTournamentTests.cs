@@ -18,6 +18,13 @@ public class WorldTournamentTests
         NewClub("Tourists", c => Squad(c, 60, 99));
         var window = OpenSchedule();
         Assert.Equal("country_gb", Prefabs.Get<SelravexUIText>(window, "_title").Alias);
+        // Each stage shows its round's prizes.
+        var stages = Prefabs.Get<System.Collections.Generic.List<TournamentStageItem>>(window, "_stageItems");
+        for (int stage = 0; stage < Manager.CurrentTournamentParam.Rounds.Count; stage++)
+        {
+            Assert.Equal(Manager.CurrentTournamentParam.GetRound(stage).Rewards.Where(r => r.IsResourceType).Select(r => r.Amount.ToStringNumber()),
+                stages[stage].GetComponentsInChildren<RewardItem>().Select(item => Prefabs.Get<SelravexUIText>(item, "_value").text));
+        }
         Assert.Equal(TournamentPlayerStatus.InGame, Manager.CurrentPlayerStatus);
         Assert.Equal(1, Manager.PlayerLastStage);
         var opponent = Manager.PlayerOpponent.TeamInfo;
