@@ -42,9 +42,13 @@ public static class Prefabs
     {
         _ways = Resources.Load<Ways>("ScriptableObjects/Ways");
 
-        // A new manager's club: the name typed in, saved by its button.
+        // A new manager's club: the name typed in, saved by its button. The window keeps out of the
+        // window stack: after a refused name's popup it opens itself again.
         Prefab<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow, window =>
-            Click(Child<SelravexUIButton>(window, "SaveButton"), window.OnSaveClick));
+        {
+            window.IgnoreStack = true;
+            Click(Child<SelravexUIButton>(window, "SaveButton"), window.OnSaveClick);
+        });
 
         // The team window's tabs, the squad and the contracts; its formation button opens the builder.
         Prefab<TeamWindow>(PrefabNames.TeamWindow, window =>

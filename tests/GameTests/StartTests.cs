@@ -64,7 +64,7 @@ public class StartTests
     }
 
     [Fact]
-    public void AnEmptyTeamNameIsRefused()
+    public void AnEmptyTeamNameIsRefusedAndTheClubNamedAfterIsNotAskedForAgain()
     {
         TestGame.Restart(newAccount: true);
         var window = Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow);
@@ -76,7 +76,12 @@ public class StartTests
         Assert.Equal("command_name_empty", TestGame.Popup.UiText.Alias);
         Assert.Equal(0, Game.State.Team.PlayersCount);
         Assert.Empty(TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.Kickers);
-        Game.WindowsManager.CloseWindows();
+
+        // The popup's button brings the window back; once the club is named there, it closes.
+        TestGame.Tap(TestGame.Popup, "RightButtonClick");
+        Assert.NotNull(Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow));
+        TestGame.GenerateTeam("Second Thoughts");
+        Assert.Null(Game.WindowsManager.GetActiveWindow<GenerateTeamWindow>(PrefabNames.GenerateTeamWindow));
     }
 
     [Fact]
