@@ -91,13 +91,18 @@ public static class Scenes
             var canvas = Root("Canvas");
             Child<UIBuildingPanelsHolder>("BuildingPanels", canvas);
             var hud = Child<MainHUD>("MainHUD", canvas);
-            // The HUD's controls: the menu button, the club's name, each resource's counter and the shop.
+            // The HUD's controls: the menu button, the club's name, each resource's counter (the resource it
+            // counts) and the shop.
             Prefabs.Click(Prefabs.Get<Animator>(hud, "_menuButtonAnimator"), hud.OnMainMenuClick);
             Prefabs.Click(Prefabs.Get<SelravexUIText>(hud, "_teamNameText"), hud.OnTeamInfoClick);
             Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_moneyRes"), hud.OnMoneyClick);
             Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_expRes"), hud.OnExpClick);
             Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_proPointsRes"), hud.OnProClick);
             Prefabs.Click(Prefabs.Get<MainHUDResource>(hud, "_boostersRes"), hud.OnBoosterClick);
+            foreach (var (field, resource) in new[] { ("_moneyRes", selrizo.ResourceType.Money), ("_expRes", selrizo.ResourceType.Xp), ("_proPointsRes", selrizo.ResourceType.ProPoints), ("_boostersRes", selrizo.ResourceType.Boosters), ("_medKitRes", selrizo.ResourceType.Medkit) })
+            {
+                Prefabs.Set(Prefabs.Get<MainHUDResource>(hud, field), "_resource", resource);
+            }
             Prefabs.Click(Child<SelravexUIButton>("ShopButton", hud.gameObject), hud.OnShopClick);
             // The HUD's banners: the beta test's and the gift's scripts on their objects, each opening
             // its window; the promo banner's particle palettes.

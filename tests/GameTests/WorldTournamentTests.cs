@@ -84,7 +84,12 @@ public class WorldTournamentTests
         Assert.Equal("country_gb", Manager.CurrentCountryParam.alias);
         Assert.True(Manager.CooldownTime < 0);
         Assert.Equal("start", StateButton(window));
-        Assert.Equal(30 - Game.Parameters.WorldTourParameters.Options.SkipCooldownCost, BuildingTests.StoredClub().ClubInfo.Boosters);
+        long boosters = BuildingTests.StoredClub().ClubInfo.Boosters;
+        Assert.Equal(30 - Game.Parameters.WorldTourParameters.Options.SkipCooldownCost, boosters);
+        // The payment reaches the client and the HUD's count.
+        var hud = Prefabs.Get<MainHUDResource>(Object.FindObjectOfType<MainHUD>(), "_boostersRes");
+        TestGame.Require(() => Prefabs.Get<SelravexUIText>(hud, "_text").text == boosters.ToStringNumber(), "the HUD's boosters");
+        Assert.Equal(boosters, Game.ClubInfo.Boosters);
         Game.WindowsManager.CloseWindows();
     }
 

@@ -3,7 +3,8 @@
 // knockout of the table's participants: the club against the country's teams, whose top 11 is the
 // country's Top11 plus one of its TeamTop11Summand each. A won final takes the club to the next country
 // when it joins again; a lost match ends the bracket, and a new one for the same country opens once
-// the cooldown (CooldownMT minutes) is over, or at once for SkipCooldownCost boosters. The round's
+// the cooldown (CooldownMT minutes) is over, or at once for SkipCooldownCost boosters, whose change the
+// client gets as "update_resource_list" (the join's answer carries no resources). The round's
 // rewards are given the first time the club wins a match of that stage in the country, a ShopPack prize
 // (its Amount names the shop pack) as a bought pack is given. The client gets the state as
 // "world_tournament_schedule" after each get_profile and each played match, and as the answer to
@@ -21,6 +22,7 @@ namespace GameServer.Handlers
     public static class WorldTourHandlers
     {
         public const string Schedule = "world_tournament_schedule";
+        const string ResourcesCmd = "update_resource_list";
 
         public class Country
         {
@@ -93,7 +95,8 @@ namespace GameServer.Handlers
                     {
                         throw new CommandError((int)RejectedReason.WrongStage, "The cooldown is not over");
                     }
-                    Club.Pay(profile.Data.DetailedProfile.ClubInfo, ResourceType.Boosters, Tours.Options.SkipCooldownCost, CommonError.NotEnoughBoosters);
+                    var paid = Club.Pay(profile.Data.DetailedProfile.ClubInfo, ResourceType.Boosters, Tours.Options.SkipCooldownCost, CommonError.NotEnoughBoosters);
+                    profile.Push(ResourcesCmd, new ResourceUpdateList { ResourceUpdates = { paid } });
                     tour.AvailableSince = 0;
                 }
                 if (tour.Won < Tours.Countries.Count)
