@@ -90,17 +90,18 @@ public static class TestGame
     }
 
     /// <summary>
-    /// Starts the game over through ReinitHandler, as a connection error popup does, and runs it to Main;
-    /// with newAccount the device forgets its login id first, so the server makes a new account.
+    /// Starts the game over through ReinitHandler, as a connection error popup does, and runs it to Main,
+    /// or until the condition holds (a match restored into the viewer); with newAccount the device forgets
+    /// its login id first, so the server makes a new account.
     /// </summary>
-    public static void Restart(bool newAccount = false)
+    public static void Restart(bool newAccount = false, Func<bool> until = null)
     {
         if (newAccount)
         {
             Game.SFS11X11Connection.SFSGameData.AuthManager.Clear();
         }
         Game.Reinit.StartReinit();
-        Require(InMain, "the Main scene with a profile after a restart");
+        Require(until ?? InMain, "the game after a restart");
         RunFrames(1);
     }
 

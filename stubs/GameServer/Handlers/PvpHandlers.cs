@@ -14,7 +14,8 @@
 // first to start it is the home team, a period starts once both have sent their formations for it, and
 // its viewing once both have generated it; the line-up that the builder sends ("pvp_send_formation") and
 // the loudspeaker's quick messages ("pvp_message") go to the other as "pvp_receive_formation_event" and
-// "pvp_message_event".
+// "pvp_message_event". A match keeps its periods' time states as it goes (each one's seed and both
+// formations, the next one's once the last has been watched), so that a new login restores it (RestoreHandlers).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,9 +105,30 @@ namespace GameServer.Handlers
             public bool Viewing;
             public PvPTimeResult LastResult;
             public bool Final;
+            /// <summary>
+            /// The periods as the match goes, for its restore: each one's seed and both formations from its
+            /// start, and the next one's, with no formation yet, once the last one has been watched.
+            /// </summary>
+            public List<TimeState> Times = new List<TimeState>();
+            /// <summary>When the last period's viewing started, in milliseconds since 1970 (UTC).</summary>
+            public long ViewStart;
             public HashSet<int> DisqualifiedBefore = new HashSet<int>();
             public Dictionary<int, InjuryKicker> Injuries = new Dictionary<int, InjuryKicker>();
             public HashSet<int> SentOff = new HashSet<int>();
+
+            /// <summary>A time state of the match with its seed, the club's formation and the opponent's each in its team's place.</summary>
+            public TimeState Time(PvPState state, Formation club, Formation opponent)
+            {
+                bool first = Order.First.ProfileId != Opponent.ProfileId;
+                return new TimeState { PvpState = state, TimeSeed = Seed, FirstFormation = first ? club : opponent, SecondFormation = first ? opponent : club };
+            }
+
+            /// <summary>Keeps the period's time state, in place of the one kept for it before it started.</summary>
+            public void Keep(TimeState time)
+            {
+                Times.RemoveAll(t => t.PvpState == time.PvpState);
+                Times.Add(time);
+            }
         }
 
         class ClubState
@@ -361,6 +383,8 @@ namespace GameServer.Handlers
                 if (rival != null && rival.Ready != null && rival.Ready.State == request.State)
                 {
                     match.Seed = rival.Seed = NewSeed();
+                    match.Keep(match.Time(request.State, request.Formation, rival.Ready.Formation));
+                    rival.Keep(rival.Time(request.State, rival.Ready.Formation, request.Formation));
                     profile.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = rival.Ready.Formation, TimeSeed = match.Seed });
                     match.Rival.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = request.Formation, TimeSeed = match.Seed });
                     match.Ready = rival.Ready = null;
@@ -372,6 +396,7 @@ namespace GameServer.Handlers
                 match.Opponent.Formation = request.BotFormation;
             }
             match.Seed = NewSeed();
+            match.Keep(match.Time(request.State, request.Formation, match.Opponent.Formation));
             profile.Push(ReadyCmd, new PvPTimeInfo { MatchId = match.Id, State = request.State, Formation = match.Opponent.Formation, TimeSeed = match.Seed });
             return new Empty();
         }
@@ -439,17 +464,26 @@ namespace GameServer.Handlers
                     return new Empty();
                 }
                 rival.Viewing = match.Viewing = false;
-                match.Rival.Push(StartViewCmd, new common.Timestamp { Value = Club.Now });
+                rival.ViewStart = Club.Now;
+                match.Rival.Push(StartViewCmd, new common.Timestamp { Value = rival.ViewStart });
             }
-            profile.Push(StartViewCmd, new common.Timestamp { Value = Club.Now });
+            match.ViewStart = Club.Now;
+            profile.Push(StartViewCmd, new common.Timestamp { Value = match.ViewStart });
             return new Empty();
         }
 
-        /// <summary>The period has been watched: the builder stays open until the next period's deadline.</summary>
+        /// <summary>
+        /// The period has been watched: the builder stays open until the next period's deadline, and the
+        /// next period is kept with no formation yet.
+        /// </summary>
         [Command("end_view_pvp_time")]
         static Empty EndView(PvPTimeView request, Profile profile)
         {
-            Current(profile, request.MatchId);
+            var match = Current(profile, request.MatchId);
+            if (match.Times.Count > 0 && match.Times.Last().PvpState == request.State)
+            {
+                match.Times.Add(new TimeState { PvpState = request.State + 1, TimeSeed = match.Seed });
+            }
             profile.Push("pvp_prepare_team", new common.Timestamp { Value = Club.Now + Pvp.TimeoutBeforeTimeStartInSec * 1000L });
             return new Empty();
         }
