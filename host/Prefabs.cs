@@ -1082,6 +1082,36 @@ public static class Prefabs
         UnityEventTools.AddPersistentListener(button.onClick, handler);
     }
 
+    /// <summary>
+    /// The animator's controller as the editor saved it, made at its first use; its states are added to
+    /// it, the first state a state machine enters by itself named as its default state.
+    /// </summary>
+    internal static RuntimeAnimatorController Controller(Animator animator, string defaultState = null)
+    {
+        if (animator.runtimeAnimatorController == null)
+        {
+            animator.runtimeAnimatorController = new RuntimeAnimatorController { defaultState = defaultState };
+        }
+        return animator.runtimeAnimatorController;
+    }
+
+    /// <summary>The events saved on the clip: each a method of the animator's object that the clip calls at its end.</summary>
+    internal static AnimationClip Events(AnimationClip clip, params string[] methods)
+    {
+        foreach (var method in methods)
+        {
+            Event(clip, clip.length, method);
+        }
+        return clip;
+    }
+
+    /// <summary>An event saved on the clip: a method of the animator's object that the clip calls at that time.</summary>
+    internal static AnimationClip Event(AnimationClip clip, float time, string method)
+    {
+        clip.AddEvent(new AnimationEvent { functionName = method, time = time });
+        return clip;
+    }
+
     /// <summary>A tab bar of count tabs, each with its page beside the others; a tab's selection selects its page.</summary>
     static void Tabs(TabsMenu menu, int count)
     {

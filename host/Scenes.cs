@@ -182,6 +182,11 @@ public static class Scenes
             Prefabs.Get<GameObject>(matchUi.ViewerPlayer, "_pauseIcon").transform.SetParent(pause.transform, false);
             Prefabs.Get<GameObject>(matchUi.ViewerPlayer, "_playIcon").transform.SetParent(pause.transform, false);
             Prefabs.Click(pause, matchUi.ViewerPlayer.OnPauseClick);
+            // The teams' panel before each period: its own animator's Close clip hides it at its end.
+            var preTime = Prefabs.Get<Viewer3d.PreTimeInfo>(matchUi, "_preTimeInfo");
+            Object.DestroyImmediate(Prefabs.Get<Animator>(preTime, "_animator").gameObject);
+            Prefabs.Set(preTime, "_animator", preTime.gameObject.AddComponent<Animator>());
+            Prefabs.Events(Prefabs.Controller(Prefabs.Get<Animator>(preTime, "_animator")).AddState("Close", 0.5f), "OnCloseAnimationEnd");
             // The tournaments' quick messages: the loudspeaker's toggle opens its panel, whose buttons send
             // the emoji messages (ids 1 to 9, as SmileMatchMessage names their clips) and whose blank space
             // behind closes it, as the HUD's settings toggle does when it opens. The club's and the

@@ -1,5 +1,6 @@
-// Unity stand-in: the legacy Animation component, its clips and their states, and a curve of keys.
-// A placeholder Animation holds no clip: it has no state to play, so playing it does nothing.
+// Unity stand-in: the legacy Animation component, its clips and their states, the events saved on a
+// clip, and a curve of keys. A placeholder Animation holds no clip: it has no state to play, so playing
+// it does nothing.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,9 +16,36 @@ namespace UnityEngine
         ClampForever = 8
     }
 
+    /// <summary>A method of the animated object that a clip calls at a time of its own, by SendMessage.</summary>
+    public sealed class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
+    }
+
     public class AnimationClip : Object
     {
+        readonly List<AnimationEvent> _events = new List<AnimationEvent>();
+
         public float length { get; set; }
+
+        public AnimationEvent[] events
+        {
+            get { return _events.ToArray(); }
+            set
+            {
+                _events.Clear();
+                foreach (AnimationEvent e in value) AddEvent(e);
+            }
+        }
+
+        /// <summary>Adds the event among the others in the order of their times.</summary>
+        public void AddEvent(AnimationEvent evt)
+        {
+            int i = _events.Count;
+            while (i > 0 && _events[i - 1].time > evt.time) i--;
+            _events.Insert(i, evt);
+        }
     }
 
     public class AnimationState

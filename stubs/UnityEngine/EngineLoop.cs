@@ -1,8 +1,9 @@
 // Unity stand-in: the frame loop, which only the stand-in has. The program that plays Unity's part
 // registers each scene's setup (the root objects that the scene would hold) and calls RunFrame in a
 // loop; tests call it as often as they need. One frame: Time advances by a fixed step, Start runs
-// for new scripts, then Update, Invoke calls, finished web requests, coroutines, LateUpdate, the
-// plug-ins' frame hooks, end-of-frame coroutines, deferred destroys and a pending scene load.
+// for new scripts, then Update, Invoke calls, finished web requests, coroutines, the animators,
+// LateUpdate, the plug-ins' frame hooks, end-of-frame coroutines, deferred destroys and a pending
+// scene load.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -113,6 +114,7 @@ namespace UnityEngine
             foreach (Func<bool> poll in _polls.ToArray())
                 if (poll()) _polls.Remove(poll);
             StepCoroutines(false);
+            Animator.UpdateAll();
             ForEachRunning("LateUpdate");
             foreach (Action step in _frameHooks.ToArray()) step();
 

@@ -1,6 +1,7 @@
 // Unity stand-in: a GameObject with its components, active state, tag and layer. Every GameObject
 // carries a RectTransform. A GameObject whose root is in no scene is an asset (a prefab): it gets no
-// messages until it is instantiated into a scene.
+// messages until it is instantiated into a scene. SendMessage calls the method on each script of the
+// object; one that returns an IEnumerator runs as a coroutine of its script.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -228,7 +229,13 @@ namespace UnityEngine
         {
             bool received = false;
             foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
-                received |= Lifecycle.Invoke(mb, methodName, value);
+            {
+                object result;
+                if (!Lifecycle.TryCall(mb, methodName, value, out result)) continue;
+                received = true;
+                var routine = result as System.Collections.IEnumerator;
+                if (routine != null) mb.StartCoroutine(routine);
+            }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }

@@ -47,7 +47,7 @@ namespace UnityEngine
             return TryCall(target, name, arg, out result);
         }
 
-        static bool TryCall(object target, string name, object arg, out object result)
+        internal static bool TryCall(object target, string name, object arg, out object result)
         {
             result = null;
             MethodInfo[] methods = Find(target.GetType(), name);
@@ -69,6 +69,7 @@ namespace UnityEngine
 
         internal static void Awaken(Component component)
         {
+            (component as Animator)?.Enabled();
             var mb = component as MonoBehaviour;
             if (mb == null || mb._awoken) return;
             mb._awoken = true;
@@ -97,26 +98,39 @@ namespace UnityEngine
             if (!wasActive && nowActive)
             {
                 foreach (GameObject g in go.SelfAndDescendants(false).ToList())
+                {
                     foreach (MonoBehaviour mb in g.ComponentList.OfType<MonoBehaviour>().ToList())
                     {
                         if (mb._destroyed || !g.activeInHierarchy) continue;
                         if (!mb._awoken) Awaken(mb);
                         else if (mb.enabled && !mb._onEnableCalled) Enable(mb);
                     }
+                    foreach (Animator animator in g.ComponentList.OfType<Animator>().ToList())
+                        if (animator.isActiveAndEnabled) animator.Enabled();
+                }
             }
             else if (wasActive && !nowActive)
             {
                 foreach (GameObject g in go.SelfAndDescendants(true).ToList())
+                {
                     foreach (MonoBehaviour mb in g.ComponentList.OfType<MonoBehaviour>().ToList())
                     {
                         Disable(mb);
                         mb.StopAllCoroutines();
                     }
+                    foreach (Animator animator in g.ComponentList.OfType<Animator>()) animator.Disabled();
+                }
             }
         }
 
         internal static void EnabledChanged(Behaviour behaviour)
         {
+            var animator = behaviour as Animator;
+            if (animator != null && animator.gameObject != null && animator.gameObject.activeInHierarchy)
+            {
+                if (animator.enabled) animator.Enabled();
+                else animator.Disabled();
+            }
             var mb = behaviour as MonoBehaviour;
             if (mb == null || mb.gameObject == null || !mb.gameObject.activeInHierarchy) return;
             if (!mb._awoken) Awaken(mb);

@@ -242,20 +242,11 @@ static class MatchScene
         return record;
     }
 
-    /// <summary>
-    /// Waits while the teams' info before the period shows, until its close clip has played, and
-    /// raises the clip's end event as Unity's animator does (the stand-in raises none): the match's
-    /// HUD comes up.
-    /// </summary>
+    /// <summary>Waits while the teams' info before the period shows, until its close clip has hidden it: the match's HUD comes up.</summary>
     public static void WatchPreTimeInfo()
     {
         var info = UnityEngine.Object.FindObjectOfType<MatchUiController>().GetComponentInChildren<Viewer3d.PreTimeInfo>(true);
-        var animator = Prefabs.Get<Animator>(info, "_animator");
-        TestGame.Require(() => !info.gameObject.activeInHierarchy || (animator.GetCurrentAnimatorStateInfo(0).IsName("Close") && animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1), "the info before the period closing");
-        if (info.gameObject.activeInHierarchy)
-        {
-            info.SendMessage("OnCloseAnimationEnd");
-        }
+        TestGame.Require(() => !info.gameObject.activeInHierarchy, "the info before the period closed");
     }
 
     public static MatchStatisticWindow Statistics
