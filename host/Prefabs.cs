@@ -171,8 +171,15 @@ public static class Prefabs
         Dialog<ShopPackWindow>(PrefabNames.ShopPackWindow, window =>
             Set(Get<UIPackRewards>(window, "_rewardsContent"), "_playerTxtRarityStyle", RarityColours()));
         Prefab<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow, window => PackOpenAnimationWindow(window, packStyles));
-        // A reward's window: a tap on it hurries its animation, its button closes it.
-        Popup<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow, window => Click(Child<SelravexUIButton>(window, "Background"), window.OnClick));
+        // A reward's window: a tap on it hurries its animation, its button closes it, and so does its clip's
+        // end; a contracts' counter counts up from the clip's text popup.
+        Popup<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow, window =>
+        {
+            Click(Child<SelravexUIButton>(window, "Background"), window.OnClick);
+            var clip = WindowController(window, "Reward").AddState("Reward", 1f);
+            Event(clip, 0.1f, "OnTextPopupAnimationEvent");
+            Events(clip, "OnAnimationEnd");
+        });
         Prefab<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow, FootballerAnimationWindow);
         Prefab<ContractInfoWindow>(PrefabNames.ContractInfoWindow, window =>
         {
@@ -975,10 +982,14 @@ public static class Prefabs
 
     /// <summary>
     /// The pack opening: the explosion's colours by the pack's style, and the cut zone across the pack,
-    /// measured from its left edge, whose drag cuts the pack open.
+    /// measured from its left edge, whose drag cuts the pack open. Its animator idles the pack as it opens;
+    /// the completed cut plays its last clip, whose end closes the window.
     /// </summary>
     static void PackOpenAnimationWindow(PackOpenAnimationWindow window, ColorStyle packStyles)
     {
+        var controller = WindowController(window, "PackIdle");
+        Event(controller.AddState("PackIdle", 1f), 0f, "OnStartIdleAnimation");
+        Events(controller.AddState("PackOpened", 1f, trigger: "CutCompleted"), "OnLastAnimationComplete");
         Set(window, "_explosionParticlesStyle", packStyles);
         var cutZone = Get<RectTransform>(window, "_cutZone");
         cutZone.pivot = new Vector2(0, 0.5f);
@@ -990,6 +1001,17 @@ public static class Prefabs
             UnityEventTools.AddPersistentListener(entry.callback, handler);
             trigger.triggers.Add(entry);
         }
+    }
+
+    /// <summary>
+    /// The window's animator on the window's own object, where its clips' events reach the window, in place
+    /// of the prefab's placeholder; its controller, as Controller makes it.
+    /// </summary>
+    static RuntimeAnimatorController WindowController(Window window, string defaultState = null)
+    {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
+        Set(window, "_animator", window.gameObject.AddComponent<Animator>());
+        return Controller(Get<Animator>(window, "_animator"), defaultState);
     }
 
     /// <summary>

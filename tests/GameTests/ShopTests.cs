@@ -32,26 +32,34 @@ public class ShopTests
         var opening = Game.WindowsManager.GetActiveWindow<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow);
         var pack = Prefabs.Get<BasePackItem>(opening, "_pack");
         Assert.IsType<ShopPackItem>(pack);
+        // The pack sparkles while it waits for the cut.
+        TestGame.Require(() => Prefabs.Get<Animator>(pack, "_animator").GetBool("IdleSpark"), "the pack's idle sparkle");
 
-        // Cut across, the pack lets its picture fly off; the opening's last animation closes it, and the
-        // queue then shows each resource and the player.
+        // Cut across, the pack lets its picture fly off; the opening's last clip closes it, and the queue
+        // then shows each resource, each window closing at its clip's end, and the player.
         CutOpen(opening);
         Assert.Same(opening.transform, pack.Spine.transform.parent);
-        opening.SendMessage("OnLastAnimationComplete");
-        TestGame.RunFrames(1);
-        var shown = new List<string>();
-        ResourcePackRewardWindow reward;
-        while ((reward = Game.WindowsManager.GetActiveWindow<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow)) != null && shown.Count < 10)
+        var shown = new HashSet<string>();
+        ResourcePackRewardWindow reward = null;
+        FootballerAnimationWindow footballer = null;
+        TestGame.Require(() =>
         {
-            var value = Prefabs.Get<Selravex.UI.SelravexUIText>(reward, "_resourceValueText");
-            shown.Add(value.Alias + " " + value.LastReplacement[0]);
-            TestGame.Tap(reward, "RightButtonClick");
-        }
+            reward = Game.WindowsManager.GetActiveWindow<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow) ?? reward;
+            if (reward != null && reward.IsActive)
+            {
+                var value = Prefabs.Get<Selravex.UI.SelravexUIText>(reward, "_resourceValueText");
+                shown.Add(value.Alias + " " + value.LastReplacement[0]);
+            }
+            return (footballer = Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow)) != null;
+        }, "the pack's player after its rewards");
+        Assert.False(opening.IsActive);
         var stored = BuildingTests.StoredClub();
         Assert.Contains("Money_reward " + stored.ClubInfo.Money.ToStringNumber(), shown);
         Assert.Equal(stored.ClubInfo.Money, Game.ClubInfo.Money);
+        // The contracts' counter has counted up to the club's contracts from its text popup.
+        var counter = Prefabs.Get<AnimatedContractCounterItem>(reward, "_contractCounter");
+        Assert.Equal(stored.ClubInfo.RareContracts.ToStringNumber(), Prefabs.Get<Selravex.UI.SelravexUIText>(counter, "_contractsValueText").text);
         var player = Game.State.Team.GetPlayer(stored.Kickers.Last().Id);
-        var footballer = Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow);
         Assert.Equal(player.FirstName + " " + player.LastName, Prefabs.Get<Selravex.UI.SelravexUIText>(footballer, "_playerName").text);
 
         // Its button goes back to the shop.
