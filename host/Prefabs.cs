@@ -216,8 +216,13 @@ public static class Prefabs
             var rewards = Get<RewardBox>(row, "_rewardBox");
             Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
         });
-        // The manager's new level: its button may ask for a rating; a tap on it hurries its animation.
-        Popup<ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow, AnimationWindow);
+        // The manager's new level: its button may ask for a rating; a tap on it hurries its animation, whose
+        // end goes on with the tutorial.
+        Popup<ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow, window =>
+        {
+            AnimationWindow(window);
+            Events(WindowController(window, "LevelUp").AddState("LevelUp", 1f), "OnAnimationEnd");
+        });
         // The manager pack's window: its right button leads to the day's quests or opens the pack.
         Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
         // The language choice: a box for each language, the choice confirmed or cancelled.
@@ -323,23 +328,29 @@ public static class Prefabs
     }
 
     /// <summary>
-    /// A sponsor pack's rewards: the resource of each reward item, whose picture its style colours, and
-    /// the contracts' rarity colours; a tap on the window hurries its animation.
+    /// A sponsor pack's rewards: each reward item in a slot of its own, which hides when the item has no
+    /// reward, its resource and its picture, which its style colours; the contracts' rarity colours and
+    /// their counter, which counts up from the item's text popup; a tap on the window hurries its
+    /// animation, whose open part's end goes on with the tutorial.
     /// </summary>
     static void SponsorPackRewardsWindow(SponsorPackRewardsWindow window)
     {
         AnimationWindow(window);
+        Event(WindowController(window, "Open").AddState("Open", 1f), 0.5f, "WindowOpenAnimationEnd");
         foreach (var (field, resource) in new[] { ("_moneyReward", selrizo.ResourceType.Money), ("_xpReward", selrizo.ResourceType.Xp), ("_boosterReward", selrizo.ResourceType.Boosters), ("_proReward", selrizo.ResourceType.ProPoints), ("_contractsReward", selrizo.ResourceType.RareContract) })
         {
             var item = Get<AnimationResourceRewardItem>(window, field);
             Set(item, "_resType", resource);
+            item.transform.SetParent(Child<RectTransform>(window, "Reward").transform, false);
             var picture = Get<UIColorStyle>(item, "_imageStyle").gameObject;
             if (picture.GetComponent<Graphic>() == null)
             {
                 picture.AddComponent<SelravexUIImage>();
             }
         }
-        Set(Get<AnimationContractRewardItem>(window, "_contractsReward"), "_contractStyle", RarityColours());
+        var contracts = Get<AnimationContractRewardItem>(window, "_contractsReward");
+        Set(contracts, "_contractStyle", RarityColours());
+        Event(Controller(contracts.gameObject.AddComponent<Animator>(), "TextPopup").AddState("TextPopup", 1f), 0.1f, "OnTextPopupAnimationEvent");
     }
 
     /// <summary>The league's opponents: three slots, each with its team's name, flag, shirt, rating and button.</summary>
