@@ -1060,10 +1060,13 @@ public static class Prefabs
     /// <summary>
     /// The starter packs' offer: the arrows that page through the offers, a page dot that the window
     /// copies for each offer, and its two contents that take turns sliding in, each with its buy button
-    /// and the special offers' particle colours.
+    /// and the special offers' particle colours; the slide's end swaps them.
     /// </summary>
     static void StarterPacksWindow(StarterPacksWindow window)
     {
+        var controller = WindowController(window);
+        Events(controller.AddState("ChangeRight", 0.5f, trigger: "changeRight"), "OnChangeAnimationEnd");
+        Events(controller.AddState("ChangeLeft", 0.5f, trigger: "changeLeft"), "OnChangeAnimationEnd");
         Click(Get<SelravexUIButton>(window, "_leftArrow"), window.OnLeftClick);
         Click(Get<SelravexUIButton>(window, "_rightArrow"), window.OnRightClick);
         Get<List<Animator>>(window, "_pageDots").Add(Child<Animator>(Get<GameObject>(window, "_paginator").transform, "Dot"));

@@ -110,10 +110,9 @@ public class PromoTests
         // The prize of the club's league.
         Assert.Equal(1500.ToStringNumber(), Prefabs.Get<Text>(shown, "_xpRewardText").text);
 
-        // The next offer slides in.
+        // The next offer slides in; the window takes taps again once it has.
         TestGame.Tap(window, "OnRightClick");
-        window.SendMessage("OnChangeAnimationEnd");
-        TestGame.RunFrames(2);
+        TestGame.Require(() => window.BackIsActive, "the next offer slid in");
         shown = Prefabs.Get<StarterPacksWindowContent>(window, "_mainContent");
         Assert.Equal("promo_12_header", Prefabs.Get<SelravexUIText>(shown, "_headerText").Alias);
 
