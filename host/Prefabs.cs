@@ -208,6 +208,14 @@ public static class Prefabs
             Click(Get<SelravexUIButton>(row, "_button"), row.OnButtonClick);
             var rewards = Get<RewardBox>(row, "_rewardBox");
             Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+            // The row's own animator: a new row's clip lets the panel go on at its end, the taken
+            // reward's clip removes the row at its end.
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(row, "_animator").gameObject);
+            Set(row, "_animator", row.gameObject.AddComponent<Animator>());
+            var controller = Controller(Get<Animator>(row, "_animator"));
+            Events(controller.AddState("NewTask", 0.5f), "NewQuestAnimationComplete");
+            Events(controller.AddState("NewReadytask", 0.5f), "NewQuestAnimationComplete");
+            Events(controller.AddState("PressToCompleted", 0.5f), "OnPressToCompletedFinish");
         });
         // The manager's new level: its button may ask for a rating; a tap on it hurries its animation.
         Popup<ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow, AnimationWindow);

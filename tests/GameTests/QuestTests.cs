@@ -32,14 +32,11 @@ public class QuestTests
         PlayNewRows(window);
     }
 
+    /// <summary>Waits until the new rows' clips have ended: the panels take taps again.</summary>
     static void PlayNewRows(QuestsWindow window)
     {
         TestGame.RunFrames(2);
-        foreach (var row in window.GetComponentsInChildren<TaskRow>().Where(r => r.IsNew))
-        {
-            row.StartCoroutine("NewQuestAnimationComplete");
-        }
-        TestGame.RunFrames(2);
+        TestGame.Require(() => window.GetComponentsInChildren<QuestsPanel>().All(p => !p.AnimationIsActive), "the new rows' animations");
     }
 
     public static TaskRow Row(QuestsWindow window, int questId)
@@ -95,8 +92,7 @@ public class QuestTests
         TestGame.Tap(row, "OnButtonClick");
         TestGame.Require(() => Game.State.Quests.DailyQuestsRewardedCount == 1, "the quest's reward");
         // The row goes once its animation ends.
-        row.SendMessage("OnPressToCompletedFinish");
-        TestGame.RunFrames(2);
+        TestGame.Require(() => Row(window, 2) == null, "the rewarded row gone");
 
         Assert.Equal(money + 200, Game.ClubInfo.Money);
         Assert.Equal(managerXp + 10, Game.ClubInfo.ManagerXp);
@@ -238,8 +234,7 @@ public class QuestTests
             var row = quests.GetComponentsInChildren<TaskRow>().First(r => r.Quest.Type == selrizo.QuestType.Daily);
             TestGame.Tap(row, "OnButtonClick");
             TestGame.Require(() => Game.State.Quests.DailyQuestsRewardedCount == paid, "a quest's reward");
-            row.SendMessage("OnPressToCompletedFinish");
-            TestGame.RunFrames(2);
+            TestGame.Require(() => Row(quests, row.Quest.Id) == null, "the rewarded row gone");
         }
 
         // The daily quests' pack leads to the shop's packs.
