@@ -236,6 +236,11 @@ public static class Prefabs
             Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
             Click(Get<SelravexUIButton>(window, "_closeButton"), window.OnCloseClick);
             Set(window, "_conditionSound", ResourceNames.NopeSound);
+            // The window's own animator: its change to another building shows that building once
+            // the change clip has faded out.
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
+            Set(window, "_animator", window.gameObject.AddComponent<Animator>());
+            Event(Controller(Get<Animator>(window, "_animator")).AddState("Change", 0.5f), 0.25f, "OnChangeAnimationFadeReached");
         });
         // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered.
         Prefab<ResourceBubble>(PrefabNames.ResourceBubble, bubble =>

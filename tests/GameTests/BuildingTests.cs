@@ -169,16 +169,14 @@ public class BuildingTests
 
     /// <summary>
     /// Taps the building in the city, as the player does, and returns the window it opens; an open
-    /// window changes to it when its change animation fades.
+    /// window changes to it when its change animation fades, showing the building's name.
     /// </summary>
     internal static BuildingWindow ClickBuilding(int id)
     {
-        var open = Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
         TestGame.Tap(UnityEngine.Object.FindObjectsOfType<BuildingWorldView>().First(view => view.BuildingId == id));
-        if (open != null)
-        {
-            open.OnChangeAnimationFadeReached();
-        }
-        return Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
+        var window = Game.WindowsManager.GetActiveWindow<BuildingWindow>(PrefabNames.BuildingWindow);
+        var name = Game.State.BuildingsManager.GetBuildingByID(id).Parameters.Name;
+        TestGame.Require(() => Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_buildingName").Alias == name, "the building's window");
+        return window;
     }
 }
