@@ -242,10 +242,11 @@ public static class Prefabs
             Set(window, "_animator", window.gameObject.AddComponent<Animator>());
             Event(Controller(Get<Animator>(window, "_animator")).AddState("Change", 0.5f), 0.25f, "OnChangeAnimationFadeReached");
         });
-        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered.
+        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered;
+        // the collection's clip hides it at its end.
         Prefab<ResourceBubble>(PrefabNames.ResourceBubble, bubble =>
         {
-            bubble.gameObject.AddComponent<Animator>();
+            Events(Controller(bubble.gameObject.AddComponent<Animator>()).AddState("BubbleOnClick", 0.5f), "OnHideAnimationEnd");
             Click(Get<RectTransform>(bubble, "_bg"), bubble.OnPointerClick);
         });
         // Every builder busy: the right button hires another.

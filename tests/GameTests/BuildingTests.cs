@@ -87,6 +87,8 @@ public class BuildingTests
         TestGame.Require(() => Game.ClubInfo.Money > 100, "the collected money");
         Assert.InRange(Game.ClubInfo.Money, 500, 501);
         Assert.Equal(0, ((Complex)Game.State.BuildingsManager.GetBuildingByID(ShoppingComplex)).AvailableResourceInt);
+        // The emptied bubble hides as its collection's clip ends.
+        TestGame.Require(() => !bubble.gameObject.activeSelf, "the bubble hidden");
     }
 
     [Fact]
