@@ -377,10 +377,14 @@ public static class Prefabs
     /// <summary>
     /// The match statistics: the continue button after a period and the cross during it; the tabs'
     /// toggles in one group, each showing its page (the stats' toggle on its own object, shown after a
-    /// period); the timeline's event item; a place in each line-up grid for each position on the pitch.
+    /// period); the timeline's event item; a place in each line-up grid for each position on the pitch;
+    /// the window's own animator, whose open clip tells its end to the tutorial after a period.
     /// </summary>
     static void MatchStatisticWindow(MatchStatisticWindow window)
     {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
+        Set(window, "_animator", window.gameObject.AddComponent<Animator>());
+        Events(Controller(Get<Animator>(window, "_animator")).AddState("Open", 0.5f, trigger: "Open"), "OnOpenAnimationEnded");
         Click(Get<GameObject>(window, "_continueObj").transform, window.OnContinueClick);
         Click(Get<GameObject>(window, "_crossObj").transform, window.OnCrossClick);
 

@@ -60,7 +60,8 @@ public class TutorialTests
             var first = MatchScene.PlayPeriod();
             Assert.Equal(first.Stats.Scores.Home, first.Stats.Scores.Guest);
             MatchScene.Continue();
-            TestGame.Require(() => Shown("top") == "tutorial_half_time", "the tutorial's word on the half time");
+            // The statistics' open clip lets the tutorial wait for the half-time builder, which shows its word.
+            TestGame.Require(() => Game.WindowsManager.GetActiveWindow<TeamBuilder>(PrefabNames.TeamBuilder) != null && Shown("top") == "tutorial_half_time", "the tutorial's word on the half-time builder");
             MatchScene.StartFromBuilder();
             var second = MatchScene.PlayPeriod();
             bool home = Game.State.Match.OpponentTeam.IsGuest;
