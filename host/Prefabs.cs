@@ -215,6 +215,14 @@ public static class Prefabs
             Click(Get<SelravexUIButton>(row, "_button"), row.OnButtonClick);
             var rewards = Get<RewardBox>(row, "_rewardBox");
             Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+            // The row's own animator: a new row's clip lets the panel go on at its end, the taken
+            // reward's clip removes the row at its end.
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(row, "_animator").gameObject);
+            Set(row, "_animator", row.gameObject.AddComponent<Animator>());
+            var controller = Controller(Get<Animator>(row, "_animator"));
+            Events(controller.AddState("NewTask", 0.5f), "NewQuestAnimationComplete");
+            Events(controller.AddState("NewReadytask", 0.5f), "NewQuestAnimationComplete");
+            Events(controller.AddState("PressToCompleted", 0.5f), "OnPressToCompletedFinish");
         });
         // The manager's new level: its button may ask for a rating; a tap on it hurries its animation, whose
         // end goes on with the tutorial.
@@ -240,11 +248,17 @@ public static class Prefabs
             Click(Get<SelravexUIButton>(window, "_button"), window.OnButtonClick);
             Click(Get<SelravexUIButton>(window, "_closeButton"), window.OnCloseClick);
             Set(window, "_conditionSound", ResourceNames.NopeSound);
+            // The window's own animator: its change to another building shows that building once
+            // the change clip has faded out.
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
+            Set(window, "_animator", window.gameObject.AddComponent<Animator>());
+            Event(Controller(Get<Animator>(window, "_animator")).AddState("Change", 0.5f), 0.25f, "OnChangeAnimationFadeReached");
         });
-        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered.
+        // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered;
+        // the collection's clip hides it at its end.
         Prefab<ResourceBubble>(PrefabNames.ResourceBubble, bubble =>
         {
-            bubble.gameObject.AddComponent<Animator>();
+            Events(Controller(bubble.gameObject.AddComponent<Animator>()).AddState("BubbleOnClick", 0.5f), "OnHideAnimationEnd");
             Click(Get<RectTransform>(bubble, "_bg"), bubble.OnPointerClick);
         });
         // Every builder busy: the right button hires another.
@@ -381,10 +395,14 @@ public static class Prefabs
     /// <summary>
     /// The match statistics: the continue button after a period and the cross during it; the tabs'
     /// toggles in one group, each showing its page (the stats' toggle on its own object, shown after a
-    /// period); the timeline's event item; a place in each line-up grid for each position on the pitch.
+    /// period); the timeline's event item; a place in each line-up grid for each position on the pitch;
+    /// the window's own animator, whose open clip tells its end to the tutorial after a period.
     /// </summary>
     static void MatchStatisticWindow(MatchStatisticWindow window)
     {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
+        Set(window, "_animator", window.gameObject.AddComponent<Animator>());
+        Events(Controller(Get<Animator>(window, "_animator")).AddState("Open", 0.5f, trigger: "Open"), "OnOpenAnimationEnded");
         Click(Get<GameObject>(window, "_continueObj").transform, window.OnContinueClick);
         Click(Get<GameObject>(window, "_crossObj").transform, window.OnCrossClick);
 
