@@ -119,7 +119,8 @@ public static class Scenes
             Prefabs.Set(promoBanner, "_raysMinColor", specialOfferColors);
 
             // The main menu that the HUD's menu button opens (the HUD's own, the one main menu of the
-            // scene): a button for each of its windows, named as OnButtonClick tells them apart.
+            // scene): a button for each of its windows, named as OnButtonClick tells them apart; its own
+            // animator.
             var mainMenu = Prefabs.Get<MainMenu>(hud, "_mainMenu");
             var menuButtons = new List<SelravexUIButton>();
             foreach (string name in new[] { "MenuProfile", "MenuSettings", "MenuSupport", "MenuWiki", "MenuRating" })
@@ -129,12 +130,14 @@ public static class Scenes
                 menuButtons.Add(button);
             }
             Prefabs.Set(mainMenu, "_buttons", menuButtons.ToArray());
+            MenuAnimator(mainMenu);
             // Above its buttons the menu shows the manager's level and VIP rank, each with a bar of its points.
             Child<ManagerLevelBar>("ManagerLevelBar", mainMenu.gameObject);
             Child<VipRankBar>("VipRankBar", mainMenu.gameObject);
 
             // The bottom menu: the bar's toggles in one group, each window button with its window; the
-            // tournaments button of its own kind, which opens the schedule during a PvP tournament.
+            // tournaments button of its own kind, which opens the schedule during a PvP tournament. The
+            // bar's own animator, as the main menu's.
             var bottomMenu = Child<MainBottomMenu>("MainBottomMenu", canvas);
             Prefabs.Set(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
             var bottomGroup = bottomMenu.gameObject.AddComponent<ToggleGroup>();
@@ -145,6 +148,7 @@ public static class Scenes
                 JsonUtility.FromJsonOverwrite("{\"_windowName\":" + (int)window + "}", button);
                 button.Toggle.group = bottomGroup;
             }
+            MenuAnimator(bottomMenu);
             Child<TapundelSpawner>("Tapundels", canvas);
             // The manager's level-up window is queued by its handler.
             Child<ManagerLevelUpHandler>("ManagerLevelUp", canvas);
@@ -248,6 +252,25 @@ public static class Scenes
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
         });
+    }
+
+    /// <summary>
+    /// A menu's own animator, led by its "Opened" bool and "Instantly" trigger: its open and close clips
+    /// lock its buttons from their start to their end; the instant open unlocks them, the instant close
+    /// leaves them as they are.
+    /// </summary>
+    static void MenuAnimator(MonoBehaviour menu)
+    {
+        Object.DestroyImmediate(Prefabs.Get<Animator>(menu, "_animator").gameObject);
+        var animator = menu.gameObject.AddComponent<Animator>();
+        Prefabs.Set(menu, "_animator", animator);
+        var controller = Prefabs.Controller(animator);
+        Prefabs.Events(controller.AddState("InstantlyOpened", 0f, "Instantly", "Opened", true), "OnAnimationEnd");
+        controller.AddState("InstantlyClosed", 0f, "Instantly", "Opened", false);
+        foreach (var (state, opened) in new[] { ("Open", true), ("Close", false) })
+        {
+            Prefabs.Events(Prefabs.Event(controller.AddState(state, 0.3f, boolName: "Opened", value: opened), 0f, "OnAnimationStart"), "OnAnimationEnd");
+        }
     }
 
     /// <summary>A root object of the scene, inactive until the scene's objects are all in place.</summary>

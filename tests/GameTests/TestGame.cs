@@ -154,17 +154,20 @@ public static class TestGame
         return null;
     }
 
-    /// <summary>A tap on the bottom menu's button of the window.</summary>
+    /// <summary>A tap on the bottom menu's button of the window, once the bar's clips have unlocked it.</summary>
     public static void TapBottomMenu(PrefabNames window)
     {
+        Require(() => Object.FindObjectsOfType<MainBottomMenuWindowButton>().Any(b => b.WindowName == window), "the bottom menu's button of " + window);
         Tap(Object.FindObjectsOfType<MainBottomMenuWindowButton>().First(b => b.WindowName == window));
     }
 
-    /// <summary>Opens the main menu by the HUD's menu button and taps its button of that name.</summary>
+    /// <summary>Opens the main menu by the HUD's menu button and taps its button of that name, once its open clip has unlocked it.</summary>
     public static void TapMainMenu(string button)
     {
         Tap("OnMainMenuClick");
-        Tap(Object.FindObjectOfType<MainMenu>().GetComponentsInChildren<SelravexUIButton>(true).First(b => b.name == button));
+        var control = Object.FindObjectOfType<MainMenu>().GetComponentsInChildren<SelravexUIButton>(true).First(b => b.name == button);
+        Require(() => control.interactable, "the main menu's button " + button);
+        Tap(control);
     }
 
     /// <summary>The popup on top, if any.</summary>
