@@ -268,6 +268,8 @@ public static class Prefabs
         {
             Prefab<PvPTourCupData>(_ways.GetPath(ResourceNames.TourCups) + "/" + cup, data => Child<MeshRenderer>(data, "Cup"));
         }
+        // The badge that a window's tab or button loads.
+        Prefab<NotificationIcon>(PrefabNames.NotificationIcon, Badge);
 
         // The top 100, each manager's row opening that manager's profile.
         Prefab<Top100Window>(PrefabNames.Top100Window, Top100);
@@ -724,7 +726,7 @@ public static class Prefabs
     /// <summary>
     /// The match centre: the world tour's card opens its country's schedule, the lock takes the
     /// manager to the building that opens the centre, the place of a tournament still to come tells
-    /// so, and the trophies button shows the hall of fame.
+    /// so, and the trophies button shows the hall of fame; its badge counts the new cups.
     /// </summary>
     static void MatchCentre(MatchCentreWindow window)
     {
@@ -733,6 +735,20 @@ public static class Prefabs
         Click(Get<GameObject>(window, "_lock").transform, window.OnLockClick);
         Click(Child<SelravexUIButton>(Get<LayoutElement>(window, "_contentLayoutElement"), "ComingSoon"), window.OnEmptyTournamentClick);
         Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+        Badge(Get<NotificationIcon>(window, "_notificationIcon"));
+    }
+
+    /// <summary>
+    /// A badge's own animator: its change clip shows the new value at its end, its close clip hides the
+    /// badge at its end.
+    /// </summary>
+    internal static void Badge(NotificationIcon badge)
+    {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(badge, "_animator").gameObject);
+        var animator = badge.gameObject.AddComponent<Animator>();
+        Set(badge, "_animator", animator);
+        Events(Controller(animator).AddState("TextChange", 0.3f, trigger: "ChangeUpStart"), "TextChangeAnimationEnd");
+        Events(Controller(animator).AddState("Close", 0.3f, trigger: "Close"), "OnCloseAnimationEnd");
     }
 
     /// <summary>The world tour's schedule: its medal turns on its image; its state and info buttons.</summary>

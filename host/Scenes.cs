@@ -107,7 +107,7 @@ public static class Scenes
             }
             Prefabs.Click(Child<SelravexUIButton>("ShopButton", hud.gameObject), hud.OnShopClick);
             // The HUD's banners: the beta test's and the gift's scripts on their objects, each opening
-            // its window; the promo banner's particle palettes.
+            // its window; the promo banner's particle palettes and badge.
             var betaTestBanner = Prefabs.Get<GameObject>(hud, "_betaTestBanner").AddComponent<BetaTestBanner>();
             Prefabs.Click(betaTestBanner, betaTestBanner.OnBannerClick);
             var giftBanner = Prefabs.Get<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
@@ -117,6 +117,7 @@ public static class Scenes
             var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
             Prefabs.Set(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
             Prefabs.Set(promoBanner, "_raysMinColor", specialOfferColors);
+            Prefabs.Badge(Prefabs.Get<NotificationIcon>(promoBanner, "_notificationIcon"));
 
             // The main menu that the HUD's menu button opens (the HUD's own, the one main menu of the
             // scene): a button for each of its windows, named as OnButtonClick tells them apart; its own
@@ -137,7 +138,7 @@ public static class Scenes
 
             // The bottom menu: the bar's toggles in one group, each window button with its window; the
             // tournaments button of its own kind, which opens the schedule during a PvP tournament. The
-            // bar's own animator, as the main menu's.
+            // bar's own animator, as the main menu's; each button's badge.
             var bottomMenu = Child<MainBottomMenu>("MainBottomMenu", canvas);
             Prefabs.Set(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
             var bottomGroup = bottomMenu.gameObject.AddComponent<ToggleGroup>();
@@ -149,6 +150,10 @@ public static class Scenes
                 button.Toggle.group = bottomGroup;
             }
             MenuAnimator(bottomMenu);
+            foreach (var button in bottomMenu.GetComponentsInChildren<MainBottomMenuButton>(true))
+            {
+                Prefabs.Badge(button.NotificationIcon);
+            }
             Child<TapundelSpawner>("Tapundels", canvas);
             // The manager's level-up window is queued by its handler.
             Child<ManagerLevelUpHandler>("ManagerLevelUp", canvas);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Animations;
 using GameLogic;
 using UIManager;
@@ -19,12 +20,16 @@ public class SponsorPackTests
     public void APackIsOpenedThenBoostedAndShowsItsRewards()
     {
         SetPacks(10, new selrizo.SponsorPack { IndexInPlayerPacksList = 0, PackId = Bronze });
+        // The play button's badge tells of the pack to open, and closes once it opens.
+        var badge = UnityEngine.Object.FindObjectsOfType<MainBottomMenuWindowButton>().First(b => b.WindowName == PrefabNames.PvpLeagueWindow).NotificationIcon;
+        TestGame.Require(() => badge.gameObject.activeSelf, "the play button's badge");
         var league = OpenLeague();
         var slot = Prefabs.Get<List<UISponsorPack>>(league, "_uiSponsorPacks")[0];
         Assert.Equal(PackState.OpeningNotStarted, slot.Pack.GetPackState());
 
         TestGame.Tap(slot, "SignOnClick");
         TestGame.Require(() => slot.InOpen, "the pack's opening");
+        TestGame.Require(() => !badge.gameObject.activeSelf, "the play button's badge closed");
         long timer = Game.Parameters.PacksParameters.GetSponsorPack(Bronze).Timer;
         Assert.InRange(slot.Pack.GetOpenTimeLeft(), timer - 2, timer + 1);
         Assert.True(BuildingTests.StoredClub().SponsorPacks[0].OpenTime > 0);
