@@ -215,10 +215,11 @@ public static class Scenes
                 var column = Prefabs.Get<VerticalLayoutGroup>(messages, "_verticalLayoutGroup").gameObject;
                 Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_textMessage").gameObject);
                 Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_smileMessage").gameObject);
+                // Each message's own animator: as it hides, its fade clip frees its place at its end.
                 var text = Child<TextMatchMessage>("TextMessage", column);
-                text.gameObject.AddComponent<Animator>();
+                Prefabs.Events(Prefabs.Controller(text.gameObject.AddComponent<Animator>()).AddState("Fade", 0.5f, boolName: "on", value: false), "OnFadeAnimationEnd");
                 var smile = Child<SmileMatchMessage>("SmileMessage", column);
-                smile.gameObject.AddComponent<Animator>();
+                Prefabs.Events(Prefabs.Controller(smile.gameObject.AddComponent<Animator>()).AddState("Fade", 0.5f, boolName: "on", value: false), "OnFadeAnimationEnd");
                 Prefabs.Set(messages, "_textMessage", text);
                 Prefabs.Set(messages, "_smileMessage", smile);
             }

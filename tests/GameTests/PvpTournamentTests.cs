@@ -196,6 +196,13 @@ public class PvpTournamentTests
             rival.Send<Empty>("pvp_message", new selrizo.PvpMessage { OpponentId = Game.Profile.DetailedProfile.ProfileId, MessageId = 7 });
             TestGame.Require(() => Shown(loudspeaker, "_opponentMessagesController"), "the rival's message");
 
+            // The club's message fades after its time, leaving its place to the next one.
+            var sent = Prefabs.Get<MatchMessage>(Prefabs.Get<MatchMessagesController>(loudspeaker, "_playerMessagesController"), "_smileMessage");
+            TestGame.Require(() => !sent.gameObject.activeSelf, "the club's message faded");
+            TestGame.Tap(loudspeaker, "OnLoudspeakerClick");
+            TestGame.Tap(Prefabs.Get<Animator>(loudspeaker, "_panelAnimator").transform.Find("Message5"));
+            Assert.True(Shown(loudspeaker, "_playerMessagesController"));
+
             // The panel's blank space closes it, as the HUD's settings toggle does when it opens.
             TestGame.Tap(loudspeaker, "OnLoudspeakerClick");
             TestGame.Tap(loudspeaker, "OnBlankSpaceClick");
