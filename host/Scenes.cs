@@ -239,7 +239,8 @@ public static class Scenes
             var hall = Child<HallofFame3dController>("HallOfFame", canvas);
             // The hall's shelves side by side, a place for each tournament's cup; the container of the
             // cups' models, one for each tier's cup and named as its Cup, and of an empty shelf for
-            // each place that no won cup takes.
+            // each place that no won cup takes. A cup's own animator plays its New clip, at whose end
+            // the hall goes on to the next new cup.
             var places = Prefabs.Get<List<GameObject>>(hall, "_cupsPlaceHolder");
             var container = Prefabs.Get<Transform>(hall, "_cupContainer").gameObject;
             foreach (var tournament in Game.Parameters.PvPTournamentParameters.Tournaments)
@@ -250,7 +251,10 @@ public static class Scenes
                 Child<Transform>("EmptyShelf", container);
                 foreach (var tier in tournament.Tiers)
                 {
-                    Child<HallCup3d>(tier.Cup, container);
+                    var cup = Child<HallCup3d>(tier.Cup, container);
+                    Object.DestroyImmediate(Prefabs.Get<Animator>(cup, "_animator").gameObject);
+                    Prefabs.Set(cup, "_animator", cup.gameObject.AddComponent<Animator>());
+                    Prefabs.Events(Prefabs.Controller(Prefabs.Get<Animator>(cup, "_animator")).AddState("New", 1f, trigger: "New"), "NewAnimationCompleted");
                 }
             }
             // The back button goes back to Main.

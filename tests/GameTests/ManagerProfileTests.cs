@@ -89,12 +89,13 @@ public class ManagerProfileTests
         Assert.False(Prefabs.Get<GameObject>(hall, "_layoutLocked").activeSelf);
 
         // The tier's cup on the first shelf, an empty shelf on the next; a cup not seen before plays its
-        // animation, and counts as seen.
+        // animation, at whose end the hall's scrolling and hints are unlocked, and counts as seen.
         var places = Prefabs.Get<List<GameObject>>(hall, "_cupsPlaceHolder");
         var cup = places[0].GetComponentInChildren<HallCup3d>(true);
         Assert.Equal(Game.Parameters.PvPTournamentParameters.GetTournamentParameters(FourClubs, 1).Cup, cup.name);
         Assert.Equal("EmptyShelf", places[1].transform.GetChild(0).name);
-        TestGame.Require(() => Prefabs.Get<Animator>(cup, "_animator").GetBool("New"), "the new cup's animation");
+        var shifter = Prefabs.Get<HallofFameCameraShifter>(hall, "_cameraShifter");
+        TestGame.Require(() => !Prefabs.Get<bool>(shifter, "_scrollLock") && !shifter.HintLock, "the hall unlocked after the new cup");
         Assert.Equal(1, Game.Settings.ShownCups[FourClubs]);
 
         TestGame.Tap("BackClick");
@@ -106,7 +107,7 @@ public class ManagerProfileTests
         hall = Hall();
         cup = Prefabs.Get<List<GameObject>>(hall, "_cupsPlaceHolder")[0].GetComponentInChildren<HallCup3d>(true);
         TestGame.RunFrames((int)(2 / EngineLoop.FrameTime));
-        Assert.False(Prefabs.Get<Animator>(cup, "_animator").GetBool("New"));
+        Assert.False(Prefabs.Get<Animator>(cup, "_animator").GetCurrentAnimatorStateInfo(0).IsName("New"));
         TestGame.Tap("BackClick");
         TestGame.Require(TestGame.InMain, "Main after the hall of fame");
     }
