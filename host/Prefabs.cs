@@ -260,7 +260,14 @@ public static class Prefabs
 
         // The match centre, each PvP tournament's card opening its schedule, and the two schedules.
         Prefab<MatchCentreWindow>(PrefabNames.MatchCentre, MatchCentre);
-        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card => Click(card, card.OnClick));
+        // A card's own animator: its close clip, as its tournament leaves the list, removes the card at its end.
+        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card =>
+        {
+            Click(card, card.OnClick);
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(card, "_animator").gameObject);
+            Set(card, "_animator", card.gameObject.AddComponent<Animator>());
+            Events(Controller(Get<Animator>(card, "_animator")).AddState("Close", 0.5f, trigger: "close"), "OnCloseAnimationEnd");
+        });
         Prefab<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow, WorldTournamentSchedule);
         Prefab<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow, PvPTournamentSchedule);
         // Each tier's cup: the model that the schedule's rotator turns.
