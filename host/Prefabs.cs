@@ -100,6 +100,13 @@ public static class Prefabs
 
         // The popup that tells something, closed by its button.
         Popup<PopupInfoWindow>(PrefabNames.PopupInfoWindow);
+        // A tooltip's own animator: its clip shows it on enable and, at its end, gives it back to the pool.
+        Prefab<Tooltips.InfoTooltip>(PrefabNames.InfoTooltip, tooltip =>
+        {
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(tooltip, "_animator").gameObject);
+            Set(tooltip, "_animator", tooltip.gameObject.AddComponent<Animator>());
+            Events(Controller(Get<Animator>(tooltip, "_animator"), "Show").AddState("Show", 1f), "OnAnimationEnd");
+        });
 
         // An injured player's healing for medkits.
         Dialog<HealPlayerWindow>(PrefabNames.HealPlayerWindow);

@@ -147,6 +147,8 @@ public class TransferTests
         Assert.Equal(squad, Game.State.Team.PlayersCount);
         Assert.Equal(squad, Stored.Kickers.Count);
         Assert.Equal(3, Stored.Transfer.Kickers.Count);
+        // The tooltip goes by itself at its clip's end.
+        TestGame.Require(() => Game.TooltipsController.GetComponentsInChildren<InfoTooltip>().Length == 0, "the tooltip gone");
         Game.WindowsManager.CloseWindows();
     }
 }
