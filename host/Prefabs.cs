@@ -100,6 +100,13 @@ public static class Prefabs
 
         // The popup that tells something, closed by its button.
         Popup<PopupInfoWindow>(PrefabNames.PopupInfoWindow);
+        // A tooltip's own animator: its clip shows it on enable and, at its end, gives it back to the pool.
+        Prefab<Tooltips.InfoTooltip>(PrefabNames.InfoTooltip, tooltip =>
+        {
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(tooltip, "_animator").gameObject);
+            Set(tooltip, "_animator", tooltip.gameObject.AddComponent<Animator>());
+            Events(Controller(Get<Animator>(tooltip, "_animator"), "Show").AddState("Show", 1f), "OnAnimationEnd");
+        });
 
         // An injured player's healing for medkits.
         Dialog<HealPlayerWindow>(PrefabNames.HealPlayerWindow);
@@ -286,7 +293,14 @@ public static class Prefabs
 
         // The match centre, each PvP tournament's card opening its schedule, and the two schedules.
         Prefab<MatchCentreWindow>(PrefabNames.MatchCentre, MatchCentre);
-        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card => Click(card, card.OnClick));
+        // A card's own animator: its close clip, as its tournament leaves the list, removes the card at its end.
+        Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card =>
+        {
+            Click(card, card.OnClick);
+            UnityEngine.Object.DestroyImmediate(Get<Animator>(card, "_animator").gameObject);
+            Set(card, "_animator", card.gameObject.AddComponent<Animator>());
+            Events(Controller(Get<Animator>(card, "_animator")).AddState("Close", 0.5f, trigger: "close"), "OnCloseAnimationEnd");
+        });
         Prefab<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow, WorldTournamentSchedule);
         Prefab<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow, PvPTournamentSchedule);
         // Each tier's cup: the model that the schedule's rotator turns.
@@ -294,6 +308,8 @@ public static class Prefabs
         {
             Prefab<PvPTourCupData>(_ways.GetPath(ResourceNames.TourCups) + "/" + cup, data => Child<MeshRenderer>(data, "Cup"));
         }
+        // The badge that a window's tab or button loads.
+        Prefab<NotificationIcon>(PrefabNames.NotificationIcon, Badge);
 
         // The top 100, each manager's row opening that manager's profile.
         Prefab<Top100Window>(PrefabNames.Top100Window, Top100);
@@ -760,7 +776,7 @@ public static class Prefabs
     /// <summary>
     /// The match centre: the world tour's card opens its country's schedule, the lock takes the
     /// manager to the building that opens the centre, the place of a tournament still to come tells
-    /// so, and the trophies button shows the hall of fame.
+    /// so, and the trophies button shows the hall of fame; its badge counts the new cups.
     /// </summary>
     static void MatchCentre(MatchCentreWindow window)
     {
@@ -769,6 +785,20 @@ public static class Prefabs
         Click(Get<GameObject>(window, "_lock").transform, window.OnLockClick);
         Click(Child<SelravexUIButton>(Get<LayoutElement>(window, "_contentLayoutElement"), "ComingSoon"), window.OnEmptyTournamentClick);
         Click(Get<SelravexUIButton>(window, "_trophiesButton"), window.OnTrophiesClick);
+        Badge(Get<NotificationIcon>(window, "_notificationIcon"));
+    }
+
+    /// <summary>
+    /// A badge's own animator: its change clip shows the new value at its end, its close clip hides the
+    /// badge at its end.
+    /// </summary>
+    internal static void Badge(NotificationIcon badge)
+    {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(badge, "_animator").gameObject);
+        var animator = badge.gameObject.AddComponent<Animator>();
+        Set(badge, "_animator", animator);
+        Events(Controller(animator).AddState("TextChange", 0.3f, trigger: "ChangeUpStart"), "TextChangeAnimationEnd");
+        Events(Controller(animator).AddState("Close", 0.3f, trigger: "Close"), "OnCloseAnimationEnd");
     }
 
     /// <summary>The world tour's schedule: its medal turns on its image; its state and info buttons.</summary>

@@ -107,7 +107,7 @@ public static class Scenes
             }
             Prefabs.Click(Child<SelravexUIButton>("ShopButton", hud.gameObject), hud.OnShopClick);
             // The HUD's banners: the beta test's and the gift's scripts on their objects, each opening
-            // its window; the promo banner's particle palettes.
+            // its window; the promo banner's particle palettes and badge.
             var betaTestBanner = Prefabs.Get<GameObject>(hud, "_betaTestBanner").AddComponent<BetaTestBanner>();
             Prefabs.Click(betaTestBanner, betaTestBanner.OnBannerClick);
             var giftBanner = Prefabs.Get<GameObject>(hud, "_giftBanner").AddComponent<GiftBanner>();
@@ -117,9 +117,11 @@ public static class Scenes
             var specialOfferColors = Resources.Load<ColorStyle>("Styles/SpecialOfferColorStyle");
             Prefabs.Set(promoBanner, "_smallParticlesMaxColor", specialOfferColors);
             Prefabs.Set(promoBanner, "_raysMinColor", specialOfferColors);
+            Prefabs.Badge(Prefabs.Get<NotificationIcon>(promoBanner, "_notificationIcon"));
 
             // The main menu that the HUD's menu button opens (the HUD's own, the one main menu of the
-            // scene): a button for each of its windows, named as OnButtonClick tells them apart.
+            // scene): a button for each of its windows, named as OnButtonClick tells them apart; its own
+            // animator.
             var mainMenu = Prefabs.Get<MainMenu>(hud, "_mainMenu");
             var menuButtons = new List<SelravexUIButton>();
             foreach (string name in new[] { "MenuProfile", "MenuSettings", "MenuSupport", "MenuWiki", "MenuRating" })
@@ -129,12 +131,14 @@ public static class Scenes
                 menuButtons.Add(button);
             }
             Prefabs.Set(mainMenu, "_buttons", menuButtons.ToArray());
+            MenuAnimator(mainMenu);
             // Above its buttons the menu shows the manager's level and VIP rank, each with a bar of its points.
             Child<ManagerLevelBar>("ManagerLevelBar", mainMenu.gameObject);
             Child<VipRankBar>("VipRankBar", mainMenu.gameObject);
 
             // The bottom menu: the bar's toggles in one group, each window button with its window; the
-            // tournaments button of its own kind, which opens the schedule during a PvP tournament.
+            // tournaments button of its own kind, which opens the schedule during a PvP tournament. The
+            // bar's own animator, as the main menu's; each button's badge.
             var bottomMenu = Child<MainBottomMenu>("MainBottomMenu", canvas);
             Prefabs.Set(bottomMenu, "_tournamentsButton", Child<MainBottomMenuTounamentButton>("TournamentsButton", bottomMenu.gameObject));
             var bottomGroup = bottomMenu.gameObject.AddComponent<ToggleGroup>();
@@ -144,6 +148,11 @@ public static class Scenes
                 var button = Prefabs.Get<MainBottomMenuWindowButton>(bottomMenu, field);
                 JsonUtility.FromJsonOverwrite("{\"_windowName\":" + (int)window + "}", button);
                 button.Toggle.group = bottomGroup;
+            }
+            MenuAnimator(bottomMenu);
+            foreach (var button in bottomMenu.GetComponentsInChildren<MainBottomMenuButton>(true))
+            {
+                Prefabs.Badge(button.NotificationIcon);
             }
             Child<TapundelSpawner>("Tapundels", canvas);
             // The manager's level-up window is queued by its handler.
@@ -206,10 +215,11 @@ public static class Scenes
                 var column = Prefabs.Get<VerticalLayoutGroup>(messages, "_verticalLayoutGroup").gameObject;
                 Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_textMessage").gameObject);
                 Object.DestroyImmediate(Prefabs.Get<MatchMessage>(messages, "_smileMessage").gameObject);
+                // Each message's own animator: as it hides, its fade clip frees its place at its end.
                 var text = Child<TextMatchMessage>("TextMessage", column);
-                text.gameObject.AddComponent<Animator>();
+                Prefabs.Events(Prefabs.Controller(text.gameObject.AddComponent<Animator>()).AddState("Fade", 0.5f, boolName: "on", value: false), "OnFadeAnimationEnd");
                 var smile = Child<SmileMatchMessage>("SmileMessage", column);
-                smile.gameObject.AddComponent<Animator>();
+                Prefabs.Events(Prefabs.Controller(smile.gameObject.AddComponent<Animator>()).AddState("Fade", 0.5f, boolName: "on", value: false), "OnFadeAnimationEnd");
                 Prefabs.Set(messages, "_textMessage", text);
                 Prefabs.Set(messages, "_smileMessage", smile);
             }
@@ -229,7 +239,8 @@ public static class Scenes
             var hall = Child<HallofFame3dController>("HallOfFame", canvas);
             // The hall's shelves side by side, a place for each tournament's cup; the container of the
             // cups' models, one for each tier's cup and named as its Cup, and of an empty shelf for
-            // each place that no won cup takes.
+            // each place that no won cup takes. A cup's own animator plays its New clip, at whose end
+            // the hall goes on to the next new cup.
             var places = Prefabs.Get<List<GameObject>>(hall, "_cupsPlaceHolder");
             var container = Prefabs.Get<Transform>(hall, "_cupContainer").gameObject;
             foreach (var tournament in Game.Parameters.PvPTournamentParameters.Tournaments)
@@ -240,7 +251,10 @@ public static class Scenes
                 Child<Transform>("EmptyShelf", container);
                 foreach (var tier in tournament.Tiers)
                 {
-                    Child<HallCup3d>(tier.Cup, container);
+                    var cup = Child<HallCup3d>(tier.Cup, container);
+                    Object.DestroyImmediate(Prefabs.Get<Animator>(cup, "_animator").gameObject);
+                    Prefabs.Set(cup, "_animator", cup.gameObject.AddComponent<Animator>());
+                    Prefabs.Events(Prefabs.Controller(Prefabs.Get<Animator>(cup, "_animator")).AddState("New", 1f, trigger: "New"), "NewAnimationCompleted");
                 }
             }
             // The back button goes back to Main.
@@ -248,6 +262,25 @@ public static class Scenes
             canvas.AddComponent<CanvasHolder>();
             canvas.SetActive(true);
         });
+    }
+
+    /// <summary>
+    /// A menu's own animator, led by its "Opened" bool and "Instantly" trigger: its open and close clips
+    /// lock its buttons from their start to their end; the instant open unlocks them, the instant close
+    /// leaves them as they are.
+    /// </summary>
+    static void MenuAnimator(MonoBehaviour menu)
+    {
+        Object.DestroyImmediate(Prefabs.Get<Animator>(menu, "_animator").gameObject);
+        var animator = menu.gameObject.AddComponent<Animator>();
+        Prefabs.Set(menu, "_animator", animator);
+        var controller = Prefabs.Controller(animator);
+        Prefabs.Events(controller.AddState("InstantlyOpened", 0f, "Instantly", "Opened", true), "OnAnimationEnd");
+        controller.AddState("InstantlyClosed", 0f, "Instantly", "Opened", false);
+        foreach (var (state, opened) in new[] { ("Open", true), ("Close", false) })
+        {
+            Prefabs.Events(Prefabs.Event(controller.AddState(state, 0.3f, boolName: "Opened", value: opened), 0f, "OnAnimationStart"), "OnAnimationEnd");
+        }
     }
 
     /// <summary>A root object of the scene, inactive until the scene's objects are all in place.</summary>
