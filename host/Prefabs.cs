@@ -103,9 +103,7 @@ public static class Prefabs
         // A tooltip's own animator: its clip shows it on enable and, at its end, gives it back to the pool.
         Prefab<Tooltips.InfoTooltip>(PrefabNames.InfoTooltip, tooltip =>
         {
-            UnityEngine.Object.DestroyImmediate(Get<Animator>(tooltip, "_animator").gameObject);
-            Set(tooltip, "_animator", tooltip.gameObject.AddComponent<Animator>());
-            Events(Controller(Get<Animator>(tooltip, "_animator"), "Show").AddState("Show", 1f), "OnAnimationEnd");
+            Events(OwnController(tooltip, "Show").AddState("Show", 1f), "OnAnimationEnd");
         });
 
         // An injured player's healing for medkits.
@@ -183,7 +181,7 @@ public static class Prefabs
         Popup<ResourcePackRewardWindow>(PrefabNames.ResourcePackRewardWindow, window =>
         {
             Click(Child<SelravexUIButton>(window, "Background"), window.OnClick);
-            var clip = WindowController(window, "Reward").AddState("Reward", 1f);
+            var clip = OwnController(window, "Reward").AddState("Reward", 1f);
             Event(clip, 0.1f, "OnTextPopupAnimationEvent");
             Events(clip, "OnAnimationEnd");
         });
@@ -224,9 +222,7 @@ public static class Prefabs
             Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
             // The row's own animator: a new row's clip lets the panel go on at its end, the taken
             // reward's clip removes the row at its end.
-            UnityEngine.Object.DestroyImmediate(Get<Animator>(row, "_animator").gameObject);
-            Set(row, "_animator", row.gameObject.AddComponent<Animator>());
-            var controller = Controller(Get<Animator>(row, "_animator"));
+            var controller = OwnController(row);
             Events(controller.AddState("NewTask", 0.5f), "NewQuestAnimationComplete");
             Events(controller.AddState("NewReadytask", 0.5f), "NewQuestAnimationComplete");
             Events(controller.AddState("PressToCompleted", 0.5f), "OnPressToCompletedFinish");
@@ -236,7 +232,7 @@ public static class Prefabs
         Popup<ManagerLevelUpAnimationWindow>(PrefabNames.ManagerLevelUpAnimationWindow, window =>
         {
             AnimationWindow(window);
-            Events(WindowController(window, "LevelUp").AddState("LevelUp", 1f), "OnAnimationEnd");
+            Events(OwnController(window, "LevelUp").AddState("LevelUp", 1f), "OnAnimationEnd");
         });
         // The manager pack's window: its right button leads to the day's quests or opens the pack.
         Dialog<Shop.ManagerPackWindow>(PrefabNames.ManagerPackWindow);
@@ -257,9 +253,7 @@ public static class Prefabs
             Set(window, "_conditionSound", ResourceNames.NopeSound);
             // The window's own animator: its change to another building shows that building once
             // the change clip has faded out.
-            UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
-            Set(window, "_animator", window.gameObject.AddComponent<Animator>());
-            Event(Controller(Get<Animator>(window, "_animator")).AddState("Change", 0.5f), 0.25f, "OnChangeAnimationFadeReached");
+            Event(OwnController(window).AddState("Change", 0.5f), 0.25f, "OnChangeAnimationFadeReached");
         });
         // A complex's bubble over the city, shown and filled by its animator, collects what the complex gathered;
         // the collection's clip hides it at its end.
@@ -297,9 +291,7 @@ public static class Prefabs
         Prefab<PvPTourCard>(PrefabNames.CardPvPTour, card =>
         {
             Click(card, card.OnClick);
-            UnityEngine.Object.DestroyImmediate(Get<Animator>(card, "_animator").gameObject);
-            Set(card, "_animator", card.gameObject.AddComponent<Animator>());
-            Events(Controller(Get<Animator>(card, "_animator")).AddState("Close", 0.5f, trigger: "close"), "OnCloseAnimationEnd");
+            Events(OwnController(card).AddState("Close", 0.5f, trigger: "close"), "OnCloseAnimationEnd");
         });
         Prefab<WorldTournamentScheduleWindow>(PrefabNames.WorldTournamentScheduleWindow, WorldTournamentSchedule);
         Prefab<PvPTournamentScheduleWindow>(PrefabNames.TournamentScheduleWindow, PvPTournamentSchedule);
@@ -366,7 +358,7 @@ public static class Prefabs
     static void SponsorPackRewardsWindow(SponsorPackRewardsWindow window)
     {
         AnimationWindow(window);
-        Event(WindowController(window, "Open").AddState("Open", 1f), 0.5f, "WindowOpenAnimationEnd");
+        Event(OwnController(window, "Open").AddState("Open", 1f), 0.5f, "WindowOpenAnimationEnd");
         foreach (var (field, resource) in new[] { ("_moneyReward", selrizo.ResourceType.Money), ("_xpReward", selrizo.ResourceType.Xp), ("_boosterReward", selrizo.ResourceType.Boosters), ("_proReward", selrizo.ResourceType.ProPoints), ("_contractsReward", selrizo.ResourceType.RareContract) })
         {
             var item = Get<AnimationResourceRewardItem>(window, field);
@@ -416,9 +408,7 @@ public static class Prefabs
     /// </summary>
     static void MatchStatisticWindow(MatchStatisticWindow window)
     {
-        UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
-        Set(window, "_animator", window.gameObject.AddComponent<Animator>());
-        Events(Controller(Get<Animator>(window, "_animator")).AddState("Open", 0.5f, trigger: "Open"), "OnOpenAnimationEnded");
+        Events(OwnController(window).AddState("Open", 0.5f, trigger: "Open"), "OnOpenAnimationEnded");
         Click(Get<GameObject>(window, "_continueObj").transform, window.OnContinueClick);
         Click(Get<GameObject>(window, "_crossObj").transform, window.OnCrossClick);
 
@@ -794,11 +784,9 @@ public static class Prefabs
     /// </summary>
     internal static void Badge(NotificationIcon badge)
     {
-        UnityEngine.Object.DestroyImmediate(Get<Animator>(badge, "_animator").gameObject);
-        var animator = badge.gameObject.AddComponent<Animator>();
-        Set(badge, "_animator", animator);
-        Events(Controller(animator).AddState("TextChange", 0.3f, trigger: "ChangeUpStart"), "TextChangeAnimationEnd");
-        Events(Controller(animator).AddState("Close", 0.3f, trigger: "Close"), "OnCloseAnimationEnd");
+        var controller = OwnController(badge);
+        Events(controller.AddState("TextChange", 0.3f, trigger: "ChangeUpStart"), "TextChangeAnimationEnd");
+        Events(controller.AddState("Close", 0.3f, trigger: "Close"), "OnCloseAnimationEnd");
     }
 
     /// <summary>The world tour's schedule: its medal turns on its image; its state and info buttons.</summary>
@@ -1046,7 +1034,7 @@ public static class Prefabs
     /// </summary>
     static void PackOpenAnimationWindow(PackOpenAnimationWindow window, ColorStyle packStyles)
     {
-        var controller = WindowController(window, "PackIdle");
+        var controller = OwnController(window, "PackIdle");
         Event(controller.AddState("PackIdle", 1f), 0f, "OnStartIdleAnimation");
         Events(controller.AddState("PackOpened", 1f, trigger: "CutCompleted"), "OnLastAnimationComplete");
         Set(window, "_explosionParticlesStyle", packStyles);
@@ -1060,17 +1048,6 @@ public static class Prefabs
             UnityEventTools.AddPersistentListener(entry.callback, handler);
             trigger.triggers.Add(entry);
         }
-    }
-
-    /// <summary>
-    /// The window's animator on the window's own object, where its clips' events reach the window, in place
-    /// of the prefab's placeholder; its controller, as Controller makes it.
-    /// </summary>
-    static RuntimeAnimatorController WindowController(Window window, string defaultState = null)
-    {
-        UnityEngine.Object.DestroyImmediate(Get<Animator>(window, "_animator").gameObject);
-        Set(window, "_animator", window.gameObject.AddComponent<Animator>());
-        return Controller(Get<Animator>(window, "_animator"), defaultState);
     }
 
     /// <summary>
@@ -1112,7 +1089,7 @@ public static class Prefabs
     /// </summary>
     static void StarterPacksWindow(StarterPacksWindow window)
     {
-        var controller = WindowController(window);
+        var controller = OwnController(window);
         Events(controller.AddState("ChangeRight", 0.5f, trigger: "changeRight"), "OnChangeAnimationEnd");
         Events(controller.AddState("ChangeLeft", 0.5f, trigger: "changeLeft"), "OnChangeAnimationEnd");
         Click(Get<SelravexUIButton>(window, "_leftArrow"), window.OnLeftClick);
@@ -1177,6 +1154,17 @@ public static class Prefabs
             animator.runtimeAnimatorController = new RuntimeAnimatorController { defaultState = defaultState };
         }
         return animator.runtimeAnimatorController;
+    }
+
+    /// <summary>
+    /// The part's animator on the part's own object, where its clips' events reach the part, in place of
+    /// the placeholder that its _animator field got; its controller, as Controller makes it.
+    /// </summary>
+    internal static RuntimeAnimatorController OwnController(Component part, string defaultState = null)
+    {
+        UnityEngine.Object.DestroyImmediate(Get<Animator>(part, "_animator").gameObject);
+        Set(part, "_animator", part.gameObject.AddComponent<Animator>());
+        return Controller(Get<Animator>(part, "_animator"), defaultState);
     }
 
     /// <summary>The events saved on the clip: each a method of the animator's object that the clip calls at its end.</summary>

@@ -193,9 +193,7 @@ public static class Scenes
             Prefabs.Click(pause, matchUi.ViewerPlayer.OnPauseClick);
             // The teams' panel before each period: its own animator's Close clip hides it at its end.
             var preTime = Prefabs.Get<Viewer3d.PreTimeInfo>(matchUi, "_preTimeInfo");
-            Object.DestroyImmediate(Prefabs.Get<Animator>(preTime, "_animator").gameObject);
-            Prefabs.Set(preTime, "_animator", preTime.gameObject.AddComponent<Animator>());
-            Prefabs.Events(Prefabs.Controller(Prefabs.Get<Animator>(preTime, "_animator")).AddState("Close", 0.5f), "OnCloseAnimationEnd");
+            Prefabs.Events(Prefabs.OwnController(preTime).AddState("Close", 0.5f), "OnCloseAnimationEnd");
             // The tournaments' quick messages: the loudspeaker's toggle opens its panel, whose buttons send
             // the emoji messages (ids 1 to 9, as SmileMatchMessage names their clips) and whose blank space
             // behind closes it, as the HUD's settings toggle does when it opens. The club's and the
@@ -252,9 +250,7 @@ public static class Scenes
                 foreach (var tier in tournament.Tiers)
                 {
                     var cup = Child<HallCup3d>(tier.Cup, container);
-                    Object.DestroyImmediate(Prefabs.Get<Animator>(cup, "_animator").gameObject);
-                    Prefabs.Set(cup, "_animator", cup.gameObject.AddComponent<Animator>());
-                    Prefabs.Events(Prefabs.Controller(Prefabs.Get<Animator>(cup, "_animator")).AddState("New", 1f, trigger: "New"), "NewAnimationCompleted");
+                    Prefabs.Events(Prefabs.OwnController(cup).AddState("New", 1f, trigger: "New"), "NewAnimationCompleted");
                 }
             }
             // The back button goes back to Main.
@@ -271,10 +267,7 @@ public static class Scenes
     /// </summary>
     static void MenuAnimator(MonoBehaviour menu)
     {
-        Object.DestroyImmediate(Prefabs.Get<Animator>(menu, "_animator").gameObject);
-        var animator = menu.gameObject.AddComponent<Animator>();
-        Prefabs.Set(menu, "_animator", animator);
-        var controller = Prefabs.Controller(animator);
+        var controller = Prefabs.OwnController(menu);
         Prefabs.Events(controller.AddState("InstantlyOpened", 0f, "Instantly", "Opened", true), "OnAnimationEnd");
         controller.AddState("InstantlyClosed", 0f, "Instantly", "Opened", false);
         foreach (var (state, opened) in new[] { ("Open", true), ("Close", false) })
