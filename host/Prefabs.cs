@@ -218,8 +218,7 @@ public static class Prefabs
         Prefab<TaskRow>(PrefabNames.TaskRow, row =>
         {
             Click(Get<SelravexUIButton>(row, "_button"), row.OnButtonClick);
-            var rewards = Get<RewardBox>(row, "_rewardBox");
-            Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+            RewardItems(Get<RewardBox>(row, "_rewardBox"));
             // The row's own animator: a new row's clip lets the panel go on at its end, the taken
             // reward's clip removes the row at its end.
             var controller = OwnController(row);
@@ -824,8 +823,7 @@ public static class Prefabs
         for (int i = 0; i < 4; i++)
         {
             var stage = Child<TournamentStageItem>(window, "Stage" + i);
-            var rewards = Get<RewardBox>(stage, "_reward");
-            Set(rewards, "_rewardItems", new[] { Child<RewardItem>(rewards, "Reward0"), Child<RewardItem>(rewards, "Reward1"), Child<RewardItem>(rewards, "Reward2") });
+            RewardItems(Get<RewardBox>(stage, "_reward"));
             stages.Add(stage);
         }
     }
@@ -1154,6 +1152,12 @@ public static class Prefabs
             animator.runtimeAnimatorController = new RuntimeAnimatorController { defaultState = defaultState };
         }
         return animator.runtimeAnimatorController;
+    }
+
+    /// <summary>A reward box's three reward items, shown as far as its rewards go.</summary>
+    static void RewardItems(RewardBox box)
+    {
+        Set(box, "_rewardItems", new[] { Child<RewardItem>(box, "Reward0"), Child<RewardItem>(box, "Reward1"), Child<RewardItem>(box, "Reward2") });
     }
 
     /// <summary>
