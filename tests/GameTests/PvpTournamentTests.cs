@@ -19,6 +19,9 @@ public class PvpTournamentTests
 {
     const int EightClubs = 1, FourClubs = 2;
 
+    /// <summary>The game server's seed for the joined tournament: its bots and its round's periods repeat with it.</summary>
+    const int ServerSeed = 3;
+
     public PvpTournamentTests()
     {
         TestGame.Start();
@@ -30,12 +33,16 @@ public class PvpTournamentTests
     public void AJoinedTournamentFindsItsOpponentsAndItsFirstRoundIsPlayed()
     {
         // Players of the top talent at level 1: the pro 11 that decides a tournament's match is far above
-        // that of the server's teams of the club's top 11.
+        // that of the server's teams of the club's top 11. With their skills set here and the server's seed,
+        // the club wins its round.
+        PvpHandlers.Seed(ServerSeed);
         WorldTournamentTests.NewClub("Contenders", c =>
         {
+            WorldTournamentTests.Squad(c, 1, 50);
             foreach (var kicker in c.Kickers)
             {
                 kicker.Talent = 15;
+                kicker.Rarity = 0;
             }
         });
         var window = OpenSchedule(EightClubs);
