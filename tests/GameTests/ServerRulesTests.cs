@@ -96,6 +96,12 @@ public class ServerRulesTests
         Assert.NotNull(Game.WindowsManager.GetActiveWindow<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow));
         Assert.Equal(squad + 1, Stored.Kickers.Count);
         Assert.Equal(squad + 1, Game.State.Team.PlayersCount);
+
+        // Cut open, its rewards follow to its player; the client's money and xp are then the stored ones.
+        ShopTests.CutOpen(Game.WindowsManager.GetActiveWindow<PackOpenAnimationWindow>(PrefabNames.PackOpenAnimationWindow));
+        TestGame.Require(() => Game.WindowsManager.GetActiveWindow<FootballerAnimationWindow>(PrefabNames.FootballerAnimationWindow) != null, "the pack's player after its rewards");
+        Assert.Equal(Stored.ClubInfo.Money, Game.ClubInfo.Money);
+        Assert.Equal(Stored.ClubInfo.Xp, Game.ClubInfo.Xp);
         Game.WindowsQueue.Clear();
         Game.WindowsManager.CloseWindows();
     }

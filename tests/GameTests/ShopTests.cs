@@ -221,7 +221,7 @@ public class ShopTests
     }
 
     /// <summary>Drags across the opening's cut zone, from just left of it to its right edge, and lets go.</summary>
-    static void CutOpen(PackOpenAnimationWindow opening)
+    internal static void CutOpen(PackOpenAnimationWindow opening)
     {
         var zone = Prefabs.Get<RectTransform>(opening, "_cutZone");
         var drag = new PointerEventData(EventSystem.current);

@@ -6,7 +6,8 @@
 // the cooldown (CooldownMT minutes) is over, or at once for SkipCooldownCost boosters, whose change the
 // client gets as "update_resource_list" (the join's answer carries no resources). The round's
 // rewards are given the first time the club wins a match of that stage in the country, a ShopPack prize
-// (its Amount names the shop pack) as a bought pack is given. The client gets the state as
+// (its Amount names the shop pack) as a bought pack is given, before the round's other prizes: the client
+// applies the pack's resources first, each to its ActualAmount. The client gets the state as
 // "world_tournament_schedule" after each get_profile and each played match, and as the answer to
 // "world_tournament_join".
 using System;
@@ -148,7 +149,7 @@ namespace GameServer.Handlers
                 tour.MaxStageReached = match.Stage;
                 var round = Tours.Countries[tour.Country].Rounds.First(r => r.Round == match.Stage);
                 finish.ResourceUpdates = finish.ResourceUpdates ?? new ResourceUpdateList();
-                foreach (var reward in round.Rewards)
+                foreach (var reward in round.Rewards.OrderBy(r => r.Type != "ShopPack"))
                 {
                     if (reward.Type == "ShopPack")
                     {
