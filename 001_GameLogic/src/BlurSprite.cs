@@ -116,7 +116,7 @@ public class BlurSprite : MonoBehaviour {
 
       var rt1 = RenderTexture.GetTemporary (width, height, 0);
       rt1.filterMode = FilterMode.Bilinear;
-      // Every temporary is released once the next blit has read it, so only the final rt is held.
+      // Every temporary is released once the next blit has read it.
       Graphics.Blit (rt, rt1, _blurMaterial, 1 + passOffs);
       RenderTexture.ReleaseTemporary (rt);
       rt = rt1;
@@ -129,5 +129,6 @@ public class BlurSprite : MonoBehaviour {
     }
 
     Graphics.Blit(rt, blurred);
+    RenderTexture.ReleaseTemporary (rt);
   }
 }
