@@ -146,13 +146,15 @@ namespace Builder
         #endregion
 
         /// <summary>
-        /// Drives the controls rather than the strategy, so their change callbacks push the new
-        /// values into the formation.
+        /// Drives the controls, whose change callbacks push the new styles and pressing into the
+        /// formation; the general tactic, which the slider's callback only caches, is written here.
         /// </summary>
         public void Randomize()
         {
             // The int overload of Range excludes the upper bound, giving 25 to 74.
             _generalTacticSlider.value = UnityEngine.Random.Range(25, 75);
+            _formation.Strategy.GeneralTactic = (int) _generalTacticSlider.value;
+            OnBuilderTacticsChange.InvokeSafe();
 
             // These defaults are always overwritten by the random picks below.
             GameStyle playGameStyle = default(GameStyle);
