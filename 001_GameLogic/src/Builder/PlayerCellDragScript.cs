@@ -92,6 +92,7 @@ namespace Builder
                 _playerCell.SetStyle(PlayerStatusGlowColor.Off);
                 _playerCell.OnAvatarEndDrag();
                 Destroy(_avatarCell.gameObject);
+                _avatarCell = null;
             }
         }
 
