@@ -135,6 +135,7 @@ public class BuildingMeshChanger : MonoBehaviour
         if (dataForLevel == null)
         {
             Debug.LogError("lightdata for building " + name + " level " + level + " not found");
+            _buildings[id] = buildingTransform;
             return;
         }
         //апдейтим информацию по лайтмапам-координатам в объекте здания
@@ -148,8 +149,8 @@ public class BuildingMeshChanger : MonoBehaviour
             buildingRenderer.lightmapScaleOffset = dataForLevel.BuildingScaleOffset;
         }
 
-        // Stored only after success, so a failed load leaves no entry for this id to destroy next
-        // time.
+        // Stored once the prefab has loaded, so a failed load leaves no entry for this id to destroy
+        // next time.
         _buildings[id] = buildingTransform;
     }
 
