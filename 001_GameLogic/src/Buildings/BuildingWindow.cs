@@ -372,11 +372,7 @@ namespace Buildings
                     if ((_nextComplexPart != null && _requiredBuildingForUpgrades != null)
                         || (_nextComplexPart == null && _requiredBuilding != null))
                     {
-                        if (_complex != null)
-                        {
-                            SetComplexUpgradeInfo();
-                        }
-                        UpdateButton();
+                        UpdateBuildingInfo();
                     }
                 }
             }
