@@ -58,7 +58,7 @@ public class CameraManager : MonoBehaviour
         target.z = Mathf.Clamp(Target.position.z - backCoef, MinZ, MaxZ);
 
         // Moving 8% of the way each frame smooths the motion, so the speed depends on frame rate.
-        target = Vector3.Lerp(transform.position, target, 0.08f);
+        target = Vector3.Lerp(transform.position - transform.forward * ForwardCoff, target, 0.08f);
         // The zoom offset is added after the lerp, so it is not smoothed away by the easing.
         target += transform.forward * ForwardCoff;
         transform.position = target;
