@@ -155,13 +155,13 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
             if (dist > _maxRadialZone + _softBorder)
             {
                 _dragObject.position =
-                    _radialCentralPoint + (_dragObject.position.normalized) * (_maxRadialZone + _softBorder);
+                    _radialCentralPoint + ((_dragObject.position - _radialCentralPoint).normalized) * (_maxRadialZone + _softBorder);
             }
                 
             float distFromBorder = Mathf.Abs(dist - _maxRadialZone);
 
             _dragObject.position = Vector3.MoveTowards(_dragObject.position,
-                _radialCentralPoint + (_dragObject.position.normalized) * _maxRadialZone,
+                _radialCentralPoint + ((_dragObject.position - _radialCentralPoint).normalized) * _maxRadialZone,
                 _softBorderForce * distFromBorder * Time.deltaTime);
         }
     }
@@ -698,7 +698,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
 
     private bool CheckHomeDelta()
     {
-        return _dragObject.eulerAngles.y - _cameraStartRotation < 1 &&
+        return Mathf.Abs(Mathf.DeltaAngle(_cameraStartRotation, _dragObject.eulerAngles.y)) < 1 &&
                (_dragObject.position - _cameraStartPosition).magnitude < 1
                && (_cameraTransform.localPosition - _cameraStartZoom).magnitude < 1;
     }
