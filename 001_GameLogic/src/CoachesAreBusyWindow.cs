@@ -45,8 +45,16 @@ public class CoachesAreBusyWindow : PopupDialogWindow
     }
 
     /// <summary>
-    /// The tick handler is added in Awake but removed here, so re-enabling the dialog does not
-    /// subscribe it again.
+    /// Adds the tick handler again when the dialog is re-enabled, without adding it twice.
+    /// </summary>
+    protected void OnEnable()
+    {
+        Game.Timer.OnTimerTick -= OnTimerTick;
+        Game.Timer.OnTimerTick += OnTimerTick;
+    }
+
+    /// <summary>
+    /// The tick handler is removed here and added back in OnEnable when the dialog is re-enabled.
     /// </summary>
     protected void OnDisable()
     {
