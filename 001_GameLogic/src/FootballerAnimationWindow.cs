@@ -116,6 +116,13 @@ public class FootballerAnimationWindow : AnimationWindow
                 // position.
                 _rightButton.RectTransform.anchoredPosition = _oneButtonPos;
             }
+            else
+            {
+                _rightButtonText.Alias = "ok";
+                _rightButton.RectTransform.anchoredPosition = _twoButtonsPos;
+                RightButtonStyle.UpdateStyle(_greenButtonStyle);
+                _profileButton.gameObject.SetActive(true);
+            }
         }
         else
         {
