@@ -59,7 +59,13 @@ namespace GameLogic
                         Level = i;
                     else
                     {
-                        Level = i - 1;
+                        if (i > 0)
+                            Level = i - 1;
+                        else
+                        {
+                            _level = -1;
+                            _currentManagerRankParm = default(ManagerRank);
+                        }
                         break;
                     }
                 }
