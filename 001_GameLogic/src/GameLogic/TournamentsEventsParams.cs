@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace GameLogic
@@ -26,9 +27,9 @@ namespace GameLogic
             // stays in the list.
             try
             {
-                PreviewShowDateTime = Convert.ToDateTime(PreviewShowDate);
-                StartDateTime = Convert.ToDateTime(StartDate);
-                StopDateTime = Convert.ToDateTime(StopDate);
+                PreviewShowDateTime = Convert.ToDateTime(PreviewShowDate, CultureInfo.InvariantCulture);
+                StartDateTime = Convert.ToDateTime(StartDate, CultureInfo.InvariantCulture);
+                StopDateTime = Convert.ToDateTime(StopDate, CultureInfo.InvariantCulture);
             }
             catch (Exception e)
             {
