@@ -30,6 +30,7 @@ public class GiftBanner : MonoBehaviour
     {
         Game.ServerEventSystem.Remove(ServerEvent.OldUserGiftEvent, OnGiftUpdate);
         GameLogic.EventManager.RemoveEventListener(GameLogic.InGameEvent.GiftTimeEnd, OnTimeEnd);
+        Game.Timer.RemoveEventListener(0, OnTimerTick);
     }
 
     public void OnBannerClick()
@@ -58,6 +59,7 @@ public class GiftBanner : MonoBehaviour
 
             // Tick once immediately so the timer text is filled before the first timer event.
             OnTimerTick();
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
             Game.Timer.AddEventListener(0, OnTimerTick);
         }
         else
