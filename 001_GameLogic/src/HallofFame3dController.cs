@@ -104,7 +104,12 @@ public class HallofFame3dController : MonoBehaviour
 					}
 				}
 			}
-			// If neither lookup finds a child, cupResource is null here and GetComponent throws.
+			// If neither lookup finds a child, the cup is skipped.
+			if (cupResource == null)
+			{
+				Debug.LogErrorFormat("Cup {0} for tournament with ID = {1} not found. The cup will not be shown.", tierParameter.Cup, currentia.Key);
+				continue;
+			}
 			var investigateCup = cupResource.GetComponent<HallCup3d>();
 
 			// If there's new cup (which was not shown), the new-cup animation should be played.
