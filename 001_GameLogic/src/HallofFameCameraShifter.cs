@@ -134,9 +134,8 @@ public class HallofFameCameraShifter : MonoBehaviour, IPointerClickHandler, IDra
 		RaycastHit[] raycastHit = new RaycastHit[1];
 		if (!HintLock)
 		{
-			// The normalized vector has length 1 for any nonzero movement and 0 for none, so only
-			// a tap with no pointer movement opens a hint.
-			if ((((eventData.pressPosition - eventData.position).normalized.magnitude) < .1f))
+			// Only a tap that did not turn into a drag opens a hint.
+			if (!eventData.dragging)
 			{
 				if ((Physics.RaycastNonAlloc(_camera3dWorld.ScreenPointToRay(eventData.position), raycastHit, 10000f)) > 0)
 				{
