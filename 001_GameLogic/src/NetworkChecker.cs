@@ -98,6 +98,7 @@ public class NetworkChecker : MonoBehaviour
 				Game.SFS11X11Connection.Disconnect();
 				ShowPingError();
 				Debug.Log("Reason of disconnected - lost connection");
+				yield break;
 			}
 		}
 		// Reached when the connection drops for any reason, so the error shows unless checks are
