@@ -80,9 +80,8 @@ namespace OBMENO
         protected void OnPromoChange(object arg = null)
         {
             BasePromoBanner lastChoose = _lastChoose;
-            // This reads _lastChoose before anything has been chosen, so it needs CurrentBanner to
-            // have been read at least once beforehand.
-            bool listeningEvents = _lastChoose.ListeningEvents;
+            // When nothing has been chosen yet there is no previous banner, so no hide is needed.
+            bool listeningEvents = _lastChoose == null || _lastChoose.ListeningEvents;
             // Hides the newly chosen banner only when the previous banner had stopped listening to
             // events.
             if (lastChoose != CurrentBanner && !listeningEvents)
