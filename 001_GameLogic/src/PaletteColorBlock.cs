@@ -89,6 +89,7 @@ public class PaletteColorBlock
     /// </summary>
     public bool Equals(PaletteColorBlock other)
     {
+        if (ReferenceEquals(other, null)) return false;
         return NormalColor == other.NormalColor &&
         HighlightedColor == other.HighlightedColor &&
         PressedColor == other.PressedColor &&
