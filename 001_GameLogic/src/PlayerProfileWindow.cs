@@ -108,7 +108,7 @@ public class PlayerProfileWindow : UIManager.Window
     /// </summary>
     protected virtual void OnPrevClick()
     {
-        if (_playerIndex == 0)
+        if (_playerIndex <= 0)
             _playerIndex = _playersList.Count - 1;
         else
             _playerIndex--;
