@@ -119,12 +119,12 @@ namespace PostProcessor3d
         }
 
         /// <summary>
-        /// Samples the footballer's interpolated position at a fractional time, with the upper
-        /// sample frame capped at timelimit; the state defaults to STAND.
+        /// Samples the footballer's interpolated position at a fractional time, with both sample
+        /// frames capped at timelimit; the state defaults to STAND.
         /// </summary>
         private KeyPoint CalcPoint(List<Frame3d> frames, Footballer footballer, float time, int timelimit, float angle, UnitMovingState state = UnitMovingState.STAND)
         {
-            int startFrame = Mathf.FloorToInt(time);
+            int startFrame = Mathf.Min(Mathf.FloorToInt(time), timelimit);
             int startFrame1 = Mathf.Min(startFrame + 1, timelimit);
             float startCoef = time - startFrame;
 
