@@ -1045,8 +1045,8 @@ namespace PostProcessor3d
             }
 			
             // Freezes the fouled attacker at his pre-foul position for up to 25 frames, or until a
-            // fade-in, so the fall clip plays in place. The list is not bounds-checked.
-            for (int i = frameNumber; i < frameNumber + 25; i++)
+            // fade-in or the end of the list, so the fall clip plays in place.
+            for (int i = frameNumber; i < frameNumber + 25 && i < frames.Count; i++)
             {
                 frames[i].FootballersInfo[footballer].Coords = footballerCoordsPrev;
                 if (frames[i].IsFadeIn)
@@ -1229,9 +1229,8 @@ namespace PostProcessor3d
             int bestFrame = frameNumber;
             
             // Follows the ball forward while it keeps getting closer to the keeper. The closest
-            // frame becomes the frame of the dive. Up to 30 frames are read with no bound on the
-            // list.
-            for (int i = frameNumber; i < frameNumber + 30; i++)
+            // frame becomes the frame of the dive. Up to 30 frames are read, within the list.
+            for (int i = frameNumber; i < frameNumber + 30 && i < frames.Count; i++)
             {
                 Vector2 ballCoords = frames[i].BallCoords;
                 float dist = Vector2.Distance(unitCoords, ballCoords);
