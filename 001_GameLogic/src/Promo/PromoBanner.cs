@@ -96,12 +96,13 @@ namespace Promo
 		#region Promo show/hide
 		public void UpdateBanner()
 		{
+			StarterPackPromo previousPromo = _bannerPromo;
 			_bannerPromo = Game.State.PromoManager.BannerPromo;
 			if (_bannerPromo != null)
 			{
-				// Visuals are applied only when not yet subscribed; refreshes from events while
-				// shown just re-run Show, which returns early.
-				if (_listeningEvents == false)
+				// Visuals are applied when not yet subscribed or when the banner promo changed;
+				// otherwise refreshes from events while shown just re-run Show, which returns early.
+				if (_listeningEvents == false || previousPromo != _bannerPromo)
 				{
 					_text.Alias = _bannerPromo.PackParam.AliasBanner;
 					_promoImage.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.PromoImages, _bannerPromo.InappPackParam.Image + ".png");
