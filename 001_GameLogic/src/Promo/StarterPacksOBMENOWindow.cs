@@ -161,11 +161,12 @@ namespace Promo
             }
 
             // Clears the old dot before the index moves. ChangePromo then selects the new one.
-            _pageDots[_promoIndex].SetBool(SELECTED, false);
+            if (_promoIndex >= 0)
+                _pageDots[_promoIndex].SetBool(SELECTED, false);
 
             // Going left from page 0 wraps to the last pack. For example, with 4 packs, 0 goes to
             // 3.
-            if(_promoIndex == 0)
+            if(_promoIndex <= 0)
                 _promoIndex = _starterPacks.Count - 1;
             else
                 --_promoIndex;
@@ -180,7 +181,8 @@ namespace Promo
                 return;
             }
 
-            _pageDots[_promoIndex].SetBool(SELECTED, false);
+            if (_promoIndex >= 0)
+                _pageDots[_promoIndex].SetBool(SELECTED, false);
 
             // Going right from the last page wraps to 0. For example, with 4 packs, 3 goes to 0.
             if(_promoIndex >= _starterPacks.Count - 1)
