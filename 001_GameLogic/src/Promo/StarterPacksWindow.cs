@@ -95,9 +95,9 @@ namespace Promo
 		{
 			// Ignores clicks while the window isn't active.
 			if (!_isActive) return;
-			_pageDots[_promoIndex].SetBool(SELECTED, false);
+			if (_promoIndex >= 0) _pageDots[_promoIndex].SetBool(SELECTED, false);
 			// Paging wraps around at both ends.
-			if (_promoIndex == 0)
+			if (_promoIndex <= 0)
 			{
 				_promoIndex = _starterPacks.Count - 1;
 			}
@@ -111,7 +111,7 @@ namespace Promo
 		public void OnRightClick()
 		{
 			if (!_isActive) return;
-			_pageDots[_promoIndex].SetBool(SELECTED, false);
+			if (_promoIndex >= 0) _pageDots[_promoIndex].SetBool(SELECTED, false);
 			if (_promoIndex >= (_starterPacks.Count - 1))
 			{
 				_promoIndex = 0;
