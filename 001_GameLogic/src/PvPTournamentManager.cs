@@ -141,7 +141,7 @@ public class PvPTournamentManager
         {
             Game.DetailedProfile.PvpTournaments.EventTiers[ev.EventId] = wonTournament.Tier;
         }
-        else if(!Game.DetailedProfile.PvpTournaments.WonTournaments.ContainsKey(wonTournament.Id))
+        else if(!Game.DetailedProfile.PvpTournaments.EventTiers.ContainsKey(ev.EventId))
         {
             Game.DetailedProfile.PvpTournaments.EventTiers.Add(ev.EventId, wonTournament.Tier);
         }
@@ -365,6 +365,7 @@ public class PvPTournamentManager
                 shopPackReward = new ShopPack(finish.ShopPackReward);
             }
         }
+        _autoTechWins.Clear();
 
         if (shopPackReward != null)
         {
