@@ -95,12 +95,14 @@ namespace PvpLeague
         _leagueRatingText.text = leagueParam.MinPoints + "+";
       else
         _leagueRatingText.Alias = "tutorial_league";
-      // Reward texts are only hidden here, never shown again, so browsing to a league with a
-      // reward after one without leaves that reward hidden.
+      // Reward texts are hidden for leagues without that reward and shown again for leagues
+      // that have it.
+      _matchRewardXp.gameObject.SetActive(leagueParam.XP > 0);
       if (leagueParam.XP > 0)
         _matchRewardXp.text = leagueParam.XP.ToString();
       else
         _matchRewardXp.gameObject.SetActive(false);
+      _matchRewardMoney.gameObject.SetActive(leagueParam.Money > 0);
       if (leagueParam.Money > 0)
         _matchRewardMoney.text = leagueParam.Money.ToString();
       else
