@@ -213,6 +213,12 @@ public class QuestsPanel : MonoBehaviour
 
 	protected void UpdatePackProgress(int currentValue, int maxValue, string progressAlias, bool instantly)
 	{
+		if (_tweenProgress != null && _tweenProgress.IsPlaying())
+		{
+			_tweenProgress.Kill();
+			_tweenCurrentValue = _packProgress.value;
+		}
+
 		_packProgress.maxValue = maxValue;
 		// At or above max, the text switches to the "completed" alias.
 		_packProgressTxt.Alias = currentValue < maxValue ? progressAlias : "completed";
@@ -235,15 +241,16 @@ public class QuestsPanel : MonoBehaviour
 				_packAnimator.Play(CanCollectReward() && currentValue >= maxValue ? "ReadyBoosterpack" : "NotAvailable");
 			}
 		}
-		else if (currentValue <= maxValue)
+		else
 		{
 			_packProgressTxt.Format(currentValue, maxValue);
-			_tweenProgress = DOTween.To(() => _tweenCurrentValue, x => OnPackProgressTween(x), currentValue, _tweenDuration)
+			var targetValue = Mathf.Min(currentValue, maxValue);
+			_tweenProgress = DOTween.To(() => _tweenCurrentValue, x => OnPackProgressTween(x), targetValue, _tweenDuration)
 				.SetEase(_tweenEaseType);
 
 			_tweenProgress.onComplete = () =>
 			{
-				if (currentValue == maxValue)
+				if (currentValue >= maxValue)
 				{
 					_packAnimator.Play("ProceedToComletedAllTasks");
 				}
@@ -253,7 +260,7 @@ public class QuestsPanel : MonoBehaviour
 				}
 
 				// The tween start point advances only when a tween finishes.
-				_tweenCurrentValue = currentValue;
+				_tweenCurrentValue = targetValue;
 			};
 		}
 	}
