@@ -170,8 +170,8 @@ namespace ServerConnection
         
         private void ProcessDownloadCDNFile(object url, UnityEngine.Networking.UnityWebRequest www = null)
         {
-            // The counter drops even for a failed download, but readiness is raised only from a
-            // callback that brought data.
+            // The counter drops even for a failed download, and readiness is raised from the last
+            // callback whether or not it brought data.
             _counter--;
             if (www != null)
             {
@@ -180,6 +180,11 @@ namespace ServerConnection
             }
             else
             {
+                if (_counter <= 0)
+                {
+                    _ready = true;
+                    RiseOnCDNFilesReady();
+                }
                 return;
             }
 
