@@ -302,7 +302,7 @@ namespace ServerConnection
                     }
                     else
                     {
-                        messageBytes = eparams.GetByteArray("b").Bytes;
+                        messageBytes = eparams.GetByteArray("b")?.Bytes;
                     }
                     
                     if (messageBytes != null)
