@@ -326,7 +326,11 @@ namespace ServerConnection
 						}
 						else
 						{
-							data = eparams.GetByteArray("b").Bytes;
+							ByteArray byteArray = eparams.GetByteArray("b");
+							if (byteArray != null)
+							{
+								data = byteArray.Bytes;
+							}
 						}
 						
 						if (data != null)
