@@ -252,10 +252,18 @@ namespace ServerConnection
         {
             if (www != null)
             {
-                string bresponse = System.Text.Encoding.UTF8.GetString(www.downloadHandler.data);
-                Debug.Log(string.Format("Balancer response: {0}", bresponse));
-                BalancerChooser response = JsonUtility.FromJson<BalancerChooser>(bresponse);
-                Balancer minBalancer = response.MinLoad;
+                Balancer minBalancer = null;
+                try
+                {
+                    string bresponse = System.Text.Encoding.UTF8.GetString(www.downloadHandler.data);
+                    Debug.Log(string.Format("Balancer response: {0}", bresponse));
+                    BalancerChooser response = JsonUtility.FromJson<BalancerChooser>(bresponse);
+                    minBalancer = response != null ? response.MinLoad : null;
+                }
+                catch (Exception e)
+                {
+                    Debug.LogWarning(string.Format("Balancer response could not be parsed: {0}", e.Message));
+                }
                 if (minBalancer != null)
                 {
                     Debug.Log(string.Format("Balancer: {0} {1} {2}", minBalancer.GetUrl(), minBalancer.GetPort(), minBalancer.GetLoad()));
@@ -270,7 +278,7 @@ namespace ServerConnection
             {
                 Debug.Log("Balancer response: null");
             }
-            // Reached on a null reply or an empty balancer list. It tries the next unused balancer
+            // Reached on a null or unparseable reply or an empty balancer list. It tries the next unused balancer
             // and ends in OnError once all have been tried.
             RequestLobbyBalance();
         }
