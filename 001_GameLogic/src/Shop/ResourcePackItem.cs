@@ -17,6 +17,8 @@ namespace Shop
         /// change over time.
         /// </summary>
         private bool _firstInit = true;
+
+        private static ResourcePackItem _pendingItem;
     
         private void OnDisable()
         {
@@ -46,6 +48,9 @@ namespace Shop
             {
                 Game.SoundManager.PlaySound(_purchaseSound);
                 
+                if (_pendingItem != null)
+                    Game.ServerEventSystem.Remove(ServerEvent.BuyResourcePack, _pendingItem.OnBuyResourcePack);
+                _pendingItem = this;
                 Game.ServerEventSystem.Add(ServerEvent.BuyResourcePack, OnBuyResourcePack);
 
                 var wnd = Game.WindowsManager.OpenWindow<ResourcesConfirmPopUp>(PrefabNames.ResourcesConfirmPopUp);
