@@ -77,9 +77,9 @@ namespace Shop
 			{
 				string sym;
 				var price = GameLogic.Utils.GetInAppPrice(packPromo.InappPackParam, out sym);
-				// The crossed-out old price is the real price times Value: 4.99 with Value 2 shows
-				// 9.98.
-				_oldPriceText.text = GameLogic.Utils.FormatInAppPrice(price * packPromo.PackParam.Value, sym);
+				// The crossed-out old price is the real price plus the profit share: 4.99 with Value 1
+				// shows 9.98.
+				_oldPriceText.text = GameLogic.Utils.FormatInAppPrice(price * (1 + packPromo.PackParam.Value), sym);
 				_newPriceText.text = GameLogic.Utils.FormatInAppPrice(price, sym);
 			}
 
