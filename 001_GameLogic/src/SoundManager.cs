@@ -33,7 +33,8 @@ public class SoundManager : MonoBehaviour
 		{
 			_musicOn = value;
 			Game.Settings.MusicOn = value;
-			_musicAudioSource.mute = !value;
+			if (_musicAudioSource != null)
+				_musicAudioSource.mute = !value;
 			if (_backgroundAudioSource != null)
 				_backgroundAudioSource.mute = (_isMainScene && value) || !_soundOn;
 		}
@@ -76,6 +77,7 @@ public class SoundManager : MonoBehaviour
 
 	public void PlayMusic()
 	{
+		if (_musicAudioSource == null) return;
 		_musicAudioSource.clip = Game.AssetsManager.GetResource<AudioClip>(_music);
 		
 		_musicAudioSource.Play();
@@ -98,6 +100,7 @@ public class SoundManager : MonoBehaviour
 
 	public void StopMusic()
 	{
+		if (_musicAudioSource == null) return;
 		_musicAudioSource.Stop();
 	}
 
@@ -138,8 +141,11 @@ public class SoundManager : MonoBehaviour
 
 	public void ApplySoundSettings()
 	{
-		_musicAudioSource.volume = _musicVolume;
-		_musicAudioSource.mute = !_musicOn || !_isMainScene;
+		if (_musicAudioSource != null)
+		{
+			_musicAudioSource.volume = _musicVolume;
+			_musicAudioSource.mute = !_musicOn || !_isMainScene;
+		}
 		
 		_audioSource.volume = _soundVolume;
 		_audioSource.mute = !_soundOn;
