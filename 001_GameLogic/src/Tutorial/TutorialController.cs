@@ -522,6 +522,7 @@ namespace Tutorial
                 foreach (var el in elements)
                 {
                     var hightLight = Game.AssetsManager.AddObject<UIColorStyle>(PrefabNames.HightLightTutorWithoutShadowObj, el.transform);
+                    _objectsToDestroy.Add(hightLight.gameObject);
                     el.GetComponent<TutorialUIElement>().SetHoleMaterial();
                 }
             }
@@ -628,8 +629,7 @@ namespace Tutorial
             }
 
             // Highlights and fake holes are owned by the current state and destroyed together
-            // here; anything added to the list must be safe to Destroy at state end, including
-            // SetupHoleElements' own tagged objects.
+            // here; anything added to the list must be safe to Destroy at state end.
             foreach (var obj in _objectsToDestroy)
             {
                 Destroy(obj);
@@ -970,6 +970,12 @@ namespace Tutorial
             _currentElement.OnClick -= CompleteCurState;
             _currentElement.OnClick += GetDefaultBotAndShowBuilder;
 
+            var playElement = _currentElement;
+            OnCompleteCurrentState += () =>
+            {
+                playElement.OnClick -= GetDefaultBotAndShowBuilder;
+            };
+
             // Emptying the pre-match formation makes the builder start with no players placed.
             ClearFormation();
         }
@@ -1211,10 +1217,6 @@ namespace Tutorial
                 {
                     tempGo.GetComponent<Image>().material = null;
                 };
-
-                // The tagged hole objects themselves are added, so they are destroyed when the
-                // state ends.
-                _objectsToDestroy.Add(go);
             }
         }
 
