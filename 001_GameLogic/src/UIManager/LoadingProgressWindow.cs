@@ -54,10 +54,13 @@ namespace UIManager
             // throws. It is hidden when device auth is already in use.
             _panels.Find(x => x.Type == AuthType.Device).gameObject.SetActive(!deviceAuth);
             
-            // Handlers are added on every Open and ReOpen without being removed, so repeated opens
-            // raise the choice more than once per click.
+            // Handlers are removed and added again on every Open and ReOpen, so each click
+            // raises the choice once.
             foreach (AccountPanel ap in _panels)
+            {
+                ap.onClick -= AccountPanelOnClick;
                 ap.onClick += AccountPanelOnClick;
+            }
         }
 
         private void AccountPanelOnClick(AuthTypeProfileLink obj)
