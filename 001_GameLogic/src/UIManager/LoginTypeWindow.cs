@@ -24,6 +24,7 @@ namespace UIManager
             else
             {
                 Debug.Log("FB.IsInitialized == false");
+                Game.NetworkChecker.CheckConnect = true;
             }
         }
 
