@@ -107,9 +107,8 @@ namespace UIManager
             _perk.SetPerkBackgroundColor(level);
             _perk.SetPerkTypeAndImage(perkType);
             _lockIcon.SetActive(false);
-            // Uses the _toggle field directly, which is set only once the Toggle property has been
-            // read.
-            _toggle.interactable = true;
+            // Uses the Toggle property, which looks up the component on first read.
+            Toggle.interactable = true;
             _perkName.Alias = perkType.ToString();
             _perkName.Format(new object[] { level });
             _perkDescription.Alias = perkType + "_desc";
@@ -125,7 +124,7 @@ namespace UIManager
             _perk.gameObject.SetActive(false);
             _proTopBonusObj.SetActive(false);
             _lockIcon.SetActive(true);
-            _toggle.interactable = false;
+            Toggle.interactable = false;
             _perkName.Alias = "building_lvl";
             // The lock label names the building level that unlocks the next perk-bonus step after
             // startBonusValue.
