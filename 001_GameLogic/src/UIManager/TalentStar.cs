@@ -42,7 +42,7 @@ namespace UIManager
         /// </summary>
         public void Animate()
         {
-            if (_currentAnimator != null && _currentAnimator.isActiveAndEnabled)
+            if (_currentAnimator != null && _currentAnimator.gameObject.activeInHierarchy)
             {
                 _currentAnimator.enabled = true;
                 _currentAnimator.Play(ANIMATION_STATE_NAME);
