@@ -289,7 +289,7 @@ namespace UIManager
 				{
 					AddStack(stack, true);
 				}
-				else
+				else if (stack.Count > 0)
 				{
 					var window = stack[stack.Count - 1];
 					OpenWindow<Window>(window.Name, true, window.Config,  window.Args);
