@@ -98,6 +98,9 @@ namespace Viewer
                 {
                     // A zero-length fade snaps alpha to 1 before the objects are activated, so a
                     // half-finished hide fade cannot leave them transparent.
+                    _name.DOKill();
+                    _staminaSlider.DOKill();
+                    _staminaBG.DOKill();
                     _name.DOFade(1, 0).OnComplete(() => _name.gameObject.SetActive(true));
                     _staminaSlider.DOFade(1, 0);
                     _staminaBG.DOFade(1, 0).OnComplete(() => _staminaBG.gameObject.SetActive(true));
@@ -105,7 +108,7 @@ namespace Viewer
                 else
                 {
                     // The objects are deactivated only after the fade ends. A show request made
-                    // meanwhile runs its own completion and reactivates them.
+                    // meanwhile kills this fade before running its own.
                     _name.DOFade(0, _infoFadingTime).OnComplete(() => _name.gameObject.SetActive(false));
                     _staminaSlider.DOFade(0, _infoFadingTime);
                     _staminaBG.DOFade(0, _infoFadingTime).OnComplete(() => _staminaBG.gameObject.SetActive(false));
