@@ -51,6 +51,8 @@ namespace Viewer.UI.Statistics
             
             _closingSource = ClosingSource.WindowsManager;
             
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
+            
             _curMatch = Game.State.Match;
             
             _hatInfo.SetupUI(_curMatch);
@@ -146,6 +148,8 @@ namespace Viewer.UI.Statistics
         protected override void OnCloseAnimationEnd()
         {
             base.OnCloseAnimationEnd();
+            
+            Game.Timer.RemoveEventListener(0, OnTimerTick);
     
             // Only the continue button moves the match forward. The cross and windows-manager
             // closes just hide the popup.
