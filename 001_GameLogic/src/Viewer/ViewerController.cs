@@ -248,11 +248,13 @@ namespace Viewer
 						var substitutionParams = gameEvent.GameEventParams as SubstitutionEventParams;
 						if (substitutionParams.InitiatorTeam == TeamType.HOME)
 						{
+							matchOrder.OrderHome.FirstTeam.Remove(substitutionParams.Footballer);
 							matchOrder.OrderHome.FirstTeam.Add(substitutionParams.Substitute);
 							matchOrder.OrderHome.Substitutes.Remove(substitutionParams.Substitute);
 						}
 						else
 						{
+							matchOrder.OrderGuest.FirstTeam.Remove(substitutionParams.Footballer);
 							matchOrder.OrderGuest.FirstTeam.Add(substitutionParams.Substitute);
 							matchOrder.OrderGuest.Substitutes.Remove(substitutionParams.Substitute);
 						}
