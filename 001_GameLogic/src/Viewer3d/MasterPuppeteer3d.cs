@@ -415,7 +415,7 @@ namespace Viewer3d
                             end = frameTo3d.BallAdditionalCoords[0];
                             i = 0;
                         }
-                        else if (bias < 2.0 / frameFrom3d.BallAdditionalCoords.Count)
+                        else if (bias < 2.0 / frameTo3d.BallAdditionalCoords.Count)
                         {
                             begin = frameTo3d.BallAdditionalCoords[0];
                             end = frameTo3d.BallAdditionalCoords[1];
@@ -433,10 +433,10 @@ namespace Viewer3d
                     float curBias = 0;
                     // curBias rescales bias to progress within the current segment; for example,
                     // with 3 points, i = 1 and bias 0.5 give (0.5 - 0.333) / 0.333 ≈ 0.5.
-                    if (frameFrom3d.BallAdditionalCoords.Count != 0)
+                    if (frameTo3d.BallAdditionalCoords.Count != 0)
                     {
-                        begFragmentIndex = i / (float)frameFrom3d.BallAdditionalCoords.Count;
-                        curBias = (bias - begFragmentIndex) / (1.0f / frameFrom3d.BallAdditionalCoords.Count);
+                        begFragmentIndex = i / (float)frameTo3d.BallAdditionalCoords.Count;
+                        curBias = (bias - begFragmentIndex) / (1.0f / frameTo3d.BallAdditionalCoords.Count);
                     }
                     _ball.position = Vector3.Lerp(ConvertBallCoords(begin), ConvertBallCoords(end), curBias);
                 }
