@@ -47,9 +47,9 @@ public class WTMapZoneController : MonoBehaviour
 	{
 		foreach (var subZone in subZones)
 		{
+			OffAllChildSubZones(subZone.subZones);
 			foreach (var deef in subZone.subZones)
 			{
-				OffAllChildSubZones(deef.subZones);
 				// Children are turned off depth-first before their parent; every nested node needs
 				// a gameObject or this throws.
 				deef.gameObject.SetActive(false);
