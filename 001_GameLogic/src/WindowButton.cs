@@ -46,7 +46,7 @@ public sealed class WindowButton : SelravexUIButton
 		get { return _type; }
 		set { 
 			_type = value;
-			UpdateStyles(_type.ToInt());
+			UpdateStyles(ButtonEnabled ? _type.ToInt() : WindowButtonType.Disable.ToInt());
 		}
 	}
 
