@@ -236,10 +236,9 @@ namespace Library11x11
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(configText);
 
-                // The root element must be the document's first child. If the text starts with an
-                // XML declaration or a comment, FirstChild is that node instead, and the
-                // SelectNodes calls below find nothing.
-                XmlNode main = doc.FirstChild;
+                // The root element is used, so an XML declaration or a leading comment before it
+                // does not affect the SelectNodes calls below.
+                XmlNode main = doc.DocumentElement;
 
                 // Every PositionsCoords node is read, and every child of it is treated as one
                 // position entry.
