@@ -102,8 +102,8 @@ namespace Library11x11
 
 
             /// <summary>
-            /// Same search as getPassPointsForComrade, but the edge endpoints and the first corner
-            /// point are passed through moveCoordsFromOffside.
+            /// Same search as getPassPointsForComrade, but the edge endpoints and both corner
+            /// points are passed through moveCoordsFromOffside.
             /// </summary>
             internal List<Coords> getOpeningPointsForComrade(Circle circle, FootballerOnField comrade)
             {
@@ -157,14 +157,14 @@ namespace Library11x11
                 Coords c1 = Geometry.getCircleAndLineFromCenterIntersection(new Coords(circle.x, circle.y),
                     new Coords(opponentX, comrade.coords.Y), circle.r);
                 Geometry.putCoordsToFieldLimits(ref c1);
-                // Only the first corner point is moved out of offside; c2 keeps its clamped
-                // position and can still lie beyond the offside line.
+                // Both corner points are moved out of offside after clamping.
                 _generator.CurrentState.moveCoordsFromOffside(ref c1);
                 openingPoints.Add(c1);
 
                 Coords c2 = Geometry.getCircleAndLineFromCenterIntersection(new Coords(circle.x, circle.y),
                     new Coords(opponentX, 0), circle.r);
                 Geometry.putCoordsToFieldLimits(ref c2);
+                _generator.CurrentState.moveCoordsFromOffside(ref c2);
                 openingPoints.Add(c2);
 
                 return openingPoints;
