@@ -524,7 +524,7 @@ namespace Library11x11
                 // At distance 0 the distance term adds (1 - 0.25) * 1 = 0.75. At 45 m the term is
                 // 0. Short passes therefore lean on distance, and long ones on the
                 // passing-versus-tackling formula.
-                double relDist = passDistance / 45;
+                double relDist = Geometry.clamp(passDistance / 45, 0, 1);
                 double probability = CurrentStateOnField.calcMagicProbabilityFormula(offset, scale, degree, currentPassingSkill, currentTacklingSkill);
                 probability += (1 - offset) * GMath.Pow(1 - relDist, 0.7 * (relDist + MAX_ANGLE_TO_DIRECT_CROSS));
 
