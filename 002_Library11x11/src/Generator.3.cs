@@ -129,7 +129,7 @@ namespace Library11x11 {
             internal static object getIsOpenTeammateIn(TimeGenerator generator, List<object> objects) {
             	if (objects[0] is Figure) {
                 	foreach (FootballerOnField teammate in generator.CurrentState.teamAttack.footballersOnField) {
-                		if ((objects[0] as Figure).isCoordsIn(teammate.coords) && teammate != generator.CurrentState.ball.ownerUnit) {
+                		if (generator.CurrentState.isCoordsInFigure(objects[0] as Figure, teammate.coords) && teammate != generator.CurrentState.ball.ownerUnit) {
                     		if (generator.CurrentState.teamAttack.isPotentialInterceptor(teammate, 2.0)) {
 								return 1.0;
                     		}
@@ -141,14 +141,14 @@ namespace Library11x11 {
 
             internal static object getIsTeammateIn(TimeGenerator generator, List<object> objects) {
                 if (objects[0] is Figure) {
-                    return (objects[0] as Figure).isSomeoneFromListIn(generator.CurrentState.teamAttack.footballersOnField) ? 1.0 : 0.0;
+                    return generator.CurrentState.getFootballersInsideFigure(objects[0] as Figure, generator.CurrentState.teamAttack.footballersOnField).Count > 0 ? 1.0 : 0.0;
                 }
                 else return 0.0;
             }
 
             internal static object getIsEnemyIn(TimeGenerator generator, List<object> objects) {
                 if (objects[0] is Figure) {
-                    return (objects[0] as Figure).isSomeoneFromListIn(generator.CurrentState.teamAttack.enemyTeam.footballersOnField) ? 1.0 : 0.0;
+                    return generator.CurrentState.getFootballersInsideFigure(objects[0] as Figure, generator.CurrentState.teamAttack.enemyTeam.footballersOnField).Count > 0 ? 1.0 : 0.0;
                 }
                 else return 0.0;
             }
