@@ -1076,8 +1076,8 @@ namespace Library11x11
             /// <returns>Координаты точки после поворота.</returns>
             internal static Coords rotatePoint(double x1, double y1, double x2, double y2, double angle)
             {
-                double dx = x2 - x1;
-                double dy = y2 - y1;
+                double dx = x1 - x2;
+                double dy = y1 - y2;
 
                 double sinus = GMath.Sin(angle);
                 double cosus = GMath.Cos(angle);
