@@ -433,7 +433,7 @@ namespace Library11x11
                     vert[2].floatParameter = wallline[2].floatParameter;
                     vert[3].floatParameter = wallline[3].floatParameter;
                     vert[4].floatParameter = wallline[4].floatParameter;
-                    vert[5].floatParameter = 1.8;
+                    vert[5].floatParameter = 0;
                     vert[6].floatParameter = 1.8;
                     CreateVerticalRectangle(scriptManager, vert);
                 }
