@@ -160,6 +160,10 @@ namespace Library11x11
 				updateOthersDefendIEnumerators(_othersDefend);
 				_othersHomeIterator = (IEnumerator<FootballerOnField>)currentState.teamHome.footballersOnField.GetEnumerator();
 				_othersGuestIterator = (IEnumerator<FootballerOnField>)currentState.teamGuest.footballersOnField.GetEnumerator();
+				if (currentState.teamAttack == null)
+				{
+					return;
+				}
 				if (currentState.teamAttack.teamLogic.Defenders != null)
 				{
 					_defendersAttackIterator = (IEnumerator<FootballerOnField>)currentState.teamAttack.teamLogic.Defenders.GetEnumerator();
@@ -186,7 +190,7 @@ namespace Library11x11
 				// Casting the list enumerator to the interface boxes it. The field then holds one
 				// shared instance, so MoveNext and Reset through the ref in getNextOther advance
 				// that stored state rather than a copy.
-				_othersAttackFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)_othersAttack.GetEnumerator();
+				_othersAttackFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)new List<FootballerOnField>(_othersAttack).GetEnumerator();
 				_othersAttackFromForwardIterator = getEnumeratorFromForward(_othersAttack);
 			}
 
@@ -867,15 +871,15 @@ namespace Library11x11
 			}
 
 			/// <summary>
-			/// Releases the referee and all players from scripting. Afterwards teamAttack must be
-			/// set, because its team and enemyTeam are walked here.
+			/// Releases the referee and all players from scripting. Without an attacking team, home
+			/// players are treated as attackers and guest players as defenders.
 			/// </summary>
 			public void endMult()
 			{
 				currentMult = null;
 				_generator.CurrentState.referee.isScripted = false;
 				_generator.CurrentState.referee.setState(new RefereeState(_generator, _generator.CurrentState.referee));
-				foreach (FootballerOnField tFoot in _generator.CurrentState.teamAttack.footballersOnField)
+				foreach (FootballerOnField tFoot in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.footballersOnField : _generator.CurrentState.teamHome.footballersOnField))
 				{
 					tFoot.isScripted = false;
 					// Players in the middle of an intercept or passive opening keep that state
@@ -885,7 +889,7 @@ namespace Library11x11
 						tFoot.setAttaсkingState();
 					}
 				}
-				foreach (FootballerOnField tFoot in _generator.CurrentState.teamAttack.enemyTeam.footballersOnField)
+				foreach (FootballerOnField tFoot in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.enemyTeam.footballersOnField : _generator.CurrentState.teamGuest.footballersOnField))
 				{
 					tFoot.isScripted = false;
 					// A defender in the middle of a tackle keeps that state.
