@@ -343,17 +343,21 @@ namespace Library11x11
 
             internal void addFootballer(FootballerOnField newFootballerOnField)
             {
-                // Unknown positions map to DEFENDERS. If the team has no line of that type, the
-                // footballer is not added to any line.
+                // Unknown positions map to DEFENDERS. If the team has no line of that type, a new
+                // line is inserted in back-to-front order.
                 LineType line = LineLogic.getLineTypeByPosition(newFootballerOnField.position);
-                foreach (LineLogic logic in this._lineLogics)
+                LineLogic target = this.getLineLogicByType(line);
+                if (target == null)
                 {
-                    if (logic.LineType == line)
+                    int index = 0;
+                    while (index < this._lineLogics.Count && this._lineLogics[index].LineType < line)
                     {
-                        logic.Footballers.Add(newFootballerOnField);
-                        break;
+                        index++;
                     }
+                    target = new LineLogic(this._generator, new List<FootballerOnField>(5), this._team, line);
+                    this._lineLogics.Insert(index, target);
                 }
+                target.Footballers.Add(newFootballerOnField);
                 this.sortRolesByDefendYCoords();
             }
                       
