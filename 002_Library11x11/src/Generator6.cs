@@ -143,6 +143,7 @@ namespace Library11x11 {
                     passPoints[i] = sortedCuttedPassPoints[0];
                 }
                 maxRating = double.MinValue;
+                int filledSlots = 0;
                 foreach (Generator.PassPoint passPoint in sortedCuttedPassPoints)
                 {
                     passPoint.rating = evaluatingFunction(passPoint, passPoint.comradeToPass, passPoint.passSpeed);
@@ -156,7 +157,7 @@ namespace Library11x11 {
                     }
                     for (int j = 0; j < numberOfPassRating; ++j)
                     {
-                        if (GMath.Greater(passPoint.rating, passPoints[j].rating))
+                        if (j >= filledSlots || GMath.Greater(passPoint.rating, passPoints[j].rating))
                         {
                             for (int k = numberOfPassRating - 1; k > j; --k)
                             {
@@ -164,6 +165,7 @@ namespace Library11x11 {
                             }
 
                             passPoints[j] = passPoint;
+                            filledSlots = Math.Min(filledSlots + 1, numberOfPassRating);
                             break;
                         }
                     }
