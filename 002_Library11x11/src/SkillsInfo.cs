@@ -118,6 +118,8 @@ namespace Library11x11
 								skill.Second = 1;
 							}
 						}
+
+						payback += addCashStar;
 					}
 				}
 
