@@ -59,7 +59,7 @@ public class CameraManager2d : MonoBehaviour
 
 		// Moves 8% of the way each frame, which is frame-rate dependent. The forward offset is
 		// added after smoothing, so it applies in full every frame.
-		newPosition = Vector3.Lerp(transform.position, newPosition, 0.08f);
+		newPosition = Vector3.Lerp(transform.position - transform.forward * ForwardCoff, newPosition, 0.08f);
 		newPosition += transform.forward * ForwardCoff;
 
 		transform.position = newPosition;

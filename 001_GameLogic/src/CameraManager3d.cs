@@ -54,8 +54,8 @@ public class CameraManager3d : MonoBehaviour
 		newPosition.z = Mathf.Clamp ( Target.position.z - zDist, MinZ, MaxZ ); 
 
 		// Moves 8% toward the goal per frame, so the speed of following depends on the frame rate.
-		newPosition = Vector3.Lerp(transform.position, newPosition, 0.08f);
-		// Applied after the lerp, so this forward offset is added again on every frame.
+		newPosition = Vector3.Lerp(transform.position - transform.forward * ForwardCoff, newPosition, 0.08f);
+		// Taken off before the lerp and applied after it, so the forward offset does not build up.
 		newPosition += transform.forward * ForwardCoff;
 
 		transform.position = newPosition;
