@@ -146,6 +146,13 @@ public class BuildingTests
         // Hiring another builder is not offered yet: the button only closes the popup.
         TestGame.Tap(busy, "OnHireClick");
         Assert.Null(Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow));
+
+        // Shown again, the popup counts the wait down again.
+        TestGame.Tap(window, "OnButtonClick");
+        TestGame.RunFrames(2);
+        var wait = Prefabs.Get<Selravex.UI.SelravexUIText>(Game.WindowsManager.GetActiveWindow<CoachesAreBusyWindow>(PrefabNames.CoachesAreBusyWindow), "_willBeFee");
+        var shown = wait.LastReplacement;
+        TestGame.Require(() => wait.LastReplacement != shown, "the wait counted down");
         Game.WindowsManager.CloseWindows();
     }
 
