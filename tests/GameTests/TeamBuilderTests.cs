@@ -139,6 +139,23 @@ public class TeamBuilderTests
     }
 
     [Fact]
+    public void TheBestTacticsButtonDrawsAGeneralTacticThatIsSaved()
+    {
+        var builder = OpenBuilder();
+        var best = Prefabs.Get<WindowButton>(builder, "_btnFirst");
+        TestGame.Tap(best);
+        SelectTab(builder, BuilderTabType.Tactics);
+        TestGame.Tap(best);
+        int drawn = (int)Prefabs.Get<UnityEngine.UI.Slider>(Prefabs.Get<BuilderTactics>(builder, "_tactics"), "_generalTacticSlider").value;
+        Assert.Equal(drawn, builder.CurrentFormation.Strategy.GeneralTactic);
+
+        TestGame.Tap(Prefabs.Get<WindowButton>(builder, "_btnSecond"));
+        TestGame.Require(() => TestGame.Server.FindProfile(TestGame.Login).Data.DetailedProfile.ClubInfo.Formation.Strategy.GeneralTactic == drawn, "the saved general tactic");
+        TestGame.Tap(builder, "OnCloseButtonClick");
+        Game.WindowsManager.CloseWindows();
+    }
+
+    [Fact]
     public void TheBuilderOpensWithoutAnErrorAndAnErrorPopupOverItLogsInAnew()
     {
         // The game logs only a tester's messages: the test listens to the log while the builder opens.
