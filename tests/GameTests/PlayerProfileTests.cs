@@ -179,6 +179,10 @@ public class PlayerProfileTests
         var window = Game.WindowsManager.GetActiveWindow<TalentWindow>(PrefabNames.TalentWindow);
         var stars = Prefabs.Get<System.Collections.Generic.List<TalentStar>>(window, "_talentStars");
         Assert.Equal(new[] { 2, 1, 1, 1, 1 }, stars.Select(s => Prefabs.Get<System.Collections.Generic.List<GameObject>>(s, "_gameObjectStates").FindIndex(state => state.activeSelf)));
+        // The new star plays its animation.
+        var newStar = Prefabs.Get<Animator>(stars[0], "_currentAnimator");
+        Assert.True(newStar.enabled);
+        Assert.True(newStar.GetCurrentAnimatorStateInfo(0).IsName("NewStar"));
         var pro = Prefabs.Get<Selravex.UI.SelravexUIText>(window, "_proPointsText");
         Assert.True(pro.gameObject.activeSelf);
         Assert.Equal("mc_talent_upgrade_top11", pro.Alias);
