@@ -261,10 +261,10 @@ namespace Library11x11
             var teamLevel = 0;
             var teamPower = 0;
 
-            foreach (var F in order.FirstTeam)
+            foreach (var footballer in order.FirstTeam)
             {
-                teamLevel += F.calcLevel();
-                teamPower += F.getPowerOnPosition(F.CurrentPositionOnField);
+                teamLevel += footballer.calcLevel();
+                teamPower += footballer.getPowerOnPosition(footballer.CurrentPositionOnField);
             }
 
             if (order.RequiredTopEleven > 0)

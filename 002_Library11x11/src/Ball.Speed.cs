@@ -278,10 +278,10 @@ namespace Library11x11
 
 				for (int i = 1; i <= bounces; i++)
 				{
-					double fak = GMath.Pow(friction, i);
+					double frictionFactor = GMath.Pow(friction, i);
 					y_i = 1 - bounceTimes[i] % 1;
 
-					double zw = GMath.Pow(windage, GMath.Truncate(bounceTimes[i])) * y_i;
+					double segmentTravel = GMath.Pow(windage, GMath.Truncate(bounceTimes[i])) * y_i;
 
 					int startTimeElem = (int)(GMath.Truncate(bounceTimes[i]) + 1);
 					int endTimeElem = (int)(GMath.Truncate(bounceTimes[i + 1]));
@@ -289,14 +289,14 @@ namespace Library11x11
 
 					for (int j = 1; j <= timeCount; j++)
 					{
-						double zw_i = GMath.Pow(windage, GMath.Truncate(bounceTimes[i]) + j);
-						zw += zw_i;
+						double frameTravel = GMath.Pow(windage, GMath.Truncate(bounceTimes[i]) + j);
+						segmentTravel += frameTravel;
 					}
 
 					y_i = bounceTimes[i + 1] % 1;
-					zw += GMath.Pow(windage, GMath.Truncate(bounceTimes[i + 1]) + 1) * y_i;
+					segmentTravel += GMath.Pow(windage, GMath.Truncate(bounceTimes[i + 1]) + 1) * y_i;
 
-					a0 += fak * zw;
+					a0 += frictionFactor * segmentTravel;
 				}
 				return a0;
 			}

@@ -101,8 +101,8 @@ namespace Library11x11
                     {
                         // Checks whether the midpoint of this frame's arc is still above ground,
                         // so a collision point is only reported for a real airborne touchdown.
-                        bool ballIsAboveCity = GMath.Greater(_physicCoords.Z + (newSpeed.Z + gravity / 2) * 0.5, 0);
-                        if (ballIsAboveCity)
+                        bool ballIsAboveGround = GMath.Greater(_physicCoords.Z + (newSpeed.Z + gravity / 2) * 0.5, 0);
+                        if (ballIsAboveGround)
                         {
                             _collisionCoords = collisionPoint;
                             _isCollisionFrame = true;
@@ -266,27 +266,27 @@ namespace Library11x11
                     // is the player's reach.
                     if (footballerIntercept.shockCount == 0)
                     {
-                        var iar = Geometry.getCircleAndSegmentIntersection(coords.Coords2d, 
+                        var crossingPoints = Geometry.getCircleAndSegmentIntersection(coords.Coords2d, 
                             _physicCoords.Coords2d, 
                             footballerIntercept.coords, 0.6);
 
-                        if (iar.Count > 0)
+                        if (crossingPoints.Count > 0)
                         {
-                            if (iar.Count == 1)
-                                _physicCoords.Coords2d = iar[0];
+                            if (crossingPoints.Count == 1)
+                                _physicCoords.Coords2d = crossingPoints[0];
                             else
                             {
                                 double da = Geometry.
-                                    calcDistanceToCompare(footballerIntercept.coords, iar[0]);
+                                    calcDistanceToCompare(footballerIntercept.coords, crossingPoints[0]);
                                 double db = Geometry.
-                                    calcDistanceToCompare(footballerIntercept.coords, iar[1]);
+                                    calcDistanceToCompare(footballerIntercept.coords, crossingPoints[1]);
                                 // Of two crossing points, the one farther from the player centre
                                 // is kept, which is the point where the ball enters the reach
                                 // circle.
                                 if (GMath.Greater(da, db))
-                                    _physicCoords.Coords2d = iar[0];
+                                    _physicCoords.Coords2d = crossingPoints[0];
                                 else
-                                    _physicCoords.Coords2d = iar[1];
+                                    _physicCoords.Coords2d = crossingPoints[1];
                             }
 
                             return true;
@@ -326,20 +326,20 @@ namespace Library11x11
                 if (_generator.CurrentState.IsTeamAttack)
                 {
 
-                    FootballerOnField foScored = CurrentStateOnField.
+                    FootballerOnField scoredPlayer = CurrentStateOnField.
                         getScoredPlayer(_generator);
                     // The ball entering the goal on the scorer's own side counts as an own goal,
                     // with no shot stats recorded.
-                    if (foScored.team == _generator.CurrentState.TeamLeft && goalToLeft ||
-                        foScored.team == _generator.CurrentState.TeamLeft.enemyTeam && !goalToLeft)
-                        _generator.EventSystem.handleGameEvent(GameEventType.AUTOGOAL, foScored, null);
+                    if (scoredPlayer.team == _generator.CurrentState.TeamLeft && goalToLeft ||
+                        scoredPlayer.team == _generator.CurrentState.TeamLeft.enemyTeam && !goalToLeft)
+                        _generator.EventSystem.handleGameEvent(GameEventType.AUTOGOAL, scoredPlayer, null);
                     else
                     {
                         _generator.EventSystem.handleGameEvent(GameEventType.SHOT);
                         _generator.EventSystem.handleGameEvent(GameEventType.SHOT_ON_GOAL);
 
-                        _generator.TimeRecord.Stats.Shots.AddScoreTo(foScored.team.order.TeamType);
-                        _generator.TimeRecord.Stats.ShotsOnGoal.AddScoreTo(foScored.team.order.TeamType);
+                        _generator.TimeRecord.Stats.Shots.AddScoreTo(scoredPlayer.team.order.TeamType);
+                        _generator.TimeRecord.Stats.ShotsOnGoal.AddScoreTo(scoredPlayer.team.order.TeamType);
 
                         // Only one GOAL event is created per frame.
                         if (_generator.CurrentFrame.GameEvents.
@@ -380,11 +380,11 @@ namespace Library11x11
             private bool checkFrontLineCrossing(Coords firstCorner, Coords secondCorner)
             {
                 Coords3d intersectCoords = new Coords3d();
-                Coords3d fc3d = new Coords3d(firstCorner.X, firstCorner.Y, 0);
-                Coords3d sc3d = new Coords3d(secondCorner.X, secondCorner.Y, 0);
-                Coords3d ff3d = new Coords3d(firstCorner.X, firstCorner.Y, 1);
+                Coords3d firstCorner3d = new Coords3d(firstCorner.X, firstCorner.Y, 0);
+                Coords3d secondCorner3d = new Coords3d(secondCorner.X, secondCorner.Y, 0);
+                Coords3d firstCornerRaised = new Coords3d(firstCorner.X, firstCorner.Y, 1);
                 bool ret = Geometry.getIntersectionSegmentAndPlane(oldCoords, coords,
-                    fc3d, sc3d, ff3d, out intersectCoords);
+                    firstCorner3d, secondCorner3d, firstCornerRaised, out intersectCoords);
                 if (ret)
                 {
                     storedCoords = intersectCoords;
@@ -396,13 +396,13 @@ namespace Library11x11
                         startGoal();
                     else
                     {
-                        bool teamleftDgt = _generator.CurrentState.TeamLeft == 
+                        bool leftTeamTouchedLast = _generator.CurrentState.TeamLeft == 
                             _generator.CurrentState.teamLastTouch;
                         bool attackLeft = GMath.Less(storedCoords.X, 0);
                         _generator.CurrentState.cornerSideUp = GMath.Greater(storedCoords.Y, 0);
                         // The last toucher defending that end gives a corner. Otherwise it is a
                         // goal kick.
-                        if (teamleftDgt == attackLeft)
+                        if (leftTeamTouchedLast == attackLeft)
                         {
                             startOutTrigger(Configuration.CommonTriggers.cornerTrigger);
                             storedCoords = Configuration.TeleportCornerArea.getRandomCoords(_generator.Random);
@@ -593,7 +593,7 @@ namespace Library11x11
                 double dist = Geometry.calcDistance(_generator.CurrentState.ball.coords.Coords2d, target.Coords2d);
                 // Curve bulge grows with distance: 0.12 of the pass length. For example a 20 m
                 // pass puts the control point 2.4 m off the midline.
-                double tz = dist * 0.12;
+                double bulge = dist * 0.12;
                 Coords middle = new Coords((target.X + this.coords.X) / 2, (target.Y + this.coords.Y) / 2);
                 double angle = GMath.Atan2(target.Y - this.coords.Y, target.X - this.coords.X);
                 if (crossType == CurveType.RIGHT)
@@ -611,8 +611,8 @@ namespace Library11x11
 
                 // контрольная точка для beziersInterpolation
                 Coords controlPoint = middle;
-                controlPoint.X += tz * GMath.Cos(angle);
-                controlPoint.Y += tz * GMath.Sin(angle);
+                controlPoint.X += bulge * GMath.Cos(angle);
+                controlPoint.Y += bulge * GMath.Sin(angle);
 
                 // начальное значение приращения
                 double dz = (target.Z - this.coords.Z) / iterations - gravity * (iterations - 1) / 2;
@@ -858,15 +858,15 @@ namespace Library11x11
             public void sendBallWithBouncesTo(Coords3d target, int iterations, int bounces)
             {
                 _trajectory.Clear();
-                List<double> bountIter = new List<double>(bounces + 1);
+                List<double> bounceTimes = new List<double>(bounces + 1);
                 List<double> dz = new List<double>(bounces + 1);
                 // Bounce heights shrink by elasticity each time, so flight segment lengths form a
                 // geometric series: s, s*e, s*e^2... summing to iterations. For example iterations
                 // 10, elasticity 0.5, bounces 1 gives s = 10*(-0.5)/(0.25-1) ≈ 6.67 and a second
                 // segment of 3.33.
                 double sumDs = iterations * (elasticity - 1) / (GMath.Pow(elasticity, bounces + 1) - 1);
-                bountIter.Add(0);
-                bountIter.Add(sumDs);
+                bounceTimes.Add(0);
+                bounceTimes.Add(sumDs);
                 // Initial vertical speed that brings the ball back to z = 0 after sumDs frames.
                 // Gravity is added per frame, so -g*T/2 makes z = v*T + g*T^2/2 vanish at T.
                 double curDv = -gravity * sumDs / 2;
@@ -874,13 +874,13 @@ namespace Library11x11
                 for (int i = 1; i <= bounces; i++)
                 {
                     double delta = GMath.Pow(elasticity, i);
-                    bountIter.Add(bountIter[i] + sumDs * delta);
+                    bounceTimes.Add(bounceTimes[i] + sumDs * delta);
                     dz.Add(curDv * delta);
                 }
                 // Floating-point error can leave the last boundary off by a fraction of a frame,
                 // so it is pinned exactly to iterations.
-                bountIter[bounces + 1] = iterations;
-                double sigma = getSigma(iterations, bounces, bountIter);
+                bounceTimes[bounces + 1] = iterations;
+                double sigma = getSigma(iterations, bounces, bounceTimes);
                 double dx = (target.X - this.coords.X) / sigma;
                 double dy = (target.Y - this.coords.Y) / sigma;
                 double x = _physicCoords.X;
@@ -891,7 +891,7 @@ namespace Library11x11
                 {
                     // Frames are whole numbers while bounce moments are fractional, so each flight
                     // segment covers the integer frames after its start up to its end.
-                    for (int i = GMath.Floor(GMath.Truncate(bountIter[k] + 1)); i <= bountIter[k + 1]; i++)
+                    for (int i = GMath.Floor(GMath.Truncate(bounceTimes[k] + 1)); i <= bounceTimes[k + 1]; i++)
                     {
                         // The waypoint at this frame was already emitted as the bounce's
                         // post-contact point, so it is skipped to avoid a duplicate.
@@ -900,8 +900,8 @@ namespace Library11x11
                             alreadyAdded = false;
                             continue;
                         }
-                        else if (GMath.Greater(GMath.Truncate(bountIter[k]), 0) &&
-                            i == GMath.Floor(GMath.Truncate(bountIter[k] + 1)))
+                        else if (GMath.Greater(GMath.Truncate(bounceTimes[k]), 0) &&
+                            i == GMath.Floor(GMath.Truncate(bounceTimes[k] + 1)))
                         {
                             _trajectory.Add(new BallWaypoint(x, y, z, CollisionType.NONE));
                             dx *= windage;
@@ -911,7 +911,7 @@ namespace Library11x11
 
                         // countIt is the time since the last bounce, so z follows the parabola of
                         // this segment rather than accumulating per frame.
-                        double countIt = (double)i - bountIter[k];
+                        double countIt = (double)i - bounceTimes[k];
                         z = dz[k] * countIt + gravity * countIt * countIt / 2;
                         x += dx;
                         y += dy;
@@ -930,7 +930,7 @@ namespace Library11x11
                         dy /= windage;
                         // dt is the fractional part of the frame at which contact happens. It
                         // splits the frame into flight before contact and rolling after contact.
-                        double dt = bountIter[k + 1] - GMath.Truncate(bountIter[k + 1]);
+                        double dt = bounceTimes[k + 1] - GMath.Truncate(bounceTimes[k + 1]);
                         double dxGround = dx * windage;
                         double curDx = dxGround * friction;
                         double dyGround = dy * windage;

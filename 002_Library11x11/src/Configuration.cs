@@ -253,10 +253,10 @@ namespace Library11x11
                         // is not a Positions member.
                         Positions play_position = (Positions)Enum.Parse(typeof(Positions), positionName, true);
 
-                        PositionsCoords PositionsCoords = new PositionsCoords();
+                        PositionsCoords positionsCoords = new PositionsCoords();
                         // Every number is parsed with the invariant culture, so the XML must use a
                         // dot as the decimal separator ("1.5") whatever the machine locale is.
-                        PositionsCoords.Defend.Y = double.Parse(position.Attributes.GetNamedItem("DefendY").Value, CultureInfo.InvariantCulture);
+                        positionsCoords.Defend.Y = double.Parse(position.Attributes.GetNamedItem("DefendY").Value, CultureInfo.InvariantCulture);
 
                         // Only the GK entry reads DefendX and AttackX from the XML. For every
                         // other position, Defend.X and Attack.X stay at whatever PositionsCoords
@@ -264,17 +264,17 @@ namespace Library11x11
                         // even though Enum.Parse above ignores case.
                         if (positionName == "GK")
                         {
-                            PositionsCoords.Defend.X = double.Parse(position.Attributes.GetNamedItem("DefendX").Value, CultureInfo.InvariantCulture);
-                            PositionsCoords.Attack.X = double.Parse(position.Attributes.GetNamedItem("AttackX").Value, CultureInfo.InvariantCulture);
+                            positionsCoords.Defend.X = double.Parse(position.Attributes.GetNamedItem("DefendX").Value, CultureInfo.InvariantCulture);
+                            positionsCoords.Attack.X = double.Parse(position.Attributes.GetNamedItem("AttackX").Value, CultureInfo.InvariantCulture);
                         }
 
-                        PositionsCoords.Attack.Y = double.Parse(position.Attributes.GetNamedItem("AttackY").Value, CultureInfo.InvariantCulture);
-                        PositionsCoords.Start.X = double.Parse(position.Attributes.GetNamedItem("StartX").Value, CultureInfo.InvariantCulture);
-                        PositionsCoords.Start.Y = double.Parse(position.Attributes.GetNamedItem("StartY").Value, CultureInfo.InvariantCulture);
+                        positionsCoords.Attack.Y = double.Parse(position.Attributes.GetNamedItem("AttackY").Value, CultureInfo.InvariantCulture);
+                        positionsCoords.Start.X = double.Parse(position.Attributes.GetNamedItem("StartX").Value, CultureInfo.InvariantCulture);
+                        positionsCoords.Start.Y = double.Parse(position.Attributes.GetNamedItem("StartY").Value, CultureInfo.InvariantCulture);
 
                         // Each position may appear once across all PositionsCoords nodes. A
                         // repeated name fails on Add.
-                        _tacticPositions.Add(play_position, PositionsCoords);
+                        _tacticPositions.Add(play_position, positionsCoords);
                     }
                 }
 
@@ -326,15 +326,15 @@ namespace Library11x11
                 // SelectSingleNode returns null when the element is missing, and the attribute
                 // reads below then throw. TacticLines, BallPhysics, MaxDifferenceInFirstTime,
                 // RunningSpeed, SpeedMods, GoalProtection and StadiumGeometry are all required.
-                XmlNode tactticLinesNode = main.SelectSingleNode("TacticLines");
-                MaxDefensive_defend = double.Parse(tactticLinesNode.Attributes.GetNamedItem("MaxDefensive_DefendX").Value, CultureInfo.InvariantCulture);
-                MaxDefensive_attack = double.Parse(tactticLinesNode.Attributes.GetNamedItem("MaxDefensive_AttackX").Value, CultureInfo.InvariantCulture);
-                MaxAttacking_defend = double.Parse(tactticLinesNode.Attributes.GetNamedItem("MaxAttacking_DefendX").Value, CultureInfo.InvariantCulture);
-                MaxAttacking_attack = double.Parse(tactticLinesNode.Attributes.GetNamedItem("MaxAttacking_AttackX").Value, CultureInfo.InvariantCulture);
+                XmlNode tacticLinesNode = main.SelectSingleNode("TacticLines");
+                MaxDefensive_defend = double.Parse(tacticLinesNode.Attributes.GetNamedItem("MaxDefensive_DefendX").Value, CultureInfo.InvariantCulture);
+                MaxDefensive_attack = double.Parse(tacticLinesNode.Attributes.GetNamedItem("MaxDefensive_AttackX").Value, CultureInfo.InvariantCulture);
+                MaxAttacking_defend = double.Parse(tacticLinesNode.Attributes.GetNamedItem("MaxAttacking_DefendX").Value, CultureInfo.InvariantCulture);
+                MaxAttacking_attack = double.Parse(tacticLinesNode.Attributes.GetNamedItem("MaxAttacking_AttackX").Value, CultureInfo.InvariantCulture);
                 // The attribute is named DistanceBetweenLinesInDefend, but it is stored under the
                 // shorter name DistanceBetweenLines.
-                DistanceBetweenLines = double.Parse(tactticLinesNode.Attributes.GetNamedItem("DistanceBetweenLinesInDefend").Value, CultureInfo.InvariantCulture);
-                AttackingLineRatio = double.Parse(tactticLinesNode.Attributes.GetNamedItem("AttackingLineRatio").Value, CultureInfo.InvariantCulture);
+                DistanceBetweenLines = double.Parse(tacticLinesNode.Attributes.GetNamedItem("DistanceBetweenLinesInDefend").Value, CultureInfo.InvariantCulture);
+                AttackingLineRatio = double.Parse(tacticLinesNode.Attributes.GetNamedItem("AttackingLineRatio").Value, CultureInfo.InvariantCulture);
 
 
                 XmlNode ballPhysicsNode = main.SelectSingleNode("BallPhysics");
@@ -398,8 +398,8 @@ namespace Library11x11
                 // Same conversion as ShotAngle. A TerribleShotAngle of 45 becomes about 0.7854.
                 TerribleShotAngle *= GMath.PI / 180;
 
-                XmlNode stadiumGodmetryNode = main.SelectSingleNode("StadiumGeometry");
-                parseStadiumGeometry(stadiumGodmetryNode);
+                XmlNode stadiumGeometryNode = main.SelectSingleNode("StadiumGeometry");
+                parseStadiumGeometry(stadiumGeometryNode);
             }
 
             /// <summary>

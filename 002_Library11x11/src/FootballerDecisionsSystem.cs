@@ -892,11 +892,11 @@ namespace Library11x11
                 //To find x - compare distances
                 double dx = intersection2.X - intersection1.X;
                 double dy = intersection2.Y - intersection1.Y;
-                double wallLenghtFromIntersections = GMath.Sqrt(dx * dx + dy * dy);
+                double wallLengthFromIntersections = GMath.Sqrt(dx * dx + dy * dy);
                 // If the covering segment is longer than the wall can be, it is cut to 3.0 from
                 // the end whose post is nearer, so that side stays defended. With equal distances
                 // no cut is made.
-                if (GMath.Greater(wallLenghtFromIntersections, wallLineWidth))
+                if (GMath.Greater(wallLengthFromIntersections, wallLineWidth))
                 {
                     dx = currentOpponentsGateLineX - intersection1.X;
                     dy = 3.66 - intersection1.Y;

@@ -149,11 +149,11 @@ namespace Library11x11
             }
             public bool tryActive_GK_KickFromGoalMaster(int value)
             {
-                if (_GK_KickFromGoalLMaster.First)
+                if (_GK_KickFromGoalMaster.First)
                 {
-                    _GK_KickFromGoalLMaster.Second = _random.Next(value) == 0;
+                    _GK_KickFromGoalMaster.Second = _random.Next(value) == 0;
                 }
-                return _GK_KickFromGoalLMaster.Second;
+                return _GK_KickFromGoalMaster.Second;
             }
             public bool tryActive_GK_JumpMaster(int value)
             {
@@ -221,10 +221,10 @@ namespace Library11x11
                 // A player whose primary position matches neither his own position nor his
                 // combination position loses 1 point on every skill. The clamp keeps the result at
                 // least 1.
-                double sustDegree = (Position.GetPrimaryPosition(footballer.CurrentPositionOnField) == footballer.Position
+                double positionPenalty = (Position.GetPrimaryPosition(footballer.CurrentPositionOnField) == footballer.Position
                     || Position.GetPrimaryPosition(footballer.CurrentPositionOnField) == footballer.CombinationPosition) ? 0 : 1;
                 double rawSkill = skills.getCurrentSkill(skill);
-                return Geometry.clamp(rawSkill - sustDegree, 1, double.MaxValue);
+                return Geometry.clamp(rawSkill - positionPenalty, 1, double.MaxValue);
             }
 
             private double getCurrentAverageSkill()
@@ -255,7 +255,7 @@ namespace Library11x11
                 }
             }
 
-            internal void setAttaсkingState()
+            internal void setAttackingState()
             {
                 if (this == _generator.CurrentState.ball.ownerUnit)
                     setState(new WithBallState(_generator, this));
@@ -268,10 +268,10 @@ namespace Library11x11
                 setState(new DefendingState(_generator, this));
             }
 
-            internal override double getSpeedByRunningType(RunningType runningType, double athletcismMod = 0, bool sprinter = false)
+            internal override double getSpeedByRunningType(RunningType runningType, double athleticismMod = 0, bool sprinter = false)
             {
-                double currentAthleticsm = getSpeedMod(athletcismMod);
-                return _unitSpeed.getSpeedByRunningType(runningType, currentAthleticsm, sprinter);
+                double speedMod = getSpeedMod(athleticismMod);
+                return _unitSpeed.getSpeedByRunningType(runningType, speedMod, sprinter);
             }
 
             internal override void setRunningType(RunningType runningType)
@@ -286,10 +286,10 @@ namespace Library11x11
                 _unitSpeed.setRunningSpeed(percentage, mod);
             }
 
-            public double getSpeedMod(double athletcismMod = 0)
+            public double getSpeedMod(double athleticismMod = 0)
             {
-                double currentAthleticsm = getCurrentSkill(Skill.ATHLETICISM) + athletcismMod;
-                double speedMod = SpeedMods.getSpeedMod(stamina, currentAthleticsm);
+                double currentAthleticism = getCurrentSkill(Skill.ATHLETICISM) + athleticismMod;
+                double speedMod = SpeedMods.getSpeedMod(stamina, currentAthleticism);
                 // Speed is raised by 30% while the interceptor perk is active.
                 double perkMod = perkMods.isPerkActive(Perk.INTERCEPTOR_MASTER) ? 1.3 : 1.0;
                 return speedMod * perkMod;
@@ -503,9 +503,9 @@ namespace Library11x11
                 {
                     // A failed pass lands 2.4–3.4 m further out than its target, on the line from
                     // the receiver through the target.
-                    double g = 2.4 + _generator.Random.NextDouble();
+                    double extraDistance = 2.4 + _generator.Random.NextDouble();
                     double distance = Geometry.calcDistance(comradeCoords, target2d);
-                    target2d = Geometry.getCircleAndLineFromCenterIntersection(comradeCoords, target2d, distance + g);
+                    target2d = Geometry.getCircleAndLineFromCenterIntersection(comradeCoords, target2d, distance + extraDistance);
 
                     Geometry.circles.Add(target2d);
                     Geometry.circlesRadiuses.Add(1);
@@ -653,7 +653,7 @@ namespace Library11x11
                 }
             }
 
-            internal bool isAvalableOpeningType(OpeningType openingType)
+            internal bool isAvailableOpeningType(OpeningType openingType)
             {
                 switch (openingType)
                 {
@@ -766,24 +766,23 @@ namespace Library11x11
             private void tryActiveSprinter()
             {
                 // The zone is 5 deep ahead of the ball in the attack direction and 5 wide. The
-                // sprinter perk is only tried when no opponent is inside it, so oppBlocking true
-                // means the way is clear.
+                // sprinter perk is only tried when no opponent is inside it.
                 double height = 5.0;
                 _generator.CurrentState.inverseX(ref height);
                 Rectangle zone = new Rectangle(_generator.CurrentState.ball.coords.X, _generator.CurrentState.ball.coords.Y + (height / 2),
                     _generator.CurrentState.ball.coords.X + height, _generator.CurrentState.ball.coords.Y - (height / 2));
 
-                bool oppBlocking = true;
+                bool wayIsClear = true;
                 foreach (FootballerOnField opponent in team.enemyTeam.footballersOnField)
                 {
                     if (zone.isCoordsIn(opponent.coords))
                     {
-                        oppBlocking = false;
+                        wayIsClear = false;
                         break;
                     }
                 }
 
-                if (oppBlocking)
+                if (wayIsClear)
                 {
                     if (!perkMods.isPerkActive(Perk.SPRINTER))
                     {
@@ -824,7 +823,7 @@ namespace Library11x11
                 double distanceToCrossZone = Geometry.calcDistance(coordsFromTeamLeft, Configuration.CrossZone.getNearestPoint(coordsFromTeamLeft));
                 // A cross is allowed outside CrossZone, while running toward the goal, at least 6
                 // from the zone and within 25 of the field end.
-                bool canCross = !isCoordsInSide && isRunningToDefengingGates() && !GMath.Less(distanceToCrossZone, 6.0);
+                bool canCross = !isCoordsInSide && isRunningToDefendingGates() && !GMath.Less(distanceToCrossZone, 6.0);
 
                 return canCross && !GMath.Greater(distanceToFieldEnd, 25.0);
             }
@@ -846,10 +845,10 @@ namespace Library11x11
                     return true;
                 }
 
-                return isRunningToDefengingGates();
+                return isRunningToDefendingGates();
             }
 
-            internal bool isRunningToDefengingGates()
+            internal bool isRunningToDefendingGates()
             {
                 double angleToGate = Geometry.getAngleToDefendingGate(coords, _generator.CurrentState);
                 double speedAngle = _unitSpeed.getSpeedAngle();
@@ -923,9 +922,9 @@ namespace Library11x11
 
             internal bool canIntercept(Coords interceptCoords)
             {
-                bool cor = activeZone.isCoordsIn(interceptCoords);
+                bool inZone = activeZone.isCoordsIn(interceptCoords);
                 bool height = GMath.Less(_generator.CurrentState.ball.PhysicCoords.Z, 3.0);
-                return cor & height;
+                return inZone & height;
             }
 
             protected override void handlingBall()

@@ -43,8 +43,8 @@ namespace Library11x11
 			// Autobalance then keeps one of them, using a single random draw.
 			for( int i = 0; i < 10; i++ )
 			{
-				TimeRecord cmnTimeRecord = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, false ), stats );
-				serializableTimeRecords.Add( cmnTimeRecord );
+				TimeRecord candidate = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, false ), stats );
+				serializableTimeRecords.Add( candidate );
 			}
 
 			double randomGoalValue = matchOrder.Random.NextDouble();
@@ -87,9 +87,9 @@ namespace Library11x11
 
 		public static TimeRecord generateTutorialTimeWithWinner( MatchOrder matchOrder, TimeNumber timeNumber, bool teamHomeWin, Statistics stats = null, bool debug = false )
 		{
-			TimeRecord cmnProtocol        = null;
-			TimeRecord cmnProtocolClosest = null;
-			int        diffClosest        = int.MaxValue;
+			TimeRecord timeRecord        = null;
+			TimeRecord closestTimeRecord = null;
+			int        diffClosest       = int.MaxValue;
 
 			refreshFootballersStaminaBeforeGenerating( matchOrder, timeNumber );
 
@@ -99,35 +99,35 @@ namespace Library11x11
 			// half, a draw (diff 0) is also accepted.
 			do
 			{
-				cmnProtocol = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, true ), stats );
+				timeRecord = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, true ), stats );
 
-				win = teamHomeWin && cmnProtocol.Stats.Scores.Home      > cmnProtocol.Stats.Scores.Guest
-				   || !teamHomeWin && cmnProtocol.Stats.Scores.Home < cmnProtocol.Stats.Scores.Guest;
+				win = teamHomeWin && timeRecord.Stats.Scores.Home      > timeRecord.Stats.Scores.Guest
+				   || !teamHomeWin && timeRecord.Stats.Scores.Home < timeRecord.Stats.Scores.Guest;
 
-				int diff = GMath.Abs( cmnProtocol.Stats.Scores.Home - cmnProtocol.Stats.Scores.Guest );
+				int diff = GMath.Abs( timeRecord.Stats.Scores.Home - timeRecord.Stats.Scores.Guest );
 
 				// Because the loop runs while !win, it only ends through this return, so the
 				// closest-result fallback after the loop is never reached.
 				if( win || timeNumber == TimeNumber.FIRST_TIME && diff <= 0 )
 				{
-					updateFootballersAccordingTimeRecord( cmnProtocol );
-					return cmnProtocol;
+					updateFootballersAccordingTimeRecord( timeRecord );
+					return timeRecord;
 				}
 				else if( diff < diffClosest )
 				{
 					diffClosest = diff;
-					cmnProtocolClosest = cmnProtocol;
+					closestTimeRecord = timeRecord;
 				}
 			}
 			while( !win );
 
-			updateFootballersAccordingTimeRecord( cmnProtocolClosest );
-			return cmnProtocolClosest;
+			updateFootballersAccordingTimeRecord( closestTimeRecord );
+			return closestTimeRecord;
 		}
 
 		public static TimeRecord generateTutorialTimeWithDraw( MatchOrder matchOrder, TimeNumber timeNumber, Statistics stats = null, bool debug = false )
 		{
-			TimeRecord cmnProtocol = null;
+			TimeRecord timeRecord = null;
 
 			refreshFootballersStaminaBeforeGenerating( matchOrder, timeNumber );
 			TimeGenerator generator = new TimeGenerator( matchOrder );
@@ -136,13 +136,13 @@ namespace Library11x11
 			// equal.
 			while( true )
 			{
-				cmnProtocol = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, true ), stats );
-				bool draw = cmnProtocol.Stats.Scores.Home == cmnProtocol.Stats.Scores.Guest;
+				timeRecord = generator.generate( new GenerationParameters( matchOrder.MatchType, timeNumber, debug, true ), stats );
+				bool draw = timeRecord.Stats.Scores.Home == timeRecord.Stats.Scores.Guest;
 				if( draw )
 
 				{
-					updateFootballersAccordingTimeRecord( cmnProtocol );
-					return cmnProtocol;
+					updateFootballersAccordingTimeRecord( timeRecord );
+					return timeRecord;
 				}
 			}
 		}
@@ -375,10 +375,10 @@ namespace Library11x11
 			RpnParser.init( objFunctions, paramFunctions );
 		}
 
-		public static List<Frame> generateMultFrames( MatchOrder matchOrder, string multTeax )
+		public static List<Frame> generateMultFrames( MatchOrder matchOrder, string multText )
 		{
 			TimeGenerator generator = new TimeGenerator( matchOrder );
-			return generator.generateMultFrames( new GenerationParameters( matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false ), multTeax );
+			return generator.generateMultFrames( new GenerationParameters( matchOrder.MatchType, TimeNumber.FIRST_TIME, true, false ), multText );
 		}
 
 		/// <summary>

@@ -95,18 +95,18 @@ namespace Library11x11 {
             /// </summary>
             internal static object getIsStoredBallCoordsIn(TimeGenerator generator, List<object> objects) {
                 if (objects[0] is Figure) {
-                    Coords b = generator.CurrentState.ball.storedCoords.Coords2d;
-                    generator.CurrentState.inverseCoords(ref b);
-                    return (objects[0] as Figure).isCoordsIn(b) ? 1.0 : 0.0;
+                    Coords ballCoords = generator.CurrentState.ball.storedCoords.Coords2d;
+                    generator.CurrentState.inverseCoords(ref ballCoords);
+                    return (objects[0] as Figure).isCoordsIn(ballCoords) ? 1.0 : 0.0;
                 }
                 else return 0.0;
             }
 
             internal static object getIsBallIn(TimeGenerator generator, List<object> objects) {
                 if (objects[0] is Figure) {
-                    Coords b = generator.CurrentState.ball.coords.Coords2d;
-                    generator.CurrentState.inverseCoords(ref b);
-                    return (objects[0] as Figure).isCoordsIn(b) ? 1.0 : 0.0;
+                    Coords ballCoords = generator.CurrentState.ball.coords.Coords2d;
+                    generator.CurrentState.inverseCoords(ref ballCoords);
+                    return (objects[0] as Figure).isCoordsIn(ballCoords) ? 1.0 : 0.0;
                 }
                 else return 0.0;
             }
@@ -283,19 +283,19 @@ namespace Library11x11 {
             /// the ball, the result is 0.
             /// </summary>
             internal static object getIsOneOnOne(TimeGenerator generator) {
-                FootballerOnField playerWithoutBall = getPlayerWithBall(generator);
-                if (playerWithoutBall == null) {
+                FootballerOnField playerWithBall = getPlayerWithBall(generator);
+                if (playerWithBall == null) {
                     return 0.0;
                 }
 
-                Coords defendingGatecCenter = Geometry.getDefendingGatesCenter(generator.CurrentState);
-                double playerDistToCenter = Geometry.calcDistance(playerWithoutBall.coords, defendingGatecCenter);
+                Coords defendingGateCenter = Geometry.getDefendingGatesCenter(generator.CurrentState);
+                double playerDistToCenter = Geometry.calcDistance(playerWithBall.coords, defendingGateCenter);
 
-                FootballerOnField nearestEnemy = Geometry.getNearestFootballerTo(playerWithoutBall.team.enemyTeam.footballersOnField,
-                                                                                              defendingGatecCenter,
+                FootballerOnField nearestEnemy = Geometry.getNearestFootballerTo(playerWithBall.team.enemyTeam.footballersOnField,
+                                                                                              defendingGateCenter,
                                                                                              /*onlyStandingFootballers:*/false,
-                                                                                                playerWithoutBall.team.enemyTeam.goalkeeper);
-                double enemyDistToCenter = Geometry.calcDistance(nearestEnemy.coords, defendingGatecCenter);
+                                                                                                playerWithBall.team.enemyTeam.goalkeeper);
+                double enemyDistToCenter = Geometry.calcDistance(nearestEnemy.coords, defendingGateCenter);
 
                 if (GMath.Less(playerDistToCenter, enemyDistToCenter)) {
                     return 1.0;
@@ -317,8 +317,8 @@ namespace Library11x11 {
             internal static object getDistanceToEndField(TimeGenerator generator) {
                 // Using the absolute X gives the distance to whichever end line at X = 45 is
                 // nearer, on either half.
-                Coords ownerCoords = new Coords(GMath.Abs(generator.CurrentState.ball.coords.Coords2d.X), generator.CurrentState.ball.coords.Coords2d.Y);
-                return Geometry.calcDistance(ownerCoords, new Coords(45.0, ownerCoords.Y));
+                Coords ballCoords = new Coords(GMath.Abs(generator.CurrentState.ball.coords.Coords2d.X), generator.CurrentState.ball.coords.Coords2d.Y);
+                return Geometry.calcDistance(ballCoords, new Coords(45.0, ballCoords.Y));
             }
 
             internal static object getDefendTeamAverageMasterySkill(TimeGenerator generator) {
@@ -335,23 +335,23 @@ namespace Library11x11 {
                 }
                 teamHome.calcClosestFootballersToBall();
                 teamGuest.calcClosestFootballersToBall();
-                FootballerOnField play1 = teamHome.closestToBall;
-                FootballerOnField play2 = teamGuest.closestToBall;
-                bool captureBall1 = play1.canCaptureBall();
-                bool captureBall2 = play2.canCaptureBall();
+                FootballerOnField homePlayer = teamHome.closestToBall;
+                FootballerOnField guestPlayer = teamGuest.closestToBall;
+                bool homeCanCapture = homePlayer.canCaptureBall();
+                bool guestCanCapture = guestPlayer.canCaptureBall();
 
                 // If both sides can reach the ball, neither captures it directly. Instead the
                 // defending side's closest player becomes the tackling player, and the struggle
                 // trigger and struggle event decide the duel.
-                if (captureBall1 && captureBall2) {
+                if (homeCanCapture && guestCanCapture) {
                     tacklingPlayer = teamAttack.enemyTeam.closestToBall;
                     Footballer f = tacklingPlayer.footballer;
                     _generator.ScriptManager.startTriggerAndIterate(Configuration.CommonTriggers.struggleTrigger);
                     _generator.EventSystem.handleStruggleEvent(new object[] { f.TeamType, f, _generator.CurrentState.teamAttack.closestToBall.footballer });
                 }
-                else if (captureBall1 || captureBall2) {
-                    if (captureBall1) { play1.captureBall(); }
-                    else { play2.captureBall(); }
+                else if (homeCanCapture || guestCanCapture) {
+                    if (homeCanCapture) { homePlayer.captureBall(); }
+                    else { guestPlayer.captureBall(); }
                     // The ball was passed, and it was captured by someone other than the last
                     // player who touched it. That counts as an interception and is credited
                     // against the last toucher's team.
@@ -364,7 +364,7 @@ namespace Library11x11 {
                 // Any capture ends the pass in flight. A pass counts as accurate only when the
                 // capturing player is the last toucher, and passToUnit is cleared so the same pass
                 // is not counted again.
-                if ((captureBall1 || captureBall2) && ball.passToUnit != null) {
+                if ((homeCanCapture || guestCanCapture) && ball.passToUnit != null) {
                     if (ball.passToUnit == lastTouchPlayer) {
                         _generator.TimeRecord.Stats.AccuratePasses.AddScoreTo(lastTouchPlayer.footballer.TeamType);
                     }
@@ -382,7 +382,7 @@ namespace Library11x11 {
                 if (!matchIsRunning) {
                     ball.releaseOwner();
                     foreach (FootballerOnField f in teamAttack.footballersOnField) {
-                        f.setAttaсkingState();
+                        f.setAttackingState();
                     }
                     foreach (FootballerOnField f in teamAttack.enemyTeam.footballersOnField) {
                         f.setDefendingState();
@@ -612,7 +612,7 @@ namespace Library11x11 {
             internal void ballLoss(TeamType ballLossTeam) {
                 TeamOnField teamLoss = ballLossTeam == TeamType.HOME ? _generator.CurrentState.teamHome : _generator.CurrentState.teamGuest;
                 foreach (FootballerOnField f in teamLoss.footballersOnField) {
-                    f.setAttaсkingState();
+                    f.setAttackingState();
                     //Mistake if 'WithBallState'
                     if (!(f.State is WithBallState)) {
                         f.removeSprinterState();
@@ -868,9 +868,9 @@ namespace Library11x11 {
             /// </summary>
             private void InitRoles(List<Footballer> source, List<FootballerOnField> roleFootballers) {
                 foreach (Footballer footballer in source) {
-                    FootballerOnField robot = footballersOnField.Find(f => f.footballer == footballer);
-                    if (robot != null) {
-                        roleFootballers.Add(robot);
+                    FootballerOnField footballerOnField = footballersOnField.Find(f => f.footballer == footballer);
+                    if (footballerOnField != null) {
+                        roleFootballers.Add(footballerOnField);
                     }
                 }
             }

@@ -54,7 +54,7 @@ namespace Library11x11 {
 
             internal Generator.PassDecision getPassByEvaluatingFunction(Generator.FootballerOnField ballOwner, EvaluatingFunction evaluatingFunction, int numberOfPassRating = 1, bool activeSprinter = false)
             {
-                List<Generator.FootballerOnField> comradesToPass = getPassAvailbaleComradesForPass(ballOwner.team.footballersOnField, ballOwner);
+                List<Generator.FootballerOnField> comradesToPass = getPassAvailableComradesForPass(ballOwner.team.footballersOnField, ballOwner);
                 List<Generator.PassPoint> allPassPoints = getAllPassPoints(comradesToPass, activeSprinter);
 
                 if (allPassPoints.Count == 0)
@@ -247,7 +247,7 @@ namespace Library11x11 {
                 double distanceCanBeRanByEnemy = timeTillPointReceiving * enemyInfo.speed;
 
                 //Заранее находим простые вещи, если у пасс-поинта потенциальных интерстоп-ов будет много, но неэффективных, то мы сэкономим
-                bool receiver = GMath.Less(
+                bool reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, passPoint.coords), distanceCanBeRanByEnemy * distanceCanBeRanByEnemy);
                 bool enemyInPassCorridor = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d), passPoint.distance * passPoint.distance);
@@ -256,14 +256,14 @@ namespace Library11x11 {
                 //Случай простого паса, который не включает в себя возможность полета мяча вертикально.
                 if (GMath.Compare(maxPassSectorStart.First, 1))
                 {
-                    if (receiver || enemyInPassCorridor)
+                    if (reachesPassPoint || enemyInPassCorridor)
                         return true;
                     else
                         return false;
                 }
 
                 //CASE::ПАС, включающий в себя сектор начала интерферинга
-                if (receiver || enemyInPassCorridor)
+                if (reachesPassPoint || enemyInPassCorridor)
                     passPoint.passByAir = true;
                 
                 //Проверим, что идет в сектор начала интерферинга.
@@ -272,27 +272,27 @@ namespace Library11x11 {
                 // border only.
                 timeTillPointReceiving = maxPassSectorStart.First / passPoint.realAverageSpeed;
                 double distanceToInterferingBorderByEnemy = timeTillPointReceiving * enemyInfo.speed;
-                receiver = GMath.Less(
+                reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, interferingBorderCoords), distanceToInterferingBorderByEnemy * distanceToInterferingBorderByEnemy);
                 enemyInPassCorridor = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d), maxPassSectorStart.First * maxPassSectorStart.First);
-                if (receiver || enemyInPassCorridor)
+                if (reachesPassPoint || enemyInPassCorridor)
                     return true;
                 
                 //CASE::ПАС, включающий в себя сектор дохода до точки приема мяча
                 Coords problemErrVelocityCoords = new Coords(_generator.CurrentState.ball.coords.X + maxPassSectorStart.Second * GMath.Cos(passPoint.angle), _generator.CurrentState.ball.coords.Y + maxPassSectorStart.Second * GMath.Sin(passPoint.angle));
                 timeTillPointReceiving = maxPassSectorStart.Second / passPoint.realAverageSpeed;
                 double distanceToProblemCoordsByEnemy = timeTillPointReceiving * enemyInfo.speed;
-                bool receiverProblem = GMath.Less(
+                bool reachesProblemPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, problemErrVelocityCoords), distanceToProblemCoordsByEnemy * distanceToProblemCoordsByEnemy);
-                receiver = GMath.Less(
+                reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, passPoint.coords), distanceCanBeRanByEnemy * distanceCanBeRanByEnemy);
                 double distToPasser = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d);
                 // The corridor for the last sector is a ring between the second border and the
                 // pass length, measured from the ball.
                 enemyInPassCorridor = GMath.Greater(
                             distToPasser, maxPassSectorStart.Second * maxPassSectorStart.Second) && GMath.Less(distToPasser, passPoint.distance * passPoint.distance);
-                if (receiverProblem || receiver || enemyInPassCorridor)
+                if (reachesProblemPoint || reachesPassPoint || enemyInPassCorridor)
                     return true;
                 return false;
             }
@@ -344,7 +344,7 @@ namespace Library11x11 {
                 return allPassPoints;
             }
 
-            private List<Generator.FootballerOnField> getPassAvailbaleComradesForPass(List<Generator.FootballerOnField> comrades, Generator.FootballerOnField ballOwner)
+            private List<Generator.FootballerOnField> getPassAvailableComradesForPass(List<Generator.FootballerOnField> comrades, Generator.FootballerOnField ballOwner)
             {
                 List<Generator.FootballerOnField> comradesToPass = new List<Generator.FootballerOnField>(10);
                 foreach (Generator.FootballerOnField comrade in comrades)
@@ -901,10 +901,10 @@ namespace Library11x11 {
                 return rightRate;
             }
 
-            private static void addAngles(List<Pair<double, double>> angles, Coords blockingangles, double coef)
+            private static void addAngles(List<Pair<double, double>> angles, Coords blockingAngles, double coef)
             {
-                angles.Add(new Pair<double, double>(blockingangles.X, coef));
-                angles.Add(new Pair<double, double>(blockingangles.Y, 1 / coef));
+                angles.Add(new Pair<double, double>(blockingAngles.X, coef));
+                angles.Add(new Pair<double, double>(blockingAngles.Y, 1 / coef));
             }
         }
     }

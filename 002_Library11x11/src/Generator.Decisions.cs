@@ -206,19 +206,19 @@ namespace Library11x11
 
                         double ballAverageSpeed = Configuration.getPassSpeedByDistance(Geometry.calcDistance(footballerOnField.coords, _generator.CurrentState.ball.coords.Coords2d));
 						Circle passZone = getPassZoneForComrade( _generator.CurrentState.ball.coords.Coords2d, footballerOnField, ballAverageSpeed, true );
-						double rr = passZone.r * passZone.r;
+						double squaredRadius = passZone.r * passZone.r;
 
 						// A teammate with the HEADER perk who fits the header zone is counted only
 						// as a header target, so no player lands in both lists.
 						if( footballerOnField.perkMods.ContainsPerk( Perk.HEADER ) )
 						{
-							if( canCrossToFootballerInZone( footballerOnField, Configuration.CrossHeaderZone, passZone, rr ) )
+							if( canCrossToFootballerInZone( footballerOnField, Configuration.CrossHeaderZone, passZone, squaredRadius ) )
 							{
 								comradesHeaders.Add( footballerOnField );
 								continue;
 							}
 						}
-						if( canCrossToFootballerInZone( footballerOnField, Configuration.CrossZone, passZone, rr ) )
+						if( canCrossToFootballerInZone( footballerOnField, Configuration.CrossZone, passZone, squaredRadius ) )
 						{
 							comrades.Add( footballerOnField );
 						}
@@ -240,11 +240,11 @@ namespace Library11x11
 			{
 				// TERRIBLE_SHOT raises the rating by 10%, for example 0.5 becomes 0.55, which
 				// makes such a shot more likely to be picked.
-				bool ofTerribleShot = footballer.perkMods.isPerkActive( Perk.TERRIBLE_SHOT );
-				_type = ofTerribleShot ?
+				bool isTerribleShot = footballer.perkMods.isPerkActive( Perk.TERRIBLE_SHOT );
+				_type = isTerribleShot ?
 					DecisionType.TERRIBLE_SHOT : DecisionType.SHOT;
 				_rating = rating;
-				if( ofTerribleShot )
+				if( isTerribleShot )
 					_rating += _rating * 0.1;
 			}
 		}

@@ -311,7 +311,7 @@ namespace Library11x11
                         Footballer assist = objects[2] as Footballer;
                         // This counts the goal being recorded now, so a player's first goal gives
                         // 1. The result is cast to byte.
-                        byte golsCount = (byte) (footballerOnField.getGoalsScored() + 1);
+                        byte goalsCount = (byte) (footballerOnField.getGoalsScored() + 1);
                         // An own goal is scored into the attacking team's net, so the point goes
                         // to the team it is playing against; every other goal type goes to the
                         // attacking team.
@@ -321,7 +321,7 @@ namespace Library11x11
                         _generator.TimeRecord.Stats.Scores.AddScoreTo(teamOrder.TeamType);
                         // Own and penalty goals are all recorded as GOAL; the original kind is
                         // kept inside GoalEventParams.
-                        gameEvent = new GameEvent(_generator.CurrentFrameNumber, GameEventType.GOAL, new GoalEventParams(_generator.CurrentState.getCurrentMatchMinute(), teamOrder.TeamType, _generator.TimeRecord.IsTimeCompensated, footballerOnField.footballer, eventType, assist, golsCount, _generator.TimeRecord.Stats.Scores));
+                        gameEvent = new GameEvent(_generator.CurrentFrameNumber, GameEventType.GOAL, new GoalEventParams(_generator.CurrentState.getCurrentMatchMinute(), teamOrder.TeamType, _generator.TimeRecord.IsTimeCompensated, footballerOnField.footballer, eventType, assist, goalsCount, _generator.TimeRecord.Stats.Scores));
                         _generator.TimeRecord.Stats.GameEvents.Add(gameEvent as GameEvent);
                         break;
                     
@@ -346,7 +346,7 @@ namespace Library11x11
                 // ball holder gets a slowpoke count.
                 foreach (FootballerOnField footballerOnField in team.footballersOnField)
                 {
-                    footballerOnField.setAttaсkingState();    
+                    footballerOnField.setAttackingState();    
                     
                     if (!(footballerOnField.State is WithBallState))
                     {
@@ -581,12 +581,12 @@ namespace Library11x11
                 }
 
                 double d = speed.Z * speed.Z;                                   // Д = b^2
-                double sqrtD = d - 2.0 * Ball.gravity * beginCoords.Z;          // Д = b^2 - 2.0 * g * c
+                double discriminant = d - 2.0 * Ball.gravity * beginCoords.Z;   // Д = b^2 - 2.0 * g * c
 
                 // ratio is the time of contact as a fraction of one step; the first non-negative
                 // root is taken.
-                double ratio1 = (-speed.Z - GMath.Sqrt(sqrtD)) / Ball.gravity;    // первое значение времени
-                double ratio2 = (-speed.Z + GMath.Sqrt(sqrtD)) / Ball.gravity;    // второе значение времени
+                double ratio1 = (-speed.Z - GMath.Sqrt(discriminant)) / Ball.gravity;    // первое значение времени
+                double ratio2 = (-speed.Z + GMath.Sqrt(discriminant)) / Ball.gravity;    // второе значение времени
 
                 // Определили момент столкновения.
                 ratio = GMath.GreaterOrEqual(ratio1, 0) ? ratio1 : ratio2;
@@ -1014,27 +1014,27 @@ namespace Library11x11
 
                 // t is the position along point1 to point2: 0 is point1 and 1 is point2. The roots
                 // found here may lie outside 0 to 1, so the points are on the infinite line.
-                double diskriminant = D * D - 4.0 * C * E;
+                double discriminant = D * D - 4.0 * C * E;
                 
                 // A segment of almost zero length, or a line that misses the circle, gives an
                 // empty list.
-                if (GMath.LessOrEqual(C, EPSILON) || GMath.Less(diskriminant, 0))
+                if (GMath.LessOrEqual(C, EPSILON) || GMath.Less(discriminant, 0))
                 {
                     return intersections;
                 }
                 
                 // A zero discriminant means the line touches the circle, so only one point is
                 // returned.
-                if (GMath.Compare(diskriminant, 0))
+                if (GMath.Compare(discriminant, 0))
                 {
                     double t = -D/(2.0 * C);
                     intersections.Add(new Coords(point1.X + t * A, point1.Y + t * B));
                     return intersections;
                 }
 
-                double t1 = (-D + GMath.Sqrt(diskriminant)) / (2.0 * C);
+                double t1 = (-D + GMath.Sqrt(discriminant)) / (2.0 * C);
                 intersections.Add(new Coords(point1.X + t1 * A, point1.Y + t1 * B));
-                double t2 = (-D - GMath.Sqrt(diskriminant)) / (2.0 * C);
+                double t2 = (-D - GMath.Sqrt(discriminant)) / (2.0 * C);
                 intersections.Add(new Coords(point1.X + t2 * A, point1.Y + t2 * B));
                 
                 return intersections;
@@ -1079,11 +1079,11 @@ namespace Library11x11
                 double dx = x1 - x2;
                 double dy = y1 - y2;
 
-                double sinus = GMath.Sin(angle);
-                double cosus = GMath.Cos(angle);
+                double sine = GMath.Sin(angle);
+                double cosine = GMath.Cos(angle);
                 
-                double rx = dx * cosus - dy * sinus + x2;
-                double ry = dx * sinus + dy * cosus + y2;
+                double rx = dx * cosine - dy * sine + x2;
+                double ry = dx * sine + dy * cosine + y2;
                 return new Coords(rx, ry);
             }
             

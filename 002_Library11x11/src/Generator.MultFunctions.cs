@@ -347,10 +347,10 @@ namespace Library11x11
                 var gatePointB = new Coords(45, -3.66);
                 scriptManager.CurrentState.inverseX(ref gatePointA.X);
                 scriptManager.CurrentState.inverseX(ref gatePointB.X);
-                var x = Geometry.getShotLineOnGoal(nearestToBall.coords, point, scriptManager.CurrentState);
+                var shotLine = Geometry.getShotLineOnGoal(nearestToBall.coords, point, scriptManager.CurrentState);
                 // X is taken as an absolute value and pushed out by half a ball radius.
-                x.x1 = GMath.Abs(x.x1) + Ball.radius / 2;
-                x.x2 = GMath.Abs(x.x2) + Ball.radius / 2;
+                shotLine.x1 = GMath.Abs(shotLine.x1) + Ball.radius / 2;
+                shotLine.x2 = GMath.Abs(shotLine.x2) + Ball.radius / 2;
                 var result = new VerticalRectangle();
                 // An unrecognised kind leaves a default rectangle, which is still stored under the
                 // name.
@@ -359,29 +359,29 @@ namespace Library11x11
                     case "Gate":
                         // Keeps the target inside the posts and under the bar by one ball
                         // diameter. The height range is 0 to 2.44 - 2r.
-                        Geometry.clamp(ref x.y1, -3.66 + 2 * Ball.radius, 3.66 - 2 * Ball.radius);
-                        Geometry.clamp(ref x.y2, -3.66 + 2 * Ball.radius, 3.66 - 2 * Ball.radius);
-                        result = new VerticalRectangle(x.x1, x.y1, x.x1, x.y2, 0, 2.44 - 2 * Ball.radius);
+                        Geometry.clamp(ref shotLine.y1, -3.66 + 2 * Ball.radius, 3.66 - 2 * Ball.radius);
+                        Geometry.clamp(ref shotLine.y2, -3.66 + 2 * Ball.radius, 3.66 - 2 * Ball.radius);
+                        result = new VerticalRectangle(shotLine.x1, shotLine.y1, shotLine.x1, shotLine.y2, 0, 2.44 - 2 * Ball.radius);
                         break;
                     case "AboveGate":
                         // A band one ball diameter high, starting one diameter above the 2.44
                         // crossbar.
-                        result = new VerticalRectangle(x.x1, x.y1, x.x1, x.y2, 2.44 + 2 * Ball.radius, 2.44 + 4 * Ball.radius);
+                        result = new VerticalRectangle(shotLine.x1, shotLine.y1, shotLine.x1, shotLine.y2, 2.44 + 2 * Ball.radius, 2.44 + 4 * Ball.radius);
                         break;
                     case "Poster":
                         // Picks the side from the sign of y1: a one-diameter strip just outside
                         // the near post on that side.
-                        if (GMath.Greater(x.y1, 0))
+                        if (GMath.Greater(shotLine.y1, 0))
                         {
-                            x.y1 = 3.66 + 4 * Ball.radius;
-                            x.y2 = 3.66 + 2 * Ball.radius;
+                            shotLine.y1 = 3.66 + 4 * Ball.radius;
+                            shotLine.y2 = 3.66 + 2 * Ball.radius;
                         }
                         else
                         {
-                            x.y1 = -3.66 - 2 * Ball.radius;
-                            x.y2 = -3.66 - 4 * Ball.radius;
+                            shotLine.y1 = -3.66 - 2 * Ball.radius;
+                            shotLine.y2 = -3.66 - 4 * Ball.radius;
                         }
-                        result = new VerticalRectangle(x.x1, x.y1, x.x1, x.y2, 0, 2.44 - 2 * Ball.radius);
+                        result = new VerticalRectangle(shotLine.x1, shotLine.y1, shotLine.x1, shotLine.y2, 0, 2.44 - 2 * Ball.radius);
                         break;
                 }
                 scriptManager.updateFiguresDictionary(args[0].stringParameter, result);
@@ -504,7 +504,7 @@ namespace Library11x11
                 FootballerOnField result;
                 // n is the floor of argument 2 and is 1-based, so the list returned must hold at
                 // least n entries.
-                var iter = GMath.Floor(args[2].floatParameter);
+                var n = GMath.Floor(args[2].floatParameter);
                 // Если команда, из которой ищем ближайших
                 if (args[1].enumParameter == MultFunctionsEnum.OthersAttack)
                 {
@@ -514,9 +514,9 @@ namespace Library11x11
                     {
                         // The reference unit is in the searched list and would be its own nearest,
                         // so it is skipped by taking one more.
-                        iter++;
+                        n++;
                     }
-                    result = Geometry.getNearestFootballersTo(scriptManager.OthersAttack, referenceUnit.coords, iter)[iter - 1];
+                    result = Geometry.getNearestFootballersTo(scriptManager.OthersAttack, referenceUnit.coords, n)[n - 1];
                 }
                 else
                 {
@@ -524,9 +524,9 @@ namespace Library11x11
                     if (referenceUnit is FootballerOnField
                         && (referenceUnit as FootballerOnField).team == scriptManager.CurrentState.teamAttack.enemyTeam)
                     {
-                        iter++;
+                        n++;
                     }
-                    result = Geometry.getNearestFootballersTo(scriptManager.OthersDefend, referenceUnit.coords, iter)[iter - 1];
+                    result = Geometry.getNearestFootballersTo(scriptManager.OthersDefend, referenceUnit.coords, n)[n - 1];
                 }
                 scriptManager.updateUserRoles(args[3].stringParameter, result);
             }
@@ -708,7 +708,7 @@ namespace Library11x11
             {
                 if (args.Length != 0)
                 {
-                    var temp = scriptManager.Figures[args[0].stringParameter];
+                    var figure = scriptManager.Figures[args[0].stringParameter];
                     for (var i = 2; i < args.Length; i++)
                     {
                         var units = scriptManager.getUnitsByRole(args[i]);
@@ -716,12 +716,12 @@ namespace Library11x11
                         {
                             // Only units whose destination, not current position, lies in the
                             // figure are moved.
-                            if (scriptManager.CurrentState.isCoordsInFigure(temp, unit.waypoint))
+                            if (scriptManager.CurrentState.isCoordsInFigure(figure, unit.waypoint))
                             {
-                                var pt = Geometry.getDefendingGatesCenter(scriptManager.CurrentState);
+                                var defendingGateCenter = Geometry.getDefendingGatesCenter(scriptManager.CurrentState);
                                 // Pushes from the current position toward the defended goal
                                 // centre.
-                                unit.waypoint = scriptManager.CurrentState.pushOutCoordsFromFigure(temp, unit.coords, pt);
+                                unit.waypoint = scriptManager.CurrentState.pushOutCoordsFromFigure(figure, unit.coords, defendingGateCenter);
                                 scriptManager.setUnitScriptedStates(unit, args[1].floatParameter);
                                 unit.setScriptedState();
                             }
@@ -788,12 +788,12 @@ namespace Library11x11
                 var unit1 = scriptManager.getUnitByName(args[0]);
                 if (unit1 != null)
                 {
-                    var temp = scriptManager.CurrentState.ball.Trajectory.Count;
+                    var trajectoryLength = scriptManager.CurrentState.ball.Trajectory.Count;
                     // With an empty trajectory the unit is left untouched. Otherwise it heads for
                     // the ball's final predicted point, unmirrored.
-                    if (temp > 0)
+                    if (trajectoryLength > 0)
                     {
-                        unit1.waypoint = scriptManager.CurrentState.ball.Trajectory[temp - 1].point.Coords2d;
+                        unit1.waypoint = scriptManager.CurrentState.ball.Trajectory[trajectoryLength - 1].point.Coords2d;
                         scriptManager.setUnitScriptedStates(unit1, args[1].floatParameter);
                         unit1.setScriptedState();
                     }

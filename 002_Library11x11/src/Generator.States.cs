@@ -500,7 +500,7 @@ public partial class Generator
 				    (Geometry.isCoordsOutOfField(_unit.coords) || 
 						Geometry.isCoordsOutOfField(_unit.waypoint)))
 				{
-					var myRoute = _unit.makeRouteArounMesh(_generator.CurrentState.ball.coords.Coords2d);
+					var myRoute = _unit.makeRouteAroundMesh(_generator.CurrentState.ball.coords.Coords2d);
 					
 					if (myRoute.Count > 1)
 					{
@@ -679,9 +679,9 @@ public partial class Generator
 					
 					// The field watches the opponent's waypoint, not his speed: a new target
 					// starts the reaction delay.
-					bool opponentSpeedChanged = _opponentWaypoint != _footballer.opponent.waypoint;
+					bool opponentWaypointChanged = _opponentWaypoint != _footballer.opponent.waypoint;
 					
-					if (opponentSpeedChanged)
+					if (opponentWaypointChanged)
 					{
 						setDefenderSlowpokeCount();
 						
@@ -804,14 +804,14 @@ public partial class Generator
 
 	private class TacklingState : FootballerState
 	{
-		int _plassingCount;
+		int _tackleWaitCount;
 		
 		public TacklingState(TimeGenerator generator, FootballerOnField footballer) : base (generator, footballer)
 		{
 			// The modificator sets how many frames the tackler waits in reach before tackling: a
 			// value of 1 gives Floor(2 * 3) = 6 frames. A value above 3 gives a negative count,
 			// which tackles at once.
-			_plassingCount = GMath.Floor((3.0F - _footballer.team.getTacklingStyleModificator()) * 3.0F);
+			_tackleWaitCount = GMath.Floor((3.0F - _footballer.team.getTacklingStyleModificator()) * 3.0F);
 			_generator.CurrentState.tacklingPlayer = footballer;
 			
 			tryActiveSprinter(_generator.CurrentState.ball.coords.Coords2d, 10, 1, 5);
@@ -832,22 +832,22 @@ public partial class Generator
 					_footballer.waypoint = getTacklingWaypoint(_generator.CurrentState.ball.ownerUnit);
 					
 					bool fromBehind = canFootballerTacklingFromBehind();
-					bool face = canFootballerTacklingFaceToFace();
-					bool canTackle = fromBehind | face;
+					bool faceToFace = canFootballerTacklingFaceToFace();
+					bool canTackle = fromBehind | faceToFace;
 					
 					if (canTackle)
 					{
 						// The wait is only counted down while no trigger is running; during a
 						// trigger the tackle starts straight away, and once the count hits zero
 						// every frame in reach starts one.
-						if (_plassingCount > 0 && !_generator.ScriptManager.IsTriggerRunning)
+						if (_tackleWaitCount > 0 && !_generator.ScriptManager.IsTriggerRunning)
 						{
-							_plassingCount --;
+							_tackleWaitCount --;
 						}
 						else
 						{
 							// Face-to-face wins when both circles are in reach.
-							if (face)
+							if (faceToFace)
 							{
 								startTacklingTrigger(Configuration.CommonTriggers.tacklingTrigger);
 							}
@@ -870,12 +870,12 @@ public partial class Generator
 			
 			_generator.ScriptManager.startTriggerAndIterate(trigger);
 			
-			bool inFootballer = _footballer.State is WithBallState;
+			bool tacklerHasBall = _footballer.State is WithBallState;
 			
-			_generator.EventSystem.handleTacklingEvent(new object[] {_footballer.team.order.TeamType, inFootballer});
+			_generator.EventSystem.handleTacklingEvent(new object[] {_footballer.team.order.TeamType, tacklerHasBall});
 			
 			// A ball carrier who is tackled must dribble on his next decision.
-			if (inFootballer)
+			if (tacklerHasBall)
 			{
 				(_footballer.State as WithBallState).mustDribbling = true;
 			}

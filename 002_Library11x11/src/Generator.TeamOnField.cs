@@ -370,18 +370,18 @@ namespace Library11x11
                 int bestSkill = 0;
                 FootballerOnField bestPlayer = null;
 
-                foreach (FootballerOnField of in footballersOnField)
+                foreach (FootballerOnField candidate in footballersOnField)
                 {
-                    if (of != footballer && of != goalkeeper)
+                    if (candidate != footballer && candidate != goalkeeper)
                     {
-                        int ofShootingSk = GMath.Floor(of.getCurrentSkill(Skill.SHOOTING));
+                        int shootingSkill = GMath.Floor(candidate.getCurrentSkill(Skill.SHOOTING));
                         // The comparison is <= from 0, so ties go to the later player and a
                         // shooting skill of 0 can still win. The result is null when no outfield
                         // player other than the removed one remains.
-                        if (bestSkill <= ofShootingSk)
+                        if (bestSkill <= shootingSkill)
                         {
-                            bestSkill = ofShootingSk;
-                            bestPlayer = of;
+                            bestSkill = shootingSkill;
+                            bestPlayer = candidate;
                         }
                     }
                 }
@@ -502,24 +502,24 @@ namespace Library11x11
             /// </summary>
             private Footballer getBestSubstitute(FootballerOnField injuredFootballer)
             {
-                List<Footballer> _substitutions = new List<Footballer>(3);
+                List<Footballer> samePositionSubstitutes = new List<Footballer>(3);
                 foreach (Footballer footballer in substitutes)
                 {
                     if (footballer.Position != Positions.GK && injuredFootballer.position == footballer.Position)
                     {
-                        _substitutions.Add(footballer);
+                        samePositionSubstitutes.Add(footballer);
                     }
                 }
 
-                if (_substitutions.Count > 1)
+                if (samePositionSubstitutes.Count > 1)
                 {
-                    return getMostSkilfulFootballer(_substitutions);
+                    return getMostSkilfulFootballer(samePositionSubstitutes);
                 }
-                else if (_substitutions.Count == 1)
+                else if (samePositionSubstitutes.Count == 1)
                 {
-                    return _substitutions[0];
+                    return samePositionSubstitutes[0];
                 }
-                else if (_substitutions.Count == 0)
+                else if (samePositionSubstitutes.Count == 0)
                 {
                     return getMostSkilfulFootballer(substitutes);
                 }
@@ -559,7 +559,7 @@ namespace Library11x11
                 {
                     if (this == _generator.CurrentState.teamAttack)
                     {
-                        footballer.setAttaсkingState();
+                        footballer.setAttackingState();
                         continue;
                     }
                     footballer.setDefendingState();

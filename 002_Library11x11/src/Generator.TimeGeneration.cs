@@ -50,9 +50,9 @@ namespace Library11x11 {
                 // MAX_ITERATIONS caps the loop if that flag is never cleared.
                 _currentState.generationProcess = true;
                 _scriptManager.startTrigger(Configuration.CommonTriggers.startTrigger);
-                int i_ = 0;
+                int iteration = 0;
                 _currentState.timeDeciseconds = 0;
-                while(_currentState.generationProcess && i_++ < MAX_ITERATIONS) {
+                while(_currentState.generationProcess && iteration++ < MAX_ITERATIONS) {
                     Frame frame;
 
                     if (generationParams.IsDebug) {
@@ -133,21 +133,21 @@ namespace Library11x11 {
 
                 // Each side starts with five regular kicks. The counters are reset to one each
                 // after every level round below, which gives sudden death.
-                int teamHomeShootoutLeft = 5;
-                int teamGuestShootoutLeft = 5;
+                int firstTeamShootoutLeft = 5;
+                int lastTeamShootoutLeft = 5;
 
                 bool teamHomeBegins = _random.NextBool();
-                // Despite its name, teamHome holds whichever side kicks first, chosen at random.
-                // The side it holds may be the guest team.
-                TeamOnField teamHome = (teamHomeBegins == true) ? _currentState.teamHome : _currentState.teamGuest;
+                // firstTeam holds whichever side kicks first, chosen at random. The side it holds
+                // may be the guest team.
+                TeamOnField firstTeam = (teamHomeBegins == true) ? _currentState.teamHome : _currentState.teamGuest;
                 // The side that kicks first is shooting at the goal defended by the other side, so
                 // teamAttack starts as that other side.
-                _currentState.teamAttack = teamHome.enemyTeam;
+                _currentState.teamAttack = firstTeam.enemyTeam;
 
                 // The end used for the shootout is random. The ball spot is placed at x = -52 or x
                 // = 52 to match it.
-                bool flipStage = _random.NextBool();
-                if(flipStage == true) {
+                bool penaltyToLeftGate = _random.NextBool();
+                if(penaltyToLeftGate == true) {
                     _currentState.TeamLeft = _currentState.teamAttack.enemyTeam;
                     _currentState.ball.storedCoords = new Coords3d(-52, -5, 0);
                 }
@@ -156,25 +156,25 @@ namespace Library11x11 {
                     _currentState.ball.storedCoords = new Coords3d(52, -5, 0);
                 }
 
-                IEnumerator<FootballerOnField> firstTeamNumber = teamHome.getPenaltyShootoutPlayers();
-                IEnumerator<FootballerOnField> lastTeamNumber = teamHome.enemyTeam.getPenaltyShootoutPlayers();
+                IEnumerator<FootballerOnField> firstTeamPenaltists = firstTeam.getPenaltyShootoutPlayers();
+                IEnumerator<FootballerOnField> lastTeamPenaltists = firstTeam.enemyTeam.getPenaltyShootoutPlayers();
 
                 _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutStartTrigger);
                 generatePenaltyFrames(timeRecord, debug);
 
-                int i_ = 0;
+                int iteration = 0;
                 // The loop runs at most 49 rounds of one kick per side, which bounds an endless
                 // sudden death.
-                while((i_ = i_ + 1) < 50) {
-                    _currentState.setCurrentPenaltist(firstTeamNumber, teamHome, flipStage);
+                while((iteration = iteration + 1) < 50) {
+                    _currentState.setCurrentPenaltist(firstTeamPenaltists, firstTeam, penaltyToLeftGate);
                     _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutTrigger);
                     generatePenaltyFrames(timeRecord, debug);
                     // The counter is decremented after the kick's frames have been generated, so
                     // the end check below counts this kick as taken.
-                    teamHomeShootoutLeft--;
+                    firstTeamShootoutLeft--;
 
-                    if(checkPenaltyShootoutEnds(teamHomeBegins, teamHomeShootoutLeft, teamGuestShootoutLeft)) {
-                        _currentState.setCurrentLeftTeam(_currentState.teamAttack, flipStage);
+                    if(checkPenaltyShootoutEnds(teamHomeBegins, firstTeamShootoutLeft, lastTeamShootoutLeft)) {
+                        _currentState.setCurrentLeftTeam(_currentState.teamAttack, penaltyToLeftGate);
                         generatePenaltyFrames(timeRecord, debug);
                         break;
                     }
@@ -188,13 +188,13 @@ namespace Library11x11 {
                         }
                     }
 
-                    _currentState.setCurrentPenaltist(lastTeamNumber, teamHome.enemyTeam, flipStage);
+                    _currentState.setCurrentPenaltist(lastTeamPenaltists, firstTeam.enemyTeam, penaltyToLeftGate);
                     _scriptManager.startTrigger(Configuration.CommonTriggers.penaltyShootoutTrigger);
                     generatePenaltyFrames(timeRecord, debug);
-                    teamGuestShootoutLeft--;
+                    lastTeamShootoutLeft--;
 
-                    if(checkPenaltyShootoutEnds(teamHomeBegins, teamHomeShootoutLeft, teamGuestShootoutLeft)) {
-                        _currentState.setCurrentLeftTeam(_currentState.teamAttack, flipStage);
+                    if(checkPenaltyShootoutEnds(teamHomeBegins, firstTeamShootoutLeft, lastTeamShootoutLeft)) {
+                        _currentState.setCurrentLeftTeam(_currentState.teamAttack, penaltyToLeftGate);
                         generatePenaltyFrames(timeRecord, debug);
                         break;
                     } else {
@@ -207,9 +207,9 @@ namespace Library11x11 {
 
                     // When both sides have used every kick and nobody has won, each side gets one
                     // more kick per round.
-                    if (teamHomeShootoutLeft == 0 && teamGuestShootoutLeft == 0) {
-                        teamHomeShootoutLeft = 1;
-                        teamGuestShootoutLeft = 1;
+                    if (firstTeamShootoutLeft == 0 && lastTeamShootoutLeft == 0) {
+                        firstTeamShootoutLeft = 1;
+                        lastTeamShootoutLeft = 1;
                     }
                 }
 
@@ -219,10 +219,10 @@ namespace Library11x11 {
             }
 
             private void generatePenaltyFrames(TimeRecord timeRecord, bool debug) {
-                int it_ = 0;
+                int iteration = 0;
                 // Frames are produced only while a script trigger is running, with at most 200 per
                 // call. A call made when no trigger is running adds no frames.
-                while(_scriptManager.IsTriggerRunning && it_++ < 200) {
+                while(_scriptManager.IsTriggerRunning && iteration++ < 200) {
                     PenaltyShootoutFrame frame = new PenaltyShootoutFrame();
                     _currentFrame = frame;
 
@@ -262,13 +262,13 @@ namespace Library11x11 {
             /// &gt; 1 + 1 ends the shootout.
             /// </summary>
             internal bool checkPenaltyShootoutEnds(bool teamHomeBegins, int teamBeginsShootoutLeft, int teamEndsShootoutLeft) {
-                int shootoutLeftTeamBegins = teamHomeBegins ? teamBeginsShootoutLeft : teamEndsShootoutLeft;
-                int shootoutLeftTeamEnds = teamHomeBegins ? teamEndsShootoutLeft : teamBeginsShootoutLeft;
+                int homeShootoutLeft = teamHomeBegins ? teamBeginsShootoutLeft : teamEndsShootoutLeft;
+                int guestShootoutLeft = teamHomeBegins ? teamEndsShootoutLeft : teamBeginsShootoutLeft;
 
                 Scores scores = ((PenaltyShootoutRecord)_timeRecord).scores;
 
-                bool teamHomeWins = scores.Home > shootoutLeftTeamEnds + scores.Guest;
-                bool teamGuestWins = scores.Guest > shootoutLeftTeamBegins + scores.Home;
+                bool teamHomeWins = scores.Home > guestShootoutLeft + scores.Guest;
+                bool teamGuestWins = scores.Guest > homeShootoutLeft + scores.Home;
 
                 if (teamHomeWins || teamGuestWins) {
                     // teamAttack is repointed to the winner before the end trigger starts, so the
@@ -295,9 +295,9 @@ namespace Library11x11 {
 
                 _currentState.generationProcess = true;
                 _scriptManager.startTrigger(Configuration.CommonTriggers.startTrigger);
-                int i_ = 0;
+                int iteration = 0;
                 _currentState.timeDeciseconds = 0;
-                while (_currentState.generationProcess && i_++ < MAX_ITERATIONS) {
+                while (_currentState.generationProcess && iteration++ < MAX_ITERATIONS) {
 
                     Frame frame = new Frame();
 
@@ -397,18 +397,18 @@ namespace Library11x11 {
             void thinkUnitsByLogic() {
                 // The player holding the ball decides first, so that teammates and opponents react
                 // to this frame's choice. The referee decides last.
-                FootballerOnField controledPlayer = CurrentStateOnField.getPlayerWithBall(this);
-                if (controledPlayer != null) {
-                    controledPlayer.State.decisionWhatToDo();
+                FootballerOnField playerWithBall = CurrentStateOnField.getPlayerWithBall(this);
+                if (playerWithBall != null) {
+                    playerWithBall.State.decisionWhatToDo();
                 }
                 foreach (FootballerOnField player in _currentState.teamHome.footballersOnField) {
                     // This check skips the ball holder so it does not decide twice in one frame.
-                    if (player != controledPlayer) {
+                    if (player != playerWithBall) {
                         player.State.decisionWhatToDo();
                     }
                 }
                 foreach (FootballerOnField player in _currentState.teamGuest.footballersOnField) {
-                    if (player != controledPlayer) {
+                    if (player != playerWithBall) {
                         player.State.decisionWhatToDo();
                     }
                 }
@@ -417,13 +417,13 @@ namespace Library11x11 {
 
             void addDataToFrame(Frame frame) {
 
-                foreach (FootballerOnField footballerInfo in _currentState.teamHome.footballersOnField) {
-                    UnitInfo unitInfo = new UnitInfo(footballerInfo.coords, InstantUnitState.IDLE_WALL, footballerInfo.stamina);
-                    frame.FootballersInfo.Add(footballerInfo.footballer, unitInfo);
+                foreach (FootballerOnField footballer in _currentState.teamHome.footballersOnField) {
+                    UnitInfo unitInfo = new UnitInfo(footballer.coords, InstantUnitState.IDLE_WALL, footballer.stamina);
+                    frame.FootballersInfo.Add(footballer.footballer, unitInfo);
                 }
-                foreach (FootballerOnField footballerInfo in _currentState.teamGuest.footballersOnField) {
-                    UnitInfo unitInfo = new UnitInfo(footballerInfo.coords, InstantUnitState.IDLE_WALL, footballerInfo.stamina);
-                    frame.FootballersInfo.Add(footballerInfo.footballer, unitInfo);
+                foreach (FootballerOnField footballer in _currentState.teamGuest.footballersOnField) {
+                    UnitInfo unitInfo = new UnitInfo(footballer.coords, InstantUnitState.IDLE_WALL, footballer.stamina);
+                    frame.FootballersInfo.Add(footballer.footballer, unitInfo);
                 }
 
                 frame.ballCoords = _currentState.ball.coords;
@@ -547,10 +547,10 @@ namespace Library11x11 {
                 _currentState.generationProcess = true;
                 _scriptManager.startTrigger(trigger);
                 _currentState.timeDeciseconds = 0;
-                int it_ = 0;
+                int iteration = 0;
                 // Generation ends as soon as the temporary trigger finishes or another trigger
                 // replaces it.
-                while (_scriptManager.IsTriggerRunning && _scriptManager.CurrentTrigger.Name == "TempTrigger" && it_++ < MAX_ITERATIONS) {
+                while (_scriptManager.IsTriggerRunning && _scriptManager.CurrentTrigger.Name == "TempTrigger" && iteration++ < MAX_ITERATIONS) {
 
                     DebugFrame frame = generateDebugFrame();
 

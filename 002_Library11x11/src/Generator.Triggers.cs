@@ -154,10 +154,10 @@ namespace Library11x11
 			/// <summary>
 			/// установка итераторов в начале скрипта, для функций с * в трактовках
 			/// </summary>
-			public void setMultIEnumerators(CurrentStateOnField currentState, List<FootballerOnField> _othersAttack, List<FootballerOnField> _othersDefend)
+			public void setMultIEnumerators(CurrentStateOnField currentState, List<FootballerOnField> othersAttack, List<FootballerOnField> othersDefend)
 			{
-				updateOthersAttackIEnumerators(_othersAttack);
-				updateOthersDefendIEnumerators(_othersDefend);
+				updateOthersAttackIEnumerators(othersAttack);
+				updateOthersDefendIEnumerators(othersDefend);
 				_othersHomeIterator = (IEnumerator<FootballerOnField>)currentState.teamHome.footballersOnField.GetEnumerator();
 				_othersGuestIterator = (IEnumerator<FootballerOnField>)currentState.teamGuest.footballersOnField.GetEnumerator();
 				if (currentState.teamAttack == null)
@@ -185,19 +185,19 @@ namespace Library11x11
 			/// <summary>
 			/// Recreating the enumerators restarts both orders from their first player.
 			/// </summary>
-			public void updateOthersAttackIEnumerators(List<FootballerOnField> _othersAttack)
+			public void updateOthersAttackIEnumerators(List<FootballerOnField> othersAttack)
 			{
 				// Casting the list enumerator to the interface boxes it. The field then holds one
 				// shared instance, so MoveNext and Reset through the ref in getNextOther advance
 				// that stored state rather than a copy.
-				_othersAttackFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)new List<FootballerOnField>(_othersAttack).GetEnumerator();
-				_othersAttackFromForwardIterator = getEnumeratorFromForward(_othersAttack);
+				_othersAttackFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)new List<FootballerOnField>(othersAttack).GetEnumerator();
+				_othersAttackFromForwardIterator = getEnumeratorFromForward(othersAttack);
 			}
 
-			public void updateOthersDefendIEnumerators(List<FootballerOnField> _othersDefend)
+			public void updateOthersDefendIEnumerators(List<FootballerOnField> othersDefend)
 			{
-				_othersDefendFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)_othersDefend.GetEnumerator();
-				_othersDefendFromForwardIterator = getEnumeratorFromForward(_othersDefend);
+				_othersDefendFromGoalkeeperIterator = (IEnumerator<FootballerOnField>)othersDefend.GetEnumerator();
+				_othersDefendFromForwardIterator = getEnumeratorFromForward(othersDefend);
 			}
 
 			/// <summary>
@@ -205,12 +205,12 @@ namespace Library11x11
 			/// </summary>
 			private IEnumerator<FootballerOnField> getEnumeratorFromForward(List<FootballerOnField> team)
 			{
-				List<FootballerOnField> reverseFootballerOnFieldListIterator = new List<FootballerOnField>();
+				List<FootballerOnField> reversedTeam = new List<FootballerOnField>();
 				for (int i = team.Count - 1; i >= 0; i--)
 				{
-					reverseFootballerOnFieldListIterator.Add(team[i]);
+					reversedTeam.Add(team[i]);
 				}
-				return (IEnumerator<FootballerOnField>)reverseFootballerOnFieldListIterator.GetEnumerator();
+				return (IEnumerator<FootballerOnField>)reversedTeam.GetEnumerator();
 			}
 			
 			/// <summary>
@@ -440,9 +440,9 @@ namespace Library11x11
 			/// <returns>true, если задано хотя бы одно условие ожидания</returns>
 			public bool checkSleep()
 			{
-				bool sleepCheckTrue = _isSleepUntilAllStop || _isSleepUntilBallStop || _isSleepUntilBallTouch || _isSleepUntilBallScripted;
-				bool sleepCheckFalse = _sleepCount > 0 || _unitSleepUntilStop != null;
-				return sleepCheckTrue || sleepCheckFalse;
+				bool flagWait = _isSleepUntilAllStop || _isSleepUntilBallStop || _isSleepUntilBallTouch || _isSleepUntilBallScripted;
+				bool countOrUnitWait = _sleepCount > 0 || _unitSleepUntilStop != null;
+				return flagWait || countOrUnitWait;
 			}
 
 			/// <summary>
@@ -452,16 +452,16 @@ namespace Library11x11
 			{
 				// Waits for every footballer on both teams and the referee. The ball is not
 				// checked.
-				foreach (FootballerOnField tFoot in _currentState.teamHome.footballersOnField)
+				foreach (FootballerOnField footballer in _currentState.teamHome.footballersOnField)
 				{
-					if (!tFoot.isStands())
+					if (!footballer.isStands())
 					{
 						return false;
 					}
 				}
-				foreach (FootballerOnField tFoot in _currentState.teamGuest.footballersOnField)
+				foreach (FootballerOnField footballer in _currentState.teamGuest.footballersOnField)
 				{
-					if (!tFoot.isStands())
+					if (!footballer.isStands())
 					{
 						return false;
 					}
@@ -879,23 +879,23 @@ namespace Library11x11
 				currentMult = null;
 				_generator.CurrentState.referee.isScripted = false;
 				_generator.CurrentState.referee.setState(new RefereeState(_generator, _generator.CurrentState.referee));
-				foreach (FootballerOnField tFoot in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.footballersOnField : _generator.CurrentState.teamHome.footballersOnField))
+				foreach (FootballerOnField footballer in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.footballersOnField : _generator.CurrentState.teamHome.footballersOnField))
 				{
-					tFoot.isScripted = false;
+					footballer.isScripted = false;
 					// Players in the middle of an intercept or passive opening keep that state
 					// rather than being reset to attack.
-					if (!(tFoot.State is InterceptBallState || tFoot.State is PassiveOpeningState))
+					if (!(footballer.State is InterceptBallState || footballer.State is PassiveOpeningState))
 					{
-						tFoot.setAttaсkingState();
+						footballer.setAttackingState();
 					}
 				}
-				foreach (FootballerOnField tFoot in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.enemyTeam.footballersOnField : _generator.CurrentState.teamGuest.footballersOnField))
+				foreach (FootballerOnField footballer in (_generator.CurrentState.teamAttack != null ? _generator.CurrentState.teamAttack.enemyTeam.footballersOnField : _generator.CurrentState.teamGuest.footballersOnField))
 				{
-					tFoot.isScripted = false;
+					footballer.isScripted = false;
 					// A defender in the middle of a tackle keeps that state.
-					if (!(tFoot.State is TacklingState))
+					if (!(footballer.State is TacklingState))
 					{
-						tFoot.setDefendingState();
+						footballer.setDefendingState();
 					}
 				}
 			}
@@ -937,10 +937,10 @@ namespace Library11x11
 
 			public void addTriggerToDebugFrame(params object[] objects)
 			{
-				string triggetName = objects[0] as string;
+				string triggerName = objects[0] as string;
 				if (_generator.CurrentFrame != null && _generator.CurrentFrame.IsDebug)
 				{
-					((_generator.CurrentFrame as DebugFrame).triggersRun).Add(triggetName);
+					((_generator.CurrentFrame as DebugFrame).triggersRun).Add(triggerName);
 				}
 			}
 
@@ -1088,7 +1088,7 @@ namespace Library11x11
 			internal void createGoalEvent()
 			{
 				Footballer assistant = null;
-				FootballerOnField goal = null;
+				FootballerOnField scorer = null;
 				// The assistant counts only when from the attacking team and not the scorer.
 				if (_generator.CurrentState.assistant != null && _generator.CurrentState.assistant.team == _generator.CurrentState.teamAttack)
 				{
@@ -1096,28 +1096,28 @@ namespace Library11x11
 				}
 				if (_generator.CurrentState.lastTouchPlayer != null)
 				{
-					goal = _generator.CurrentState.lastTouchPlayer;
+					scorer = _generator.CurrentState.lastTouchPlayer;
 				}
-				if (goal != null && assistant == goal.footballer)
+				if (scorer != null && assistant == scorer.footballer)
 				{
 					assistant = null;
 				}
-				_generator.EventSystem.handleGameEvent(GameEventType.GOAL, goal, assistant); 
+				_generator.EventSystem.handleGameEvent(GameEventType.GOAL, scorer, assistant); 
 			}
 
 			//стена линией: имя фигуры и координаты концов линии
 			internal MultFunctionParameters[] createWallLine(string WallName, Coords ballCoords)
 			{
-				Line Line1 = new Line();
-				Line1.createWallLine(ballCoords);
+				Line wallLine = new Line();
+				wallLine.createWallLine(ballCoords);
 				
 				// Argument layout is: wall name, then x1, y1, x2, y2 of the wall line.
 				MultFunctionParameters[] args = new MultFunctionParameters[5];
 				args[0].stringParameter = WallName;
-				args[1].floatParameter = Line1.x1;
-				args[2].floatParameter = Line1.y1;
-				args[3].floatParameter = Line1.x2;
-				args[4].floatParameter = Line1.y2;
+				args[1].floatParameter = wallLine.x1;
+				args[2].floatParameter = wallLine.y1;
+				args[3].floatParameter = wallLine.x2;
+				args[4].floatParameter = wallLine.y2;
 				
 				return args;
 			}

@@ -283,17 +283,17 @@ namespace Library11x11
             {
                 if (this._generator.CurrentState.ball.ownerUnit is FootballerOnField)
                 {
-                    FootballerOnField temp1 = this._generator.CurrentState.ball.ownerUnit as FootballerOnField;
-                    FootballerOnField temp2 = this.getBestTacklingFootballer(temp1);
+                    FootballerOnField ballOwner = this._generator.CurrentState.ball.ownerUnit as FootballerOnField;
+                    FootballerOnField bestTackler = this.getBestTacklingFootballer(ballOwner);
 
-                    if (temp2 == null)
+                    if (bestTackler == null)
                     {
                         return;
                     }
 
-                    if (!(temp2.State is TacklingState))
+                    if (!(bestTackler.State is TacklingState))
                     {
-                        this.setNewTacklingFootballer(temp1, temp2);
+                        this.setNewTacklingFootballer(ballOwner, bestTackler);
                     }
                 }
             }
@@ -493,7 +493,7 @@ namespace Library11x11
                     {
                         continue;
                     }
-                    if (footballer.isAvalableOpeningType(OpeningType.ACTIVE) && !(footballer.State is NormalOpeningState))
+                    if (footballer.isAvailableOpeningType(OpeningType.ACTIVE) && !(footballer.State is NormalOpeningState))
                     {
                         footballer.setState(new NormalOpeningState(this._generator, footballer));
                     }
@@ -508,7 +508,7 @@ namespace Library11x11
                     {
                         continue;
                     }
-                    if (!footballer.isAvalableOpeningType(OpeningType.NORMAL))
+                    if (!footballer.isAvailableOpeningType(OpeningType.NORMAL))
                     {
                         if (!(footballer.State is PassiveOpeningState))
                         {
@@ -729,9 +729,9 @@ namespace Library11x11
             {
                 // This is a selection-style sort, ascending by defend Y. Equal Y values, under
                 // GMath tolerance, keep their relative order only by chance of the swaps.
-                int overallCount1 = this._footballers.Count;
+                int footballersCount = this._footballers.Count;
                 FootballerOnField temp;
-                for (int i = 0; i < overallCount1; i++)
+                for (int i = 0; i < footballersCount; i++)
                 {
                     for (int j = i + 1; j < this._footballers.Count; j++)
                     {
@@ -877,7 +877,7 @@ namespace Library11x11
                 // with zero cost, so the smaller side is fully matched and the rest pair with
                 // padding.
                 int maxCount = GMath.Max(defendersToCoverEnemies.Count, enemies.Count);
-                int[,] costMatix = new int[maxCount, maxCount];
+                int[,] costMatrix = new int[maxCount, maxCount];
                 
                 for (int i = 0; i < maxCount; i++)
                 {
@@ -889,16 +889,16 @@ namespace Library11x11
                             // Distances are negated so that a solver that maximises total weight
                             // picks the shortest overall marking. Floor truncates squared
                             // distances to whole units, so near-equal distances can tie.
-                            costMatix[i, j] = -GMath.Floor(dist);
+                            costMatrix[i, j] = -GMath.Floor(dist);
                         }
                         else
                         {
-                            costMatix[i, j] = 0;
+                            costMatrix[i, j] = 0;
                         }
                     }
                 }
 
-                int[] linksArray = HungarianAlghorithm.KuhnMunkres(costMatix);
+                int[] linksArray = HungarianAlghorithm.KuhnMunkres(costMatrix);
                 for (int iDefender = 0; iDefender < defendersToCoverEnemies.Count; iDefender++)
                 {
                     int j = linksArray[iDefender];

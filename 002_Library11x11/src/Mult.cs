@@ -427,12 +427,12 @@ namespace Library11x11
             {
                 scriptManager.Generator.EventSystem.handleBallEvent(GameEventType.SHOT_TERRIBLE);
 
-                bool highBry = true;
+                bool sendByAir = true;
                 // A terrible shot flies high unless args[1] equals 1.0.
                 if (args.Length > 1)
-                    if (GMath.Compare(args[1].floatParameter, 1.0)) highBry = false;
+                    if (GMath.Compare(args[1].floatParameter, 1.0)) sendByAir = false;
 
-                scriptManager.sendBall(args, 9.0, CurveType.DIRECT, highBry);
+                scriptManager.sendBall(args, 9.0, CurveType.DIRECT, sendByAir);
             }
 
             static public void TerribleCrossTo(TriggersMultsManager scriptManager, params MultFunctionParameters[] args)
@@ -727,7 +727,7 @@ namespace Library11x11
                     // Attackers who are intercepting the ball keep that state. All defenders are
                     // reset to defending.
                     if (!(footballer.State is InterceptBallState))
-                        footballer.setAttaсkingState();
+                        footballer.setAttackingState();
                 }
 
                 foreach (FootballerOnField footballer in scriptManager.CurrentState.teamAttack.enemyTeam.footballersOnField)

@@ -30,7 +30,7 @@ namespace Library11x11
 			private Pair<bool, bool> _GK_PenaltyMaster = new Pair<bool, bool>();
 			private Pair<bool, bool> _GK_CornerMaster = new Pair<bool, bool>();
 			private Pair<bool, bool> _GK_FreekickMaster = new Pair<bool, bool>();
-			private Pair<bool, bool> _GK_KickFromGoalLMaster = new Pair<bool, bool>();
+			private Pair<bool, bool> _GK_KickFromGoalMaster = new Pair<bool, bool>();
 			private Pair<bool, bool> _GK_JumpMaster = new Pair<bool, bool>();
 
 			/// <summary>
@@ -72,7 +72,7 @@ namespace Library11x11
 					case Perk.GK_PENALTY_MASTER: _GK_PenaltyMaster.First = true; break;
 					case Perk.GK_CORNER_MASTER: _GK_CornerMaster.First = true; break;
 					case Perk.GK_FREEKICK_MASTER: _GK_FreekickMaster.First = true; break;
-					case Perk.GK_KICK_FROM_GOAL_MASTER: _GK_KickFromGoalLMaster.First = true; break;
+					case Perk.GK_KICK_FROM_GOAL_MASTER: _GK_KickFromGoalMaster.First = true; break;
 					case Perk.GK_JUMP_MASTER: _GK_JumpMaster.First = true; break;
 				}
 			}
@@ -100,7 +100,7 @@ namespace Library11x11
 					case Perk.GK_PENALTY_MASTER: return _GK_PenaltyMaster.First;
 					case Perk.GK_CORNER_MASTER: return _GK_CornerMaster.First;
 					case Perk.GK_FREEKICK_MASTER: return _GK_FreekickMaster.First;
-					case Perk.GK_KICK_FROM_GOAL_MASTER: return _GK_KickFromGoalLMaster.First;
+					case Perk.GK_KICK_FROM_GOAL_MASTER: return _GK_KickFromGoalMaster.First;
 					case Perk.GK_JUMP_MASTER: return _GK_JumpMaster.First;
 					default: return false;
 				}
@@ -130,7 +130,7 @@ namespace Library11x11
 					case Perk.GK_PENALTY_MASTER: return _GK_PenaltyMaster.Second;
 					case Perk.GK_CORNER_MASTER: return _GK_CornerMaster.Second;
 					case Perk.GK_FREEKICK_MASTER: return _GK_FreekickMaster.Second;
-					case Perk.GK_KICK_FROM_GOAL_MASTER: return _GK_KickFromGoalLMaster.Second;
+					case Perk.GK_KICK_FROM_GOAL_MASTER: return _GK_KickFromGoalMaster.Second;
 					case Perk.GK_JUMP_MASTER: return _GK_JumpMaster.Second;
 					default: return false;
 				}
@@ -159,7 +159,7 @@ namespace Library11x11
 					case Perk.GK_PENALTY_MASTER: _GK_PenaltyMaster.Second = false; break;
 					case Perk.GK_CORNER_MASTER: _GK_CornerMaster.Second = false; break;
 					case Perk.GK_FREEKICK_MASTER: _GK_FreekickMaster.Second = false; break;
-					case Perk.GK_KICK_FROM_GOAL_MASTER: _GK_KickFromGoalLMaster.Second = false; break;
+					case Perk.GK_KICK_FROM_GOAL_MASTER: _GK_KickFromGoalMaster.Second = false; break;
 					case Perk.GK_JUMP_MASTER: _GK_JumpMaster.Second = false; break;
 				}
 			}

@@ -94,21 +94,21 @@ namespace Library11x11
 
 						// Example: payback 7 over 3 skills gives each skill minus 2, and the first
 						// skill gets the remainder of 1 as well.
-						int addCash = (int)(payback / toDownSkills.Count);
-						int addCashStar = (int)(payback % toDownSkills.Count);
+						int lossPerSkill = (int)(payback / toDownSkills.Count);
+						int remainderLoss = (int)(payback % toDownSkills.Count);
 
 						payback = 0;
 
 						foreach (Pair<Skill, int> skill in toDownSkills)
 						{
-							int downLevel = skill.Second - addCash;
+							int downLevel = skill.Second - lossPerSkill;
 
 							if (downLevel > 1)
 							{
-								if (addCashStar > 0)
+								if (remainderLoss > 0)
 								{
 									downLevel--;
-									addCashStar--;
+									remainderLoss--;
 								}
 								skill.Second = downLevel;
 							}
@@ -119,7 +119,7 @@ namespace Library11x11
 							}
 						}
 
-						payback += addCashStar;
+						payback += remainderLoss;
 					}
 				}
 

@@ -73,7 +73,7 @@ namespace Library11x11
 			/// The base class ignores the modifier and sprinter arguments, and always uses mod 1
 			/// and no sprinter flag.
 			/// </summary>
-			internal virtual double getSpeedByRunningType(RunningType runningType, double athletcismMod = 0, bool sprinter = false)
+			internal virtual double getSpeedByRunningType(RunningType runningType, double athleticismMod = 0, bool sprinter = false)
 			{
 				return _unitSpeed.getSpeedByRunningType(runningType, 1, false);
 			}
@@ -187,7 +187,7 @@ namespace Library11x11
 			{
 				if (!_generator.CurrentState.matchIsRunning && (Geometry.isCoordsOutOfField(coords) || Geometry.isCoordsOutOfField(waypoint)))
 				{
-					List<Pair<double, Coords>> route = makeRouteArounMesh(waypoint);
+					List<Pair<double, Coords>> route = makeRouteAroundMesh(waypoint);
 
 					if (route.Count > 1)
 					{
@@ -200,12 +200,12 @@ namespace Library11x11
 			}
 			#endregion
 
-			#region makeRouteArounMesh
+			#region makeRouteAroundMesh
 			/// <summary>
 			/// The result always ends with the waypoint. If a bypass exists, it comes first, so a
 			/// Count above 1 means a detour.
 			/// </summary>
-			internal List<Pair<double, Coords>> makeRouteArounMesh(Coords waypoint)
+			internal List<Pair<double, Coords>> makeRouteAroundMesh(Coords waypoint)
 			{
 				List<Pair<double, Coords>> route = new List<Pair<double, Coords>>();
 				Coords? routeCoords = getRouteCoords(waypoint);

@@ -51,10 +51,10 @@ namespace Library11x11
 				double dy = _unit.waypoint.Y - _unit.coords.Y;
 				double dx = _unit.waypoint.X - _unit.coords.X;
 
-				double largec = GMath.Atan2(dy, dx);
+				double angle = GMath.Atan2(dy, dx);
 
-				_speed.X = GMath.Cos(largec) * RunningSpeed;
-				_speed.Y = GMath.Sin(largec) * RunningSpeed;
+				_speed.X = GMath.Cos(angle) * RunningSpeed;
+				_speed.Y = GMath.Sin(angle) * RunningSpeed;
 
 				if (GMath.Less(GMath.Abs(dx), GMath.Abs(Speed.X)))
 				{
