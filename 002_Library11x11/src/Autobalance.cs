@@ -35,12 +35,12 @@ namespace Library11x11
             if (GMath.Greater(teamHomePower, teamGuestPower))
             {
                 probabilities.winProbability = 1.0 - 0.5*
-                                               GMath.Pow(2d, (double) (teamGuestPower - teamHomePower)/WIN_DOUBLING_RANGE);
+                                               GMath.Pow(2d, (teamGuestPower - teamHomePower)/WIN_DOUBLING_RANGE);
             }
             else
             {
                 probabilities.winProbability = 0.5*
-                                               GMath.Pow(2d, (double) (teamHomePower - teamGuestPower)/WIN_DOUBLING_RANGE);
+                                               GMath.Pow(2d, (teamHomePower - teamGuestPower)/WIN_DOUBLING_RANGE);
             }
 
             probabilities.loseProbability = 1.0 - probabilities.winProbability;

@@ -191,7 +191,7 @@ namespace Library11x11
 				{
 					// Rounds the meeting time up to the next whole frame, because units move in
 					// whole steps. For example, 2.3 frames becomes 3.
-					int upSpeedTime = (int)(GMath.Floor(GMath.Truncate(workTime))) + 1;
+					int upSpeedTime = GMath.Floor(GMath.Truncate(workTime)) + 1;
 
 					pointA.X = unitX + upSpeedTime * unit.RunningSpeed * GMath.Cos(alpha);
 					pointA.Y = unitY + upSpeedTime * unit.RunningSpeed * GMath.Sin(alpha);
@@ -345,7 +345,7 @@ namespace Library11x11
 				double iterSpeed = GMath.Sqrt(speed.X * speed.X + speed.Y * speed.Y + speed.Z * speed.Z);
 				double cutIterSpeed = iterSpeed * elasticity;
 
-				int iterCount = (int)(GMath.Floor(GMath.Truncate(distance / cutIterSpeed))) + 1;
+				int iterCount = GMath.Floor(GMath.Truncate(distance / cutIterSpeed)) + 1;
 
 				IsScripted = true;
 

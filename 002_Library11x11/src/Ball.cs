@@ -911,7 +911,7 @@ namespace Library11x11
 
                         // countIt is the time since the last bounce, so z follows the parabola of
                         // this segment rather than accumulating per frame.
-                        double countIt = (double)i - bounceTimes[k];
+                        double countIt = i - bounceTimes[k];
                         z = dz[k] * countIt + gravity * countIt * countIt / 2;
                         x += dx;
                         y += dy;

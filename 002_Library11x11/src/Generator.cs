@@ -301,7 +301,7 @@ namespace Library11x11
             private FootballerOnField getBestTacklingFootballer(FootballerOnField ballOwner)
             {
                 List<FootballerOnField> copyTeam = new List<FootballerOnField>(this._team.footballersOnField);
-                copyTeam.Remove((FootballerOnField)this._team.goalkeeper);
+                copyTeam.Remove(this._team.goalkeeper);
                 // The ball owner is assumed to run with the ball toward the nearest point of the
                 // defending goal, widened by 1.83 * 2. The defender who can reach that path in the
                 // fewest ticks is chosen.
