@@ -294,8 +294,7 @@ namespace Library11x11
                 coef = 1.0/coef;
             }
 
-            double resultProbability = q + (p - q)*(coef*q)/(coef*q + (1.0 - p));
-            return resultProbability;
+            return q + (p - q)*(coef*q)/(coef*q + (1.0 - p));
         }
 
         /// <summary>

@@ -188,9 +188,7 @@ namespace Library11x11
                     newSpeedY = curSpeed.Y * windage;
                     newSpeedZ = curSpeed.Z + gravity;
                 }
-                Coords3d newSpeed = new Coords3d(newSpeedX, newSpeedY, newSpeedZ);
-
-                return newSpeed;
+                return new Coords3d(newSpeedX, newSpeedY, newSpeedZ);
             }
 
             public Coords3d getNextPhysCoords()

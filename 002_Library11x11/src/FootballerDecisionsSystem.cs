@@ -236,9 +236,7 @@ namespace Library11x11
                     waypoints.Add(collisionWithGround);
                 }
 
-                BallWaypoint closestWaypoint = Geometry.getClosestPairToThis(waypoints, startCoords);
-
-                return closestWaypoint;
+                return Geometry.getClosestPairToThis(waypoints, startCoords);
             }
 
 
@@ -462,8 +460,7 @@ namespace Library11x11
             public override Coords3d getRandomCoords(Random random)
             {
                 Coords randomCoords2d = Geometry.getRandomCoordsInCircle(random, x, y, r);
-                Coords3d coords = new Coords3d(randomCoords2d);
-                return coords;
+                return new Coords3d(randomCoords2d);
             }
 
             public override Coords getNearestPoint(Coords coords)
@@ -591,8 +588,7 @@ namespace Library11x11
             {
                 double deltaX = x1 + random.NextDouble() * (x2 - x1);
                 double deltaY = y1 + random.NextDouble() * (y2 - y1);
-                Coords3d coords = new Coords3d(deltaX, deltaY, 0.0f);
-                return coords;
+                return new Coords3d(deltaX, deltaY, 0.0f);
             }
 
             /// <summary>
@@ -924,9 +920,8 @@ namespace Library11x11
 
             public override Coords3d getRandomCoords(Random random)
             {
-                Coords3d returnCoords = Geometry.getRandomCoordsInLine
+                return Geometry.getRandomCoordsInLine
                     (random, x1, y1, x2, y2);
-                return returnCoords;
             }
 
             public override Coords getNearestPoint(Coords coords)
@@ -1065,8 +1060,7 @@ namespace Library11x11
                     double deltaX = x1;
                     double deltaY = y1 + random.NextDouble() * (y2 - y1);
                     double deltaZ = z1 + random.NextDouble() * (z2 - z1);
-                    Coords3d coords = new Coords3d(deltaX, deltaY, deltaZ);
-                    return coords;
+                    return new Coords3d(deltaX, deltaY, deltaZ);
                 }
                 else
                 {
@@ -1074,8 +1068,7 @@ namespace Library11x11
                     double ratio = (deltaX - x1) / (x2 - x1);
                     double deltaY = y1 + ratio * (y2 - y1);
                     double deltaZ = z1 + random.NextDouble() * (z2 - z1);
-                    Coords3d coords = new Coords3d(deltaX, deltaY, deltaZ);
-                    return coords;
+                    return new Coords3d(deltaX, deltaY, deltaZ);
                 }
             }
 
@@ -1158,8 +1151,7 @@ namespace Library11x11
                     double deltaX = x1;
                     double deltaY = y1 + random.NextDouble() * (y2 - y1);
                     double deltaZ = z1 + random.NextDouble() * (z2 - z1);
-                    Coords3d coords = new Coords3d(deltaX, deltaY, deltaZ);
-                    return coords;
+                    return new Coords3d(deltaX, deltaY, deltaZ);
                 }
                 else
                 {
@@ -1167,8 +1159,7 @@ namespace Library11x11
                     double ratio = (deltaX - x1) / (x2 - x1);
                     double deltaY = y1 + ratio * (y2 - y1);
                     double deltaZ = z1 + ratio * (z2 - z1);
-                    Coords3d coords = new Coords3d(deltaX, deltaY, deltaZ);
-                    return coords;
+                    return new Coords3d(deltaX, deltaY, deltaZ);
                 }
             }
 

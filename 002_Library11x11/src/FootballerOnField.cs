@@ -855,8 +855,7 @@ namespace Library11x11
 
                 // A positive cosine means the running direction is within 90° of the goal
                 // direction.
-                bool isRunning = GMath.Greater(GMath.Cos(angleToGate - speedAngle), 0.0);
-                return isRunning;
+                return GMath.Greater(GMath.Cos(angleToGate - speedAngle), 0.0);
             }
 
             internal void setSprinterState(double skillsMod)

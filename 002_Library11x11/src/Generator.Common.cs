@@ -59,9 +59,7 @@ namespace Library11x11
         {
             TimeGenerator generator = new TimeGenerator(matchOrder);
             // No stamina refresh or write-back happens here, and stats are passed as null.
-            TimeRecord cmnTimeRecord = generator.generate(new GenerationParameters(matchOrder.MatchType, timeNumber, debug, false), null);
-
-			return cmnTimeRecord;
+            return generator.generate(new GenerationParameters(matchOrder.MatchType, timeNumber, debug, false), null);
         }
 
 		public static BalanceTimeRecord generateBalanceTime( MatchOrder matchOrder, TimeNumber timeNumber = TimeNumber.FIRST_TIME, Statistics stats = null, BalanceStatistics balanceStats = null )
@@ -72,9 +70,7 @@ namespace Library11x11
 				matchOrder.LeftTeam = matchOrder.Random.NextBool() ? TeamType.HOME : TeamType.GUEST;
 
 			TimeGenerator generator = new TimeGenerator( matchOrder );
-			BalanceTimeRecord cmnTimeRecord = generator.generateBalanceTime( matchOrder, timeNumber, stats, balanceStats );
-
-			return cmnTimeRecord;
+			return generator.generateBalanceTime( matchOrder, timeNumber, stats, balanceStats );
 		}
 
         /////////////////////////////////////////////////////////
@@ -186,9 +182,7 @@ namespace Library11x11
 			addSerializableRoles( order_guest.FirstTeam, order_guest.LeftFreekickList, matchOrder.OrderGuest.LeftFreekickList );
 			addSerializableRoles( order_guest.FirstTeam, order_guest.PenaltyList, matchOrder.OrderGuest.PenaltyList );
 
-			MatchOrder serializableMatchOrder = new MatchOrder( order_home, order_guest, matchOrder.Seed, MatchType.PLAYOFF );
-
-			return serializableMatchOrder;
+			return new MatchOrder( order_home, order_guest, matchOrder.Seed, MatchType.PLAYOFF );
 		}
 
 		private static Footballer getSerializableRole( List<Footballer> serializableTeam, Footballer role )

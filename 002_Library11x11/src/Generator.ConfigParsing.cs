@@ -308,8 +308,7 @@ namespace Library11x11
                             ConditionType type = (ConditionType)Enum.Parse(typeof(ConditionType), conditionNode.Name, true);
                             string val1 = conditionNode.Attributes.GetNamedItem("Value1").Value.ToString();
                             string val2 = conditionNode.Attributes.GetNamedItem("Value2").Value.ToString();
-                            Condition condition = new Condition(type, val1, val2);
-                            return condition;
+                            return new Condition(type, val1, val2);
                         }
                 }
             }
@@ -330,8 +329,7 @@ namespace Library11x11
                     }
                     catch (Exception e)
                     {
-                        Exception exception = new Exception(e.Message + ". File: " + multPair.First);
-                        throw exception;
+                        throw new Exception(e.Message + ". File: " + multPair.First);
                     }
                 }
             }

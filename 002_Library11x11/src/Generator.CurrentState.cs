@@ -204,9 +204,7 @@ namespace Library11x11 {
                 double value1 = (double)objects[3];
                 double value2 = (double)objects[4];
 
-                double result = calcMagicProbabilityFormula(p0, p_magic, p_minus_magic, value1, value2);
-
-                return result;
+                return calcMagicProbabilityFormula(p0, p_magic, p_minus_magic, value1, value2);
             }
 
             internal static object getInjuryWeightByStamina(TimeGenerator generator, List<object> objects) {

@@ -46,8 +46,7 @@ namespace Library11x11 {
                 {
                     // A pass with zero rating stands in for "no pass", so callers always get a
                     // decision object.
-                    var etalon = new Generator.PassDecision(new Generator.PassPoint(0d));
-                    return etalon;
+                    return new Generator.PassDecision(new Generator.PassPoint(0d));
                 }
                 return passDecision;
             }
@@ -526,8 +525,7 @@ namespace Library11x11 {
                 // weight between the two, e.g. SHOOT gives 0.67 to avoidance.
                 double avoidance = -(1 - COOPERATION_KEFF) * distanceToGateSummand;
                 cooperation = COOPERATION_KEFF * Geometry.clamp(comradeThatShouldPassDistance, 0, MAX_COMRADE_RADIUS);
-                double openingPointRating = avoidance + cooperation;
-                return openingPointRating;
+                return avoidance + cooperation;
             }
             
             private double rateDribblingPoint(Generator.FootballerOnField footballer, Coords dribblingPoint, int dribblingTime)
@@ -646,8 +644,7 @@ namespace Library11x11 {
                 calcBestScatter(footballer);
                 double goalProbability = Geometry.getGoalProbability(_generator);
                 bestScatter.Second *= goalProbability;
-                Generator.ShotDecision shotDecision = new Generator.ShotDecision(footballer, bestScatter.Second);
-                return shotDecision;
+                return new Generator.ShotDecision(footballer, bestScatter.Second);
             }
             
             internal Generator.DribblingDecision calcDribblingDecision(Generator.FootballerOnField footballer, int dribblingDuration)
@@ -683,8 +680,7 @@ namespace Library11x11 {
                         bestPoint = dribblingPoint;
                     }
                 }
-                Generator.DribblingDecision dribblingDecision = new Generator.DribblingDecision(bestPoint, maxRating);
-                return dribblingDecision;
+                return new Generator.DribblingDecision(bestPoint, maxRating);
             }
 
             internal Coords getBestOpeningCoords(Generator.FootballerOnField comrade, Coords circleCoords, double radius)

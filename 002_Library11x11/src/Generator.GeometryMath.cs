@@ -724,8 +724,7 @@ namespace Library11x11
                     double x = x1;
                     double y = y1 + random.NextDouble()*(y2 - y1);
 
-                    Coords3d result = new Coords3d(x, y, 0);
-                    return result;
+                    return new Coords3d(x, y, 0);
                 }
 
                 // X is drawn uniformly between the two ends and Y follows the line, so the point
@@ -734,8 +733,7 @@ namespace Library11x11
                 double temp = (xx - x1) / (x2 - x1);
                 double yy = y1 + temp * (y2 - y1);
                 
-                Coords3d result2 = new Coords3d(xx, yy, 0); // и ставим
-                return result2;
+                return new Coords3d(xx, yy, 0); // и ставим
             }
 
             /// <summary>
@@ -796,8 +794,7 @@ namespace Library11x11
             {
                 // This is a quadratic Bezier curve with pointHelp as its control point. For
                 // example, t = 0.5 gives 0.25 * start + 0.5 * help + 0.25 * end.
-                Coords point = pointStart * ((1 - t) * (1 - t)) + pointHelp * (2 * t * (1 - t)) + pointEnd * (t * t);
-                return point;
+                return pointStart * ((1 - t) * (1 - t)) + pointHelp * (2 * t * (1 - t)) + pointEnd * (t * t);
             }
 
             /// <summary>

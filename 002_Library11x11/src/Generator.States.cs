@@ -951,9 +951,7 @@ public partial class Generator
 			
 			Coords ownerForwardCoords = Geometry.getCircleAndLineFromCenterIntersection(ballOwner.coords + ballOwner.Speed, new Coords(targetX, targetY), playerTackleDistance);
 			
-			Coords tacklingWaypoint = Geometry.getWaypointToInterceptTarget(_footballer.coords, _footballer.getSpeedByRunningType(RunningType.AVERAGE), ownerCoords, ownerForwardCoords);
-			
-			return tacklingWaypoint;
+			return Geometry.getWaypointToInterceptTarget(_footballer.coords, _footballer.getSpeedByRunningType(RunningType.AVERAGE), ownerCoords, ownerForwardCoords);
 		}
 	}
 

@@ -67,8 +67,7 @@ namespace Library11x11
             double chance = 1 - GMath.Pow(2d, (-skill / 4d));
             // Blends between 1 (fortune 1) and 2^(-skill/4) (fortune 0); for skill 4 the result
             // falls from 1 toward 0.5.
-            double speedMod = fortune * chance + GMath.Pow(2d, (-skill / 4d));
-            return speedMod;
+            return fortune * chance + GMath.Pow(2d, (-skill / 4d));
         }
         public static double getSpeedModByCurrentSkill(double skill)
         {
