@@ -387,13 +387,13 @@ namespace Library11x11 {
                 }
                 if (passPoint.potentialInterceptors > 0)
                 {
-                    if (GMath.Less(passDistanceEval, 0.25))
+                    if (GMath.Less(passDistanceEval, EVALUATING_X1))
                     {
                         passPoint.rating = 0;
                     }
-                    else if (GMath.Less(passDistanceEval, 0.50))
+                    else if (GMath.Less(passDistanceEval, EVALUATING_X2))
                     {
-                        passPoint.rating = K * (passDistanceEval - 0.25);
+                        passPoint.rating = K * (passDistanceEval - EVALUATING_X1);
                     }
                     else if (GMath.Less(passDistanceEval, EVALUATING_X3))
                     {
@@ -416,7 +416,7 @@ namespace Library11x11 {
                     }
                     else
                     {
-                        passPoint.rating = 0.8;
+                        passPoint.rating = EVALUATING_MAX;
                     }
                 }
                 if (comrade.position == Positions.GK)
@@ -547,13 +547,13 @@ namespace Library11x11 {
                 // negative intercept time is treated as no interception.
                 if (GMath.GreaterOrEqual(minInterceptTime, 0) && GMath.LessOrEqual(minInterceptTime, dribblingTime * 1.1))
                 {
-                    if (GMath.Less(eval, 0.25))
+                    if (GMath.Less(eval, EVALUATING_X1))
                     {
                         return 0;
                     }
-                    else if (GMath.Less(eval, 0.50))
+                    else if (GMath.Less(eval, EVALUATING_X2))
                     {
-                        return eval - 0.25;
+                        return eval - EVALUATING_X1;
                     }
                     else if (GMath.Less(eval, EVALUATING_X3))
                     {
@@ -573,7 +573,7 @@ namespace Library11x11 {
                 else
                 {
                     // Beyond EVALUATING_X3, a wider view of the goal posts adds a small bonus.
-                    return 0.8 + (calcFootballerGateAngle(dribblingPoint) / 100);
+                    return EVALUATING_MAX + (calcFootballerGateAngle(dribblingPoint) / 100);
                 }
             }
 
