@@ -35,12 +35,12 @@ namespace Library11x11
             if (GMath.Greater(teamHomePower, teamGuestPower))
             {
                 probabilities.winProbability = 1.0 - 0.5*
-                                               GMath.Pow(2d, (double) (teamGuestPower - teamHomePower)/WIN_DOUBLING_RANGE);
+                                               GMath.Pow(2d, (teamGuestPower - teamHomePower)/WIN_DOUBLING_RANGE);
             }
             else
             {
                 probabilities.winProbability = 0.5*
-                                               GMath.Pow(2d, (double) (teamHomePower - teamGuestPower)/WIN_DOUBLING_RANGE);
+                                               GMath.Pow(2d, (teamHomePower - teamGuestPower)/WIN_DOUBLING_RANGE);
             }
 
             probabilities.loseProbability = 1.0 - probabilities.winProbability;
@@ -261,10 +261,10 @@ namespace Library11x11
             var teamLevel = 0;
             var teamPower = 0;
 
-            foreach (var F in order.FirstTeam)
+            foreach (var footballer in order.FirstTeam)
             {
-                teamLevel += F.calcLevel();
-                teamPower += F.getPowerOnPosition(F.CurrentPositionOnField);
+                teamLevel += footballer.calcLevel();
+                teamPower += footballer.getPowerOnPosition(footballer.CurrentPositionOnField);
             }
 
             if (order.RequiredTopEleven > 0)
@@ -294,8 +294,7 @@ namespace Library11x11
                 coef = 1.0/coef;
             }
 
-            double resultProbability = q + (p - q)*(coef*q)/(coef*q + (1.0 - p));
-            return resultProbability;
+            return q + (p - q)*(coef*q)/(coef*q + (1.0 - p));
         }
 
         /// <summary>

@@ -46,15 +46,14 @@ namespace Library11x11 {
                 {
                     // A pass with zero rating stands in for "no pass", so callers always get a
                     // decision object.
-                    var etalon = new Generator.PassDecision(new Generator.PassPoint(0d));
-                    return etalon;
+                    return new Generator.PassDecision(new Generator.PassPoint(0d));
                 }
                 return passDecision;
             }
 
             internal Generator.PassDecision getPassByEvaluatingFunction(Generator.FootballerOnField ballOwner, EvaluatingFunction evaluatingFunction, int numberOfPassRating = 1, bool activeSprinter = false)
             {
-                List<Generator.FootballerOnField> comradesToPass = getPassAvailbaleComradesForPass(ballOwner.team.footballersOnField, ballOwner);
+                List<Generator.FootballerOnField> comradesToPass = getPassAvailableComradesForPass(ballOwner.team.footballersOnField, ballOwner);
                 List<Generator.PassPoint> allPassPoints = getAllPassPoints(comradesToPass, activeSprinter);
 
                 if (allPassPoints.Count == 0)
@@ -247,7 +246,7 @@ namespace Library11x11 {
                 double distanceCanBeRanByEnemy = timeTillPointReceiving * enemyInfo.speed;
 
                 //Заранее находим простые вещи, если у пасс-поинта потенциальных интерстоп-ов будет много, но неэффективных, то мы сэкономим
-                bool receiver = GMath.Less(
+                bool reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, passPoint.coords), distanceCanBeRanByEnemy * distanceCanBeRanByEnemy);
                 bool enemyInPassCorridor = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d), passPoint.distance * passPoint.distance);
@@ -256,14 +255,14 @@ namespace Library11x11 {
                 //Случай простого паса, который не включает в себя возможность полета мяча вертикально.
                 if (GMath.Compare(maxPassSectorStart.First, 1))
                 {
-                    if (receiver || enemyInPassCorridor)
+                    if (reachesPassPoint || enemyInPassCorridor)
                         return true;
                     else
                         return false;
                 }
 
                 //CASE::ПАС, включающий в себя сектор начала интерферинга
-                if (receiver || enemyInPassCorridor)
+                if (reachesPassPoint || enemyInPassCorridor)
                     passPoint.passByAir = true;
                 
                 //Проверим, что идет в сектор начала интерферинга.
@@ -272,27 +271,27 @@ namespace Library11x11 {
                 // border only.
                 timeTillPointReceiving = maxPassSectorStart.First / passPoint.realAverageSpeed;
                 double distanceToInterferingBorderByEnemy = timeTillPointReceiving * enemyInfo.speed;
-                receiver = GMath.Less(
+                reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, interferingBorderCoords), distanceToInterferingBorderByEnemy * distanceToInterferingBorderByEnemy);
                 enemyInPassCorridor = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d), maxPassSectorStart.First * maxPassSectorStart.First);
-                if (receiver || enemyInPassCorridor)
+                if (reachesPassPoint || enemyInPassCorridor)
                     return true;
                 
                 //CASE::ПАС, включающий в себя сектор дохода до точки приема мяча
                 Coords problemErrVelocityCoords = new Coords(_generator.CurrentState.ball.coords.X + maxPassSectorStart.Second * GMath.Cos(passPoint.angle), _generator.CurrentState.ball.coords.Y + maxPassSectorStart.Second * GMath.Sin(passPoint.angle));
                 timeTillPointReceiving = maxPassSectorStart.Second / passPoint.realAverageSpeed;
                 double distanceToProblemCoordsByEnemy = timeTillPointReceiving * enemyInfo.speed;
-                bool receiverProblem = GMath.Less(
+                bool reachesProblemPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, problemErrVelocityCoords), distanceToProblemCoordsByEnemy * distanceToProblemCoordsByEnemy);
-                receiver = GMath.Less(
+                reachesPassPoint = GMath.Less(
                             Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, passPoint.coords), distanceCanBeRanByEnemy * distanceCanBeRanByEnemy);
                 double distToPasser = Geometry.calcDistanceToCompare(enemyInfo.enemy.coords, _generator.CurrentState.ball.coords.Coords2d);
                 // The corridor for the last sector is a ring between the second border and the
                 // pass length, measured from the ball.
                 enemyInPassCorridor = GMath.Greater(
                             distToPasser, maxPassSectorStart.Second * maxPassSectorStart.Second) && GMath.Less(distToPasser, passPoint.distance * passPoint.distance);
-                if (receiverProblem || receiver || enemyInPassCorridor)
+                if (reachesProblemPoint || reachesPassPoint || enemyInPassCorridor)
                     return true;
                 return false;
             }
@@ -344,7 +343,7 @@ namespace Library11x11 {
                 return allPassPoints;
             }
 
-            private List<Generator.FootballerOnField> getPassAvailbaleComradesForPass(List<Generator.FootballerOnField> comrades, Generator.FootballerOnField ballOwner)
+            private List<Generator.FootballerOnField> getPassAvailableComradesForPass(List<Generator.FootballerOnField> comrades, Generator.FootballerOnField ballOwner)
             {
                 List<Generator.FootballerOnField> comradesToPass = new List<Generator.FootballerOnField>(10);
                 foreach (Generator.FootballerOnField comrade in comrades)
@@ -388,13 +387,13 @@ namespace Library11x11 {
                 }
                 if (passPoint.potentialInterceptors > 0)
                 {
-                    if (GMath.Less(passDistanceEval, 0.25))
+                    if (GMath.Less(passDistanceEval, EVALUATING_X1))
                     {
                         passPoint.rating = 0;
                     }
-                    else if (GMath.Less(passDistanceEval, 0.50))
+                    else if (GMath.Less(passDistanceEval, EVALUATING_X2))
                     {
-                        passPoint.rating = K * (passDistanceEval - 0.25);
+                        passPoint.rating = K * (passDistanceEval - EVALUATING_X1);
                     }
                     else if (GMath.Less(passDistanceEval, EVALUATING_X3))
                     {
@@ -417,7 +416,7 @@ namespace Library11x11 {
                     }
                     else
                     {
-                        passPoint.rating = 0.8;
+                        passPoint.rating = EVALUATING_MAX;
                     }
                 }
                 if (comrade.position == Positions.GK)
@@ -526,8 +525,7 @@ namespace Library11x11 {
                 // weight between the two, e.g. SHOOT gives 0.67 to avoidance.
                 double avoidance = -(1 - COOPERATION_KEFF) * distanceToGateSummand;
                 cooperation = COOPERATION_KEFF * Geometry.clamp(comradeThatShouldPassDistance, 0, MAX_COMRADE_RADIUS);
-                double openingPointRating = avoidance + cooperation;
-                return openingPointRating;
+                return avoidance + cooperation;
             }
             
             private double rateDribblingPoint(Generator.FootballerOnField footballer, Coords dribblingPoint, int dribblingTime)
@@ -549,13 +547,13 @@ namespace Library11x11 {
                 // negative intercept time is treated as no interception.
                 if (GMath.GreaterOrEqual(minInterceptTime, 0) && GMath.LessOrEqual(minInterceptTime, dribblingTime * 1.1))
                 {
-                    if (GMath.Less(eval, 0.25))
+                    if (GMath.Less(eval, EVALUATING_X1))
                     {
                         return 0;
                     }
-                    else if (GMath.Less(eval, 0.50))
+                    else if (GMath.Less(eval, EVALUATING_X2))
                     {
-                        return eval - 0.25;
+                        return eval - EVALUATING_X1;
                     }
                     else if (GMath.Less(eval, EVALUATING_X3))
                     {
@@ -575,7 +573,7 @@ namespace Library11x11 {
                 else
                 {
                     // Beyond EVALUATING_X3, a wider view of the goal posts adds a small bonus.
-                    return 0.8 + (calcFootballerGateAngle(dribblingPoint) / 100);
+                    return EVALUATING_MAX + (calcFootballerGateAngle(dribblingPoint) / 100);
                 }
             }
 
@@ -646,8 +644,7 @@ namespace Library11x11 {
                 calcBestScatter(footballer);
                 double goalProbability = Geometry.getGoalProbability(_generator);
                 bestScatter.Second *= goalProbability;
-                Generator.ShotDecision shotDecision = new Generator.ShotDecision(footballer, bestScatter.Second);
-                return shotDecision;
+                return new Generator.ShotDecision(footballer, bestScatter.Second);
             }
             
             internal Generator.DribblingDecision calcDribblingDecision(Generator.FootballerOnField footballer, int dribblingDuration)
@@ -683,8 +680,7 @@ namespace Library11x11 {
                         bestPoint = dribblingPoint;
                     }
                 }
-                Generator.DribblingDecision dribblingDecision = new Generator.DribblingDecision(bestPoint, maxRating);
-                return dribblingDecision;
+                return new Generator.DribblingDecision(bestPoint, maxRating);
             }
 
             internal Coords getBestOpeningCoords(Generator.FootballerOnField comrade, Coords circleCoords, double radius)
@@ -901,10 +897,10 @@ namespace Library11x11 {
                 return rightRate;
             }
 
-            private static void addAngles(List<Pair<double, double>> angles, Coords blockingangles, double coef)
+            private static void addAngles(List<Pair<double, double>> angles, Coords blockingAngles, double coef)
             {
-                angles.Add(new Pair<double, double>(blockingangles.X, coef));
-                angles.Add(new Pair<double, double>(blockingangles.Y, 1 / coef));
+                angles.Add(new Pair<double, double>(blockingAngles.X, coef));
+                angles.Add(new Pair<double, double>(blockingAngles.Y, 1 / coef));
             }
         }
     }
