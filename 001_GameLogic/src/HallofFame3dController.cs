@@ -66,7 +66,7 @@ public class HallofFame3dController : MonoBehaviour
 		_rigthFlag.transform.position = righFlagPos;
 		_layoutLocked.SetActive(Game.DetailedProfile.PvpTournaments.WonTournaments.Count == 0);
 
-		foreach (var currentia in Game.DetailedProfile.PvpTournaments.WonTournaments)
+		foreach (var wonTournament in Game.DetailedProfile.PvpTournaments.WonTournaments)
 		{
 			if (placeIndex >= _cupsPlaceHolder.Count)
 			{
@@ -74,19 +74,19 @@ public class HallofFame3dController : MonoBehaviour
 				break;
 			}
 
-			var parameter = Game.Parameters.PvPTournamentParameters.GetTournamentParameters(currentia.Key);
+			var parameter = Game.Parameters.PvPTournamentParameters.GetTournamentParameters(wonTournament.Key);
 
 			if (parameter == null)
 			{
-				Debug.LogErrorFormat("Tournament with ID = {0} not found. The cup will not be shown.", currentia.Key);
+				Debug.LogErrorFormat("Tournament with ID = {0} not found. The cup will not be shown.", wonTournament.Key);
 				continue;
 			}
 
-			var tierParameter = parameter.GetTierParameter(currentia.Value);
+			var tierParameter = parameter.GetTierParameter(wonTournament.Value);
 
 			if (tierParameter == null)
 			{
-				Debug.LogErrorFormat("Tier number = {1} for tournament with ID = {0} not found. The cup will not be shown.", currentia.Key, currentia.Value);
+				Debug.LogErrorFormat("Tier number = {1} for tournament with ID = {0} not found. The cup will not be shown.", wonTournament.Key, wonTournament.Value);
 				continue;
 			}
 
@@ -107,38 +107,38 @@ public class HallofFame3dController : MonoBehaviour
 			// If neither lookup finds a child, the cup is skipped.
 			if (cupResource == null)
 			{
-				Debug.LogErrorFormat("Cup {0} for tournament with ID = {1} not found. The cup will not be shown.", tierParameter.Cup, currentia.Key);
+				Debug.LogErrorFormat("Cup {0} for tournament with ID = {1} not found. The cup will not be shown.", tierParameter.Cup, wonTournament.Key);
 				continue;
 			}
-			var investigateCup = cupResource.GetComponent<HallCup3d>();
+			var cup = cupResource.GetComponent<HallCup3d>();
 
 			// If there's new cup (which was not shown), the new-cup animation should be played.
-			if (!Game.Settings.ShownCups.TryGetValue(currentia.Key, out int shownTier) || currentia.Value != shownTier)
+			if (!Game.Settings.ShownCups.TryGetValue(wonTournament.Key, out int shownTier) || wonTournament.Value != shownTier)
 			{
 				hasAnythingChanged = true;
-				_newCups.Add(investigateCup);
+				_newCups.Add(cup);
 				// The shown tier is written before the animation plays, so leaving the scene early
 				// still marks the cup as seen.
-				Game.Settings.ShownCups[currentia.Key] = currentia.Value;
+				Game.Settings.ShownCups[wonTournament.Key] = wonTournament.Value;
 			}
 
-			_cups.Add(investigateCup);
+			_cups.Add(cup);
 
 			// Set the cup inside placeholder.
-			investigateCup.transform.SetParent(_cupsPlaceHolder[placeIndex].transform);
-			investigateCup.transform.localPosition = Vector3.zero;
+			cup.transform.SetParent(_cupsPlaceHolder[placeIndex].transform);
+			cup.transform.localPosition = Vector3.zero;
 
 			// Bounds start at zero, so MaxPosition.x is never below 0 and MinPosition.x never
 			// above 0; a cup matching neither branch leaves the bounds unchanged.
-			if (investigateCup.transform.position.x > maxDetailedX.x)
+			if (cup.transform.position.x > maxDetailedX.x)
 			{
-				maxDetailedX = investigateCup.transform.position;
+				maxDetailedX = cup.transform.position;
 			}
-			else if (investigateCup.transform.position.x < minDetailedX.x)
+			else if (cup.transform.position.x < minDetailedX.x)
 			{
-				minDetailedX = investigateCup.transform.position;
+				minDetailedX = cup.transform.position;
 			}
-			investigateCup.Init(tierParameter, parameter, _cameraShifter.HintCreator);
+			cup.Init(tierParameter, parameter, _cameraShifter.HintCreator);
 
 			placeIndex++;
 		}

@@ -145,10 +145,10 @@ public class HealPlayerWindow : PopupDialogWindow
 
             // The heal-price label resets the inline icon scale to 100, likely because the
             // coin-price layout may have changed it.
-            var twatcher = _rightButtonText.GetObjectDataByIndex(0);
-            if (twatcher != null)
+            var iconData = _rightButtonText.GetObjectDataByIndex(0);
+            if (iconData != null)
             {
-                twatcher.CustomScale = 100;
+                iconData.CustomScale = 100;
             }
 
             _rightButtonText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.Medkit), needMedkits });

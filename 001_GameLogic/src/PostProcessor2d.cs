@@ -290,13 +290,13 @@ public class PostProcessor2d
         {
             // Perk events are grouped by footballer per frame, so each puppet reads only its own
             // perks.
-            Dictionary<Library11x11.Footballer, List<GameFrameEvent>> fpErs = frames[startIndex + i].PerksEvents;
+            Dictionary<Library11x11.Footballer, List<GameFrameEvent>> perksEvents = frames[startIndex + i].PerksEvents;
             Library11x11.Footballer f = ev.GetSrcEvent<Library11x11.PerkEvent>().Footballer;
-            if (!fpErs.ContainsKey(f))
+            if (!perksEvents.ContainsKey(f))
             {
-                fpErs.Add(f, new List<GameFrameEvent>());
+                perksEvents.Add(f, new List<GameFrameEvent>());
             }
-            fpErs[f].Add(new GameFrameEvent(ev, (float)i / (float)ftime));
+            perksEvents[f].Add(new GameFrameEvent(ev, (float)i / (float)ftime));
         }
     }
 }

@@ -48,11 +48,11 @@ public class WTMapZoneController : MonoBehaviour
 		foreach (var subZone in subZones)
 		{
 			OffAllChildSubZones(subZone.subZones);
-			foreach (var deef in subZone.subZones)
+			foreach (var childZone in subZone.subZones)
 			{
 				// Children are turned off depth-first before their parent; every nested node needs
 				// a gameObject or this throws.
-				deef.gameObject.SetActive(false);
+				childZone.gameObject.SetActive(false);
 			}
 		}
 	}

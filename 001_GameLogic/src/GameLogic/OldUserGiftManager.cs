@@ -75,8 +75,8 @@ namespace GameLogic
 			_endTime = 0L;
 			Game.ServerEventSystem.Remove(ServerEvent.GetOldUserGift, OnGetOldUserGift);
 			EventManager.Instance.CallEvent(InGameEvent.GiftTimeEnd);
-			AncientGift updateDescription = arg as AncientGift;
-			Utils.ShowResourceAndFootballerRewardsQueue(updateDescription.ResourceUpdates, updateDescription.ShopPacks);
+			AncientGift gift = arg as AncientGift;
+			Utils.ShowResourceAndFootballerRewardsQueue(gift.ResourceUpdates, gift.ShopPacks);
 		}
 
 		private void OnTimer(ExtentionBehaviour.CallEventArgs obj)

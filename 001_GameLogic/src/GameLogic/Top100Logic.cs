@@ -242,9 +242,9 @@ namespace GameLogic
         _items.Add(new Top100PlayerItem(row));
       }
 
-      var splayer = _items.Find(a => { return a.ProfileId == Game.DetailedProfile.ProfileId; });
+      var selfItem = _items.Find(a => { return a.ProfileId == Game.DetailedProfile.ProfileId; });
 
-      if (splayer == null)
+      if (selfItem == null)
         ClientInterpolation();
 
       Sort();
@@ -267,8 +267,8 @@ namespace GameLogic
             break;
         }
       }
-      else if (splayer != null)
-        PrevPlayerPlace = splayer.PrevPlace;
+      else if (selfItem != null)
+        PrevPlayerPlace = selfItem.PrevPlace;
       else
         PrevPlayerPlace = GetSelfPlace(Game.DetailedProfile.ProfileId);
 

@@ -142,16 +142,16 @@ namespace UI
             }
 
             var selfPlace = leaderboard.GetSelfPlace(Game.DetailedProfile.ProfileId);
-            var selfIteIm = leaderboard.GetSelfInList(Game.DetailedProfile.ProfileId);
+            var selfItem = leaderboard.GetSelfInList(Game.DetailedProfile.ProfileId);
             // A player outside the list gets a new item whose rating change is worked out from the
             // previous place and the current one.
-            if (selfIteIm == null)
+            if (selfItem == null)
             {
-                selfIteIm = Top100PlayerItem.CreatePlayerItem();
-                selfIteIm.UpdateRatingChange(leaderboard.PrevPlayerPlace, selfPlace);
+                selfItem = Top100PlayerItem.CreatePlayerItem();
+                selfItem.UpdateRatingChange(leaderboard.PrevPlayerPlace, selfPlace);
             }
 
-            _playerElement.UpdateData(selfPlace, selfIteIm);
+            _playerElement.UpdateData(selfPlace, selfItem);
             // A value of 1 scrolls back to the top after each fill.
             _scrollRect.verticalNormalizedPosition = 1;
         }

@@ -558,9 +558,9 @@ namespace UIManager
 				{
 					WindowStackItem w = _windowsStack.FindLast(item => item.Name == obj.prefabName);
 
-					var sarg = obj.GetOpenParams();
-					if (sarg != null)
-						w.Args = sarg;
+					var openParams = obj.GetOpenParams();
+					if (openParams != null)
+						w.Args = openParams;
 					w.Config = obj.GetConfig();
 				}			
 			}
