@@ -47,19 +47,19 @@ public class BuildDependency : MonoBehaviour
 
 	public void Init(IdLevelPair necessaryBuilding)
 	{
-		BuildingParams neccessaryBuildingParams = Game.Parameters.BuildingsParameters.GetById(necessaryBuilding.Id); 
+		BuildingParams necessaryBuildingParams = Game.Parameters.BuildingsParameters.GetById(necessaryBuilding.Id); 
 
 		_building = Game.State.BuildingsManager.Buildings.Find(b => b.Id == necessaryBuilding.Id);
 		// Met when the current level is at or above the required one, so a building above the
 		// requirement also counts as built.
 		bool isBuilt = _building.Level >= necessaryBuilding.Level;
 
-		_buildingName.Alias = neccessaryBuildingParams.Name;
+		_buildingName.Alias = necessaryBuildingParams.Name;
 		_buildingLevel.Format(necessaryBuilding.Level);
 
 		// Image name is "{name}_{required level}.png", so the picture shows the required level
 		// rather than the current one.
-		string iconName = neccessaryBuildingParams.Name + "_" + necessaryBuilding.Level;
+		string iconName = necessaryBuildingParams.Name + "_" + necessaryBuilding.Level;
 		_buildingImage.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.BuildingImages, iconName + ".png");
 
 		// Both branches set every style, icon, shade and button state, so a reused item never

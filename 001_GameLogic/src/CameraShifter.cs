@@ -463,7 +463,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
         var to = target.CameraPoint;
 
         var cameraShiftFrom = _shiftObject.localPosition;
-        var cameraShifttTo = new Vector3(target.CameraOffset, 0, 0);
+        var cameraShiftTo = new Vector3(target.CameraOffset, 0, 0);
 
         var cameraZoomFrom = _cameraTransform.localPosition;
         var cameraZoomTo = new Vector3(0, 0, target.CameraZoom * AspectRatioZoom());
@@ -473,7 +473,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
 
         var cameraShiftRotationFrom = _shiftObject.localEulerAngles.x;
 
-        var shiftDistance = Vector3.Distance(cameraShiftFrom, cameraShifttTo);
+        var shiftDistance = Vector3.Distance(cameraShiftFrom, cameraShiftTo);
         var zoomDistance = Vector3.Distance(cameraZoomFrom, cameraZoomTo);
         var moveDistance = Vector3.Distance(from, to);
         var angleDistance = Mathf.DeltaAngle(_dragObject.transform.eulerAngles.y, target.CameraRotation);
@@ -491,7 +491,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
 
         while (maxBias <= 1)
         {
-            _shiftObject.localPosition = Vector3.Lerp(cameraShiftFrom, cameraShifttTo,
+            _shiftObject.localPosition = Vector3.Lerp(cameraShiftFrom, cameraShiftTo,
                 _cameraOffsetFocusSpeedCurve.Evaluate(Mathf.Clamp01(maxBias)));
             _shiftObject.localEulerAngles = new Vector3(
                 Mathf.LerpAngle(cameraShiftRotationFrom, target.CameraShiftRotation,
@@ -514,7 +514,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
         _dragObject.position = to;
         _cameraTransform.localPosition = new Vector3(0, 0, target.CameraZoom * AspectRatioZoom());
         _shiftObject.localEulerAngles = new Vector3(target.CameraShiftRotation, 180f, target.CameraShiftZRotationOffset);
-        _shiftObject.localPosition = cameraShifttTo;
+        _shiftObject.localPosition = cameraShiftTo;
 
         _canWeDragCamera = true;
         _isFocused = true;

@@ -104,7 +104,7 @@ public class ClientTournamentSchedule
     /// Depth-first pre-order: the root (final) gets id 0, then the whole First subtree, then
     /// Second. With 2 stages ids are 0, 1, 2.
     /// </summary>
-    private TournamentParticipantPair CreatePlayoff(int stagesCount, int stage = 0, TournamentParticipantPair parrent = null)
+    private TournamentParticipantPair CreatePlayoff(int stagesCount, int stage = 0, TournamentParticipantPair parent = null)
     {
         if (stage >= stagesCount)
         {
@@ -158,12 +158,12 @@ public class ClientTournamentSchedule
         // player did not win (including a draw) is a loss.
         if (CurrentPlayerStatus == TournamentPlayerStatus.InGame && pair.MatchState == MatchState.Finished && pair.IsPlayerPair)
         {
-            var winer = pair.GetWinnerParticipant();
-            if (pair.PvpStage == 0 && winer != null && winer.IsPlayer)
+            var winner = pair.GetWinnerParticipant();
+            if (pair.PvpStage == 0 && winner != null && winner.IsPlayer)
             {
                 CurrentPlayerStatus = TournamentPlayerStatus.Win;
             }
-            if (winer == null || !winer.IsPlayer)
+            if (winner == null || !winner.IsPlayer)
             {
                 CurrentPlayerStatus = TournamentPlayerStatus.Lose;
             }

@@ -353,7 +353,7 @@ public class Formation : IEquatable<Formation>
 	{
 		get
 		{
-			int deffenders = 0;
+			int defenders = 0;
 			int midfielders = 0;
 			int attackers = 0;
 			foreach (var pair in PlayersOnField)
@@ -368,10 +368,10 @@ public class Formation : IEquatable<Formation>
 				}
 				else if (_defencePositions.Contains(Library11x11.Position.GetPrimaryPosition((Positions)pair.Value)))
 				{
-					deffenders++;
+					defenders++;
 				}
 			}
-			return deffenders + "-" + midfielders + "-" + attackers;
+			return defenders + "-" + midfielders + "-" + attackers;
 		}
     }
 

@@ -59,11 +59,11 @@ public class HallofFame3dController : MonoBehaviour
 
 		// Lerps because orthographic camera changes the width of the screen
 		var leftFlagPos = _leftFlag.transform.position;
-		var righFlagPos = _rigthFlag.transform.position;
+		var rightFlagPos = _rigthFlag.transform.position;
 		leftFlagPos.x = Selravex.SelravexUtils.LerpByAspectRatio(_leftFlagXposIn16x9, _leftFlagXposIn4x3);
-		righFlagPos.x = Selravex.SelravexUtils.LerpByAspectRatio(_rigthFlagXposIn16x9, _rigthFlagXposIn4x3);
+		rightFlagPos.x = Selravex.SelravexUtils.LerpByAspectRatio(_rigthFlagXposIn16x9, _rigthFlagXposIn4x3);
 		_leftFlag.transform.position = leftFlagPos;
-		_rigthFlag.transform.position = righFlagPos;
+		_rigthFlag.transform.position = rightFlagPos;
 		_layoutLocked.SetActive(Game.DetailedProfile.PvpTournaments.WonTournaments.Count == 0);
 
 		foreach (var wonTournament in Game.DetailedProfile.PvpTournaments.WonTournaments)

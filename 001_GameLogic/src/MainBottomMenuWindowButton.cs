@@ -50,9 +50,9 @@ public class MainBottomMenuWindowButton : MainBottomMenuButton
         // Despite its name, this list holds achievements whose Completed flag is false.
         List<Quest> completedAchivQuest = Game.State.Quests.ActiveQuests.FindAll(q =>
             q.Info.EnumQuestType == QuestPanelType.Achievement && q.Completed == false);
-        List<Quest> completedDaylyQuest =
+        List<Quest> completedDailyQuest =
             Game.State.Quests.ActiveQuests.FindAll(q => q.Info.EnumQuestType == QuestPanelType.Daily);
-        if (completedDaylyQuest.Count == 0 && completedAchivQuest.Count > 0)
+        if (completedDailyQuest.Count == 0 && completedAchivQuest.Count > 0)
         {
             completeQuestExist = 1;
         }

@@ -161,10 +161,10 @@ public class PaymentManagerllxll : PaymentManagerBase {
 	/// shown only while it is, meaning the user is waiting in this session.
 	/// </summary>
 	private void OnMakePurchaseResponce(object o) {
-		MakePurchaseResponse responce = o as MakePurchaseResponse;
-		Product product = _productsToVerification.Find((Product p) => p.transactionID == responce.RequestId);
+		MakePurchaseResponse response = o as MakePurchaseResponse;
+		Product product = _productsToVerification.Find((Product p) => p.transactionID == response.RequestId);
 		if (product == null) {
-			Debug.LogWarning($"OnMakePurchaseResponce: product with id {responce.RequestId} not found. Nothing to confirm");
+			Debug.LogWarning($"OnMakePurchaseResponce: product with id {response.RequestId} not found. Nothing to confirm");
 		}
 		else {
 			ConfirmPendingPurchase(product);
@@ -176,10 +176,10 @@ public class PaymentManagerllxll : PaymentManagerBase {
 				InAppPackParam param = FindByProductId(product.definition.id);
 				EventManager.Instance.CallEvent(InGameEvent.InappPurchaseSucceeded, param);
 				if (param.PackType == PackType.Consumable) {
-					Utils.ShowResourceRewardsQueue(responce.ResourceUpdates);
+					Utils.ShowResourceRewardsQueue(response.ResourceUpdates);
 				}
 				else {
-					Utils.ShowResourceAndFootballerRewardsQueue(responce.ResourceUpdates, responce.Kickers, param);
+					Utils.ShowResourceAndFootballerRewardsQueue(response.ResourceUpdates, response.Kickers, param);
 				}
 			}
 		}

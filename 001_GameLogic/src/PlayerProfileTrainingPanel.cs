@@ -132,13 +132,13 @@ public class PlayerProfileTrainingPanel : MonoBehaviour
             SetSkillPoints();
         }
 
-        var skilss = GameLogic.Utils.GetSkillsForPosition(_player.Position);
+        var skills = GameLogic.Utils.GetSkillsForPosition(_player.Position);
 
         for (var i = 0; i < _skillItems.Length; i++)
         {
             // Assumes the position yields at least as many skills as there are skill items, else
             // indexing throws.
-            _skillItems[i].Init(skilss[i], _player, (_type == PlayerCellType.Team));
+            _skillItems[i].Init(skills[i], _player, (_type == PlayerCellType.Team));
         }
 
         _positionLevelBonus.Bonus = _player.AdditionalLevelForCombination;

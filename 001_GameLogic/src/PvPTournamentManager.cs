@@ -77,22 +77,22 @@ public class PvPTournamentManager
 
     public int PlayerLastStage { get { return _tournamentSchedule.PlayerLastStage; } }
 
-    public void CreatePlayoffIfNeeded(int tournamentId, int tournamentTirNumber)
+    public void CreatePlayoffIfNeeded(int tournamentId, int tournamentTierNumber)
     {
         if (tournamentId >= 0)
         {
             _tournamentId = tournamentId;
-            _tournamentTierNumber = tournamentTirNumber;
+            _tournamentTierNumber = tournamentTierNumber;
             CreatePlayoff();
         }
     }
 
-    public void PrepareTournament(int tournamentEventId, int tournamentid, int tournamentTirNumber)
+    public void PrepareTournament(int tournamentEventId, int tournamentid, int tournamentTierNumber)
     {
         Reset();
         _tournamentEventId = tournamentEventId;
         _tournamentId = tournamentid;
-        _tournamentTierNumber = tournamentTirNumber;
+        _tournamentTierNumber = tournamentTierNumber;
     }
 
     public void JoinPreparedTournament()

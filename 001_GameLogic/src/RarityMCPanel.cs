@@ -45,15 +45,15 @@ public sealed class RarityMCPanel : MCPanel
         {
             MasterClassParameters.Training trainParams = Game.Parameters.MasterClassParameters.GetRarityParams(_player.RarityId);
             _myContractsIcon.sprite = Utils.GetResourceIconBig(trainParams.ContractResourceType);
-            long currentPossesedAmount = Game.State.GetResourceCount(trainParams.ContractResourceType);
+            long currentPossessedAmount = Game.State.GetResourceCount(trainParams.ContractResourceType);
             int requiredAmount = Game.Parameters.MasterClassParameters.GetTrainPrice(McType, _player);
 
-            _myContractsCount.text = currentPossesedAmount.ToString();
+            _myContractsCount.text = currentPossessedAmount.ToString();
 
             _contractsPriceIcon.sprite = _myContractsIcon.sprite;
 
             // Start stays visible but disabled when owned contracts are below the price.
-            if (currentPossesedAmount >= requiredAmount)
+            if (currentPossessedAmount >= requiredAmount)
             {
                 _startButton.ButtonEnabled = true;
             }

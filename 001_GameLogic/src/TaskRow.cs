@@ -124,8 +124,8 @@ public class TaskRow : MonoBehaviour, IPoolObject<PrefabNames>
         var tween = DOTween.To(() => _progress.value, x => OnProgressTween(x), currentProgress, _tweenDuration).SetEase(_tweenEaseType);
         // Progress changed since the last stored state, so the row shows the bar filling and plays
         // ProceedToComleted instead of jumping to ReadyTask.
-        var needShowComletedAnim = _prevQuestData != null && _prevQuestData.Progress != _quest.CurrentProgress;
-        _progressLabel.gameObject.SetActive(!_quest.Completed || needShowComletedAnim);
+        var needShowCompletedAnim = _prevQuestData != null && _prevQuestData.Progress != _quest.CurrentProgress;
+        _progressLabel.gameObject.SetActive(!_quest.Completed || needShowCompletedAnim);
         _completedLabel.gameObject.SetActive(_quest.Completed);
         _buttonText.Alias = _quest.Completed ? "get_reward" : "quest_go_to_destination";
 
@@ -144,7 +144,7 @@ public class TaskRow : MonoBehaviour, IPoolObject<PrefabNames>
             {
                 // Once the completed animation has played, later calls start it at its end so it
                 // does not repeat.
-                _animator.Play(needShowComletedAnim ? "ProceedToComleted" : "ReadyTask", -1, _completedAnimShown ? 1 : 0f);
+                _animator.Play(needShowCompletedAnim ? "ProceedToComleted" : "ReadyTask", -1, _completedAnimShown ? 1 : 0f);
                 _completedAnimShown = true;
             }
             else

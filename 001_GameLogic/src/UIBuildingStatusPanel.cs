@@ -174,20 +174,20 @@ public class UIBuildingStatusPanel : MonoBehaviour
 	private int GetBuildingOrBuildingPartConstructionTime()
 	{
 		var nextLevel = _building.GetNextLevelUpgrade();
-		int contructionTime = nextLevel != null ? nextLevel.ConstructionTime : 0;
+		int constructionTime = nextLevel != null ? nextLevel.ConstructionTime : 0;
 
 		// A negative building construction time falls back to the next level of the complex part.
-		if (contructionTime < 0)
+		if (constructionTime < 0)
 		{
 			ComplexPart complexPart = _buildingPart as ComplexPart;
 
 			if (complexPart != null)
 			{
-				contructionTime = complexPart.GetNextLevelUpgrade().ConstructionTime;
+				constructionTime = complexPart.GetNextLevelUpgrade().ConstructionTime;
 			}
 		}
 
-		return contructionTime;
+		return constructionTime;
 	}
 
 	private void UpdateState()

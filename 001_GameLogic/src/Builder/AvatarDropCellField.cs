@@ -171,14 +171,14 @@ namespace Builder
                     && currentAvatar.CurrentDropCell.PositionCheck(dropedAvatar.Player);
                 if (isSwap)
                 {
-                    var currnetCell = currentAvatar.CurrentDropCell;
+                    var currentCell = currentAvatar.CurrentDropCell;
                     var dropedCell = dropedAvatar.CurrentDropCell;
                     // Each cell adds without a cursor-based index; the exchanged indices then
                     // drive both sorts.
-                    currnetCell.Add(dropedAvatar, false);
+                    currentCell.Add(dropedAvatar, false);
                     dropedCell.Add(currentAvatar, false);
                     ExchangeHierarchyIndex(currentAvatar, dropedAvatar);
-                    currnetCell.SortAvatarsBySavedOrder();
+                    currentCell.SortAvatarsBySavedOrder();
                     dropedCell.SortAvatarsBySavedOrder();
                     
                 }

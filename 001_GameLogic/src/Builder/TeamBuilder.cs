@@ -427,18 +427,18 @@ namespace Builder
 
         private bool FieldStatusCheck(Player player)
         {
-            bool candidatCheck = true, result = false;
+            bool candidateCheck = true, result = false;
 
             if (BuilderType == BuilderType.HalfTime)
             {
-                candidatCheck = SubstitutionCountCheck(player.PlayerId);
+                candidateCheck = SubstitutionCountCheck(player.PlayerId);
             }
 
             // A goalkeeper only needs a free slot; an outfield player must also leave room for the
             // keeper.
             result = player.Position == Positions.GK ? _currentFormation.PlayerCountCheck() : _currentFormation.PlayerCountWithGkCheck();
 
-            return result && candidatCheck;
+            return result && candidateCheck;
         }
 
         public void OnSelectTab(BuilderTabType type)

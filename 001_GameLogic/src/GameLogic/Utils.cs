@@ -1181,12 +1181,12 @@ namespace GameLogic {
 			return true;
 		}
 
-		public static bool IsOpponentEvent(TeamType initiator, bool oppenentIsGuest)
+		public static bool IsOpponentEvent(TeamType initiator, bool opponentIsGuest)
 		{
 			// False when a HOME-initiated event meets a guest opponent, or a GUEST-initiated one
 			// meets a host opponent. Every other combination returns true.
-			return !((initiator == TeamType.HOME) && oppenentIsGuest)
-					&& !((initiator == TeamType.GUEST) && !oppenentIsGuest);
+			return !((initiator == TeamType.HOME) && opponentIsGuest)
+					&& !((initiator == TeamType.GUEST) && !opponentIsGuest);
 		}
 
 		public static bool IsResourceTypeIsContract(ResourceType resourceType)

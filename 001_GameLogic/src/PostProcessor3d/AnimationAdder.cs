@@ -1333,8 +1333,8 @@ namespace PostProcessor3d
             {
                 Vector2 football = frames[frameNumber].FootballersInfo[footballer].Coords;
                 float dist = (football - unit.Coords).magnitude * Generator.KeyFramesByRealSecond;
-                float meetingSpeeed = 5;
-                if (dist > meetingSpeeed) 
+                float meetingSpeed = 5;
+                if (dist > meetingSpeed) 
                 {
                     float stateAngle = PostProcessorUtils.GetAngleNorm(unit.Coords, ballCoordsNext);
                     Animation11x11 stateanim = _animationBuilder.BuildAnimation(_coreAnimations["One On One Gk Takes Ball"], footballer, frameNumber, stateAngle);
@@ -1886,25 +1886,25 @@ namespace PostProcessor3d
             // first frame where height stops falling.
             bool isFirstStepUp = currentZCoord < nextZCoord;
 
-            int nearestHeigherFrame = startCorrect;
+            int nearestHigherFrame = startCorrect;
 
             while (isFirstStepUp || currentZCoord > nextZCoord)
             {
-                nearestHeigherFrame++;
+                nearestHigherFrame++;
                 // Stops two frames before the end so that the next-frame lookup stays in range.
-                if (nearestHeigherFrame >= frames.Count - 2)
+                if (nearestHigherFrame >= frames.Count - 2)
                 {
                     break;
                 }
 
                 // A fade-in ends the scan, so the correction never crosses a scene cut.
-                if (frames[nearestHeigherFrame].IsFadeIn)
+                if (frames[nearestHigherFrame].IsFadeIn)
                 {
                     break;
                 }
 
-                currentZCoord = frames[nearestHeigherFrame].BallCoords.z;
-                nextZCoord = frames[nearestHeigherFrame + 1].BallCoords.z;
+                currentZCoord = frames[nearestHigherFrame].BallCoords.z;
+                nextZCoord = frames[nearestHigherFrame + 1].BallCoords.z;
 
                 if (currentZCoord > nextZCoord)
                 {
@@ -1912,8 +1912,8 @@ namespace PostProcessor3d
                 }
             }
 
-            Vector3 endBallCoords = frames[nearestHeigherFrame].BallCoords;
-            int flightTime = nearestHeigherFrame - startCorrect;
+            Vector3 endBallCoords = frames[nearestHigherFrame].BallCoords;
+            int flightTime = nearestHigherFrame - startCorrect;
 
             frames[startCorrect].BallCoords = startBallCoords;
 
@@ -1925,7 +1925,7 @@ namespace PostProcessor3d
              );
             
 
-            for (int i = startCorrect + 1; i <= nearestHeigherFrame; i++)
+            for (int i = startCorrect + 1; i <= nearestHigherFrame; i++)
             {
                 // The trajectory gives three points for each frame; the last of the three becomes
                 // the frame's ball position. Its length must be at least 3 × flightTime.
@@ -1946,7 +1946,7 @@ namespace PostProcessor3d
 
             bool isFirstStepUp = currentZCoord < prevZCoord;
 
-            int nearestHeigherFrame = (int)endFlightTime;
+            int nearestHigherFrame = (int)endFlightTime;
 
             bool isSameDirection = true;
 
@@ -1954,33 +1954,33 @@ namespace PostProcessor3d
             // or deflection is not merged into one arc.
             while ((isFirstStepUp || currentZCoord > prevZCoord) && isSameDirection)
             {
-                nearestHeigherFrame--;
+                nearestHigherFrame--;
                 // Stops at frame 2 so that the lookups at index - 1 stay valid.
-                if (nearestHeigherFrame <= 2)
+                if (nearestHigherFrame <= 2)
                 {
                     break;
                 }
 
-                currentZCoord = frames[nearestHeigherFrame].BallCoords.z;
-                prevZCoord = frames[nearestHeigherFrame - 1].BallCoords.z;
+                currentZCoord = frames[nearestHigherFrame].BallCoords.z;
+                prevZCoord = frames[nearestHigherFrame - 1].BallCoords.z;
 
                 if (currentZCoord > prevZCoord)
                 {
                     isFirstStepUp = false;
                 }
 
-                float prevAngle = PostProcessorUtils.GetBallAngleRad(frames, nearestHeigherFrame);
-                float curAngle = PostProcessorUtils.GetBallAngleRad(frames, nearestHeigherFrame - 1);
+                float prevAngle = PostProcessorUtils.GetBallAngleRad(frames, nearestHigherFrame);
+                float curAngle = PostProcessorUtils.GetBallAngleRad(frames, nearestHigherFrame - 1);
 
                 bool isSimilar = PostProcessorUtils.IsAnglesSimilarRad(prevAngle, curAngle);
 
                 isSameDirection = isSimilar;
             }
 
-            float flightTime = endFlightTime - nearestHeigherFrame;
+            float flightTime = endFlightTime - nearestHigherFrame;
 
 
-            Vector3 startBallCoords = frames[nearestHeigherFrame].BallCoords;
+            Vector3 startBallCoords = frames[nearestHigherFrame].BallCoords;
 
             List<Coords3d> trajectory = Generator.getBallTrajectory(
                     PostProcessorUtils.Vector3toCoords3d(startBallCoords),
@@ -1989,16 +1989,16 @@ namespace PostProcessor3d
                     bounces: 0
              );
 
-            for (int i = nearestHeigherFrame + 1; i <= (int)endFlightTime; i++)
+            for (int i = nearestHigherFrame + 1; i <= (int)endFlightTime; i++)
             {
-                List<Coords3d> ballChange = trajectory.GetRange((i - nearestHeigherFrame - 1) * 3, 3);
+                List<Coords3d> ballChange = trajectory.GetRange((i - nearestHigherFrame - 1) * 3, 3);
                 frames[i].BallAdditionalCoords = PostProcessorUtils.Coords3dListToVector3List(ballChange);
                 frames[i].BallCoords = frames[i].BallAdditionalCoords[2];
             }
 
             // Restores the start frame explicitly, so that the anchor of the trajectory keeps its
             // original value.
-            frames[nearestHeigherFrame].BallCoords = startBallCoords;
+            frames[nearestHigherFrame].BallCoords = startBallCoords;
         }
 
         private Animation11x11 GetGoalKickAnimation(int frameNumber, List<Frame3d> frames, Footballer footballer)

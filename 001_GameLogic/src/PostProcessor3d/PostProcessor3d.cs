@@ -432,8 +432,8 @@ namespace PostProcessor3d
             // The ease length grows with the segment. A 36-frame segment gives a factor of 3, so
             // the turn finishes in the first third, along a sine ease. A zero-length segment gives
             // t as NaN.
-            float midlePoint = endPoint.TimeInFrames - startPoint.TimeInFrames;
-            float normalMidlePoint = 1.0f + midlePoint / 18f;
+            float middlePoint = endPoint.TimeInFrames - startPoint.TimeInFrames;
+            float normalMiddlePoint = 1.0f + middlePoint / 18f;
             
             float MaxAngleStep = 40.0f;
             
@@ -455,8 +455,8 @@ namespace PostProcessor3d
             }
             else
             {
-                float t = (frameNum - startPoint.TimeInFrames) / midlePoint;
-                float l = Mathf.Sin(Mathf.Clamp01(t * normalMidlePoint) * Mathf.PI / 2.0f);
+                float t = (frameNum - startPoint.TimeInFrames) / middlePoint;
+                float l = Mathf.Sin(Mathf.Clamp01(t * normalMiddlePoint) * Mathf.PI / 2.0f);
                 newViewAngle = Mathf.LerpAngle(startPoint.Angle, endPoint.Angle, l);
             }
             ///Отедльный алгоритм для угла взгляда Humanoid ов. Настройка угла скорости поворота.

@@ -649,11 +649,11 @@ namespace ServerConnection
             return result;
         }
 
-        public SFSObject GetPvPTimeView(long matchID, selrizo.PvPState timeNum, int lenght)
+        public SFSObject GetPvPTimeView(long matchID, selrizo.PvPState timeNum, int length)
         {
             SFSObject objOut = new SFSObject();
 
-            PvPTimeView result = new PvPTimeView { MatchId = matchID, State = timeNum, TimeLengthSec = lenght };
+            PvPTimeView result = new PvPTimeView { MatchId = matchID, State = timeNum, TimeLengthSec = length };
 
             PackData(objOut, result);
 

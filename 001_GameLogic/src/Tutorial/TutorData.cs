@@ -54,20 +54,20 @@ namespace Tutorial
         /// <summary>
         /// Иницианилизирует цепочки туториала, тем значением, что записано в пользователе при входе
         /// </summary>
-        public void UpdateChainFromProfile(RepeatedField<string> compliteChains)
+        public void UpdateChainFromProfile(RepeatedField<string> completedChains)
         {
             for (int i = 0; i < _tutorialChains.Count; i++)
             {
                 var chain = _tutorialChains[i];
                 // A chain is complete only if its exact name appears in the profile list; names
                 // missing from the list reset Complete to false.
-                chain.Complete = !compliteChains.Find(a => (chain.Name.Equals(a))).IsNullOrEmpty();
+                chain.Complete = !completedChains.Find(a => (chain.Name.Equals(a))).IsNullOrEmpty();
             }
 
             for (int i = 0; i < _helpsChains.Count; i++)
             {
                 var chain = _helpsChains[i];
-                chain.Complete = !compliteChains.Find(a => (chain.Name.Equals(a))).IsNullOrEmpty();
+                chain.Complete = !completedChains.Find(a => (chain.Name.Equals(a))).IsNullOrEmpty();
             }
         }
 

@@ -41,18 +41,18 @@ namespace UIManager
             _proPointsText.gameObject.SetActive(player.CombinationPosition == Positions.GK);
 
             int bonus = Game.State.BuildingsManager.GetBuildingCurrentBonusValue(BuildingBonusType.CombinationStep);
-            List<Positions> posibleCombinations = Game.Parameters.PlayersProgress.GetPossibleCombinations(player.Position, bonus);
-            _chosen = posibleCombinations[0];
+            List<Positions> possibleCombinations = Game.Parameters.PlayersProgress.GetPossibleCombinations(player.Position, bonus);
+            _chosen = possibleCombinations[0];
             _secondPosition.Position = _chosen;
 
             GameLogic.Building building = Game.State.BuildingsManager.GetBuildingByBonus(BuildingBonusType.CombinationStep);
-            GameLogic.BuildingUpgradeParams upgatrdeParams = building.GetUpgradeForNextBonus(BuildingBonusType.CombinationStep);
+            GameLogic.BuildingUpgradeParams upgradeParams = building.GetUpgradeForNextBonus(BuildingBonusType.CombinationStep);
             string buildingName = string.Empty;
-            int buildongLvl = 0;
-            if (upgatrdeParams != null)
+            int buildingLvl = 0;
+            if (upgradeParams != null)
             {
                 buildingName = Localization.Get(building.Parameters.Name);
-                buildongLvl = upgatrdeParams.Level;
+                buildingLvl = upgradeParams.Level;
             }
 
 
@@ -63,11 +63,11 @@ namespace UIManager
             foreach (UIManager.PositionEmblem emblem in _positionEmblems)
             {
                 bool bonusForChange = extendedPositions.Contains(emblem.Position);
-                bool availableForChange = posibleCombinations.Contains(emblem.Position);
+                bool availableForChange = possibleCombinations.Contains(emblem.Position);
                 if (bonusForChange || emblem.Position == _player.Position)
                 {
                     emblem.gameObject.SetActive(true);
-                    emblem.Init(availableForChange || emblem.Position == _player.Position, _player.Position, buildingName, buildongLvl);
+                    emblem.Init(availableForChange || emblem.Position == _player.Position, _player.Position, buildingName, buildingLvl);
                     emblem.Choosen = emblem.Position == _chosen;
                 }
                 else
