@@ -207,7 +207,7 @@ public class BuildingWorldView : MonoBehaviour, IPointerClickHandler
         }
         ResourceType resourceType = _complex.ComplexPartsParams.ResourceType;
         // The holder check lets the view start in a scene without a panels holder.
-        if (resourceType != 0 && resourceType != ResourceType.Medkit && (bool)Game.BuildingPanelsHolder)
+        if (resourceType != ResourceType.UndefinedResourceType && resourceType != ResourceType.Medkit && (bool)Game.BuildingPanelsHolder)
         {
             _bubble = Game.BuildingPanelsHolder.GetResourceBubble(_buildingId, _complex);
             _bubble.transform.localPosition = _bubblePosition;

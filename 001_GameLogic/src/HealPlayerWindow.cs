@@ -113,7 +113,7 @@ public class HealPlayerWindow : PopupDialogWindow
         int count = (int)Game.State.GetResourceCount(ResourceType.Medkit);
         // Building 5 is read as a Complex for the medkit capacity. The cast result is used without
         // a null check.
-        int limit = (Game.State.BuildingsManager.GetBuildingByID(5) as Complex).TotalCapacity;
+        int limit = (Game.State.BuildingsManager.GetBuildingByID(GameLogic.Building.MED_CENTRE_ID) as Complex).TotalCapacity;
         _medkitsCountText.text = $"{count} <color=#8E9091FF>/ {limit}</color>";
         if (arg != null)
         {

@@ -41,7 +41,7 @@ public class MainBottomMenuTounamentButton : MainBottomMenuWindowButton
     {
         // Building ID 1's level decides which help badge applies: level 2 and above checks the
         // first help, level 3 and above the second.
-        int tournamentLevel = Game.State.BuildingsManager.GetBuildingByID(1).Level;
+        int tournamentLevel = Game.State.BuildingsManager.GetBuildingByID(GameLogic.Building.STADIUM_ID).Level;
         if (tournamentLevel >= 2 && !Game.TutorController.GetHelpStateInfo("World Tour Help").Complete)
         {
             // ManualUpdate keeps the help badge from being overwritten by the automatic count

@@ -71,7 +71,7 @@ public class TaskRow : MonoBehaviour, IPoolObject<PrefabNames>
             _rewardBox.Init(_quest.Reward);
 
             //Tutorial
-            if (_quest.Id == 27 && !Game.TutorController.IsTutorialComplete)
+            if (_quest.Id == TutorialController.TASK_ROW_ID && !Game.TutorController.IsTutorialComplete)
             {
                 _button.tag = "TutorialQuestCollectBtn";
                 _button.gameObject.AddComponent<TutorialButtonElement>();

@@ -134,7 +134,7 @@ namespace Builder
             {
                 // During the tutorial, a value of 81 or more triggers the overload step before the
                 // value is stored.
-                if (_generalTacticValue >= 81)
+                if (_generalTacticValue >= Tutorial.TutorialController.GENERAL_TACTIC_VALUE)
                 {
                     TutorController.OnGeneralTacticOverloadSetup();
                 }

@@ -212,7 +212,7 @@ namespace Buildings
                 _bonus1Title.horizontalOverflow = HorizontalWrapMode.Overflow;
                 _bonus2Icon.rectTransform.anchoredPosition = _buildingBonus2IconPosition;
 
-                if (building.Id == 7)
+                if (building.Id == Building.OFFICE_ID)
                 {
                     _bonus1Title.Alias = "office_lvl_bonuses";
                     _statusInfoText.Alias = "office_lvl_bonuses_update";
@@ -222,13 +222,13 @@ namespace Buildings
             }
             else
             {
-                _bonusTimeIcon.gameObject.SetActive(building.Id == 5);
+                _bonusTimeIcon.gameObject.SetActive(building.Id == Building.MED_CENTRE_ID);
                 _bonus1Title.horizontalOverflow = HorizontalWrapMode.Wrap;
                 _bonus1Icon.sprite = _complex.ComplexPartsParams.ResourceType.GetResourceIconBig();
                 _upgradeBonusIcon.sprite = _bonus1Icon.sprite;
                 _upgradeBonusCapIcon.sprite = _bonus1Icon.sprite;
 
-                if (building.Id == 5)
+                if (building.Id == Building.MED_CENTRE_ID)
                 {
                     _bonus1Title.Alias = "first_aid_kits";
                     _bonus2Title.Alias = "replenishment";
@@ -452,16 +452,16 @@ namespace Buildings
                 var upgradeNewComplexPart = _nextComplexPart != null && _requiredBuildingForUpgrades == null;
                 // Building 5 shows its bonus as text through _firstAidUpgradeBonus, not with
                 // icons.
-                var showBonusIcons = (_building.Id != 5 && upgradeNewComplexPart) || _nextComplexPartZeroLevel != null;
+                var showBonusIcons = (_building.Id != Building.MED_CENTRE_ID && upgradeNewComplexPart) || _nextComplexPartZeroLevel != null;
 
                 _progressStatus.gameObject.SetActive(_building.Level > 0);
-                _upgradeName.gameObject.SetActive(_building.Id == 6 || upgradeNewComplexPart || _nextComplexPartZeroLevel != null);
-                _firstAidUpgradeBonus.gameObject.SetActive(_building.Id == 5 && upgradeNewComplexPart);
+                _upgradeName.gameObject.SetActive(_building.Id == Building.BASE_ID || upgradeNewComplexPart || _nextComplexPartZeroLevel != null);
+                _firstAidUpgradeBonus.gameObject.SetActive(_building.Id == Building.MED_CENTRE_ID && upgradeNewComplexPart);
                 _statusInfoText.gameObject.SetActive(!upgradeNewComplexPart && _nextComplexPartZeroLevel == null);
                 _upgradeBonusIcon.gameObject.SetActive(showBonusIcons);
                 _upgradeBonusCapIcon.gameObject.SetActive(showBonusIcons);
-                _rewardUpgradeBonus1Icon.gameObject.SetActive(_building.Id == 7);
-                _upgradeLayoutGroup.spacing = _building.Id == 5 && upgradeNewComplexPart ? MEDCENTRE_UPGRADE_GROUP_SPACING : DEFAULT_UPGRADE_GROUP_SPACING;
+                _rewardUpgradeBonus1Icon.gameObject.SetActive(_building.Id == Building.OFFICE_ID);
+                _upgradeLayoutGroup.spacing = _building.Id == Building.MED_CENTRE_ID && upgradeNewComplexPart ? MEDCENTRE_UPGRADE_GROUP_SPACING : DEFAULT_UPGRADE_GROUP_SPACING;
 
                 if (_building.Parameters.BuildingType == BuildingType.Building)
                 {
@@ -486,17 +486,17 @@ namespace Buildings
                 return;
             }
 
-            _bonus1Title.gameObject.SetActive(_building.Parameters.BuildingType == BuildingType.Complex || _building.Id == 7);
-            _bonus2Icon.gameObject.SetActive(_building.Parameters.BuildingType == BuildingType.Complex && _building.Id != 5);
+            _bonus1Title.gameObject.SetActive(_building.Parameters.BuildingType == BuildingType.Complex || _building.Id == Building.OFFICE_ID);
+            _bonus2Icon.gameObject.SetActive(_building.Parameters.BuildingType == BuildingType.Complex && _building.Id != Building.MED_CENTRE_ID);
 
-            if (_building.Id == 7)
+            if (_building.Id == Building.OFFICE_ID)
             {
                 _bonus1Icon.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.IconFootballer, string.Empty);
                 _bonus1Value.text = _buildingUpgradeParam.BuildingBonuses[0].Value.ToStringNumber();
             }
             else
             {
-                if (_building.Id == 5)
+                if (_building.Id == Building.MED_CENTRE_ID)
                 {
                     // Store the capacity before OnMedKitChange runs, because it compares the
                     // current count against this value.
@@ -513,7 +513,7 @@ namespace Buildings
 
         private void SetBuildingUpgradeInfo()
         {
-            if (_building.Id == 1)
+            if (_building.Id == Building.STADIUM_ID)
             {
                 _statusInfoText.Alias = _building.Level > 0 ? "stadium_upgrade_text" : "stadium_zero_unlock_1";
                 if (_building.Level > 0)
@@ -521,7 +521,7 @@ namespace Buildings
                     _statusInfoText.Format(_buildingNextUpgradeParam.Level);
                 }
             }
-            else if (_building.Id == 7)
+            else if (_building.Id == Building.OFFICE_ID)
             {
                 var bonusType = _buildingNextUpgradeParam.BuildingBonuses[0].BonusType;
                 _rewardUpgradeBonus1Icon.sprite = Game.AssetsManager.GetResource<Sprite>(ResourceNames.IconFootballer, string.Empty);
@@ -529,7 +529,7 @@ namespace Buildings
                 // one gives 10, the text is "+2".
                 _rewardUpgradeBonus1Value.text = $"+{(_buildingNextUpgradeParam.BuildingBonuses[0].Value - GetBuildingBonusValue(bonusType)).ToStringNumber()}";
             }
-            else if (_building.Id == 6)
+            else if (_building.Id == Building.BASE_ID)
             {
                 _upgradeName.Alias = "base_lvl_title_" + _building.Level;
                 _statusInfoText.Alias = "base_lvl_bonuses_" + _building.Level;
@@ -612,7 +612,7 @@ namespace Buildings
         {
             if (_nextComplexPartZeroLevel != null)
             {
-                if (_building.Id == 5)
+                if (_building.Id == Building.MED_CENTRE_ID)
                 {
                     _upgradeName.Alias = "med_center_level_1";
                     _upgradeBonusValue.Alias = "med_zero_unlock_1";
@@ -638,7 +638,7 @@ namespace Buildings
                     _upgradeName.text = $"{Localization.Get(_nextComplexPart.UpgradeParamList.Name).String}-{_complexPartNextUpgradeParam.Level}";
                     var prevUpgrade = _nextComplexPart.GetCurrentLevelUpgrade();
 
-                    if (_building.Id == 5)
+                    if (_building.Id == Building.MED_CENTRE_ID)
                     {
                         // Shows the capacity the next level adds. With no previous upgrade, the
                         // full bonus counts as the gain.

@@ -409,7 +409,7 @@ namespace GameLogic
             {
                 // A zero resource type from the rule check adds no flag, so the result can still
                 // fail only on slot count.
-                if (resType != 0)
+                if (resType != ResourceType.UndefinedResourceType)
                     problem = problem.SetFlag(resType == ResourceType.ProPoints ? ShopProblems.NotEnoughResourcesProPoints : ShopProblems.NotEnoughContracts);
             }
 

@@ -232,7 +232,7 @@ namespace GameLogic
         public void CreateMatch(long opponentId, MatchType type)
         {
             Type = type;
-            if (!Game.TutorController.IsTutorialComplete && opponentId == 0)
+            if (!Game.TutorController.IsTutorialComplete && opponentId == Tutorial.TutorialController.TUTORIAL_BOT_ID)
             {
                 Game.ServerEventSystem.Add(ServerEvent.PvpLeagueStartTutorialMatch, PvpOpponentReceived, ServerConnection.ServerEventPriority.High);
                 Game.ServerEventSystem.Request(ServerEvent.PvpLeagueStartTutorialMatch, Game.ServerEventSystem.Protocol.GetNullDTO());
@@ -542,7 +542,7 @@ namespace GameLogic
         {
             Statistics stat = null;
 
-            if (curTime > 0 && _matchTimes[curTime - 1] != null)
+            if (curTime > TimeNumber.FIRST_TIME && _matchTimes[curTime - 1] != null)
                 stat = _matchTimes[curTime - 1].Stats;
 
             return stat;

@@ -239,7 +239,7 @@ namespace Viewer3d
             {
                 // A jump outside the range from _prevFrameId-1 to _prevFrameId+2 counts as a seek;
                 // AnimationID -1 then matches no StartTime, so the animation is restarted.
-                if (frameNumber < _prevFrameId - 1 || frameNumber > _prevFrameId + 2)
+                if (frameNumber < _prevFrameId - 1 || frameNumber > _prevFrameId + FORWARD_REWIND_DETECT)
                 {
                     player.AnimationID = -1;
                 }
@@ -251,7 +251,7 @@ namespace Viewer3d
             {
                 SetRotation(bias, player, footballerInfo3dFrom, footballerInfo3dTo);
 
-                if (frameNumber < _prevFrameId - 1 || frameNumber > _prevFrameId + 2)
+                if (frameNumber < _prevFrameId - 1 || frameNumber > _prevFrameId + FORWARD_REWIND_DETECT)
                 {
                     // After a seek, the end pose is replayed only when the unit has one; a hash of
                     // 0 means there is nothing to play.

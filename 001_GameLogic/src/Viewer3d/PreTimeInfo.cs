@@ -243,7 +243,7 @@ namespace Viewer3d
             // PRO/TOP rule as the level labels picks Value or Key.
             var playerValue = playerTeam.GetTopAndPro(playerTeam.BeforeMatchFormation);
             var opponentValue = opTeam.GetTopAndPro(opTeam.HalfTimeFormation);
-            Library11x11.OutcomeProbabilities outcomeProbabilities = Library11x11.Autobalance.getOutcomeProbabilities(Game.State.Match.IsPROMode ? playerValue.Value : playerValue.Key, Game.State.Match.IsPROMode ? opponentValue.Value : opponentValue.Key, (Library11x11.TimeNumber)0);
+            Library11x11.OutcomeProbabilities outcomeProbabilities = Library11x11.Autobalance.getOutcomeProbabilities(Game.State.Match.IsPROMode ? playerValue.Value : playerValue.Key, Game.State.Match.IsPROMode ? opponentValue.Value : opponentValue.Key, Library11x11.TimeNumber.FIRST_TIME);
             _chanceLbl.gameObject.SetActive(true);
             double winChance = outcomeProbabilities.winProbability * 100.0;
             double loseChance = outcomeProbabilities.loseProbability * 100.0;
