@@ -105,7 +105,7 @@ public class GObjectPoolManager : MonoBehaviour {
 			poolObject.GObject.SetActive(false);
 			poolObject.GObject.transform.SetParent(transform);
 			
-			return _poolManager.Push(poolObject.Group, poolObject as IPoolObject<PrefabNames>);
+			return _poolManager.Push(poolObject.Group, poolObject);
 		}
 
 		return false;
@@ -113,7 +113,7 @@ public class GObjectPoolManager : MonoBehaviour {
 
 	public virtual bool Push(PrefabNames prefName, IPoolObject<PrefabNames> poolObject)
 	{
-		return _poolManager.Push(prefName, poolObject as IPoolObject<PrefabNames>);
+		return _poolManager.Push(prefName, poolObject);
 	}
 
 	public virtual T PopOrCreate<T>(PrefabNames prefName, Vector3 position,

@@ -85,7 +85,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		Game.ServerEventSystem.Remove(ServerEvent.ComplexPartLevelChange, OnBuildingLevelChange);
 		Game.ServerEventSystem.Remove(ServerEvent.BuildComplexPart, OnBuildingLevelChange);
 		Game.ServerEventSystem.Remove(ServerEvent.BuildBuilding, OnBuildingLevelChange);
-		((ExtentionBehaviour)Game.Timer).RemoveEventListener(0, OnBuildingTimerTick);
+		Game.Timer.RemoveEventListener(0, OnBuildingTimerTick);
 	}
 
 	private void OnBuildingLevelChange(object obj)
@@ -198,7 +198,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		{
 			BuildFinishMark = true;
 			SetupBuilding(GetBuildingOrBuildingPartTime(), Game.State.GetBuildingBoostCost(GetBuildingOrBuildingPartTime()), GetBuildingOrBuildingPartConstructionTime());
-			((ExtentionBehaviour)Game.Timer).AddEventListener(0, OnBuildingTimerTick);
+			Game.Timer.AddEventListener(0, OnBuildingTimerTick);
 			_buildingInProgress = true;
 		}
 
@@ -267,7 +267,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 		}
 		else
 		{
-			((ExtentionBehaviour)Game.Timer).RemoveEventListener(0, OnBuildingTimerTick);
+			Game.Timer.RemoveEventListener(0, OnBuildingTimerTick);
 			UpdateBuildingData();
 		}
 	}
@@ -312,7 +312,7 @@ public class UIBuildingStatusPanel : MonoBehaviour
 
 	public void SetupBuilding(long time, int boosters, int ConstructionTime = 0)
 	{
-		_timeLabel.text = Utils.FormatTime((long)time);
+		_timeLabel.text = Utils.FormatTime(time);
 		_priceLabel.text = boosters.ToString();
 		// For example, 30 seconds left of 120 gives 1 - 30/120 = 0.75.
 		_progressSlider.value = 1f - ((float)time) / ((float)ConstructionTime);

@@ -51,7 +51,7 @@ namespace Builder
             // and the button is locked.
             if (_teamBuilder.CurrentFormation.IsValidPlayersOnField == false)
             {
-                ((Text)_btn.Label).text =
+                _btn.Label.text =
                    $"{_teamBuilder.CurrentFormation.PlayersOnField.Count} / {_teamBuilder.CurrentFormation.MaxPlayersCount}";
                 _btn.SetDisabledInteractable();
             }

@@ -106,7 +106,7 @@ namespace Builder
             }
             else
             {
-                ((Text) _btn.Label).text =
+                _btn.Label.text =
                     string.Format("{0} / {1}", _teamBuilder.CurrentFormation.PlayersOnField.Count,
                         _teamBuilder.CurrentFormation.MaxPlayersCount);
                 _btn.SetDisabledInteractable();

@@ -222,19 +222,19 @@ namespace GameLogic
 
       // Set-piece ids are looked up by id; an id not in the squad adds a null entry.
       foreach( var p in HalfTimeFormation.Roles.CornerLeft )
-        order.LeftCornerList.Add( GetPlayer( p ) as Footballer );
+        order.LeftCornerList.Add( GetPlayer( p ) );
 
       foreach( var p in HalfTimeFormation.Roles.CornerRight )
-        order.RightCornerList.Add( GetPlayer( p ) as Footballer );
+        order.RightCornerList.Add( GetPlayer( p ) );
 
       foreach( var p in HalfTimeFormation.Roles.FreeKickLeft )
-        order.LeftFreekickList.Add( GetPlayer( p ) as Footballer );
+        order.LeftFreekickList.Add( GetPlayer( p ) );
 
       foreach( var p in HalfTimeFormation.Roles.FreeKickRight )
-        order.RightFreekickList.Add( GetPlayer( p ) as Footballer );
+        order.RightFreekickList.Add( GetPlayer( p ) );
 
       foreach( var p in HalfTimeFormation.Roles.PenaltyShooters )
-        order.PenaltyList.Add( GetPlayer( p ) as Footballer );
+        order.PenaltyList.Add( GetPlayer( p ) );
 
       foreach( var p in HalfTimeFormation.PlayersOnField )
       {

@@ -57,7 +57,7 @@ namespace GameLogic
       set
       {
         this._mulct = value;
-        Debug.Log((object) ("_mulct = " + this._mulct));
+        Debug.Log("_mulct = " + this._mulct);
       }
     }
 
@@ -144,12 +144,12 @@ namespace GameLogic
 
     private static void PvpSeasonFinish(object obj)
     {
-      Debug.Log((object) ("PvpSeasonFinish " + obj.GetType()));
+      Debug.Log("PvpSeasonFinish " + obj.GetType());
     }
 
     private static void PvpSeasonAssign(object obj)
     {
-      Debug.Log((object) ("PvpSeasonAssign " + obj.GetType()));
+      Debug.Log("PvpSeasonAssign " + obj.GetType());
     }
 
     /// <summary>

@@ -12,14 +12,14 @@ namespace GameLogic
     /// <summary>
     /// Starts with an empty handler, so the event can be raised without a null check.
     /// </summary>
-    public event System.Action<List<selrizo.SponsorPack>> OnSponsorPacksUpdate = (System.Action<List<selrizo.SponsorPack>>) (a => { });
+    public event System.Action<List<selrizo.SponsorPack>> OnSponsorPacksUpdate = a => { };
 
     public List<selrizo.SponsorPack> SponsorPacks { get; private set; }
 
     public void InitFrom(Profile profile)
     {
       // Copies the list so later changes do not affect the profile collection.
-      SponsorPacks = new List<selrizo.SponsorPack>((IEnumerable<selrizo.SponsorPack>) profile.DetailedProfile.SponsorPacks);
+      SponsorPacks = new List<selrizo.SponsorPack>(profile.DetailedProfile.SponsorPacks);
       Game.ServerEventSystem.Add(ServerEvent.SponsorPackOpen, SponsorPackOpen,
         ServerConnection.ServerEventPriority.High);
       Game.ServerEventSystem.Add(ServerEvent.SponsorPackBoost, SponsorPackBoost,

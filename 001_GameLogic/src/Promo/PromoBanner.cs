@@ -113,7 +113,7 @@ namespace Promo
 					// Promos with a view position use their own style name; the style name selects
 					// indices for each colour enum below.
 					string universalStyle = (_bannerPromo.PackParam.ViewPosition > 0) ? _bannerPromo.PackParam.UIStyleWithPosition : _bannerPromo.PackParam.UIStyle;
-					int smallParticlesMaxColor = (int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerMain), true);
+					int smallParticlesMaxColor = Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerMain), true);
 					// Only the max colour of the small particles changes; the min is kept from the
 					// prefab.
 					main.startColor = new ParticleSystem.MinMaxGradient(main.startColor.colorMin, _smallParticlesMaxColor.GetColorByIndex(smallParticlesMaxColor));
@@ -121,12 +121,12 @@ namespace Promo
 					_lblSaleStyle.UpdateStyle(smallParticlesMaxColor);
 
 					main = _raysParticles.main;
-					int raysMinColor = (int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerRay), true);
+					int raysMinColor = Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerRay), true);
 					// For the rays only the min colour changes and the max is kept.
 					main.startColor = new ParticleSystem.MinMaxGradient(_raysMinColor.GetColorByIndex(raysMinColor), main.startColor.colorMax);
 
-					_backGlowStyle.UpdateStyle((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerBackGlow), true));
-					_glowWhiteStyle.UpdateStyle((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerGlowWhite), true));
+					_backGlowStyle.UpdateStyle(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerBackGlow), true));
+					_glowWhiteStyle.UpdateStyle(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferBannerGlowWhite), true));
 				}
 				Show();
 			}

@@ -99,14 +99,14 @@ namespace Promo
 				universalStyle = _promo.PackParam.UIStyle; 
 			}
 
-			_headerStyle.UpdateStyle((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackHeader), true));
-			_descriptionStyle.UpdateStyle((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackSubHeader), true));
-			_glowStyle.UpdateStyle((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackGlow), true));
+			_headerStyle.UpdateStyle(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackHeader), true));
+			_descriptionStyle.UpdateStyle(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackSubHeader), true));
+			_glowStyle.UpdateStyle(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackGlow), true));
 			ParticleSystem.MainModule main = _smallParticles.main;
 			// Particle min and max colours both come from the particle palette, chosen by separate
 			// enums.
-			main.startColor = new ParticleSystem.MinMaxGradient(_particlesMinColor.GetColorByIndex((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackParticle1), true)),
-				_particlesMinColor.GetColorByIndex((int)Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackParticle2), true)));
+			main.startColor = new ParticleSystem.MinMaxGradient(_particlesMinColor.GetColorByIndex(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackParticle1), true)),
+				_particlesMinColor.GetColorByIndex(Extensions.EnumIntValue(universalStyle, typeof(SpecialOfferPackParticle2), true)));
 		}
 
 		#region public methods

@@ -59,10 +59,10 @@ namespace UIManager
       this._points.text = Game.State.LeagueManager.CurrentElo.ToString();
       var nextLeagueParam = Game.State.LeagueManager.NextLeagueParam;
       if (nextLeagueParam != null)
-        this._points.text = string.Format("<color=orange>{0}</color> / {1}", (object) Game.State.LeagueManager.CurrentElo,
-          (object) nextLeagueParam.MinPoints);
+        this._points.text = string.Format("<color=orange>{0}</color> / {1}", Game.State.LeagueManager.CurrentElo,
+          nextLeagueParam.MinPoints);
       else
-        this._points.text = string.Format("<color=orange>{0}</color>", (object) Game.State.LeagueManager.CurrentElo);
+        this._points.text = string.Format("<color=orange>{0}</color>", Game.State.LeagueManager.CurrentElo);
       FillSponsorPacks();
       Game.State.SponsorPacksManager.OnSponsorPacksUpdate += OnSponsorPacksUpdate;
       Game.ServerEventSystem.Add(ServerEvent.SponsorPackCollect, OnSponsorPackCollect,
@@ -161,7 +161,7 @@ namespace UIManager
     {
       if (_sponsorPackToCollect != null)
         return;
-      Utils.TryToSpendBoostersWithConfirmation(boosters, false, (Action) (() =>
+      Utils.TryToSpendBoostersWithConfirmation(boosters, false, () =>
       {
         // Checked after the confirmation because the pack may have finished opening while the
         // dialog was shown.
@@ -170,7 +170,7 @@ namespace UIManager
         _sponsorPackToCollect = obj.Pack;
         Game.SoundManager.PlaySound(_boostPackSound, gameObject);
         Game.State.SponsorPacksManager.RequestPackBoost(obj.Pack);
-      }));
+      });
     }
 
     private void OnSponsorPackBoostSkip(SponsorPack obj)

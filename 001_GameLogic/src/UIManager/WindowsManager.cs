@@ -393,7 +393,7 @@ namespace UIManager
 		{
 			Debug.LogFormat("OpenWindow<{0}> of name {1}", typeof(T), name);
 			bool isNewWindowObject = false;
-			var window = _windows.Find(item => item is T && !item.IsActive && item.prefabName == name && ((Behaviour)item).enabled) as T;
+			var window = _windows.Find(item => item is T && !item.IsActive && item.prefabName == name && item.enabled) as T;
 			if (window == null)
 			{
 				isNewWindowObject = true;
