@@ -29,8 +29,7 @@ public class PostProcessor2d
         _eventTimings = timings;
         _eventIdCounter = 0;
         // The ID counter is reset for each record, so event IDs restart at 0.
-        List<Frame2d> res = PostProcessFrames(record.Frames, record.AddedMinutes);
-        return res;
+        return PostProcessFrames(record.Frames, record.AddedMinutes);
     }
 
    

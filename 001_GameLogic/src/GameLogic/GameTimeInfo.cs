@@ -66,8 +66,7 @@ namespace GameLogic
 		public long GetTimeFromLastActivity()
 		{
 			long time = Utils.GetSelravexTime();
-			long timeDif = (time) - LastActivity;
-			return timeDif;
+			return time - LastActivity;
 		}
 
 		public string LocalTimeFormat(long date)
@@ -75,8 +74,7 @@ namespace GameLogic
 			// Takes Unix milliseconds and shows the local-time hour and minute as HH:mm.
 			System.DateTime tmpDate = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
 			tmpDate = tmpDate.AddMilliseconds(date).ToLocalTime();
-			string res = string.Format("{0:D2}:{1:D2}", tmpDate.Hour, tmpDate.Minute);
-			return res;
+			return string.Format("{0:D2}:{1:D2}", tmpDate.Hour, tmpDate.Minute);
 		}
 
 		public void SetPvPStartTime(int timeout)

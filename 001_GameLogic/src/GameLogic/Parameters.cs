@@ -87,8 +87,7 @@ namespace GameLogic
     private T FromJson<T>(string key)
     {
       var file = Game.AssetsManager.GetResource<TextAsset>(ResourceNames.Parameters, key + ".json");
-      var result = JsonUtility.FromJson<T>(file.text);
-      return result;
+      return JsonUtility.FromJson<T>(file.text);
     }
   }
 }

@@ -38,8 +38,7 @@ namespace ServerConnection
             byte[] data = GetData(filename);
             if (data != null)
             {
-                string textData = Encoding.UTF8.GetString(data);
-                return textData;
+                return Encoding.UTF8.GetString(data);
             }
             return null;
         }
