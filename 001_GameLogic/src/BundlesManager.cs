@@ -13,7 +13,7 @@ public class BundlesManager : MonoBehaviour
     /// Bundles that must be loaded before load-done fires. All other uncached bundles download in
     /// the background afterwards.
     /// </summary>
-    private static readonly HashSet<string> _blockingBandleNames = new HashSet<string>
+    private static readonly HashSet<string> _blockingBundleNames = new HashSet<string>
     {
         "localizations",
         "parameters",
@@ -250,7 +250,7 @@ public class BundlesManager : MonoBehaviour
                 Debug.Log(bundleName + " cached");
                 yield return LoadBundle(manifest, bundleName);
             }
-            else if (_blockingBandleNames.Contains(bundleName))
+            else if (_blockingBundleNames.Contains(bundleName))
             {
                 _blockBundleQueue.Enqueue(bundleName);
                 totalSize += info.GetSize(bundleName);

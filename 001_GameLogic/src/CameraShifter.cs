@@ -79,7 +79,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
     
     private float ZoomMax => AspectRatioZoom() * _minMaxZoom.y;
     private float ZoomMin => AspectRatioZoom() * _minMaxZoom.x;
-    private bool _useRotationeGestur = true;
+    private bool _useRotationGesture = true;
 
     private readonly Vector2?[] _oldInputPositions = new Vector2?[2];
     private Vector3 _inertialVector = Vector2.zero;
@@ -243,7 +243,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
 
             _isInputNow = true;
         }
-        else if (Input.GetMouseButton(1) && _useRotationeGestur)
+        else if (Input.GetMouseButton(1) && _useRotationGesture)
         {
             if (_oldInputPositions[0] == null)
             {
@@ -334,7 +334,7 @@ public class CameraShifter : MonoBehaviour, IDragHandler, IBeginDragHandler, ISc
                 var newTouchVector = newPositions[0] - newPositions[1];
                 var newTouchDistance = newTouchVector.magnitude;
 
-                if (_useRotationeGestur)
+                if (_useRotationGesture)
                     _dragObject.localRotation *= Quaternion.Euler(new Vector3(0f,
                         -Mathf.Asin(Mathf.Clamp(
                                 (_oldTouchVector.y * newTouchVector.x - _oldTouchVector.x * newTouchVector.y) /

@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class ClientTournamentSchedule
 {
-    private readonly Dictionary<int, int> _coutToStage;
+    private readonly Dictionary<int, int> _countToStage;
     protected TournamentSchedule _currentTournamentSchedule;
     protected Dictionary<int, TournamentParticipantPair> _pairs;
     protected Dictionary<int, MatchState> _stageStatus;
@@ -19,7 +19,7 @@ public class ClientTournamentSchedule
     {
         // Participant count to number of stages: 8 participants means 3 stages (quarter-final,
         // semi-final, final).
-        _coutToStage = new Dictionary<int, int>
+        _countToStage = new Dictionary<int, int>
         {
             {2, 1},
             {4, 2},
@@ -64,7 +64,7 @@ public class ClientTournamentSchedule
         {
             // The bracket shape is built once from the first schedule; later schedules only fill
             // it in.
-            CreatePlayoff(_coutToStage[schedule.Participants.Count]);
+            CreatePlayoff(_countToStage[schedule.Participants.Count]);
         }
 
         _currentTournamentSchedule = schedule;

@@ -22,7 +22,7 @@ public class HallofFameCameraShifter : MonoBehaviour, IPointerClickHandler, IDra
 	private Vector3 _prevVector = Vector3.zero;
 	private Vector3 _cameraInertia = Vector3.zero;               // Sets camera inertia
 
-	private bool _isDraging;
+	private bool _isDragging;
 
 	public bool HintLock;
 	public Tooltips.TextHintCreator HintCreator;
@@ -45,14 +45,14 @@ public class HallofFameCameraShifter : MonoBehaviour, IPointerClickHandler, IDra
 		{
 			return;
 		}
-		_isDraging = true;
+		_isDragging = true;
 		_cameraInertia = Vector3.zero;
 		_prevVector = _cameraUI.ScreenToViewportPoint(eventData.position);
 	}
 
 	public void OnEndDrag(PointerEventData eventData)
 	{
-		_isDraging = false;
+		_isDragging = false;
 	}
 
 	public void OnDrag(PointerEventData eventData)
@@ -80,7 +80,7 @@ public class HallofFameCameraShifter : MonoBehaviour, IPointerClickHandler, IDra
 		}
 		// Inertia decays by the damping factor each frame and stops below 0.0003 or when the
 		// camera hits a bound; for example 0.01 at 0.85 takes about 22 frames.
-		if (!_isDraging && Mathf.Abs(_cameraInertia.x) > 0.0003f)
+		if (!_isDragging && Mathf.Abs(_cameraInertia.x) > 0.0003f)
 		{
 			var pos = _cameraTransform.position;
 			pos.x += _cameraInertia.x * _moveXdiv;

@@ -17,7 +17,7 @@ public class LoudspeakerController : MonoBehaviour
     [SerializeField] private MatchMessagesController _playerMessagesController;
     [SerializeField] private MatchMessagesController _opponentMessagesController;
 
-    private Coroutine _closeByTimeoutCorotuine;
+    private Coroutine _closeByTimeoutCoroutine;
 
     private const string PANEL_ANIMATION_TRIGGER_NAME = "On";
 
@@ -47,11 +47,11 @@ public class LoudspeakerController : MonoBehaviour
         {
             // Each opening starts a new timeout; the handle is needed to cancel it when the panel
             // is closed early.
-            _closeByTimeoutCorotuine = StartCoroutine( CloseByTimeoutCoroutine() );
+            _closeByTimeoutCoroutine = StartCoroutine( CloseByTimeoutCoroutine() );
         }
         else
         {
-            StopCoroutine( _closeByTimeoutCorotuine );
+            StopCoroutine( _closeByTimeoutCoroutine );
         }
     }
 

@@ -24,7 +24,7 @@ public class MainHUDResource : MonoBehaviour {
 
 	private float _currentValue;
 
-	private Tweener _tweenProgres;
+	private Tweener _tweenProgress;
 
 	private const string UPSCALE_ANIM_KEY = "Upscale";
 
@@ -33,17 +33,17 @@ public class MainHUDResource : MonoBehaviour {
 		// killed first so two tweens never write the same text.
 		if (gameObject.activeInHierarchy && !instantly) {
 			if (!MathExtensions.IsEqualByEpsilon(_currentValue, Game.State.GetResourceCount(_resource))) {
-				if (_tweenProgres != null) {
-					_tweenProgres.Kill();
+				if (_tweenProgress != null) {
+					_tweenProgress.Kill();
 				}
 				_animator.SetBoolSafe("Upscale", true);
-				_tweenProgres = DOTween.To(() => _currentValue, delegate (float x) {
+				_tweenProgress = DOTween.To(() => _currentValue, delegate (float x) {
 					_currentValue = x;
 					_text.text = _currentValue.ToStringNumber();
 				}, Game.State.GetResourceCount(_resource), _duration).SetEase(_easeType);
-				_tweenProgres.onComplete = delegate {
+				_tweenProgress.onComplete = delegate {
 					_animator.SetBoolSafe("Upscale", false);
-					_tweenProgres = null;
+					_tweenProgress = null;
 				};
 			}
 		}
@@ -52,8 +52,8 @@ public class MainHUDResource : MonoBehaviour {
 			// resets the upscale flag.
 			_currentValue = Mathf.Round(Game.State.GetResourceCount(_resource));
 			_text.text = _currentValue.ToStringNumber();
-			if (_tweenProgres != null && _tweenProgres.IsPlaying()) {
-				_tweenProgres.Kill(true);
+			if (_tweenProgress != null && _tweenProgress.IsPlaying()) {
+				_tweenProgress.Kill(true);
 			}
 		}
 	}

@@ -54,7 +54,7 @@ public class MatchUiController : MonoBehaviour
 
     private bool _isPenalty;
     private bool _showLoudspeaker;
-    private bool _opponenIsGuest;
+    private bool _opponentIsGuest;
 
     private bool _isShowed = true;
 
@@ -131,7 +131,7 @@ public class MatchUiController : MonoBehaviour
 		_opponentShirt.UpdateShirt( team.GetTshirt());
         ViewerPlayer.SetupShirt(playerTeam.GetTshirt(), team.GetTshirt());
 
-        _opponenIsGuest = Game.State.Match.OpponentTeam.IsGuest;
+        _opponentIsGuest = Game.State.Match.OpponentTeam.IsGuest;
     }
 
     public void UpdateUI(Frame2d from, Frame2d to, float bias, bool force = false)
@@ -150,7 +150,7 @@ public class MatchUiController : MonoBehaviour
 
         // The server frame stores scores as home and guest. When the opponent is the guest, the
         // player is home, and otherwise the sides are swapped.
-        if (_opponenIsGuest)
+        if (_opponentIsGuest)
         {
             Score1 = from.FrameSource.scores.Home;
             Score2 = from.FrameSource.scores.Guest;
@@ -172,7 +172,7 @@ public class MatchUiController : MonoBehaviour
 			
 			List<bool> playerAttempts;
 			List<bool> opponentAttempts;
-			if (_opponenIsGuest)
+			if (_opponentIsGuest)
 			{
 			    playerAttempts = penaltyShootoutFrame.homeTeamAttempts;
 				opponentAttempts = penaltyShootoutFrame.guestTeamAttempts;
@@ -205,7 +205,7 @@ public class MatchUiController : MonoBehaviour
 
 		int playerCards;
 		int opponentCards;
-		if (_opponenIsGuest)
+		if (_opponentIsGuest)
 		{
 			playerCards = from.FrameSource.redCards.Home;
 			opponentCards = from.FrameSource.redCards.Guest;

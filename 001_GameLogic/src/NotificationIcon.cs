@@ -85,7 +85,7 @@ public class NotificationIcon : MonoBehaviour
 
 	bool _isRed = false;
 	bool _isBig = false;
-	bool _cheangAnimationInProgress = false;
+	bool _changeAnimationInProgress = false;
 
 	void Awake()
 	{
@@ -112,7 +112,7 @@ public class NotificationIcon : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		_cheangAnimationInProgress = false;
+		_changeAnimationInProgress = false;
 	}
 
 	public void SetEvents(params InGameEvent[] events)
@@ -267,9 +267,9 @@ public class NotificationIcon : MonoBehaviour
 		if (_animator.isActiveAndEnabled
 		    && gameObject.activeSelf
 		    && !value.Equals(_valueLabel.text)
-		    && !_firstRun && !_cheangAnimationInProgress)
+		    && !_firstRun && !_changeAnimationInProgress)
 		{
-			_cheangAnimationInProgress = true;
+			_changeAnimationInProgress = true;
 			// A change during the close animation jumps straight to the change clip instead of
 			// waiting on triggers.
 			if (_animator.GetCurrentAnimatorStateInfo(0).IsName("Close"))
@@ -282,7 +282,7 @@ public class NotificationIcon : MonoBehaviour
 				_animator.SetTrigger(CHANGE_START_KEY);
 			}
 		}
-		else if (!_cheangAnimationInProgress)
+		else if (!_changeAnimationInProgress)
 		{
 			_firstRun = false;
 			SetTextValue(value);
@@ -296,9 +296,9 @@ public class NotificationIcon : MonoBehaviour
 		    && gameObject.activeInHierarchy
 		    && !value.ToString().Equals(_valueLabel.text)
 		    && !_firstRun
-		    && !_cheangAnimationInProgress)
+		    && !_changeAnimationInProgress)
 		{
-			_cheangAnimationInProgress = true;
+			_changeAnimationInProgress = true;
 			if (_isClosingAnimation)
 			{
 				_animator.Play("TextChange");
@@ -310,7 +310,7 @@ public class NotificationIcon : MonoBehaviour
 				_animator.SetTrigger(CHANGE_START_KEY);
 			}
 		}
-		else if (!_cheangAnimationInProgress)
+		else if (!_changeAnimationInProgress)
 		{
 			// Same value while closing: the close is cancelled by replaying the change clip, not
 			// by setting the text again.
@@ -339,7 +339,7 @@ public class NotificationIcon : MonoBehaviour
 			SetTextValue(tmpString);
 			tmpString = null;
 		}
-		_cheangAnimationInProgress = false;
+		_changeAnimationInProgress = false;
 	}
 
 	/// <summary>
@@ -371,7 +371,7 @@ public class NotificationIcon : MonoBehaviour
 	{
 		_firstRun = true;
 		_isClosingAnimation = false;
-		_cheangAnimationInProgress = false;
+		_changeAnimationInProgress = false;
 
 		_valueLabel.text = string.Empty;
 		tmpValue = null;

@@ -55,7 +55,7 @@ public class WTCameraShifter : MonoBehaviour, IWTZonesManipulator
 	/// Turning is off unless a subclass or the inspector sets this flag; the pinch and right-drag
 	/// rotation paths are skipped while it is false.
 	/// </summary>
-	protected bool _useRotationeGestur = false;
+	protected bool _useRotationGesture = false;
 	private Vector2 oldTouchVector;
 	private float oldTouchDistance;
 	private Transform _cameraTr;
@@ -140,7 +140,7 @@ public class WTCameraShifter : MonoBehaviour, IWTZonesManipulator
 
 			oldInputPositions[0] = newTouch;
 		}
-		else if(Input.GetMouseButton(1) && _useRotationeGestur)
+		else if(Input.GetMouseButton(1) && _useRotationGesture)
 		{
 			if(oldInputPositions[0] == null)
 			{
@@ -219,7 +219,7 @@ public class WTCameraShifter : MonoBehaviour, IWTZonesManipulator
 					Vector2 newTouchVector = newTouchPositions[0] - newTouchPositions[1];
 					float newTouchDistance = newTouchVector.magnitude;
 
-					if(_useRotationeGestur)
+					if(_useRotationGesture)
 					{
 						// The sine of the signed angle between the old and new finger vectors is
 						// their cross product divided by both lengths; clamping keeps float error

@@ -28,19 +28,19 @@ public class WTMapZoneController : MonoBehaviour
 	}
 	 
 	public ZoneNodes zones;
-	private ZoneNodes _curZonesGroop;
+	private ZoneNodes _curZonesGroup;
 	private IWTZonesManipulator cameraShifter;
 
 	void Awake()
 	{
-		_curZonesGroop = zones;
+		_curZonesGroup = zones;
 		cameraShifter = GetComponent<IWTZonesManipulator>();
 		cameraShifter.NewZoneSelected += SubZoneSelected;
 		cameraShifter.GoToParentZone += GoToParentZone;
 
 		// Every zone below the first level is hidden, so only the root's direct subzones show at
 		// start.
-		OffAllChildSubZones(_curZonesGroop.subZones);
+		OffAllChildSubZones(_curZonesGroup.subZones);
 	}
 
 	void OffAllChildSubZones(List<ZoneNodes> subZones)
@@ -65,34 +65,34 @@ public class WTMapZoneController : MonoBehaviour
 	/// </summary>
 	void GoToParentZone()
 	{
-		if(_curZonesGroop.parentZone == null)
+		if(_curZonesGroup.parentZone == null)
 		{
-			Debug.Log("Cur zone" + _curZonesGroop.curZoneName + " dont have a parent!");
+			Debug.Log("Cur zone" + _curZonesGroup.curZoneName + " dont have a parent!");
 			return;
 		}
 
 
-		foreach (ZoneNodes item in _curZonesGroop.subZones)
+		foreach (ZoneNodes item in _curZonesGroup.subZones)
 		{
 			item.gameObject.SetActive(false);
 		}
 
 
 
-		_curZonesGroop = _curZonesGroop.parentZone;
+		_curZonesGroup = _curZonesGroup.parentZone;
 
-		foreach (ZoneNodes item in _curZonesGroop.subZones)
+		foreach (ZoneNodes item in _curZonesGroup.subZones)
 		{
 			item.gameObject.SetActive(true);
 		}
 
-		cameraShifter.GoToZone(_curZonesGroop.curZoneName, false);
+		cameraShifter.GoToZone(_curZonesGroup.curZoneName, false);
 	}
 
 	void SubZoneSelected(eWZones obj)
 	{
 		//Finde zone with zName on subZones
-		ZoneNodes zone = _curZonesGroop.subZones.Find(a => (a.curZoneName == obj));
+		ZoneNodes zone = _curZonesGroup.subZones.Find(a => (a.curZoneName == obj));
 
 		if(zone == null)
 		{
@@ -109,8 +109,8 @@ public class WTMapZoneController : MonoBehaviour
 			item.gameObject.SetActive(true);
 		}
 
-		zone.parentZone = _curZonesGroop; //supper crutch for parent zone
-		_curZonesGroop = zone;
+		zone.parentZone = _curZonesGroup; //supper crutch for parent zone
+		_curZonesGroup = zone;
 
 
 		cameraShifter.GoToZone(obj, false);

@@ -53,9 +53,9 @@ namespace GameLogic
             // Created lazily on first access, so it exists even before InitFromProfile runs.
             get
             {
-				if(_shemesCombination == null)
-					_shemesCombination = new AutoSchemesCombination();
-				return _shemesCombination;
+				if(_schemesCombination == null)
+					_schemesCombination = new AutoSchemesCombination();
+				return _schemesCombination;
             }
 		}
 
@@ -79,7 +79,7 @@ namespace GameLogic
 		public bool AdminOn { get; private set; }
 		public bool CheatsOn { get; private set; }
 
-		private AutoSchemesCombination _shemesCombination;
+		private AutoSchemesCombination _schemesCombination;
 
 		private TransferManager _transfer = new TransferManager();
 		private Quests.QuestsManager _quests = new Quests.QuestsManager();

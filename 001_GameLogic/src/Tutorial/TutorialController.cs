@@ -127,7 +127,7 @@ namespace Tutorial
         {
             // Only the state with this exact id pauses the match; the id must match the one used
             // in OnShowMatchUI.
-            get { return !IsTutorialComplete && _curreStateInfo.Id.Equals("Await PreTimeInfoHide"); }
+            get { return !IsTutorialComplete && _currentStateInfo.Id.Equals("Await PreTimeInfoHide"); }
         }
 
         #endregion
@@ -158,7 +158,7 @@ namespace Tutorial
 
         private TutorData _data;
 
-        private TutorStateInfo _curreStateInfo;
+        private TutorStateInfo _currentStateInfo;
 
         private ServerEvent _curStateServerEvent;
 
@@ -363,36 +363,36 @@ namespace Tutorial
 
         private IEnumerator DoState(TutorStateInfo state)
         {
-            _curreStateInfo = state;
+            _currentStateInfo = state;
 
-            Debug.Log("=================== Tutorial State ID " + _curreStateInfo.Id + "===================");
+            Debug.Log("=================== Tutorial State ID " + _currentStateInfo.Id + "===================");
 
             // Waits one frame so UI opened by the previous state's end method exists before tags
             // are searched.
             yield return null;
 
-            if (!_curreStateInfo.SendLogToServer.IsNullOrEmpty())
+            if (!_currentStateInfo.SendLogToServer.IsNullOrEmpty())
             {
-                Debug.LogWarning("Tutorial SendLogToServer = " + _curreStateInfo.SendLogToServer);
+                Debug.LogWarning("Tutorial SendLogToServer = " + _currentStateInfo.SendLogToServer);
 
                 Game.ServerEventSystem.Request(ServerEvent.LogTutorialStep,
-                    Game.ServerEventSystem.Protocol.GetCommonStr(_curreStateInfo.SendLogToServer));
+                    Game.ServerEventSystem.Protocol.GetCommonStr(_currentStateInfo.SendLogToServer));
             }
 
-            switch (_curreStateInfo.BgType)
+            switch (_currentStateInfo.BgType)
             {
                 case TutorBgType.Unknown:
                     break;
                 case TutorBgType.Girl:
                     _girlObj.SetActive(true);
-                    _girlLbl.Alias = _curreStateInfo.Alias;
+                    _girlLbl.Alias = _currentStateInfo.Alias;
                     _girlAnimator.SetTrigger("Play");
                     break;
                 case TutorBgType.InfoMessage:
                     _infoMessage.gameObject.SetActive(true);
-                    _infoMessage.ShowMessage(_curreStateInfo.MessagePosition, _curreStateInfo.Alias);
+                    _infoMessage.ShowMessage(_currentStateInfo.MessagePosition, _currentStateInfo.Alias);
 
-                    if (!_curreStateInfo.ClickInAnyPlace)
+                    if (!_currentStateInfo.ClickInAnyPlace)
                     {
                         _infoMessage.DisableRaycast();
                     }
@@ -404,23 +404,23 @@ namespace Tutorial
                     throw new ArgumentOutOfRangeException();
             }
 
-            ShowBg(_curreStateInfo.IsBgVisible);
+            ShowBg(_currentStateInfo.IsBgVisible);
 
-            Debug.Log("[TutorialController] TutorialElementTag = " + _curreStateInfo.TutorialElementTag + " ;");
+            Debug.Log("[TutorialController] TutorialElementTag = " + _currentStateInfo.TutorialElementTag + " ;");
 
-            if (!_curreStateInfo.TutorialElementTag.IsNullOrEmpty())
+            if (!_currentStateInfo.TutorialElementTag.IsNullOrEmpty())
             {
-                var element = GameObject.FindGameObjectWithTag(_curreStateInfo.TutorialElementTag);
+                var element = GameObject.FindGameObjectWithTag(_currentStateInfo.TutorialElementTag);
 
                 // A missing tagged element skips the state instead of stalling the chain; if the
                 // state also completes its chain, progress is reported first so the chain is not
                 // replayed.
                 if (element == null)
                 {
-                    Debug.Log("Tutorial game object cant be find! By tag = " + _curreStateInfo.TutorialElementTag +
+                    Debug.Log("Tutorial game object cant be find! By tag = " + _currentStateInfo.TutorialElementTag +
                               ". Go to next state!");
 
-                    if (_curreStateInfo.CompleteThisChain)
+                    if (_currentStateInfo.CompleteThisChain)
                     {
                         CompleteChain();
                     }
@@ -431,7 +431,7 @@ namespace Tutorial
                     yield break;
                 }
 
-                if (_curreStateInfo.AddFakeHole)
+                if (_currentStateInfo.AddFakeHole)
                 {
                     _objectsToDestroy.Add(AddFakeImageHole(element));
                 }
@@ -450,7 +450,7 @@ namespace Tutorial
                     _currentElement.OnClick += CompleteCurState;
                     _currentElement.SetHoleMaterial();
 
-                    if (_curreStateInfo.ShowHand)
+                    if (_currentStateInfo.ShowHand)
                     {
                         _handController.ShowHandOnElement(_currentElement.PositionInCanvas);
                     }
@@ -458,7 +458,7 @@ namespace Tutorial
 
                 UIColorStyle hightLight = null;
 
-                switch (_curreStateInfo.HighLightElementType)
+                switch (_currentStateInfo.HighLightElementType)
                 {
                     case HighLightElementType.None:
                         break;
@@ -474,7 +474,7 @@ namespace Tutorial
 
                 if (hightLight)
                 {
-                    hightLight.UpdateStyle((int) _curreStateInfo.HighLightStyle);
+                    hightLight.UpdateStyle((int) _currentStateInfo.HighLightStyle);
 
                     _objectsToDestroy.Add(hightLight.gameObject);
 
@@ -489,35 +489,35 @@ namespace Tutorial
 
                     // Child 0 of the highlight prefab is hidden when no arrow is wanted, so it is
                     // treated as the arrow.
-                    if (!_curreStateInfo.ShowArrow)
+                    if (!_currentStateInfo.ShowArrow)
                     {
                         hightLight.transform.GetChild(0).gameObject.SetActive(false);
                     }
-                    else if (_curreStateInfo.ArrowRotationAngle > 0)
+                    else if (_currentStateInfo.ArrowRotationAngle > 0)
                     {
-                        hightLight.transform.rotation = Quaternion.Euler(0f, 0f, _curreStateInfo.ArrowRotationAngle);
+                        hightLight.transform.rotation = Quaternion.Euler(0f, 0f, _currentStateInfo.ArrowRotationAngle);
                     }
                 }
-                else if (_curreStateInfo.ShowArrow && _currentElement != null)
+                else if (_currentStateInfo.ShowArrow && _currentElement != null)
                 {
                     _arrow.SetVisible(true);
 
-                    if (_curreStateInfo.UseLocalSpace)
+                    if (_currentStateInfo.UseLocalSpace)
                     {
                         _arrow.RectTransform.localPosition = _currentElement.PositionInCanvas +
-                                                             new Vector2(0f, _curreStateInfo.ArrowOffset);
+                                                             new Vector2(0f, _currentStateInfo.ArrowOffset);
                     }
                     else
                     {
                         _arrow.RectTransform.position = _currentElement.PositionInCanvas +
-                                                        new Vector2(0f, _curreStateInfo.ArrowOffset);
+                                                        new Vector2(0f, _currentStateInfo.ArrowOffset);
                     }
                 }
             }
 
-            if (!_curreStateInfo.SelectUIElemetsTag.IsNullOrEmpty())
+            if (!_currentStateInfo.SelectUIElemetsTag.IsNullOrEmpty())
             {
-                var elements = GameObject.FindGameObjectsWithTag(_curreStateInfo.SelectUIElemetsTag);
+                var elements = GameObject.FindGameObjectsWithTag(_currentStateInfo.SelectUIElemetsTag);
 
                 foreach (var el in elements)
                 {
@@ -527,17 +527,17 @@ namespace Tutorial
                 }
             }
 
-            Debug.Log("[TutorialController] StateCompleteServerEvent = " + _curreStateInfo.StateCompleteServerEvent +
+            Debug.Log("[TutorialController] StateCompleteServerEvent = " + _currentStateInfo.StateCompleteServerEvent +
                       " ;");
 
-            if (!_curreStateInfo.StateCompleteServerEvent.IsNullOrEmpty())
+            if (!_currentStateInfo.StateCompleteServerEvent.IsNullOrEmpty())
             {
                 // The state stores the event as text; a name not in ServerEvent is logged and the
                 // state then waits for another completion path.
                 try
                 {
                     _curStateServerEvent =
-                        (ServerEvent) Enum.Parse(typeof(ServerEvent), _curreStateInfo.StateCompleteServerEvent);
+                        (ServerEvent) Enum.Parse(typeof(ServerEvent), _currentStateInfo.StateCompleteServerEvent);
 
                     Game.ServerEventSystem.Add(_curStateServerEvent, CompleteCurState);
                 }
@@ -549,24 +549,24 @@ namespace Tutorial
 
             // A state already marked Complete keeps that value so the WaitUntil below passes at
             // once.
-            if (_curreStateInfo.State != TutorialStepState.Complete)
+            if (_currentStateInfo.State != TutorialStepState.Complete)
             {
-                _curreStateInfo.State = TutorialStepState.InProgress;
+                _currentStateInfo.State = TutorialStepState.InProgress;
             }
 
             // Input is released only after highlights and listeners are in place, so the first tap
             // already counts.
             _inputLocker.SetActive(false);
 
-            Debug.Log("[TutorialController] CallMethodWhenStart = " + _curreStateInfo.CallMethodWhenStart + " ;");
+            Debug.Log("[TutorialController] CallMethodWhenStart = " + _currentStateInfo.CallMethodWhenStart + " ;");
 
-            if (!_curreStateInfo.CallMethodWhenStart.IsNullOrEmpty())
+            if (!_currentStateInfo.CallMethodWhenStart.IsNullOrEmpty())
             {
                 // The start method runs last, after element lookup, so it can use _currentElement.
-                gameObject.SendMessage(_curreStateInfo.CallMethodWhenStart);
+                gameObject.SendMessage(_currentStateInfo.CallMethodWhenStart);
             }
 
-            yield return new WaitUntil(() => _curreStateInfo.State == TutorialStepState.Complete);
+            yield return new WaitUntil(() => _currentStateInfo.State == TutorialStepState.Complete);
         }
 
         private void CompleteChain()
@@ -608,24 +608,24 @@ namespace Tutorial
             // The listener is removed only when the state declared an event, using the value
             // parsed in DoState; if parsing failed there, _curStateServerEvent still holds the
             // previous state's event.
-            if (!_curreStateInfo.StateCompleteServerEvent.IsNullOrEmpty())
+            if (!_currentStateInfo.StateCompleteServerEvent.IsNullOrEmpty())
             {
                 Game.ServerEventSystem.Remove(_curStateServerEvent, CompleteCurState);
             }
 
             // When SaveTutorObjState is set, the click handler stays attached, so the same element
             // can complete the following state too.
-            if (_currentElement != null && !_curreStateInfo.SaveTutorObjState)
+            if (_currentElement != null && !_currentStateInfo.SaveTutorObjState)
             {
                 _currentElement.SetDefaultMaterial();
                 _currentElement.OnClick -= CompleteCurState;
             }
 
-            Debug.Log("[TutorialController] CallMethodWhenEnd = " + _curreStateInfo.CallMethodWhenEnd + " ;");
+            Debug.Log("[TutorialController] CallMethodWhenEnd = " + _currentStateInfo.CallMethodWhenEnd + " ;");
 
-            if (!_curreStateInfo.CallMethodWhenEnd.IsNullOrEmpty())
+            if (!_currentStateInfo.CallMethodWhenEnd.IsNullOrEmpty())
             {
-                gameObject.SendMessage(_curreStateInfo.CallMethodWhenEnd);
+                gameObject.SendMessage(_currentStateInfo.CallMethodWhenEnd);
             }
 
             // Highlights and fake holes are owned by the current state and destroyed together
@@ -640,12 +640,12 @@ namespace Tutorial
             // Completing the chain here marks it done on the client and reports it to the server;
             // StartChain still walks the remaining states but OnChainComplete will not send a
             // second request.
-            if (_curreStateInfo.CompleteThisChain)
+            if (_currentStateInfo.CompleteThisChain)
             {
                 CompleteChain();
             }
 
-            _curreStateInfo.State = TutorialStepState.Complete;
+            _currentStateInfo.State = TutorialStepState.Complete;
 
             // Setup methods append cleanup lambdas to this event for one state only, so it is
             // cleared after being invoked; lambdas added before a state completes run at its end,
@@ -659,7 +659,7 @@ namespace Tutorial
             // SaveTutorObjState keeps the dim background, arrow, hand and element material in
             // place so the next state can reuse them; without it every state starts from a clean
             // overlay.
-            if (!_curreStateInfo.SaveTutorObjState)
+            if (!_currentStateInfo.SaveTutorObjState)
             {
                 ResetObjectsState();
             }
@@ -1565,7 +1565,7 @@ namespace Tutorial
             // Always true here, because the empty case already returned above.
             if (!string.IsNullOrEmpty(stateName))
             {
-                if (_curreStateInfo == null || !_curreStateInfo.Id.Equals(stateName))
+                if (_currentStateInfo == null || !_currentStateInfo.Id.Equals(stateName))
                 {
                     return false;
                 }

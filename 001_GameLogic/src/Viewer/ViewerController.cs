@@ -39,7 +39,7 @@ namespace Viewer
 		private PostProcessor3d.PostProcessor3d _postProcessor3d;
 		private PostProcessor2d _postProcessor2d;
 		private TimeController _timeController;
-		private MasterPuppeteer2d _puppeter2d;
+		private MasterPuppeteer2d _puppeteer2d;
 		private MasterPuppeteer3d _puppeter3d;
 		/// <summary>
 		/// Starts paused; playback only advances once something sets Pause to false.
@@ -83,9 +83,9 @@ namespace Viewer
 			_timeController.OnTimeEnd += OnTimeEnd;
 			_eventObserver = new GameEventObserver();
 			Game.SoundManager.PlayBgSound(false);
-			_puppeter2d = new MasterPuppeteer2d(_camera2d);
+			_puppeteer2d = new MasterPuppeteer2d(_camera2d);
 			_puppeter3d = new MasterPuppeteer3d(_camera3d, _debugLbl, _debugLblBack);
-			_postProcessor2d = new PostProcessor2d(_puppeter2d);
+			_postProcessor2d = new PostProcessor2d(_puppeteer2d);
 			_postProcessor3d = new PostProcessor3d.PostProcessor3d(_puppeter3d, _animationsList);
 			_debugLbl.gameObject.SetActive(false);
 
@@ -189,7 +189,7 @@ namespace Viewer
 		/// </summary>
 		public void ProcessFrames(TimeRecord timeRecord)
 		{
-			_puppeter2d.InitPlayers(timeRecord.Frames[0]);
+			_puppeteer2d.InitPlayers(timeRecord.Frames[0]);
 			_puppeter3d.InitPlayers(timeRecord.Frames[0]);
 			List<Frame2d> framesPost = _postProcessor2d.PostProcess(timeRecord, _eventTimings);
 			// The current frame count is passed as an offset so the new frames are numbered after
@@ -199,7 +199,7 @@ namespace Viewer
 			// The time controller must learn the new total before the UI reads frames in
 			// ForceUpdateUI.
 			_timeController.TotalFrameCount = _gameFrames.Count;
-			_puppeter2d.ParseEvents(timeRecord.Stats.GameEvents);
+			_puppeteer2d.ParseEvents(timeRecord.Stats.GameEvents);
 			_puppeter3d.ParseEvents(timeRecord.Stats.GameEvents);
 			Game.State.Match.OnViewerReadyToShowMatch();
 			_uiController.ViewerPlayer.SetupTimeline(_gameFrames.Count, timeRecord);
@@ -387,7 +387,7 @@ namespace Viewer
 				nextFrame = _gameFrames[_timeController.NextFrame];
 				float frameBias = _timeController.FrameBias;
 
-				_puppeter2d.Update(frame, curFrame, nextFrame, frameBias);
+				_puppeteer2d.Update(frame, curFrame, nextFrame, frameBias);
 				_puppeter3d.Update(frame, curFrame, nextFrame, frameBias, _timeController.Time);
 				_eventObserver.Update(curFrame.FrameSource, frame);
 
