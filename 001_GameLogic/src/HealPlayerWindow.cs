@@ -113,7 +113,7 @@ public class HealPlayerWindow : PopupDialogWindow
         int count = (int)Game.State.GetResourceCount(ResourceType.Medkit);
         // Building 5 is read as a Complex for the medkit capacity. The cast result is used without
         // a null check.
-        int limit = (Game.State.BuildingsManager.GetBuildingByID(5) as Complex).TotalCapacity;
+        int limit = (Game.State.BuildingsManager.GetBuildingByID(GameLogic.Building.MED_CENTRE_ID) as Complex).TotalCapacity;
         _medkitsCountText.text = $"{count} <color=#8E9091FF>/ {limit}</color>";
         if (arg != null)
         {
@@ -145,10 +145,10 @@ public class HealPlayerWindow : PopupDialogWindow
 
             // The heal-price label resets the inline icon scale to 100, likely because the
             // coin-price layout may have changed it.
-            var twatcher = _rightButtonText.GetObjectDataByIndex(0);
-            if (twatcher != null)
+            var iconData = _rightButtonText.GetObjectDataByIndex(0);
+            if (iconData != null)
             {
-                twatcher.CustomScale = 100;
+                iconData.CustomScale = 100;
             }
 
             _rightButtonText.Format(new object[] { Utils.GetResourceIconBig(ResourceType.Medkit), needMedkits });

@@ -53,9 +53,9 @@ namespace GameLogic
             // Created lazily on first access, so it exists even before InitFromProfile runs.
             get
             {
-				if(_shemesCombination == null)
-					_shemesCombination = new AutoSchemesCombination();
-				return _shemesCombination;
+				if(_schemesCombination == null)
+					_schemesCombination = new AutoSchemesCombination();
+				return _schemesCombination;
             }
 		}
 
@@ -79,7 +79,7 @@ namespace GameLogic
 		public bool AdminOn { get; private set; }
 		public bool CheatsOn { get; private set; }
 
-		private AutoSchemesCombination _shemesCombination;
+		private AutoSchemesCombination _schemesCombination;
 
 		private TransferManager _transfer = new TransferManager();
 		private Quests.QuestsManager _quests = new Quests.QuestsManager();
@@ -409,7 +409,7 @@ namespace GameLogic
             {
                 // A zero resource type from the rule check adds no flag, so the result can still
                 // fail only on slot count.
-                if (resType != 0)
+                if (resType != ResourceType.UndefinedResourceType)
                     problem = problem.SetFlag(resType == ResourceType.ProPoints ? ShopProblems.NotEnoughResourcesProPoints : ShopProblems.NotEnoughContracts);
             }
 
