@@ -80,8 +80,8 @@ namespace Tutorial
 
         public const int STYLE_SORTING_ORDER = 100;
 
-        public const int MONEY_BUILDING_ID = 2;
-        public const int XP_BUILDING_ID = 3;
+        public const int MONEY_BUILDING_ID = 3;
+        public const int XP_BUILDING_ID = 2;
 
         public const int TUTORIAL_BOT_ID = 0;
 
