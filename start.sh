@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the game: builds the game server stand-in and the host, starts the server on 127.0.0.1 at the
 # Port of stubs/GameServer/GameServer.json, waits until it listens, then runs the host, whose balancer
-# list (001_GameLogic/Resources/Settings/Balancers.json) names the same port. Both stop together.
+# list (GameLogic/Resources/Settings/Balancers.json) names the same port. Both stop together.
 set -e
 cd "$(dirname "$0")"
 dotnet build stubs/GameServer/GameServer.csproj -nologo -v q
