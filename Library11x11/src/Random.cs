@@ -39,7 +39,7 @@ namespace Library11x11
             return element;
         }
 
-        private const uint M = 2113929215; // Модуль по производительности в Dual - Core in 1 time
+        private const uint M = 2147483647; // Модуль по производительности в Dual - Core in 1 time
 
         public static uint getMaxLCG()
         {

@@ -35,4 +35,14 @@ public class GMathTests
         Assert.True(GMath.LessOrEqual(0.1 + 0.2, 0.3));
         Assert.True(GMath.Greater(0.3001, 0.3));
     }
+
+    [Fact]
+    public void TheSeededRandomReachesEveryValueOfItsRange()
+    {
+        var random = new Library11x11.Random(7);
+        var drawn = new System.Collections.Generic.HashSet<int>();
+        for (int i = 0; i < 20000; i++)
+            drawn.Add(random.Next(100));
+        Assert.Equal(100, drawn.Count);
+    }
 }

@@ -12,7 +12,7 @@ public class ExtraTimeTests
     /// is drawn at the new club's first login, so it is seeded before); with this one the club's
     /// semi-final is level after extra time.
     /// </summary>
-    const int ServerSeed = 19;
+    const int ServerSeed = 33;
 
     public ExtraTimeTests()
     {
