@@ -227,8 +227,10 @@ namespace GameServer
             {
                 var error = new SFSObject();
                 error.PutUtfString(Packet.Action, Packet.LoginError);
+                // The server's own refusal, before the game's login handler: no game error code
+                // leads its message.
                 error.PutInt("ec", BadRequest);
-                error.PutUtfString("em", BadRequest + "_Unknown zone " + zone);
+                error.PutUtfString("em", "Unknown zone " + zone);
                 session.Send(error);
                 return;
             }

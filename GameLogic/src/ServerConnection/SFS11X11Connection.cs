@@ -121,10 +121,11 @@ namespace ServerConnection
         {
             Debug.Log($"Login failed: Code: {evt.Params["errorCode"]} --- Message: {evt.Params["errorMessage"]}");
             Disconnect();
-            // The error message is expected to begin with a numeric code and an underscore;
-            // int.Parse throws if it does not.
+            // The game's error message begins with a numeric code and an underscore; a message
+            // without one, such as the server's own, gives code 0.
             var errorParam = evt.Params["errorMessage"].ToString().Split('_');
-            var resultParam = (common.RequestErrorCode)int.Parse(errorParam[0]);
+            int.TryParse(errorParam[0], out int code);
+            var resultParam = (common.RequestErrorCode)code;
             Game.ServerEventSystem.Rise(ServerEvent.OnLoginError, resultParam);
         }
 

@@ -129,10 +129,11 @@ namespace ServerConnection
 			Debug.Log(string.Format("Login failed: Code: {0} --- Message: {1}", evt.Params["errorCode"],
 				evt.Params["errorMessage"]));
 			Disconnect();
-			// The error message is expected to start with a numeric code followed by an
-			// underscore, for example "12_text" gives code 12; without a number, int.Parse throws.
+			// The game's error message starts with a numeric code followed by an underscore, for
+			// example "12_text" gives code 12; a message without one gives code 0.
 			string[] errorMessageParts = evt.Params["errorMessage"].ToString().Split('_');
-			RequestErrorCode errorCode = (RequestErrorCode)int.Parse(errorMessageParts[0]);
+			int.TryParse(errorMessageParts[0], out int code);
+			RequestErrorCode errorCode = (RequestErrorCode)code;
 			Game.ServerEventSystem.Rise(ServerEvent.OnLoginError, errorCode);
 		}
 
