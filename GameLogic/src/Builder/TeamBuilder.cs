@@ -189,6 +189,11 @@ namespace Builder
 
             _currentFormation.OnFormationChanged -= OnFormationChanged;
 
+            // A tournament's pending lock is dropped and the button freed; the next opening sets
+            // them again.
+            CancelInvoke("DisableCloseButton");
+            _closeButton.ButtonEnabled = true;
+
             base.Close(removeFromStack);
         }
 
