@@ -551,8 +551,6 @@ public static class Prefabs
     /// </summary>
     static void TeamBuilder(TeamBuilder builder)
     {
-        // The builder keeps the line-up it opened on for its lifetime, so each opening is a new one.
-        builder.DestroyOnClose = true;
         Set(builder, "_filter", Get<TeamPanel>(builder, "_teamPanel").Filter);
         Click(Get<SelravexUIButton>(builder, "_closeButton"), builder.OnCloseButtonClick);
         // The clubs' names open their managers' profiles.

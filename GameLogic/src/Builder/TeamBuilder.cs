@@ -67,7 +67,7 @@ namespace Builder
         public Formation CurrentFormation { get { return _currentFormation; } }
 
         /// <summary>
-        /// Lazily resolved from team state by builder type and cached for the window's lifetime;
+        /// Lazily resolved from team state by builder type and cached until the builder opens again;
         /// for BeforeMatch it is a copy, for Team and HalfTime it is the stored object itself.
         /// </summary>
         public Formation OriginFormation
@@ -247,6 +247,7 @@ namespace Builder
         private void OpenBuilder(object[] args, bool reopen = false)
         {
             _builderType = (BuilderType)args[0];
+            _originFormation = null;
 
             _fieldFormation.gameObject.SetActive(true);
             _tactics.gameObject.SetActive(true);
