@@ -283,6 +283,15 @@ public class PvpTournamentTests
             Assert.Equal(GameLogic.MatchResultType.TechLoss, info.ResultType);
             Assert.Equal(GameLogic.PlayerMatchResult.Defeat, info.Result);
             TestGame.Require(() => Manager.CurrentPlayerStatus == TournamentPlayerStatus.Lose, "the club out of the bracket");
+
+            // The match's lock of the builder's close button is gone from the team's builder.
+            TestGame.Tap(MatchScene.Rewards().RightButton);
+            TestGame.Require(TestGame.InMain, "Main after the match");
+            Game.WindowsManager.CloseWindows();
+            TestGame.TapBottomMenu(PrefabNames.TeamWindow);
+            TestGame.Tap(Game.WindowsManager.GetActiveWindow<TeamWindow>(PrefabNames.TeamWindow), "OnFormationClick");
+            Assert.True(Prefabs.Get<SelravexUIButton>(Builder, "_closeButton").ButtonEnabled);
+            TestGame.Tap(Builder, "OnCloseButtonClick");
             Game.WindowsManager.CloseWindows();
         }
         finally
