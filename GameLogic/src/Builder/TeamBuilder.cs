@@ -419,14 +419,14 @@ namespace Builder
 
         private bool PlayerStatusCheck(Player player)
         {
-            if (BuilderType != BuilderType.Team)
+            if (BuilderType != BuilderType.HalfTime)
             {
                 return true;
             }
             else
             {
-                // Players listed as substituted out in the origin formation cannot be placed in
-                // Team mode.
+                // Players listed as substituted out in the origin formation cannot be placed at
+                // half-time.
                 return !GetPlayerInLastSubstitutions(player.PlayerId);
             }
         }
