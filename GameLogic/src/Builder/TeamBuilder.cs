@@ -903,7 +903,7 @@ namespace Builder
         {
             ResetPlayersList();
             _fieldFormation.ClearAllCells();
-            // The saved half-time formation is assigned directly, not copied.
+            // The setter copies the saved half-time line-up into the working formation's own map.
             _currentFormation.PlayersOnField = Game.State.Team.HalfTimeFormation.PlayersOnField;
 
             AddAvatarsToField();
