@@ -610,8 +610,9 @@ namespace GameLogic
 		{
 			Debug.Log("EndMasterClassTraining(selrizo.Kicker parm) with Player " + LastName);
 			// Pending master class perks are cleared before the Kicker is replaced, since
-			// MasterClassType depends on the current Kicker.
-			if (MasterClassType == MasterClassType.PerkTraining)
+			// MasterClassType depends on the current Kicker. None are held when no result with
+			// perks came in.
+			if (MasterClassType == MasterClassType.PerkTraining && MasterClassPerks != null)
 			{
 				MasterClassPerks.Clear();
 			}
