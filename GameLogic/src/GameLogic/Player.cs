@@ -645,8 +645,8 @@ namespace GameLogic
 			get
 			{
 				// At least 1 medkit; e.g. coefficient 2 with 60 minutes left gives floor(1 + 2 *
-				// 60^0.6), about 24.
-				return Mathf.FloorToInt(1f + Game.Parameters.MedKitParams.GetCoef(LevelWithBonuses) * Mathf.Pow(InjuryTime / 60f, 0.6f));
+				// 60^0.6), about 24. An injury whose time is past or not yet given costs 1.
+				return Mathf.FloorToInt(1f + Game.Parameters.MedKitParams.GetCoef(LevelWithBonuses) * Mathf.Pow(Mathf.Max(0f, InjuryTime) / 60f, 0.6f));
 			}
 		}
 
