@@ -48,13 +48,13 @@ public class MainHUDResource : MonoBehaviour {
 			}
 		}
 		else {
-			// The instant path rounds the count and completes any running tween so its callback
-			// resets the upscale flag.
-			_currentValue = Mathf.Round(Game.State.GetResourceCount(_resource));
-			_text.text = _currentValue.ToStringNumber();
+			// The instant path completes any running tween first, so its callback resets the
+			// upscale flag and its last write is replaced by the rounded count.
 			if (_tweenProgress != null && _tweenProgress.IsPlaying()) {
 				_tweenProgress.Kill(true);
 			}
+			_currentValue = Mathf.Round(Game.State.GetResourceCount(_resource));
+			_text.text = _currentValue.ToStringNumber();
 		}
 	}
 }
