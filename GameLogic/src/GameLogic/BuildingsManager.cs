@@ -121,7 +121,8 @@ namespace GameLogic
         public List<IdLevelPair> GetNecessaryBuildings(Building b)
         {
             var upgParams = b.GetNextLevelUpgrade();
-            return upgParams.NecessaryBuildings;
+            // Null at the top level, which has no next upgrade.
+            return upgParams != null ? upgParams.NecessaryBuildings : null;
         }
 
         public Building GetRequiredBuildingForUpgrades(ComplexPart complexPart)
