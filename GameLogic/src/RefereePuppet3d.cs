@@ -49,6 +49,8 @@ public class RefereePuppet3d : MonoBehaviour
     /// checks, or it would fall into them and pick a colour one team wears.
     /// </summary>
     public static void GetRefereeColors(Tshirt playerKit, Tshirt opponentKit, out Color mainColor, out Color decorColor) {
+        // A static field is not serialized, so the kits' palette is loaded as the 3D puppets load it.
+        _shirtStyle = Game.AssetsManager.GetResource<ColorStyle>(ResourceNames.TshirtColorStyle, string.Empty);
         Color pm = _shirtStyle.GetColorByIndex(playerKit.PrimaryColor);
         Color om = _shirtStyle.GetColorByIndex(opponentKit.PrimaryColor);
         // Both ways round, a black and a yellow team together get blue, matching neither.
