@@ -19,7 +19,7 @@ public class ViewerSoundManager : MonoBehaviour
 		Game.SoundManager.PlayOneShot(sound, playSound.Volume);
 	}
 
-	private void OnDisable()
+	private void OnDestroy()
 	{
 		ViewerController.RemoveListener(GameEventType.PLAY_SOUND, Play);
 	}
